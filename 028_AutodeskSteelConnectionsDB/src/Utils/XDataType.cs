@@ -1,0 +1,10 @@
+namespace Autodesk.SteelConnectionsDB.Utils;
+
+/// <summary>
+/// Kind of extended data stored for an element.
+/// </summary>
+internal enum XDataType
+{
+    GraphicalData,
+    SubelementsIds,
+}

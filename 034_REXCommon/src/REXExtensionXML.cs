@@ -1,0 +1,9 @@
+using Microsoft.Win32;
+using Autodesk.REX.Framework;
+
+namespace REX.Common
+{
+    public class REXExtensionXML : REXXMLHelper
+    {
+    }
+}

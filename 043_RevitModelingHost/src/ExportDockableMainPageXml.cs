@@ -1,0 +1,130 @@
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using PnIDModeler.ViewModels;
+
+namespace RevitModelingHost
+{
+    /// <summary>
+    /// Revit external command that writes the list shown in the dockable panel to an XML file.
+    /// Which list gets written depends on the page and panel currently shown.
+    /// </summary>
+    [Transaction(TransactionMode.Manual)]
+    [Autodesk.Revit.Attributes.Regeneration(Autodesk.Revit.Attributes.RegenerationOption.Manual)]
+    [Journaling(JournalingMode.NoCommandData)]
+    public class ExportDockableMainPageXml : Autodesk.Revit.UI.IExternalCommand
+    {
+        /// <summary>
+        /// Each missing level (no panel, no view model, unknown page or panel) ends silently with
+        /// Succeeded. A cancelled save dialog also returns Succeeded.
+        /// </summary>
+        public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+        {
+
+            ESWMainPage mainPage = PnIDInterop.DockableMainWindow.DockableMainPage;
+            if (mainPage != null)
+            {
+                ESWViewModel viewModel = mainPage.DataContext as ESWViewModel;
+                if (viewModel != null)
+                {
+                    DrawingSelectionViewModel drawingSelectionViewModel = viewModel.CurrentPage as DrawingSelectionViewModel;
+                    if (drawingSelectionViewModel != null)
+                    {
+                        // The project name seeds the suggested file name. The user can still
+                        // change it in the dialog.
+                        string defaultExportFileName = drawingSelectionViewModel.ProjectName + ".xml";
+                        SaveFileDialog saveDialog = new SaveFileDialog();
+                        saveDialog.Filter = "XML files(*.xml)|*.xml|All files(*.*)|*.*";
+                        saveDialog.FileName = defaultExportFileName;
+                        if (saveDialog.ShowDialog() == DialogResult.OK)
+                        {
+                            defaultExportFileName = saveDialog.FileName;
+
+                            XmlSerializer drawingXmlSerializer = new XmlSerializer(typeof(ObservableCollection<DrawingInfoViewModelExporter>));
+                            XmlSerializer lineXmlSerializer = new XmlSerializer(typeof(ObservableCollection<LineInfoViewModelExporter>));
+                            // FileMode.Create truncates an existing file of the same name. The
+                            // stream is only closed at the end, so a serializer exception leaves
+                            // it open.
+                            Stream fileStream = new FileStream(defaultExportFileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+                            // With no search text the whole drawing list is exported. With a
+                            // search, the filtered drawings and the matching lines are both
+                            // written.
+                            if (string.IsNullOrEmpty(SearchText.getSearchText()))
+                            {
+                                drawingXmlSerializer.Serialize(fileStream, drawingSelectionViewModel.DrawingsListExporter);
+                            }
+                            else
+                            {
+                                // Two serializers write one after another to the same stream. The
+                                // result is two XML documents back to back, each with its own
+                                // declaration, so a plain XML reader can load only the first.
+                                drawingXmlSerializer.Serialize(fileStream, drawingSelectionViewModel.DrawingCollectionExporter);
+                                lineXmlSerializer.Serialize(fileStream, drawingSelectionViewModel.LineCollectionExporter);
+
+                            }
+                            fileStream.Close();
+                        }
+                    }
+                    else
+                    {
+                        ViewerPanelViewModel viewerPanelViewModel = viewModel.CurrentPage as ViewerPanelViewModel;
+                        if (viewerPanelViewModel != null)
+                        {
+                            LineSelectionViewModel lineSelectionViewModel = viewerPanelViewModel.CurrentPanel as LineSelectionViewModel;
+                            if (lineSelectionViewModel != null)
+                            {
+                                // Name pattern is project-drawing.xml, e.g. "Plant-D01.xml".
+                                // SelectedDrawing is dereferenced unchecked, so it must be set
+                                // whenever this panel is current.
+                                string defaultExportFileName = lineSelectionViewModel.ProjectName + "-" + lineSelectionViewModel.SelectedDrawing.DrawingName + ".xml";
+                                SaveFileDialog saveDialog = new SaveFileDialog();
+                                saveDialog.Filter = "XML files(*.xml)|*.xml|All files(*.*)|*.*";
+                                saveDialog.FileName = defaultExportFileName;
+                                if (saveDialog.ShowDialog() == DialogResult.OK)
+                                {
+                                    defaultExportFileName = saveDialog.FileName;
+
+                                    XmlSerializer lineXmlSerializer = new XmlSerializer(typeof(ObservableCollection<LineInfoViewModelExporter>));
+                                    Stream fileStream = new FileStream(defaultExportFileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+                                    lineXmlSerializer.Serialize(fileStream, lineSelectionViewModel.LineCollectionExporter);
+                                    fileStream.Close();
+                                }
+                            }
+                            else
+                            {
+                                PartsListViewModel partsListViewModel = viewerPanelViewModel.CurrentPanel as PartsListViewModel;
+                                if (partsListViewModel != null)
+                                {
+                                    // Name pattern is project-drawing-line.xml, e.g.
+                                    // "Plant-D01-L100.xml". Both SelectedDrawing and SelectedLine
+                                    // must be non-null here.
+                                    string defaultExportFileName = partsListViewModel.ProjectName + "-" + partsListViewModel.SelectedDrawing.DrawingName + "-" + partsListViewModel.SelectedLine.LineTag + ".xml";
+                                    SaveFileDialog saveDialog = new SaveFileDialog();
+                                    saveDialog.Filter = "XML files(*.xml)|*.xml|All files(*.*)|*.*";
+                                    saveDialog.FileName = defaultExportFileName;
+                                    if (saveDialog.ShowDialog() == DialogResult.OK)
+                                    {
+                                        defaultExportFileName = saveDialog.FileName;
+
+                                        // The variable is named for lines but serializes the parts
+                                        // list.
+                                        XmlSerializer lineXmlSerializer = new XmlSerializer(typeof(ObservableCollection<PartInfoViewModelExporter>));
+                                        Stream fileStream = new FileStream(defaultExportFileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+                                        lineXmlSerializer.Serialize(fileStream, partsListViewModel.PartsListExporter);
+                                        fileStream.Close();
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return Result.Succeeded;
+        }
+    }
+
+}

@@ -1,0 +1,3 @@
+using Autodesk.PnIDModeler.Client.RevitUI;
+using RevitModelingHost.RevitHelpers;
+using System.Windows;

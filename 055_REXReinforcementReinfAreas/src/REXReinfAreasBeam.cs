@@ -1,0 +1,115 @@
+using Autodesk.Revit.ApplicationServices;
+using REX.Common;
+using REX.Reinforcement.ReinfAreas.CalculationPoints;
+using System.Collections.Generic;
+using System.IO;
+
+namespace REX.Reinforcement.ReinfAreas
+{
+    /// <summary>
+    /// Class beam area reinforcement REX parameters.
+    /// </summary>
+    public class REXReinfAreasBeam : REXReinfAreas
+    {
+        #region ExtensionData
+
+        /// <summary>
+        /// Schema name used in every context except ContextProject.
+        /// </summary>
+        public const string ExtensionName = "ReinforcementBeamAreas";
+        /// <summary>
+        /// Identifier returned for ContextProject. Changing it stops existing elements from being
+        /// found.
+        /// </summary>
+        public const string ExtensionGuid = "{00000000-C637-4C14-9DD0-CC31D5AC2C14}";
+
+        #endregion //ExtensionData
+
+
+        #region Properties
+
+        /// <summary>
+        /// Saved list with calculation points for Beam Area reinforcement.
+        /// </summary>
+        public List<ReinfAreaBeam> ReinfAreasList { get; set; }
+
+        #endregion //Properties
+
+
+        #region Constructor
+
+        public REXReinfAreasBeam(Application App) : base(App)
+        {
+            // Starts empty, so saving a new object writes a count of zero and no entries.
+            ReinfAreasList = new List<ReinfAreaBeam>();
+        }
+
+        #endregion //Constructor
+
+
+        #region Overrides
+
+        /// <summary>
+        /// Overridable method used to handle setting data to schema. To do this method must be overriden and proper names for schema defined of each class.
+        /// </summary>
+        /// <param name="nameContext">Context requested by library. This context specifies for what type of the project the name is required</param>
+        /// <returns>Schema unique name for the specified context</returns>
+        protected override string OnGetExtensionName(REXExtensionNameContext nameContext)
+        {
+            // ContextProject gets the GUID; every other context gets the plain name.
+            switch (nameContext)
+            {
+                case REXExtensionNameContext.ContextProject:
+                    return ExtensionGuid;
+                default:
+                    return ExtensionName;
+            }
+        }
+
+        /// <summary>
+        /// Overridable method to handle data savings user needs to override this method to perform data savings.
+        /// Override method should also call the base Save method.
+        /// </summary>
+        /// <param name="Data">Stream used to store issue data</param>
+        /// <returns>Information about success of the operation</returns>
+        internal override bool Save(ref BinaryWriter Data)
+        {
+            // Layout is an int32 count, then 3 doubles per entry, then the base version. For
+            // example, 2 entries take 4 + 2*24 + 8 = 60 bytes.
+            Data.Write(this.ReinfAreasList.Count);
+            foreach (ReinfAreaBeam reinfArea in ReinfAreasList)
+            {
+                reinfArea.Save(ref Data);
+            }
+
+            // Must stay last so the version follows the list, matching Load.
+            return base.Save(ref Data);
+        }
+
+        /// <summary>
+        /// Overridable method to handle data loading user needs to override this method to perform data loading.
+        /// Override method should also call the base Load method.
+        /// </summary>
+        /// <param name="Data">Stream used to read data from</param>
+        /// <returns>Information about success of the operation</returns>
+        internal override bool Load(ref BinaryReader Data)
+        {
+            // The count must be read first, because it was written first by Save.
+            int IdsCount = Data.ReadInt32();
+            for (int i = 0; i < IdsCount; i++)
+            {
+                ReinfAreaBeam reinfArea = new ReinfAreaBeam();
+
+                // Passes the shared version, which at this point still holds the value set before
+                // this block's trailing version is read.
+                reinfArea.Load(ref Data, VersionLoad);
+                ReinfAreasList.Add(reinfArea);
+            }
+
+            // Consumes the trailing version double after the list.
+            return base.Load(ref Data);
+        }
+
+        #endregion //Overrides
+    }
+}

@@ -1,0 +1,12 @@
+namespace REX.Common
+{
+    static class REXEnums
+    {
+        public enum ProcessArchitecture { 
+            /// <summary>
+            /// Target process architecture, with Other for anything else.
+            /// </summary>
+            x86, x64, Other
+        }
+    }
+}

@@ -1,0 +1,33 @@
+namespace Gardenia.Alx
+{
+    using global::System;
+    using global::System.Runtime.InteropServices;
+    using global::System.Runtime.CompilerServices;
+
+    public unsafe class VecMatOps_SSE
+    {
+        public static double Min(double a, double b)
+        {
+            // The native minimum helper; LinearStep also uses it as the upper clamp.
+            return Module1.crh(a, b);
+        }
+        
+        public static float Min(float a, float b)
+        {
+            float r0 = Module1.crh(a, b);
+            return r0;
+        }
+        
+        public static double Max(double a, double b)
+        {
+            // The native maximum helper; LinearStep uses it as the lower clamp.
+            return Module1.cri(a, b);
+        }
+        
+        public static float Max(float a, float b)
+        {
+            float r0 = Module1.cri(a, b);
+            return r0;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+namespace REX.Common
+{
+    class REXFileProperties
+    {
+        public const string Major = "2023";
+        public const string Minor = "0";
+        public const string Patch = "0";
+        public const string Compilation = "4950";
+        /// <summary>
+        /// Const concatenation, so assembly attributes can use it; four parts joined by dots.
+        /// </summary>
+        public const string Version = Major + "." + Minor + "." + Patch + "." + Compilation;
+        public const string Company = "Autodesk, Inc.";
+        public const string Copyright = "© 2020 Autodesk, Inc. All rights reserved.";
+        public const string Trademark = "Autodesk, Inc.";
+    }
+}

@@ -1,0 +1,55 @@
+namespace Autodesk.Revit.Proxy.DB
+{
+	using System.Runtime.InteropServices;
+	using System.Runtime;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.ExceptionServices;
+	using Autodesk.Revit;
+	using Autodesk.Revit.Proxy;
+	using Autodesk.Revit.Proxy.Exceptions;
+	/// <summary>
+	/// Adds no native state. Release happens at this level, then base disposal in finally on both
+	/// paths.
+	/// </summary>
+	internal unsafe class ImageInstanceProxy : ElementProxy
+	{
+		private void ReleaseOnDispose()
+		{
+			this.ReleaseUnmanagedResources(true);
+		}
+		private void ReleaseOnFinalize()
+		{
+			this.ReleaseUnmanagedResources(false);
+		}
+		internal virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+		}
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.ReleaseOnDispose();
+				}
+				finally
+				{
+					// Always reached, even if this level's release throws.
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					this.ReleaseOnFinalize();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using Autodesk.Revit;
+using System.Runtime.ConstrainedExecution;
+using System.Security.Permissions;
+using Autodesk.Revit.Proxy.Exceptions;
+
+namespace Autodesk.Revit.Proxy.DB
+{
+  /// <summary>
+  /// Hook for subclass release; the base Dispose sits in a finally, so the sketch base is released
+  /// even when the hook throws.
+  /// </summary>
+  internal unsafe class SketchProxy : SketchBaseProxy
+  {
+    private void ReleaseUnmanagedResourcesImpl1()
+    {
+      ReleaseUnmanagedResources(true);
+    }
+    private void ReleaseUnmanagedResourcesImpl2()
+    {
+      ReleaseUnmanagedResources(false);
+    }
+    internal virtual void ReleaseUnmanagedResources(bool disposing)
+    {
+    }
+    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          ReleaseUnmanagedResourcesImpl1();
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        try
+        {
+          ReleaseUnmanagedResourcesImpl2();
+        }
+        finally
+        {
+          base.Dispose(false);
+        }
+      }
+    }
+  } // internal unsafe class SketchProxy : SketchBaseProxy
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.Versioning;
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.Proxy.DB
+{
+    /// <summary>
+    /// Proxy class for C++/CLI type SpatialElementFromToCalculationPoints.
+    /// </summary>
+    internal class SpatialElementFromToCalculationPointsProxy : SpatialElementCalculationLocationProxy
+    {
+        #region Constructors, destructors, and (potentially) related helpers
+      /// <summary>
+      /// Constructor: initializes this managed proxy from an existing native SpatialElementFromToCalculationPoints.
+      /// </summary>
+      /// <param name="pObject">A native SpatialElementFromToCalculationPoints.</param>
+      /// <param name="owned">Determines whether the native object is owned by this proxy.</param>
+        internal unsafe SpatialElementFromToCalculationPointsProxy(global::SpatialElementFromToCalculationPoints* pObject, [MarshalAsAttribute(UnmanagedType.U1)] bool owned)
+          : base((global::SpatialElementCalculationLocation*)pObject, owned)
+        {
+        }
+
+        /// <summary>
+        /// Passes only the pointer, so ownership is left to the base constructor's default.
+        /// </summary>
+        internal unsafe SpatialElementFromToCalculationPointsProxy(global::SpatialElementFromToCalculationPoints* pObject)
+          : base((global::SpatialElementCalculationLocation*)pObject)
+        {
+        }
+
+        #region Destructors and helpers
+
+        private void finalize()
+        {
+          this.ReleaseUnmanagedResources(true);
+        }
+
+        private void destruct()
+        {
+          this.ReleaseUnmanagedResources(false);
+        }
+
+        /// <summary>
+        /// Empty here. A subclass overrides it to free its own additions.
+        /// </summary>
+        internal virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+        }
+
+        /// <summary>
+        /// Dispose method, which cleans up managed as well as unmanaged resources.
+        /// </summary>
+        /// <param name="A_0">Determines wheter the function was called from IDisposable.Dispose.</param>
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+          // The derived release runs first. The finally block makes sure the base chain still runs
+          // if that release throws.
+          if (A_0)
+          {
+            try
+            {
+              this.ReleaseUnmanagedResources(true);
+            }
+            finally
+            {
+              base.Dispose(true);
+            }
+          }
+          else
+          {
+            // Finalizer path passes false down the whole chain.
+            try
+            {
+              this.ReleaseUnmanagedResources(false);
+            }
+            finally
+            {
+              base.Dispose(false);
+            }
+          }
+        }
+
+        #endregion
+
+        #endregion
+
+    }
+}

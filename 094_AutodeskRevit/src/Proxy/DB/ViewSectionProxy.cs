@@ -1,0 +1,54 @@
+namespace Autodesk.Revit.Proxy.DB
+{
+	using System.Runtime.InteropServices;
+	using System.Runtime;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.ExceptionServices;
+	using Autodesk.Revit;
+	using Autodesk.Revit.Proxy;
+	using Autodesk.Revit.Proxy.Exceptions;
+	/// <summary>
+	/// Adds no native state. Releases at this level, then always chains to ViewProxy in finally.
+	/// </summary>
+	internal unsafe class ViewSectionProxy : ViewProxy
+	{
+		private void ReleaseOnDispose()
+		{
+			this.ReleaseUnmanagedResources(true);
+		}
+		private void ReleaseOnFinalize()
+		{
+			this.ReleaseUnmanagedResources(false);
+		}
+		internal virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+		}
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.ReleaseOnDispose();
+				}
+				finally
+				{
+					// Runs even if this level's release throws, so base resources are freed.
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					this.ReleaseOnFinalize();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using System.Runtime.ExceptionServices;
+using System.Diagnostics.CodeAnalysis;
+using Autodesk.Revit;
+using Autodesk.Revit.Proxy.Exceptions;
+using Autodesk.Revit.Proxy.DB;
+
+
+namespace Autodesk.Revit.Proxy.DB.Structure
+{
+  /// <summary>
+  /// Holds no native state beyond the element base; release is empty and disposal forwards to the
+  /// base.
+  /// </summary>
+  internal class LoadNatureProxy : Autodesk.Revit.Proxy.DB.ElementProxy
+  {
+
+    [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
+    internal virtual void ReleaseUnmanagedResources(bool disposing)
+    {
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
+    protected override void Dispose(bool A_0)
+    {
+      // The finally ensures base disposal runs even if this level's release throws.
+      if (A_0)
+      {
+        try
+        {
+          this.ReleaseUnmanagedResources(true);
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        try
+        {
+          this.ReleaseUnmanagedResources(false);
+        }
+        finally
+        {
+          base.Dispose(false);
+        }
+      }
+    }
+}
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Runtime.ExceptionServices;
+using Autodesk.Revit;
+using Autodesk.Revit.Proxy.Exceptions;
+using Autodesk.Revit.Proxy.DB.Structure;
+
+
+namespace Autodesk.Revit
+{
+  /// <summary>
+  /// Owns a native link to a provider registry; disposal frees only the link.
+  /// </summary>
+  internal class StructuralConnectionsProviderRegistryWeakPtr : IDisposable
+  {
+    unsafe private NativeConnectionsProviderRegistryLink* m_weakPtr;
+    
+
+    unsafe private void deleteWeakPointer()
+    {
+      try
+      {
+        NativeConnectionsProviderRegistryLink* h = m_weakPtr;
+        if (h != null)
+        {
+          void* valueDontCare = MiscFunctions.deleteWeakPointer(h, 1u);
+        }
+      }
+      finally
+      {
+        // Cleared in a finally so the link is never deleted twice.
+        m_weakPtr = null;
+      }
+    }
+    
+
+    [HandleProcessCorruptedStateExceptions]
+    protected virtual void Dispose(bool A_0)
+    {
+      // Both paths free only the native link, so either is fine from a finalizer.
+      if (A_0)
+      {
+        deleteWeakPointer();
+      }
+      else
+      {
+        deleteWeakPointer();
+      }
+    }
+
+    public void Dispose()
+    {
+      Dispose(true);
+      System.GC.SuppressFinalize(this);
+    }
+}
+}

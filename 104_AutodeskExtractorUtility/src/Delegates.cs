@@ -1,0 +1,7 @@
+namespace Autodesk.ExtractorUtility
+{
+    /// <summary>
+    /// Carries a plain text progress message.
+    /// </summary>
+    public delegate void ReportProgressDelegate(string message);
+}

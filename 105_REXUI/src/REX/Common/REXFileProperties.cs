@@ -1,0 +1,18 @@
+namespace REX.Common
+{
+    class REXFileProperties
+    {
+        public const string Major = "2023";
+        public const string Minor = "0";
+        public const string Patch = "0";
+        public const string Compilation = "4950";
+
+        /// <summary>
+        /// Joined at compile time. For example, Major 2023 gives "2023.0.0.4950".
+        /// </summary>
+        public const string Version = Major + "." + Minor + "." + Patch + "." + Compilation;
+        public const string Company = "Example Vendor, Inc.";
+        public const string Copyright = "© 2020 Example Vendor, Inc. All rights reserved.";
+        public const string Trademark = "Example Vendor, Inc.";
+    }
+}

@@ -1,0 +1,17 @@
+namespace vc.cppcli.modopts
+{
+    /// <summary>
+    /// ThisPointer class
+    /// </summary>
+    internal class ThisPointer
+    {
+        #region Public
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public ThisPointer()
+        {
+        }
+        #endregion
+    }
+}

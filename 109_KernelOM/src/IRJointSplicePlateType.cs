@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+
+namespace KernelOM
+{
+	// Token: 0x02000458 RID: 1112
+	public enum IRJointSplicePlateType
+	{
+		// Token: 0x040005C8 RID: 1480
+		I_JSPT_PLATE_WEB,
+		// Token: 0x040005C9 RID: 1481
+		I_JSPT_PLATE_UPPER_FLANGE_EXTERNAL,
+		// Token: 0x040005CA RID: 1482
+		I_JSPT_PLATE_UPPER_FLANGE_INTERNAL,
+		// Token: 0x040005CB RID: 1483
+		I_JSPT_PLATE_LOWER_FLANGE_EXTERNAL,
+		// Token: 0x040005CC RID: 1484
+		I_JSPT_PLATE_LOWER_FLANGE_INTERNAL
+	}
+}

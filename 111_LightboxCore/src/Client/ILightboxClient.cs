@@ -1,0 +1,10 @@
+namespace LightboxCore.Client
+{
+    public interface ILightboxClient
+    {
+        /// <summary>
+        /// Configuration used for calls to the cloud service.
+        /// </summary>
+        IForgeApiConfiguration ForgeAPIConfiguration { get; }
+    }
+}
