@@ -1,4 +1,3 @@
-using Autodesk.Common.Models;
 using System;
 
 

@@ -7,6 +7,7 @@ namespace Autodesk.ExtractorUtility
     public enum ErrorCodes
     {
         OK = 0,
+        NoError = OK,
         /// <summary>
         /// The three bands double: -268435456, -536870912 and -1073741824. Most codes sit just
         /// below a band value. For example, ReadError -1073741829 is LMV_ERROR_FATAL minus 5, and
