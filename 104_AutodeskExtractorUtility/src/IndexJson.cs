@@ -38,7 +38,7 @@ namespace Autodesk.ExtractorUtility
             {
                 // A root that is not an object becomes null here and the constructor replaces it
                 // with an empty object.
-                return new IndexJson(JToken.Load(reader) as JObject);
+                return new IndexJson(JToken.Load(reader) as JObject) { FilePath = path };
             }
         }
 
@@ -52,7 +52,7 @@ namespace Autodesk.ExtractorUtility
 
         private JToken Index { get; }
 
-        public string FilePath { get; }
+        public string FilePath { get; private set; }
 
         public IndexJson()
         {
