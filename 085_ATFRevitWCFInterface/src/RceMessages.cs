@@ -16,7 +16,18 @@ namespace ATFRevitWCFInterface
         [EnumMember]
         UTF8,
         [EnumMember]
-        Base64
+        Base64,
+        // The spellings the broker uses for the same three styles.
+        [EnumMember]
+        DEFAULT = UTF8,
+        [EnumMember]
+        NO_PROGRESS = Quiet,
+        [EnumMember]
+        BASE64_PROGRESS = Base64,
+        [EnumMember]
+        None = Quiet,
+        [EnumMember]
+        Base64Progress = Base64
     }
 
     [DataContract]
@@ -133,6 +144,10 @@ namespace ATFRevitWCFInterface
         [EnumMember]
         TopLevelComponents,
         [EnumMember]
-        AllParts
+        AllParts,
+        [EnumMember]
+        OneDirectShapePerAtfFile,
+        [EnumMember]
+        OneDirectShapePerAtfComponent
     }
 }
