@@ -27,7 +27,7 @@ namespace ATFRevitBroker.Commands
 
             // Rejects "/ViewId" or "/ViewId=" with no value.
             if (string.IsNullOrWhiteSpace(this.m_ViewId))
-                throw new ArgumentException("Args", "ViewId is empty.");
+                throw new ArgumentException("ViewId is empty.", "Args");
 
             // Switches start after the three positional arguments; PROGRESS defaults to no
             // progress when absent.
