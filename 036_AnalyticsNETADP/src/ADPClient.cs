@@ -126,7 +126,7 @@ namespace Analytics.NET.ADP
                 Scope = Core.ScopeEnum.Usage
             };
 
-            var comp = core.Facet<Component>();
+            var comp = core.Facet<Autodesk.ADPDesktopSDK.Facets.Component>();
 
             // The component name has the form "DYN.<category>.<name>", for example
             // "DYN.Dynamo.Run" for category "Dynamo" and name "Run".

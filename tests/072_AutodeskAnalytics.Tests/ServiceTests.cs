@@ -49,13 +49,13 @@ namespace Analytics.Tests
                 Assert.Equal("Open", Assert.Single(factory.Commands.Events).Action);
                 // The screen view falls back to the AnalyticsEvent tracker, after the lifecycle start.
                 Assert.IsType<ScreenViewEvent>(factory.Others.Events.Last());
-                Assert.Equal("ApplicationLifecycle.Start", factory.Others.Events.First().ToString());
+                Assert.Equal($"ApplicationLifecycle.{ApplicationState.Start}", factory.Others.Events.First().ToString());
             }
             finally
             {
                 Service.ShutDown();
             }
-            Assert.Equal("ApplicationLifecycle.End", factory.Others.Events.Last().ToString());
+            Assert.Equal($"ApplicationLifecycle.{ApplicationState.End}", factory.Others.Events.Last().ToString());
             Assert.Equal("Command.Open, ScreenView.Main", factory.Others.Events.Last().Description);
         }
 

@@ -10,6 +10,9 @@ namespace Autodesk.Analytics.Events
         End,
         Exception,
         Crash,
-        Idle
+        Idle,
+        // The ADP provider reads the opening and closing states under these names.
+        Begin = Start,
+        Complete = End
     }
 }

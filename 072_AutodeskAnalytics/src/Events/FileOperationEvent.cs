@@ -28,7 +28,14 @@ namespace Autodesk.Analytics.Events
             FileSave,
             FileSaveAs,
             FileNew,
-            FileDelete
+            FileDelete,
+            Export,
+            Save,
+            Read,
+            Destroy,
+            OpenExisting,
+            Write,
+            New
         }       
     }
 }
