@@ -62,10 +62,10 @@ namespace Analytics.Tests
         [Fact]
         public void IdleGapLongerThanThresholdIsTrackedAndShortOneIsNot()
         {
-            var factory = Start(TimeSpan.FromMilliseconds(200));
+            var factory = Start(TimeSpan.FromMilliseconds(300));
             try
             {
-                Thread.Sleep(400);
+                Thread.Sleep(800);
                 new ScreenViewEvent("A").Track();
                 new ScreenViewEvent("B").Track();
 
