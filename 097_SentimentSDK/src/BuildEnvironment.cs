@@ -15,5 +15,7 @@ namespace SentimentSDK
         Staging = 2,
         Development = 3,
         Integration = 4,
+        QA = 5,
+        Experimental = 6,
     };
 }

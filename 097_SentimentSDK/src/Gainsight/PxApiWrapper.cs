@@ -7,7 +7,7 @@ namespace SentimentSDK.Gainsight
     using System.Net;
     using System.Net.Http;
     using Newtonsoft.Json;
-    using SentimentSDK.Gainsight.Payloads;
+    using SentimentSDK.Gainsight;
     using System.Threading.Tasks;
     using System.Net.Http.Headers;
 
