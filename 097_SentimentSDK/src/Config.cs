@@ -14,6 +14,16 @@ namespace SentimentSDK
         public bool EnableEnvironmentOverride { get; set; }
 
         public LogConfig Logging { get; set; }
+
+        /// <summary>
+        /// Base addresses of the survey service, the engagement configuration service and the
+        /// survey page.
+        /// </summary>
+        public string GainsightUrl { get; set; } = "https://esp.aptrinsic.com/rte/v1/";
+
+        public string AutodeskUrl { get; set; } = "https://developer.api.autodesk.com/egmtconf/v1/";
+
+        public string FeedbackUrl { get; set; } = "https://engagement-static.example/";
     }
 
     public class LogConfig

@@ -45,7 +45,7 @@ namespace SentimentSDK
                 return;
             }
 
-            sentimentProvider = new GainsightProvider(_prodConfig.GetProductKey());
+            sentimentProvider = new GainsightProvider(_prodConfig.GetProductKey(), _prodConfig.GetAppConfig());
             await sentimentProvider.Initialize(_prodConfig.GetUserId(), _prodInfo);
 
             configurationManager = new ConfigurationManager(sentimentProvider);

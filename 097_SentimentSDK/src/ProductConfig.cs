@@ -83,6 +83,11 @@ namespace SentimentSDK
             return UserId;
         }
 
+        internal Config GetAppConfig()
+        {
+            return AppConfig;
+        }
+
         /// <summary>
         /// Only the first key is kept; IsInitialized stays true for the life of the object.
         /// </summary>

@@ -7,18 +7,18 @@ namespace SentimentSDK.Gainsight
     internal class GainsightProvider : ISentimentProvider
     {
         //Base URL for obtaining survey information
-        private readonly string FeedbackUrl = "https://engagement-static.example/";
+        private readonly string FeedbackUrl;
 
         public PxApiWrapper apiWrapper; //Our gateway to getting data via PX API calls
 
         public string UserId { get; set; }
 
-        public GainsightProvider(string productKey)
+        public GainsightProvider(string productKey, Config config)
         {
             // The product key is appended as a query parameter to the feedback URL given with each
             // survey.
-            FeedbackUrl += "?prodId=" + productKey ;
-            apiWrapper = new PxApiWrapper(productKey);
+            FeedbackUrl = config.FeedbackUrl + "?prodId=" + productKey ;
+            apiWrapper = new PxApiWrapper(productKey, config.GainsightUrl, config.AutodeskUrl);
         }
 
         public bool CheckForSurvey()

@@ -17,8 +17,8 @@ namespace SentimentSDK.Gainsight
         /// Base of all survey-service calls; BuildUrl appends the resource name and query string
         /// directly.
         /// </summary>
-        private const string GainsightUrl = "https://esp.aptrinsic.com/rte/v1/";
-        private const string AutodeskUrl = "https://developer.api.autodesk.com/egmtconf/v1/";
+        private readonly string GainsightUrl;
+        private readonly string AutodeskUrl;
         private Dictionary<string, string> ProductInfo { get; set; }
         public string SessionId { get; private set; } = "";
         public bool IsInitialized { get; private set; }
@@ -29,9 +29,11 @@ namespace SentimentSDK.Gainsight
         /// <summary>
         /// Builds a session id that all survey-service requests send in place of a separate id.
         /// </summary>
-        public PxApiWrapper(string productKey)
+        public PxApiWrapper(string productKey, string gainsightUrl, string autodeskUrl)
         {
             ProductKey = productKey;
+            GainsightUrl = gainsightUrl;
+            AutodeskUrl = autodeskUrl;
             long timestamp = DateTimeOffset.Now.ToUnixTimeMilliseconds();
             // Next's upper bound is exclusive, so the suffix is always eight digits
             // (10000000..99999998).
