@@ -1,4 +1,5 @@
-// Starts the stand-in engagement services (see EngagementServer) on 127.0.0.1 until Enter is pressed.
+// Starts the stand-in engagement services (see EngagementServer) on 127.0.0.1 until Enter is pressed
+// (or, without console input, until the process is ended).
 // Usage: EngagementService.exe PORT [EVENT ...]   (the events that have a survey)
 using System;
 using System.Linq;
@@ -17,7 +18,10 @@ namespace EngagementService
                 Console.WriteLine("AutodeskUrl:  " + server.AutodeskUrl);
                 Console.WriteLine("FeedbackUrl:  " + server.FeedbackUrl);
                 Console.WriteLine("Press Enter to stop.");
-                Console.ReadLine();
+                if (Console.ReadLine() == null)
+                {
+                    System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite); // no console input: runs until ended
+                }
             }
         }
     }
