@@ -34,7 +34,7 @@ namespace Sentiment.Tests
 
         private static readonly string[] FullArguments =
         {
-            "pline=RVT", "pname=Revit", "sessid=S1", "uid=user01", "bldid=1.0", "env=Staging",
+            "pline=SAMPLEAPP", "pname=SampleApp", "sessid=S1", "uid=user01", "bldid=1.0", "env=Staging",
             "token=T", "cache=http://127.0.0.1/", "command=HEARTBEAT"
         };
 

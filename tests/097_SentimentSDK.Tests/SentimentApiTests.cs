@@ -49,8 +49,8 @@ namespace SentimentSDK.Tests
         private SentimentAPI Start(BuildEnvironment env, string token)
         {
             var api = new SentimentAPI();
-            api.Initialize(info => _survey.TrySetResult(info), "RVT", "user01",
-                           new ProductInfo { ProductName = "RVT", Build = "1.0", Language = "en-US" }, env, token);
+            api.Initialize(info => _survey.TrySetResult(info), "SAMPLEAPP", "user01",
+                           new ProductInfo { ProductName = "SampleApp", Build = "1.0", Language = "en-US" }, env, token);
             return api;
         }
 
@@ -67,8 +67,8 @@ namespace SentimentSDK.Tests
             api.OnCommand("HEARTBEAT", new Dictionary<string, string>());
 
             var survey = AwaitSurvey();
-            Assert.Equal(_server.FeedbackUrl + "?prodId=<PRODUCT_KEY_RVT>", survey.SurveyURL);
-            Assert.Contains("aptrinsic('initWithExternalState', '<PRODUCT_KEY_RVT>-", survey.SurveyScript);
+            Assert.Equal(_server.FeedbackUrl + "?prodId=<PRODUCT_KEY_SAMPLEAPP>", survey.SurveyURL);
+            Assert.Contains("aptrinsic('initWithExternalState', '<PRODUCT_KEY_SAMPLEAPP>-", survey.SurveyScript);
             Assert.Contains("', 'ai-1');", survey.SurveyScript);
             Assert.True(api.HasValidEngagement());
         }
@@ -91,7 +91,7 @@ namespace SentimentSDK.Tests
             api.OnCommand("HEARTBEAT", new Dictionary<string, string>());
 
             var survey = AwaitSurvey();
-            Assert.Equal(_server.FeedbackUrl + "?prodId=<PRODUCT_KEY_RVT>-4", survey.SurveyURL);
+            Assert.Equal(_server.FeedbackUrl + "?prodId=<PRODUCT_KEY_SAMPLEAPP>-4", survey.SurveyURL);
         }
     }
 }
