@@ -1,0 +1,48 @@
+// Stand-in for the host API's categories (Autodesk.Revit.DB.Category, BuiltInCategory).
+using System;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>Built-in categories the stand-in knows. Values are the stand-in's own.</summary>
+    public enum BuiltInCategory
+    {
+        INVALID = -1,
+        OST_Levels = -2000240,
+        OST_Rooms = -2000160,
+        OST_MEPSpaces = -2003600,
+        OST_Walls = -2000011,
+        OST_Doors = -2000023,
+        OST_Windows = -2000014,
+        OST_Floors = -2000032,
+        OST_GenericModel = -2000151,
+        OST_Views = -2000279,
+        OST_Sheets = -2003100,
+    }
+
+    public partial class Category
+    {
+        internal Category(BuiltInCategory builtIn, string name)
+        {
+            BuiltInCategory = builtIn;
+            Name = name;
+            Id = new ElementId((long)builtIn);
+        }
+
+        public string Name { get; }
+        public ElementId Id { get; }
+        public BuiltInCategory BuiltInCategory { get; }
+
+        /// <summary>A category from its model-file text: a BuiltInCategory name, or any other name.</summary>
+        internal static Category FromText(string text)
+        {
+            if (Enum.TryParse(text, out BuiltInCategory bic) && bic != BuiltInCategory.INVALID)
+            {
+                return new Category(bic, text.StartsWith("OST_") ? text.Substring(4) : text);
+            }
+            return new Category(BuiltInCategory.INVALID, text);
+        }
+
+        /// <summary>The text the model file keeps for this category.</summary>
+        internal string ToText() => BuiltInCategory == BuiltInCategory.INVALID ? Name : BuiltInCategory.ToString();
+    }
+}

@@ -1,0 +1,116 @@
+// Stand-in for the host API's element (Autodesk.Revit.DB.Element): an entry of the in-memory document
+// with id, category, name, level, parameters and location.
+using System;
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Element
+    {
+        private string m_name;
+        private ElementId m_levelId = ElementId.InvalidElementId;
+        private Location m_location;
+
+        /// <summary>Parameter values by parameter name, kept as text (the model file's form).</summary>
+        internal Dictionary<string, string> Values = new Dictionary<string, string>(StringComparer.Ordinal);
+
+        /// <summary>Extent of an element placed as a box (rooms, spaces); null otherwise.</summary>
+        internal BoundingBoxXYZ Extent;
+
+        internal Element(Document document, ElementId id, Category category)
+        {
+            Document = document;
+            Id = id;
+            Category = category;
+        }
+
+        public Document Document { get; }
+        public ElementId Id { get; }
+        public Category Category { get; }
+        public string UniqueId => Id.Value.ToString("x8");
+
+        public virtual string Name
+        {
+            get { return m_name ?? ""; }
+            set { Document.EnsureModifiable(); m_name = value; }
+        }
+
+        public ElementId LevelId
+        {
+            get { return m_levelId; }
+            internal set { m_levelId = value ?? ElementId.InvalidElementId; }
+        }
+
+        public Location Location
+        {
+            get { return m_location; }
+            internal set { m_location = value; }
+        }
+
+        internal void SetNameQuietly(string name) { m_name = name; }
+
+        internal string GetValue(string name) => Values.TryGetValue(name, out string v) ? v : null;
+
+        internal void SetValue(string name, string value)
+        {
+            Document.EnsureModifiable();
+            Values[name] = value;
+        }
+
+        /// <summary>A copy of what a transaction may change, for roll back.</summary>
+        internal object[] CaptureState() => new object[]
+        {
+            m_name, m_levelId, m_location, Extent, new Dictionary<string, string>(Values, StringComparer.Ordinal)
+        };
+
+        internal void RestoreState(object[] state)
+        {
+            m_name = (string)state[0];
+            m_levelId = (ElementId)state[1];
+            m_location = (Location)state[2];
+            Extent = (BoundingBoxXYZ)state[3];
+            Values = new Dictionary<string, string>((Dictionary<string, string>)state[4], StringComparer.Ordinal);
+        }
+
+        /// <summary>The element class the stand-in builds for a category; add a case for a new class.</summary>
+        internal static Element Create(Document document, ElementId id, Category category)
+        {
+            switch (category.BuiltInCategory)
+            {
+                case BuiltInCategory.OST_Levels: return new Level(document, id, category);
+                case BuiltInCategory.OST_Rooms: return new Architecture.Room(document, id, category);
+                case BuiltInCategory.OST_MEPSpaces: return new Mechanical.Space(document, id, category);
+                default: return new Element(document, id, category);
+            }
+        }
+
+        public override string ToString() => $"{GetType().Name} {Id} '{Name}'";
+    }
+
+    public partial class Level : Element
+    {
+        internal Level(Document document, ElementId id, Category category) : base(document, id, category) { }
+
+        /// <summary>Elevation above the project origin, in feet (parameter "Elevation").</summary>
+        public double Elevation => get_Parameter(BuiltInParameter.LEVEL_ELEV).AsDouble();
+    }
+
+    /// <summary>A set of elements, as commands receive it.</summary>
+    public partial class ElementSet : IEnumerable<Element>
+    {
+        private readonly List<Element> m_elements = new List<Element>();
+
+        public int Size => m_elements.Count;
+        public bool IsEmpty => m_elements.Count == 0;
+        public bool Insert(Element element)
+        {
+            if (m_elements.Contains(element)) return false;
+            m_elements.Add(element);
+            return true;
+        }
+        public bool Contains(Element element) => m_elements.Contains(element);
+        public void Clear() => m_elements.Clear();
+        public IEnumerator<Element> GetEnumerator() => m_elements.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}
