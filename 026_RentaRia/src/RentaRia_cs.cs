@@ -57,7 +57,7 @@ namespace RentaRia
         {
             // Dispose runs the finalizer's cleanup directly, then suppresses finalization so that
             // cleanup does not run a second time.
-            Finalize();
+            typeof(Object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
 
