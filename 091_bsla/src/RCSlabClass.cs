@@ -44,5 +44,9 @@ namespace bsla
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(18)]
 		public virtual extern bool CreateCalculationNoteRtf([In][MarshalAs(UnmanagedType.BStr)] string _fileName);
+		public virtual extern event _IRCSlabEvents_GeometryModifiedEventHandler GeometryModified;
+		public virtual extern event _IRCSlabEvents_LoadsModifiedEventHandler LoadsModified;
+		public virtual extern event _IRCSlabEvents_ReinforcementModifiedEventHandler ReinforcementModified;
+		public virtual extern event _IRCSlabEvents_ResultsModifiedEventHandler ResultsModified;
 	}
 }
