@@ -251,6 +251,11 @@ namespace bbm
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(31)]
 		public virtual extern bool CreateCalculationNoteRtf([In, MarshalAs(UnmanagedType.BStr)] string _fileName);
+
+		public virtual extern event _IRCBeamEvents_GeometryModifiedEventHandler GeometryModified;
+		public virtual extern event _IRCBeamEvents_LoadsModifiedEventHandler LoadsModified;
+		public virtual extern event _IRCBeamEvents_ReinforcementModifiedEventHandler ReinforcementModified;
+		public virtual extern event _IRCBeamEvents_ResultsModifiedEventHandler ResultsModified;
 	}
 
 	[Guid("514F80B9-FCB9-4CE6-93BF-20CBC06472A7")]
@@ -326,6 +331,11 @@ namespace bbm
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(23)]
 		public virtual extern bool CreateCalculationNoteRtf([In, MarshalAs(UnmanagedType.BStr)] string _fileName);
+
+		public virtual extern event _IRCContinuousFootingEvents_GeometryModifiedEventHandler GeometryModified;
+		public virtual extern event _IRCContinuousFootingEvents_LoadsModifiedEventHandler LoadsModified;
+		public virtual extern event _IRCContinuousFootingEvents_ReinforcementModifiedEventHandler ReinforcementModified;
+		public virtual extern event _IRCContinuousFootingEvents_ResultsModifiedEventHandler ResultsModified;
 	}
 
 	[Guid("A4B79516-4CC0-4232-9924-97DADFA8FCD2")]
