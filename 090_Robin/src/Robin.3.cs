@@ -20,6 +20,11 @@ namespace Robin {
         /// </summary>
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool LockEvents([In] bool @lock);
+        public virtual extern event _IRobinDocEvents_OnUpdateAllEventHandler OnUpdateAll;
+        public virtual extern event _IRobinDocEvents_SelectionModeEnteredEventHandler SelectionModeEntered;
+        public virtual extern event _IRobinDocEvents_SelectionChangedEventHandler SelectionChanged;
+        public virtual extern event _IRobinDocEvents_SingleObjectAddedEventHandler SingleObjectAdded;
+        public virtual extern event _IRobinDocEvents_ObjectListChangedEventHandler ObjectListChanged;
     }
 
     /// <summary>

@@ -47,6 +47,7 @@ namespace Robin
         [DispId(3)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern bool Dimensioning();
+        public virtual extern event _IGeoCalculationsEvents_ProgressStepEventHandler ProgressStep;
     }
 
     [ComImport]

@@ -40,6 +40,7 @@ namespace Robin
         public virtual extern void GroupSelection();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x12)]
         public virtual extern void UngroupSelection();
+        public virtual extern event _IRobinViewEvents_ObjectShinedEventHandler ObjectShined;
     }
 
     /// <summary>

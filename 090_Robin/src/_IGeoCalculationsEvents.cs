@@ -16,6 +16,6 @@ namespace Robin
         /// back to the event source.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
-        void ProgressStep([In] IGeoCalculationsProgressType Type, [In] int step, [MarshalAs(UnmanagedType.BStr), In] string Description, [MarshalAs(UnmanagedType.Struct), In] object reserved, out bool pCancelled);
+        void ProgressStep([In] IGeoCalculationsProgressType Type, [In] int step, [MarshalAs(UnmanagedType.BStr), In] string Description, [MarshalAs(UnmanagedType.Struct), In] object reserved, ref bool pCancelled);
     }
 }
