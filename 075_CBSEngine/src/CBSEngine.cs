@@ -168,6 +168,11 @@ namespace CBSEngine
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern bool LockEvents([In] bool @lock);
+        public virtual extern event _IRobinDocEvents_OnUpdateAllEventHandler OnUpdateAll;
+        public virtual extern event _IRobinDocEvents_SelectionModeEnteredEventHandler SelectionModeEntered;
+        public virtual extern event _IRobinDocEvents_SelectionChangedEventHandler SelectionChanged;
+        public virtual extern event _IRobinDocEvents_SingleObjectAddedEventHandler SingleObjectAdded;
+        public virtual extern event _IRobinDocEvents_ObjectListChangedEventHandler ObjectListChanged;
     }
 
     [ComImport]

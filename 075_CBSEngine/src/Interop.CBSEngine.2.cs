@@ -64,6 +64,7 @@ namespace CBSEngine {
         [DispIdAttribute(18)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void UngroupSelection();
+        public virtual extern event _IRobinViewEvents_ObjectShinedEventHandler ObjectShined;
     }
 
     /// <summary>
