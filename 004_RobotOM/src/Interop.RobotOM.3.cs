@@ -562,6 +562,9 @@ namespace RobotOM
 		[return: MarshalAs(UnmanagedType.Interface)]
 		
 		public virtual extern RobotSelection GetCalculatedPanels();
+		public virtual extern event _IRConcrSlabRequiredReinfEngineEvents_CalcNotifyEventHandler CalcNotify;
+		public virtual extern event _IRConcrSlabRequiredReinfEngineEvents_ProgressNotifyEventHandler ProgressNotify;
+		public virtual extern event _IRConcrSlabRequiredReinfEngineEvents_CalcNotifyExEventHandler CalcNotifyEx;
 	}
 	
 	/// <summary>

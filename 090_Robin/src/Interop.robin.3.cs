@@ -69,8 +69,8 @@ namespace Robin
 	{
 	}
 
-	// Declared from the members GeoDiagramPointsClass implements; the interface ID is not in these sources,
-	// so it is not ComImport.
+	// Declared from the members GeoDiagramPointsClass implements; its interface ID is not in
+	// these sources, so it is not ComImport.
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface IGeoDiagramPoints : IEnumerable
 	{
@@ -84,8 +84,8 @@ namespace Robin
 	{
 	}
 
-	// Declared from the members GeoFigureResultsClass implements; the interface ID is not in these sources,
-	// so it is not ComImport.
+	// Declared from the members GeoFigureResultsClass implements; its interface ID is not in
+	// these sources, so it is not ComImport.
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface IGeoFigureResults
 	{
@@ -134,8 +134,8 @@ namespace Robin
 	{
 	}
 
-	// Declared from the members GeoWallResultsClass implements; the interface ID is not in these sources,
-	// so it is not ComImport.
+	// Declared from the members GeoWallResultsClass implements; its interface ID is not in
+	// these sources, so it is not ComImport.
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface IGeoWallResults
 	{
@@ -149,8 +149,8 @@ namespace Robin
 	{
 	}
 
-	// Declared from the members GridAxisArcsClass implements; the interface ID is not in these sources,
-	// so it is not ComImport.
+	// Declared from the members GridAxisArcsClass implements; its interface ID is not in
+	// these sources, so it is not ComImport.
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface IGridAxisArcs : IEnumerable
 	{
@@ -169,8 +169,8 @@ namespace Robin
 	{
 	}
 
-	// Declared from the members GridAxisGroupsClass implements; the interface ID is not in these sources,
-	// so it is not ComImport.
+	// Declared from the members GridAxisGroupsClass implements; its interface ID is not in
+	// these sources, so it is not ComImport.
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface IGridAxisGroups : IEnumerable
 	{
@@ -201,8 +201,8 @@ namespace Robin
 	{
 	}
 
-	// Declared from the members GridAxisLinesClass implements; the interface ID is not in these sources,
-	// so it is not ComImport.
+	// Declared from the members GridAxisLinesClass implements; its interface ID is not in
+	// these sources, so it is not ComImport.
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface IGridAxisLines : IEnumerable
 	{
@@ -225,8 +225,8 @@ namespace Robin
 	{
 	}
 
-	// Declared from the members GridStepsClass implements; the interface ID is not in these sources,
-	// so it is not ComImport.
+	// Declared from the members GridStepsClass implements; its interface ID is not in
+	// these sources, so it is not ComImport.
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface IGridSteps : IEnumerable
 	{
@@ -249,8 +249,8 @@ namespace Robin
 	{
 	}
 
-	// Declared from the members GridSystemClass implements; the interface ID is not in these sources,
-	// so it is not ComImport.
+	// Declared from the members GridSystemClass implements; its interface ID is not in
+	// these sources, so it is not ComImport.
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface IGridSystem
 	{
