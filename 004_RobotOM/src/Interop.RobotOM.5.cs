@@ -366,6 +366,12 @@ namespace RobotOM
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		RobotSelection GetCalculatedPanels();
+
+		event _IRConcrSlabRequiredReinfEngineEvents_CalcNotifyEventHandler CalcNotify;
+
+		event _IRConcrSlabRequiredReinfEngineEvents_ProgressNotifyEventHandler ProgressNotify;
+
+		event _IRConcrSlabRequiredReinfEngineEvents_CalcNotifyExEventHandler CalcNotifyEx;
 	}
 
 	public interface RConcrSlabRequiredReinfEngine : IRConcrSlabRequiredReinfEngine, _IRConcrSlabRequiredReinfEngineEvents_Event
@@ -710,12 +716,6 @@ namespace RobotOM
 			typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			System.GC.SuppressFinalize(this);
 		}
-	}
-
-	// Named only as a member's type; no class in these sources implements it, so it declares no
-	// members and, its interface ID being unknown, is not ComImport.
-	public interface RobotSelection
-	{
 	}
 
 	// Named only as a member's type; no class in these sources implements it, so it declares no
