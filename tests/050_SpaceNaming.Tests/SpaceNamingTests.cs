@@ -44,13 +44,22 @@ namespace SpaceNaming.Tests
             string savedPath = Path.Combine(m_dir, "saved.txt");
             File.WriteAllText(modelPath, model);
 
+            Exception failure = null;
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "ChoseLev" && f.Visible);
                 if (dialog == null) return;
                 timer.Stop();
-                answer(dialog);
+                try
+                {
+                    answer(dialog);
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                    dialog.Close();
+                }
             };
             timer.Start();
             int failed = Host.Program.Main(new[]
@@ -60,6 +69,7 @@ namespace SpaceNaming.Tests
                 "--model", modelPath, "--save", savedPath, "ID_MEP_SPACE_NAMING_UTILITY"
             });
             timer.Dispose();
+            if (failure != null) throw failure;
             Assert.Equal(0, failed);
             return File.ReadAllLines(savedPath);
         }
