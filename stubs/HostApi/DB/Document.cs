@@ -20,7 +20,6 @@ namespace Autodesk.Revit.DB
         public string Title => System.IO.Path.GetFileNameWithoutExtension(PathName);
         public bool IsReadOnly { get; internal set; }
         public bool IsModified { get; internal set; }
-        public bool IsFamilyDocument => false;
 
         /// <summary>True while a transaction is open, so elements may change.</summary>
         public bool IsModifiable => OpenTransaction != null;

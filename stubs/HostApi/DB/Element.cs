@@ -27,7 +27,6 @@ namespace Autodesk.Revit.DB
         public Document Document { get; }
         public ElementId Id { get; }
         public Category Category { get; }
-        public string UniqueId => Id.Value.ToString("x8");
 
         public virtual string Name
         {
@@ -101,15 +100,12 @@ namespace Autodesk.Revit.DB
         private readonly List<Element> m_elements = new List<Element>();
 
         public int Size => m_elements.Count;
-        public bool IsEmpty => m_elements.Count == 0;
         public bool Insert(Element element)
         {
             if (m_elements.Contains(element)) return false;
             m_elements.Add(element);
             return true;
         }
-        public bool Contains(Element element) => m_elements.Contains(element);
-        public void Clear() => m_elements.Clear();
         public IEnumerator<Element> GetEnumerator() => m_elements.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }

@@ -3,22 +3,18 @@ using System;
 
 namespace Autodesk.Revit.DB.Events
 {
-    public enum RevitAPIEventStatus { Failed = -1, Succeeded = 0, Cancelled = 1 }
-
     public partial class RevitAPIEventArgs : EventArgs { }
 
     public partial class DocumentOpenedEventArgs : RevitAPIEventArgs
     {
         internal DocumentOpenedEventArgs(Document document) { Document = document; }
         public Document Document { get; }
-        public RevitAPIEventStatus Status => RevitAPIEventStatus.Succeeded;
     }
 
     public partial class DocumentSavedEventArgs : RevitAPIEventArgs
     {
         internal DocumentSavedEventArgs(Document document) { Document = document; }
         public Document Document { get; }
-        public RevitAPIEventStatus Status => RevitAPIEventStatus.Succeeded;
     }
 
     public partial class DocumentClosingEventArgs : RevitAPIEventArgs
@@ -31,7 +27,6 @@ namespace Autodesk.Revit.DB.Events
     {
         internal DocumentClosedEventArgs(int documentId) { DocumentId = documentId; }
         public int DocumentId { get; }
-        public RevitAPIEventStatus Status => RevitAPIEventStatus.Succeeded;
     }
 }
 

@@ -22,8 +22,6 @@ namespace Autodesk.Revit.DB
         public double Y { get; }
         public double Z { get; }
 
-        public double this[int index] => index == 0 ? X : index == 1 ? Y : index == 2 ? Z : throw new ArgumentOutOfRangeException(nameof(index));
-
         public XYZ Add(XYZ source) => new XYZ(X + source.X, Y + source.Y, Z + source.Z);
         public XYZ Subtract(XYZ source) => new XYZ(X - source.X, Y - source.Y, Z - source.Z);
         public XYZ Multiply(double value) => new XYZ(X * value, Y * value, Z * value);
@@ -34,7 +32,6 @@ namespace Autodesk.Revit.DB
         public double GetLength() => Math.Sqrt(X * X + Y * Y + Z * Z);
         public double DistanceTo(XYZ source) => Subtract(source).GetLength();
         public bool IsZeroLength() => GetLength() < Tolerance;
-        public bool IsUnitLength() => Math.Abs(GetLength() - 1.0) < 1e-9;
 
         public XYZ Normalize()
         {
@@ -82,7 +79,6 @@ namespace Autodesk.Revit.DB
     {
         public abstract XYZ GetEndPoint(int index);
         public abstract double Length { get; }
-        public abstract XYZ Evaluate(double parameter, bool normalized);
     }
 
     public partial class Line : Curve
@@ -101,11 +97,6 @@ namespace Autodesk.Revit.DB
         public override XYZ GetEndPoint(int index) => index == 0 ? m_start : index == 1 ? m_end : throw new ArgumentOutOfRangeException(nameof(index));
         public override double Length => m_start.DistanceTo(m_end);
         public XYZ Direction => (m_end - m_start).Normalize();
-        public XYZ Origin => m_start;
-
-        /// <summary>Point at a parameter: normalized 0..1 along the line, else a length from the start.</summary>
-        public override XYZ Evaluate(double parameter, bool normalized)
-            => m_start + Direction * (normalized ? parameter * Length : parameter);
     }
 
     public partial class BoundingBoxXYZ

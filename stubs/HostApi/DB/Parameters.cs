@@ -81,7 +81,6 @@ namespace Autodesk.Revit.DB
         public StorageType StorageType => StorageType.String;
 
         public string AsString() => m_get();
-        public string AsValueString() => m_get();
 
         public double AsDouble()
         {
@@ -95,8 +94,6 @@ namespace Autodesk.Revit.DB
             return i;
         }
 
-        public ElementId AsElementId() => long.TryParse(m_get(), out long id) ? new ElementId(id) : ElementId.InvalidElementId;
-
         /// <summary>Writing needs an open transaction; a read-only parameter refuses.</summary>
         public bool Set(string value)
         {
@@ -106,8 +103,6 @@ namespace Autodesk.Revit.DB
         }
 
         public bool Set(double value) => Set(value.ToString("R", CultureInfo.InvariantCulture));
-        public bool Set(int value) => Set(value.ToString(CultureInfo.InvariantCulture));
-        public bool Set(ElementId value) => Set(value.Value.ToString(CultureInfo.InvariantCulture));
     }
 
     public partial class Element
@@ -127,13 +122,6 @@ namespace Autodesk.Revit.DB
                 }
             }
             return Values.ContainsKey(name) ? Parameter.Stored(this, name) : null;
-        }
-
-        public IList<Parameter> GetOrderedParameters()
-        {
-            List<Parameter> list = new List<Parameter> { Parameter.Stored(this, "Name", BuiltInParameter.ROOM_NAME) };
-            foreach (string name in Values.Keys) list.Add(Parameter.Stored(this, name));
-            return list;
         }
 
         internal virtual Parameter GetBuiltInParameter(BuiltInParameter parameterId)

@@ -42,13 +42,8 @@ namespace Autodesk.Revit.DB
             { "unit:degrees", System.Math.PI / 180.0 },
         };
 
-        public static bool IsUnit(ForgeTypeId unitTypeId) => unitTypeId != null && s_factors.ContainsKey(unitTypeId.TypeId);
-
         public static double ConvertToInternalUnits(double value, ForgeTypeId unitTypeId) => value * Factor(unitTypeId);
         public static double ConvertFromInternalUnits(double value, ForgeTypeId unitTypeId) => value / Factor(unitTypeId);
-
-        public static double Convert(double value, ForgeTypeId currentUnitTypeId, ForgeTypeId desiredUnitTypeId)
-            => ConvertFromInternalUnits(ConvertToInternalUnits(value, currentUnitTypeId), desiredUnitTypeId);
 
         private static double Factor(ForgeTypeId unitTypeId)
         {

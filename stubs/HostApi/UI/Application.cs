@@ -58,8 +58,6 @@ namespace Autodesk.Revit.UI
 
         public AddInCommandBinding CreateAddInCommandBinding(RevitCommandId revitCommandId) => AddInCommandBinding.Create(Context, revitCommandId);
 
-        public void RemoveAddInCommandBinding(RevitCommandId revitCommandId) => AddInCommandBinding.Remove(Context, revitCommandId);
-
         /// <summary>A command can be posted when the host knows its id.</summary>
         public bool CanPostCommand(RevitCommandId commandId) => commandId != null && RevitCommandId.LookupCommandId(commandId.Name) != null;
 
@@ -82,7 +80,5 @@ namespace Autodesk.Revit.UI
         public event EventHandler<IdlingEventArgs> Idling { add { Context.Idling += value; } remove { Context.Idling -= value; } }
 
         public AddInCommandBinding CreateAddInCommandBinding(RevitCommandId revitCommandId) => AddInCommandBinding.Create(Context, revitCommandId);
-
-        public void RemoveAddInCommandBinding(RevitCommandId revitCommandId) => AddInCommandBinding.Remove(Context, revitCommandId);
     }
 }

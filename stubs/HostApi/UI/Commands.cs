@@ -24,7 +24,6 @@ namespace Autodesk.Revit.UI
     {
         internal ExternalCommandData(UIApplication application) { Application = application; }
         public UIApplication Application { get; }
-        public IDictionary<string, string> JournalData { get; set; } = new Dictionary<string, string>();
     }
 
     /// <summary>
@@ -116,7 +115,6 @@ namespace Autodesk.Revit.UI
 
         public event EventHandler<CanExecuteEventArgs> CanExecute;
         public event EventHandler<ExecutedEventArgs> Executed;
-        public event EventHandler<BeforeExecutedEventArgs> BeforeExecuted;
 
         /// <summary>One binding per command: asking again for the same command gives the same binding.</summary>
         internal static AddInCommandBinding Create(HostContext context, RevitCommandId commandId)
@@ -129,11 +127,6 @@ namespace Autodesk.Revit.UI
                 context.Bindings[commandId.Id] = binding;
             }
             return binding;
-        }
-
-        internal static void Remove(HostContext context, RevitCommandId commandId)
-        {
-            if (commandId != null) context.Bindings.Remove(commandId.Id);
         }
 
         internal bool HasExecuted => Executed != null;
@@ -149,7 +142,6 @@ namespace Autodesk.Revit.UI
 
         internal void RaiseExecuted(UIApplication sender, Document activeDocument)
         {
-            BeforeExecuted?.Invoke(sender, new BeforeExecutedEventArgs(FiredCommandId, activeDocument));
             Executed?.Invoke(sender, new ExecutedEventArgs(FiredCommandId, activeDocument));
         }
     }

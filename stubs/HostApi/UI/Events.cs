@@ -29,21 +29,7 @@ namespace Autodesk.Revit.UI.Events
         public Document ActiveDocument { get; }
     }
 
-    public partial class BeforeExecutedEventArgs : EventArgs
-    {
-        internal BeforeExecutedEventArgs(RevitCommandId commandId, Document activeDocument)
-        {
-            CommandId = commandId;
-            ActiveDocument = activeDocument;
-        }
-
-        public RevitCommandId CommandId { get; }
-        public Document ActiveDocument { get; }
-        public bool Cancel { get; set; }
-    }
-
     public partial class IdlingEventArgs : EventArgs
     {
-        public void SetRaiseWithoutDelay() { }
     }
 }

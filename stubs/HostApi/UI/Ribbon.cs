@@ -45,9 +45,6 @@ namespace Autodesk.Revit.UI
         internal string TabName { get; }
         public string Name { get; }
         public string Title { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
-
         public RibbonItem AddItem(RibbonItemData itemData)
         {
             RibbonItem item = itemData.CreateItem();
@@ -85,7 +82,6 @@ namespace Autodesk.Revit.UI
 
         public string AssemblyName { get; set; }
         public string ClassName { get; set; }
-        public string AvailabilityClassName { get; set; }
         internal override RibbonItem CreateItem() => new PushButton(this);
     }
 
@@ -100,8 +96,6 @@ namespace Autodesk.Revit.UI
         public string Name { get; }
         public string ItemText { get; set; }
         public string ToolTip { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
     }
 
     public partial class RibbonButton : RibbonItem

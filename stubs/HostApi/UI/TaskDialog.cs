@@ -28,9 +28,7 @@ namespace Autodesk.Revit.UI
         public bool TitleAutoPrefix { get; set; } = true;
         public string MainInstruction { get; set; }
         public string MainContent { get; set; }
-        public string ExpandedContent { get; set; }
         public string FooterText { get; set; }
-        public string VerificationText { get; set; }
         public string Id { get; set; }
         public TaskDialogIcon MainIcon { get; set; }
         public TaskDialogCommonButtons CommonButtons { get; set; } = TaskDialogCommonButtons.None;

@@ -8,10 +8,7 @@ namespace Autodesk.Revit.DB.Architecture
         public string Number
         {
             get { return get_Parameter(BuiltInParameter.ROOM_NUMBER).AsString(); }
-            set { get_Parameter(BuiltInParameter.ROOM_NUMBER).Set(value); }
         }
-
-        public Level Level => Document.GetElement(LevelId) as Level;
 
         /// <summary>True when the point lies inside the room's extent (edges included).</summary>
         public bool IsPointInRoom(XYZ point) => Extent != null && point != null && Extent.Contains(point);

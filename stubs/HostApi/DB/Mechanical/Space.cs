@@ -8,14 +8,6 @@ namespace Autodesk.Revit.DB.Mechanical
     {
         internal Space(Document document, ElementId id, Category category) : base(document, id, category) { }
 
-        public string Number
-        {
-            get { return get_Parameter(BuiltInParameter.ROOM_NUMBER).AsString(); }
-            set { get_Parameter(BuiltInParameter.ROOM_NUMBER).Set(value); }
-        }
-
-        public Level Level => Document.GetElement(LevelId) as Level;
-
         /// <summary>The room whose extent holds this space's location point; null when none does.</summary>
         public Room Room
         {
