@@ -7,7 +7,7 @@ using System.Xml.Linq;
 
 namespace Host
 {
-    public class AddInEntry
+    public partial class AddInEntry
     {
         public string Type;
         public string AssemblyPath;
@@ -21,7 +21,7 @@ namespace Host
         public override string ToString() => (Name ?? FullClassName) + " (" + FullClassName + ")";
     }
 
-    public static class Manifest
+    public static partial class Manifest
     {
         /// <summary>The entries of a manifest; the Assembly path is taken relative to the manifest's folder.</summary>
         public static List<AddInEntry> Read(string path)

@@ -14,7 +14,7 @@ using Autodesk.Revit.DB;
 
 namespace Host
 {
-    public static class ModelFile
+    public static partial class ModelFile
     {
         internal static Document Read(HostContext context, string path)
         {

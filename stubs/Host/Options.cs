@@ -5,7 +5,7 @@ using System.IO;
 
 namespace Host
 {
-    public class Options
+    public partial class Options
     {
         public static readonly string ExeDirectory = Path.GetDirectoryName(typeof(Options).Assembly.Location);
 

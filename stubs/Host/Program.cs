@@ -3,7 +3,7 @@ using System;
 
 namespace Host
 {
-    public static class Program
+    public static partial class Program
     {
         [STAThread]
         public static int Main(string[] args)
