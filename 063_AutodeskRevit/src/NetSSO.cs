@@ -6,7 +6,7 @@ namespace Autodesk.Revit
   /// Name and value pair for a web request, backed by a native proxy that this object owns and
   /// disposes.
   /// </summary>
-  public class RequestParam : IDisposable
+  public partial class RequestParam : IDisposable
   {
     internal Autodesk.Revit.Proxy.RequestParamProxy m_proxy;
 
@@ -555,7 +555,7 @@ namespace Autodesk.Revit
   /// <summary>
   /// Base for web service objects backed by a native proxy that this object owns.
   /// </summary>
-  public class AdWebServicesBase : IDisposable
+  public partial class AdWebServicesBase : IDisposable
   {
     internal Autodesk.Revit.Proxy.AdWebServicesBaseProxy m_proxy;
 
@@ -638,6 +638,9 @@ namespace Autodesk.Revit
     ConnectionFailure = 2,
     TokenExpired = 3,
     OtherFailure = 4,
+    kNotValid = 5,
+    kAvailable = 6,
+    kNotEntitled = 7,
   }
 }
 
@@ -667,6 +670,7 @@ namespace Autodesk.Revit
     ParseForInlineQuery = 1,
     ParseForHeaderArguments = 2,
     ParseForSignatureBaseString = 3,
+    Mail = 4,
   }
 }
 
@@ -679,6 +683,7 @@ namespace Autodesk.Revit
   {
     Commercial = 0,
     Federal_US = 1,
+    Staging = 2,
   }
 }
 
