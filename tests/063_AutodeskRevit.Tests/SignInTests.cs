@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Autodesk.Revit;
 using Autodesk.Revit.SSONET;
 using Xunit;
@@ -22,6 +23,10 @@ namespace NetSSO.Tests
             public void LoggingOut() { Heard.Add("LoggingOut"); }
         }
 
+        /// <summary>
+        /// The host stand-in's start signs the user in (--sign-in USER:TOKEN); the observer hears it,
+        /// then the token change and the sign-out.
+        /// </summary>
         [Fact]
         public void ObserversHearSignInTokenAndSignOut()
         {
@@ -30,9 +35,16 @@ namespace NetSSO.Tests
             var service = AdWebServicesBase.GetInstance();
             Assert.False(service.IsLoggedIn());
             service.AddObserver(observer);
+            string dir = Path.Combine(Path.GetTempPath(), "sso-" + Guid.NewGuid().ToString("N"));
+            TextWriter console = Console.Out;
             try
             {
-                AdWebServicesBase.SignIn("local.user", "token-1");
+                Console.SetOut(new StringWriter());
+                Assert.Equal(0, Host.Program.Main(new[]
+                {
+                    "--addins", Path.Combine(dir, "addins"), "--user-addins", Path.Combine(dir, "user"),
+                    "--journal", Path.Combine(dir, "journal.txt"), "--sign-in", "local.user:token-1"
+                }));
                 Assert.True(AdWebServicesBase.GetInstance().IsLoggedIn());
                 Assert.Equal("token-1", AdWebServicesBase.GetInstance().GetOAuth2AccessToken());
                 Assert.Equal("local.user", AdWebServicesBase.GetInstance().GetUserId());
@@ -43,7 +55,9 @@ namespace NetSSO.Tests
             }
             finally
             {
+                Console.SetOut(console);
                 service.RemoveObserver(observer.GetId());
+                Directory.Delete(dir, true);
             }
             AdWebServicesBase.SignIn("local.user", "token-3");
             AdWebServicesBase.SignOut();
