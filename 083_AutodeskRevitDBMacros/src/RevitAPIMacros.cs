@@ -71,7 +71,7 @@ namespace Autodesk.Revit.DB.Macros
 	/// <summary>
 	/// Managed handle for one macro, backed by a native proxy that is released on Dispose.
 	/// </summary>
-	public class Macro : IDisposable
+	public partial class Macro : IDisposable
 	{
 		internal MacroProxy m_proxy;
 
