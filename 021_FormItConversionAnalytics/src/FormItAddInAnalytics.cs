@@ -18,7 +18,13 @@ namespace FormItConversionAnalytics
             RFAToAXM,
             NoSiteLocation,
             Exception,
-            AXMToATFXML
+            AXMToATFXML,
+            About,
+            AddInError,
+            Import,
+            ServiceConvert,
+            SetSiteLocationWithSunData,
+            SetSunSettings
         }
         public enum EventCategoryTypes
         {
@@ -26,8 +32,18 @@ namespace FormItConversionAnalytics
             ConvertFileFailed,
             ConvertFileSuccessful,
             ConvertFileException,
-            UITracking
+            UITracking,
+            Failure,
+            General,
+            Success,
+            UserEvent
         }
+
+        /// <summary>
+        /// The collect endpoint that events are posted to: the setting FORMIT_ANALYTICS_COLLECT_URL
+        /// (an environment variable), else a local address.
+        /// </summary>
+        public static string CollectUrl = Environment.GetEnvironmentVariable("FORMIT_ANALYTICS_COLLECT_URL") ?? "http://127.0.0.1:8769/collect";
 
         private static string globalClientId = "";
         /// <summary>
@@ -100,7 +116,7 @@ namespace FormItConversionAnalytics
             if (gaId != "")
             {
                 // url to post a tracking event
-                string url = "http://www.google-analytics.com/collect?v=1" +
+                string url = CollectUrl + "?v=1" +
                     String.Format("&tid={0}", gaId) +
                     String.Format("&cid={0}", globalClientId) +
                     "&an=RCE&av=15.0" +

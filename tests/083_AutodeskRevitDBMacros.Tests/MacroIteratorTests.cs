@@ -37,6 +37,5 @@ namespace RevitAPIMacros.Tests
             }
             Assert.Equal(new[] { "Sheets", "Sheets.Renumber", "Sheets.Export", "Empty" }, listed);
         }
-
     }
 }
