@@ -41,9 +41,9 @@ namespace FormItConversionAnalytics
 
         /// <summary>
         /// The collect endpoint that events are posted to: the setting FORMIT_ANALYTICS_COLLECT_URL
-        /// (an environment variable), else a local address.
+        /// (an environment variable), else the address the code names.
         /// </summary>
-        public static string CollectUrl = Environment.GetEnvironmentVariable("FORMIT_ANALYTICS_COLLECT_URL") ?? "http://127.0.0.1:8769/collect";
+        public static string CollectUrl = Environment.GetEnvironmentVariable("FORMIT_ANALYTICS_COLLECT_URL") ?? "http://www.google-analytics.com/collect";
 
         private static string globalClientId = "";
         /// <summary>
