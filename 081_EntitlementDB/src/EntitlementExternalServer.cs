@@ -2,7 +2,7 @@ using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Collaborate.Interface;
 using Autodesk.Revit.DB.ExternalService;
-using Autodesk.Revit.DB.ExternalService.ExternalServices;
+using static Autodesk.Revit.DB.ExternalService.ExternalServices;
 using System;
 
 namespace EntitlementDB

@@ -166,6 +166,7 @@ namespace Host
             Document doc = ModelFile.Read(m_context, path);
             m_context.ActiveDocument = doc;
             Console.WriteLine("[Model] opened " + path + " (" + doc.AllElements.Count() + " elements)");
+            LoadExternalResources(LoadOperationType.Automatic);
             m_context.RaiseDocumentOpened(doc);
         }
 
@@ -214,6 +215,7 @@ namespace Host
         {
             try
             {
+                if (id == null && TryServerCommand(name, out bool done)) return done;
                 if (id == null)
                 {
                     AddInEntry command = m_commands.FirstOrDefault(c => c.FullClassName == name || c.Name == name);
