@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB.ExternalService;
-using Autodesk.Revit.DB.ExternalService.ExternalServices;
+using static Autodesk.Revit.DB.ExternalService.ExternalServices;
 using Autodesk.Revit.DB.Plumbing;
 using FittingAndAccessoryCalculationServers.Properties;
 using Autodesk.Revit.DB.ExtensibleStorage;

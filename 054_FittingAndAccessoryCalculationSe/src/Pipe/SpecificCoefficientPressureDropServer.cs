@@ -1,5 +1,5 @@
 using Autodesk.Revit.DB.ExternalService;
-using Autodesk.Revit.DB.ExternalService.ExternalServices;
+using static Autodesk.Revit.DB.ExternalService.ExternalServices;
 using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using FittingAndAccessoryCalculationServers.Properties;

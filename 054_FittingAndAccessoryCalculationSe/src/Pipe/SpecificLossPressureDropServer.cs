@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Autodesk.Revit.DB.ExternalService;
-using Autodesk.Revit.DB.ExternalService.ExternalServices;
+using static Autodesk.Revit.DB.ExternalService.ExternalServices;
 using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.DB.ExtensibleStorage;
 
