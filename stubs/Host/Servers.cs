@@ -6,7 +6,7 @@
 //    The host loads every such resource when it opens the model (automatic load) and again on the command
 //    HOST_RELOAD_RESOURCES (explicit reload), asking the server named by the reference, then hands the loads
 //    to the UI servers paired with that server (GetDBServerId). A loaded resource's version is kept in its
-//    Version parameter.
+//    Version parameter. A loaded model link is opened from the local path the server's link operations give.
 //  - Pressure drops: the command HOST_PRESSURE_DROP asks, for each element of category PipeFitting,
 //    PipeAccessory, DuctFitting or DuctAccessory with a Server parameter, that server of the pipe or duct
 //    fitting-and-accessory pressure drop service for the loss coefficient:
@@ -103,6 +103,13 @@ namespace Host
                         else if (content is LinkLoadContent link)
                         {
                             Console.WriteLine("  link path " + ModelPathUtils.ConvertModelPathToUserVisiblePath(link.LinkDataPath));
+                            if (type == ExternalResourceTypes.BuiltInExternalResourceTypes.RevitLink)
+                            {
+                                ExternalResourceServerExtensions extensions = new ExternalResourceServerExtensions();
+                                server.GetTypeSpecificServerOperations(extensions);
+                                IGetLocalPathForOpenCallback open = extensions.GetRevitLinkOperations().GetLocalPathForOpenCallback;
+                                if (open != null) Console.WriteLine("  link opened from " + open.GetLocalPathForOpen(reference));
+                            }
                         }
                     }
                     else ok = false;

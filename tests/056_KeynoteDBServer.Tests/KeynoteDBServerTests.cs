@@ -59,16 +59,19 @@ namespace KeynoteDBServer.Tests
             string keynotes = Write("keynotes.txt", "A\tDivision A\nA10\tFoundations\tA\n");
             string codes = Write("codes.txt", "B\tShell\t1\nB10\tSuperstructure\t2\tFloors\n");
             string link = Write("link.ifc", "");
+            string model = Write("linked.rvt", "");
             string[] saved = RunHost(
                 "5 | KeynoteTable | Keynotes | | " + Server + ";Path=" + keynotes + ";PathType=Absolute | \n" +
                 "6 | AssemblyCodeTable | Codes | | " + Server + ";Path=" + codes + ";PathType=Absolute | \n" +
-                "7 | IFCLink | Link | | " + Server + ";Path=" + link + ";PathType=Absolute | \n");
+                "7 | IFCLink | Link | | " + Server + ";Path=" + link + ";PathType=Absolute | \n" +
+                "8 | RevitLink | Model | | " + Server + ";Path=" + model + ";PathType=Absolute | \n");
 
             string console = m_console.ToString();
             Assert.Contains("[Resource] KeynoteTable 'Keynotes' (5) from Revit Default DB Server: Success", console);
             Assert.Contains("  A10 | A | Foundations", console);
             Assert.Contains("  B10 | B | Superstructure", console);
             Assert.Contains("  link path " + link, console);
+            Assert.Contains("  link opened from " + model, console);
             string version = new FileInfo(keynotes).LastWriteTimeUtc.ToString(new CultureInfo("en-us"));
             Assert.Contains("Version=" + version, saved.Single(l => l.StartsWith("5 |")));
             Assert.Contains("The current load request is an automated one.", System.IO.File.ReadAllText(Path.Combine(m_dir, "journal.txt")));
