@@ -1,0 +1,200 @@
+// Stand-in for the steel engine's profile types (Autodesk.AdvanceSteel.Profiles): the shape kinds with
+// their dimensions (mm) and the design values a profile carries.
+namespace Autodesk.AdvanceSteel.Profiles
+{
+    /// <summary>Design values used in calculations.</summary>
+    public class ProfileCalcValues
+    {
+        public double A { get; set; }
+        public double Iy { get; set; }
+        public double Wy { get; set; }
+        public double Wypl { get; set; }
+        public double Wzpl { get; set; }
+        public double Avy { get; set; }
+        public double Avz { get; set; }
+    }
+
+    /// <summary>Static (tabulated) values of a profile.</summary>
+    public class ProfileStaticValues
+    {
+        public double A { get; set; }
+        public double Ey { get; set; }
+        public double Ez { get; set; }
+        public double G { get; set; }
+        public double U { get; set; }
+    }
+
+    public abstract class ProfileType
+    {
+        public enum eProfType
+        {
+            kIBeam, kIAsym, kTbeam, kUChannel, kWAsymmetrique, kLAngle, kHollowRect, kTube, kFlat, kCChannel,
+            kCEx, kZProfile, kSigma, kRound,
+        }
+
+        /// <summary>Dimensions that every kind of profile can answer (0 where a kind has none).</summary>
+        public enum eCommonData { H1, H2, T1, WEB_T, R1, DIA_1, D1, D2, D3 }
+
+        private ProfileCalcValues m_calc = new ProfileCalcValues();
+        private ProfileStaticValues m_static = new ProfileStaticValues();
+
+        protected ProfileType(eProfType type) { Type = type; }
+
+        public eProfType Type { get; }
+
+        public void SetCalcValues(ProfileCalcValues values) { m_calc = values; }
+        public ProfileCalcValues GetCalcValues() => m_calc;
+        public void SetStaticValues(ProfileStaticValues values) { m_static = values; }
+        public ProfileStaticValues GetStaticValues() => m_static;
+
+        /// <summary>H1 height, H2 width, T1 flange thickness, WEB_T web thickness, R1 first radius, DIA_1 diameter.</summary>
+        public double GetGeometricalData(eCommonData data)
+        {
+            switch (data)
+            {
+                case eCommonData.H1: return Height;
+                case eCommonData.H2: return Width;
+                case eCommonData.T1: return FlangeThickness;
+                case eCommonData.WEB_T: return WebThickness;
+                case eCommonData.R1: return Radius;
+                case eCommonData.DIA_1: return Diameter;
+                default: return 0;
+            }
+        }
+
+        protected virtual double Height => 0;
+        protected virtual double Width => 0;
+        protected virtual double FlangeThickness => 0;
+        protected virtual double WebThickness => 0;
+        protected virtual double Radius => 0;
+        protected virtual double Diameter => 0;
+    }
+
+    public class ProfileTypeI : ProfileType
+    {
+        public ProfileTypeI() : base(eProfType.kIBeam) { }
+        public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
+        public double R1 { get; set; } public double R2 { get; set; } public double H3 { get; set; }
+        public double W1 { get; set; } public double W2 { get; set; } public double W3 { get; set; }
+        protected override double Height => H; protected override double Width => B; protected override double FlangeThickness => Tf;
+        protected override double WebThickness => Tw; protected override double Radius => R1;
+    }
+
+    public class ProfileTypeIAsym : ProfileType
+    {
+        public ProfileTypeIAsym() : base(eProfType.kIAsym) { }
+        public double H { get; set; } public double Tw { get; set; } public double B1 { get; set; } public double B2 { get; set; }
+        public double Tf1 { get; set; } public double Tf2 { get; set; } public double E { get; set; }
+        protected override double Height => H; protected override double Width => B1; protected override double FlangeThickness => Tf1;
+        protected override double WebThickness => Tw;
+    }
+
+    public class ProfileTypeT : ProfileType
+    {
+        public ProfileTypeT() : base(eProfType.kTbeam) { }
+        public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
+        public double R1 { get; set; } public double R2 { get; set; } public double R3 { get; set; } public double E { get; set; }
+        public double H3 { get; set; } public double H4 { get; set; } public double W1 { get; set; }
+        protected override double Height => H; protected override double Width => B; protected override double FlangeThickness => Tf;
+        protected override double WebThickness => Tw; protected override double Radius => R1;
+    }
+
+    public class ProfileTypeU : ProfileType
+    {
+        public ProfileTypeU() : base(eProfType.kUChannel) { }
+        public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
+        public double R1 { get; set; } public double R2 { get; set; } public double E { get; set; }
+        public double H3 { get; set; } public double H4 { get; set; } public double W1 { get; set; }
+        protected override double Height => H; protected override double Width => B; protected override double FlangeThickness => Tf;
+        protected override double WebThickness => Tw; protected override double Radius => R1;
+    }
+
+    public class ProfileTypeW : ProfileType
+    {
+        public ProfileTypeW() : base(eProfType.kWAsymmetrique) { }
+        public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
+        public double R1 { get; set; } public double R2 { get; set; } public double R3 { get; set; }
+        public double Ey { get; set; } public double Ez { get; set; }
+        public double W1 { get; set; } public double W2 { get; set; } public double W3 { get; set; }
+        protected override double Height => H; protected override double Width => B; protected override double FlangeThickness => Tf;
+        protected override double WebThickness => Tw; protected override double Radius => R1;
+    }
+
+    public class ProfileTypeLA : ProfileType
+    {
+        public ProfileTypeLA() : base(eProfType.kLAngle) { }
+        public double H { get; set; } public double B { get; set; } public double Tf { get; set; } public double Tw { get; set; }
+        public double H1 { get; set; } public double H2 { get; set; } public double R { get; set; }
+        public double Ex { get; set; } public double Ey { get; set; }
+        protected override double Height => H; protected override double Width => B; protected override double FlangeThickness => Tf;
+        protected override double WebThickness => Tw; protected override double Radius => R;
+    }
+
+    public class ProfileTypeH : ProfileType
+    {
+        public ProfileTypeH() : base(eProfType.kHollowRect) { }
+        public double H { get; set; } public double B { get; set; } public double R1 { get; set; } public double R2 { get; set; }
+        public double S { get; set; }
+        protected override double Height => H; protected override double Width => B; protected override double FlangeThickness => S;
+        protected override double WebThickness => S; protected override double Radius => R1;
+    }
+
+    public class ProfileTypeR : ProfileType
+    {
+        public ProfileTypeR() : base(eProfType.kTube) { }
+        public double D { get; set; } public double T { get; set; }
+        protected override double Diameter => D; protected override double WebThickness => T;
+    }
+
+    public class ProfileTypeF : ProfileType
+    {
+        public ProfileTypeF() : base(eProfType.kFlat) { }
+        public double H { get; set; } public double B { get; set; }
+        protected override double Height => H; protected override double Width => B;
+    }
+
+    public class ProfileTypeC : ProfileType
+    {
+        public ProfileTypeC() : base(eProfType.kCChannel) { }
+        public double H { get; set; } public double B { get; set; } public double Tf { get; set; } public double Tw { get; set; }
+        public double H1 { get; set; } public double H2 { get; set; } public double R { get; set; } public double E { get; set; }
+        protected override double Height => H; protected override double Width => B; protected override double FlangeThickness => Tf;
+        protected override double WebThickness => Tw; protected override double Radius => R;
+    }
+
+    public class ProfileTypeCEx : ProfileType
+    {
+        public ProfileTypeCEx() : base(eProfType.kCEx) { }
+        public double H { get; set; } public double B { get; set; } public double Tf { get; set; } public double Tw { get; set; }
+        public double H1 { get; set; } public double H2 { get; set; } public double H3 { get; set; } public double B1 { get; set; }
+        public double R1 { get; set; } public double R2 { get; set; } public double R3 { get; set; } public double E { get; set; }
+        protected override double Height => H; protected override double Width => B; protected override double FlangeThickness => Tf;
+        protected override double WebThickness => Tw; protected override double Radius => R1;
+    }
+
+    public class ProfileTypeLZ : ProfileType
+    {
+        public ProfileTypeLZ() : base(eProfType.kZProfile) { }
+        public double H { get; set; } public double Tf { get; set; } public double Tw { get; set; } public double R { get; set; }
+        public double Bf1 { get; set; } public double Bf2 { get; set; } public double Dy { get; set; }
+        public double B1 { get; set; } public double B2 { get; set; }
+        protected override double Height => H; protected override double Width => Bf1; protected override double FlangeThickness => Tf;
+        protected override double WebThickness => Tw; protected override double Radius => R;
+    }
+
+    public class ProfileTypeSigma : ProfileType
+    {
+        public ProfileTypeSigma() : base(eProfType.kSigma) { }
+        public double H { get; set; } public double Tf { get; set; } public double Tw { get; set; }
+        public double B1Up { get; set; } public double B1Down { get; set; } public double H1Up { get; set; } public double H1Down { get; set; }
+        protected override double Height => H; protected override double Width => B1Up; protected override double FlangeThickness => Tf;
+        protected override double WebThickness => Tw;
+    }
+
+    public class ProfileTypeS : ProfileType
+    {
+        public ProfileTypeS() : base(eProfType.kRound) { }
+        public double H { get; set; }
+        protected override double Diameter => H;
+    }
+}
