@@ -40,6 +40,11 @@ namespace Autodesk.Revit.DB
             { "unit:squareMeters", 1.0 / (0.3048 * 0.3048) },
             { "unit:radians", 1.0 },
             { "unit:degrees", System.Math.PI / 180.0 },
+            { "unit:squareMillimeters", 1.0 / (304.8 * 304.8) },
+            { "unit:cubicMillimeters", 1.0 / (304.8 * 304.8 * 304.8) },
+            { "unit:millimetersToTheFourthPower", 1.0 / (304.8 * 304.8 * 304.8 * 304.8) },
+            { "unit:squareMetersPerMeter", 1.0 / 0.3048 },
+            { "unit:kilogramsForcePerMeter", 9.80665 },
         };
 
         public static double ConvertToInternalUnits(double value, ForgeTypeId unitTypeId) => value * Factor(unitTypeId);
