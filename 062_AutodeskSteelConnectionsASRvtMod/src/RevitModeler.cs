@@ -1206,7 +1206,7 @@ namespace Autodesk.SteelConnections.ASRvtModeler
                 Polyline3d poly = currentCurveArray.ToPolyline(true);
                 if ((poly != null) && poly.IsValid)
                 {
-                  ASPoint3d polyclosestPoint = poly.GetClosestPointTo(faceOriginOrthoProject);
+                  ASPoint3d polyclosestPoint = poly.GetClosestPointTo(faceOriginOrthoProject.ScaleToMM()).ScaleToFeet();
                   // The distance is measured from the original point, not its projection, so it
                   // can be compared with the distances from Project.
                   double polydistance = polyclosestPoint.DistanceTo(ptFeet);
