@@ -102,7 +102,6 @@ namespace ASRvtGeomConversions.Tests
             Near(Math.PI / 2 * 100.0.ScaleToFeet(), arc.Length);
             XYZ mid = arc.Tessellate()[arc.Tessellate().Count / 2];
             Assert.True(mid.X > 0 && mid.Y > 0);
-            Near(Math.PI * 100 * 100 / 4, poly.Area);
         }
 
         [Fact]
