@@ -22,6 +22,11 @@ internal class FilteredWorksetCollectorProxy : IDisposable
   /// <summary>
   /// Finalizer path: no managed members may be touched, so only the native pointer is handed on.
   /// </summary>
+  internal unsafe FilteredWorksetCollectorProxy(FilteredWorksetCollector* @object, bool owned)
+  {
+    m_wpRefObject = new Autodesk.Revit.FilteredWorksetCollectorWeakRef();
+    if (owned) m_pOwnedObject = @object; else m_wpRefObject.assign(@object);
+  }
   ~FilteredWorksetCollectorProxy()
   {
     Dispose(false);

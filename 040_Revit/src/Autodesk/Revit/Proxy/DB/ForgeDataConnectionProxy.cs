@@ -23,6 +23,11 @@ internal class ForgeDataConnectionProxy : IDisposable
   /// Finalizer path: release goes through the hospice or the keeper check, never through managed
   /// members.
   /// </summary>
+  internal unsafe ForgeDataConnectionProxy(ForgeDataConnection* @object, bool owned)
+  {
+    m_wpRefObject = new Autodesk.Revit.ForgeDataConnectionWeakRef();
+    if (owned) m_pOwnedObject = @object; else m_wpRefObject.assign(@object);
+  }
   ~ForgeDataConnectionProxy()
   {
     Dispose(false);

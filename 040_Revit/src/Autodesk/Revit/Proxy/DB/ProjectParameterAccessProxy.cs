@@ -19,6 +19,11 @@ internal class ProjectParameterAccessProxy : IDisposable
   /// </summary>
   protected readonly Autodesk.Revit.ProjectParameterAccessWeakRef m_wpRefObject;
   protected unsafe ProjectParameterAccess* m_pOwnedObject;
+  internal unsafe ProjectParameterAccessProxy(ProjectParameterAccess* @object, bool owned)
+  {
+    m_wpRefObject = new Autodesk.Revit.ProjectParameterAccessWeakRef();
+    if (owned) m_pOwnedObject = @object; else m_wpRefObject.assign(@object);
+  }
   ~ProjectParameterAccessProxy()
   {
     Dispose(false);
