@@ -10,7 +10,7 @@ namespace Autodesk.Revit
 	/// <summary>
 	/// Holds a native weak pointer to the data; deleting it never frees the target itself.
 	/// </summary>
-	internal class CodeCheckingParameterServiceDataWeakHandle : IDisposable
+	internal partial class CodeCheckingParameterServiceDataWeakHandle : IDisposable
 	{
 		private unsafe NativeCodeCheckingWeakPointer* m_weakPtr;
 

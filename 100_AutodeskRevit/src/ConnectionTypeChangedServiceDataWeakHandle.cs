@@ -10,7 +10,7 @@ namespace Autodesk.Revit
 	/// <summary>
 	/// Non-owning weak link to changed-type service data; deleting it leaves the target alive.
 	/// </summary>
-	internal class ConnectionTypeChangedServiceDataWeakHandle : IDisposable
+	internal partial class ConnectionTypeChangedServiceDataWeakHandle : IDisposable
 	{
 		private unsafe NativeConnectionTypeChangedWeakPointer* m_weakPtr;
 

@@ -10,7 +10,7 @@ namespace Autodesk.Revit
 	/// <summary>
 	/// Weak link to the beam section registry; it never frees the registry itself.
 	/// </summary>
-	internal class ExtElemChangeBeamSectionRegistryWeakHandle : IDisposable
+	internal partial class ExtElemChangeBeamSectionRegistryWeakHandle : IDisposable
 	{
 		private unsafe NativeExtElemRegistryWeakPointer* m_weakPtr;
 

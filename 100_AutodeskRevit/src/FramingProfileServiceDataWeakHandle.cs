@@ -10,7 +10,7 @@ namespace Autodesk.Revit
 	/// <summary>
 	/// Non-owning weak link to framing profile service data.
 	/// </summary>
-	internal class FramingProfileServiceDataWeakHandle : IDisposable
+	internal partial class FramingProfileServiceDataWeakHandle : IDisposable
 	{
 		private unsafe NativeFramingProfileWeakPointer* m_weakPtr;
 

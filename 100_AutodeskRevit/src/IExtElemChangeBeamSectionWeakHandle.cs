@@ -10,7 +10,7 @@ namespace Autodesk.Revit
 	/// <summary>
 	/// Non-owning weak link to a native beam section extension.
 	/// </summary>
-	internal class IExtElemChangeBeamSectionWeakHandle : IDisposable
+	internal partial class IExtElemChangeBeamSectionWeakHandle : IDisposable
 	{
 		private unsafe NativeExtElemSectionWeakPointer* m_weakPtr;
 

@@ -10,7 +10,7 @@ namespace Autodesk.Revit
   /// <summary>
   /// Owns a native link to a steel cell; disposal frees only the link.
   /// </summary>
-  internal class SteelElementCellWeakPtr : IDisposable
+  internal partial class SteelElementCellWeakPtr : IDisposable
   {
     unsafe private NativeSteelElementCellLink* m_weakPtr;
     

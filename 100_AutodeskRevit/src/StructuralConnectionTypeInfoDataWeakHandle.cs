@@ -11,7 +11,7 @@ namespace Autodesk.Revit
 	/// Weak link to connection type info data; assign replaces the link, and the handle never owns
 	/// the target.
 	/// </summary>
-	internal class StructuralConnectionTypeInfoDataWeakHandle : IDisposable
+	internal partial class StructuralConnectionTypeInfoDataWeakHandle : IDisposable
 	{
 		private unsafe NativeStructuralConnectionTypeInfoWeakPointer* m_weakPtr;
 

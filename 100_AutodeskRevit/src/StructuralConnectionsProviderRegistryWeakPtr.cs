@@ -10,7 +10,7 @@ namespace Autodesk.Revit
   /// <summary>
   /// Owns a native link to a provider registry; disposal frees only the link.
   /// </summary>
-  internal class StructuralConnectionsProviderRegistryWeakPtr : IDisposable
+  internal partial class StructuralConnectionsProviderRegistryWeakPtr : IDisposable
   {
     unsafe private NativeConnectionsProviderRegistryLink* m_weakPtr;
     

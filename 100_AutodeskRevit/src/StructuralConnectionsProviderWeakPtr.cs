@@ -10,7 +10,7 @@ namespace Autodesk.Revit
   /// <summary>
   /// Owns a native link that observes a provider without owning it.
   /// </summary>
-  internal class StructuralConnectionsProviderWeakPtr : IDisposable
+  internal partial class StructuralConnectionsProviderWeakPtr : IDisposable
   {
     unsafe private NativeConnectionsProviderDataLink* m_weakPtr;
     

@@ -10,7 +10,7 @@ namespace Autodesk.Revit
   /// <summary>
   /// Owns a native link that observes a sections service without owning it.
   /// </summary>
-  internal class StructuralSectionsServiceWeakPtr : IDisposable
+  internal partial class StructuralSectionsServiceWeakPtr : IDisposable
   {
     unsafe private NativeSectionsServiceDataLink* m_weakPtr;
     

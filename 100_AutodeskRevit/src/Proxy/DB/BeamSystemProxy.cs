@@ -13,6 +13,9 @@ namespace Autodesk.Revit.Proxy.DB
   /// </summary>
   internal class BeamSystemProxy : ElementProxy
   {
+    internal unsafe BeamSystemProxy(JoistSystem* @object, bool owned) : base((Element*)@object, owned)
+    {
+    }
 
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
     internal virtual void ReleaseUnmanagedResources(bool disposing)

@@ -13,6 +13,11 @@ namespace Autodesk.Revit.Proxy.DB.Steel
   /// </summary>
   internal class SteelElementPropertiesProxy : APIObjectProxy
   {
+    internal unsafe SteelElementPropertiesProxy(SteelElementCell* @object, bool owned)
+    {
+      m_wpRefObject = new SteelElementCellWeakPtr();
+      if (owned) m_pOwnedObject = @object; else m_wpRefObject.assign(@object);
+    }
     protected readonly SteelElementCellWeakPtr m_wpRefObject;
     unsafe protected SteelElementCell* m_pOwnedObject;
     

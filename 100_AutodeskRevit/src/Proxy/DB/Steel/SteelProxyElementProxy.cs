@@ -13,6 +13,9 @@ namespace Autodesk.Revit.Proxy.DB.Steel
   /// </summary>
   internal class SteelProxyElementProxy : Autodesk.Revit.Proxy.DB.ElementProxy
   {
+    internal unsafe SteelProxyElementProxy(SteelProxyElement* @object, bool owned) : base((Element*)@object, owned)
+    {
+    }
 
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
     internal virtual void ReleaseUnmanagedResources(bool disposing)

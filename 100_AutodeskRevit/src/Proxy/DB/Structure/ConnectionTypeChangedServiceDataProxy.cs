@@ -13,6 +13,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 	/// </summary>
 	internal class ConnectionTypeChangedServiceDataProxy : IDisposable
 	{
+		internal unsafe ConnectionTypeChangedServiceDataProxy(Autodesk.Revit.DB.Structure.ConnectionTypeChangedServiceData* @object, bool owned)
+		{
+			m_wpRefObject = new ConnectionTypeChangedServiceDataWeakHandle();
+			if (owned) m_pOwnedObject = @object; else m_wpRefObject.assign(@object);
+		}
 		protected readonly ConnectionTypeChangedServiceDataWeakHandle m_wpRefObject;
 
 		protected unsafe ConnectionTypeChangedServiceData* m_pOwnedObject;

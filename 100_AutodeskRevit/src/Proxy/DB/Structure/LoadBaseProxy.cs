@@ -13,6 +13,9 @@ namespace Autodesk.Revit.Proxy.DB.Structure
   /// </summary>
   internal class LoadBaseProxy : Autodesk.Revit.Proxy.DB.ElementProxy
   {
+    internal unsafe LoadBaseProxy(LoadBase* @object, bool owned) : base((Element*)@object, owned)
+    {
+    }
 
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
     internal virtual void ReleaseUnmanagedResources(bool disposing)

@@ -13,6 +13,9 @@ namespace Autodesk.Revit.Proxy.DB.Structure
   /// </summary>
   internal class LoadNatureProxy : Autodesk.Revit.Proxy.DB.ElementProxy
   {
+    internal unsafe LoadNatureProxy(LoadNatureElem* @object, bool owned) : base((Element*)@object, owned)
+    {
+    }
 
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
     internal virtual void ReleaseUnmanagedResources(bool disposing)

@@ -13,6 +13,9 @@ namespace Autodesk.Revit.Proxy.DB.Structure
   /// </summary>
   internal class LoadUsageProxy : Autodesk.Revit.Proxy.DB.ElementProxy
   {
+    internal unsafe LoadUsageProxy(LoadUsageElem* @object, bool owned) : base((Element*)@object, owned)
+    {
+    }
 
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
     internal virtual void ReleaseUnmanagedResources(bool disposing)

@@ -12,6 +12,9 @@ namespace Autodesk.Revit.Proxy.DB.Structure
   /// </summary>
   internal class StructuralConnectionApprovalTypeProxy : Autodesk.Revit.Proxy.DB.ElementTypeProxy
   {
+    internal unsafe StructuralConnectionApprovalTypeProxy(StructuralConnectionApprovalType* @object, bool owned) : base((Element*)@object, owned)
+    {
+    }
 
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
     internal virtual void ReleaseUnmanagedResources(bool disposing)

@@ -8,6 +8,13 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 {
 	internal class StructuralConnectionHandlerProxy : ElementProxy
 	{
+		internal unsafe StructuralConnectionHandlerProxy(StructuralConnectionHandler* @object, bool owned) : base((Element*)@object, owned)
+		{
+		}
+		internal unsafe StructuralConnectionHandler* getNativeObjectAsStructuralConnectionHandler()
+		{
+			return (StructuralConnectionHandler*)getNativeObjectAsElement();
+		}
 		[HandleProcessCorruptedStateExceptions]
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{

@@ -14,6 +14,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 	/// </summary>
 	internal class StructuralConnectionTypeInfoDataProxy : IDisposable
 	{
+		internal unsafe StructuralConnectionTypeInfoDataProxy(Autodesk.Revit.DB.Structure.StructuralConnectionTypeInfoData* @object, bool owned)
+		{
+			m_wpRefObject = new StructuralConnectionTypeInfoDataWeakHandle();
+			if (owned) m_pOwnedObject = @object; else m_wpRefObject.assign(@object);
+		}
 		protected readonly StructuralConnectionTypeInfoDataWeakHandle m_wpRefObject;
 
 		protected unsafe StructuralConnectionTypeInfoData* m_pOwnedObject;

@@ -14,6 +14,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
   /// </summary>
   internal class StructuralConnectionsProviderDataProxy : IDisposable
   {
+    internal unsafe StructuralConnectionsProviderDataProxy(Autodesk.Revit.DB.Structure.StructuralConnectionsProviderData* @object, bool owned)
+    {
+      m_wpRefObject = new StructuralConnectionsProviderWeakPtr();
+      if (owned) m_pOwnedObject = @object; else m_wpRefObject.assign(@object);
+    }
     protected readonly StructuralConnectionsProviderWeakPtr m_wpRefObject;
     unsafe protected StructuralConnectionsProviderData* m_pOwnedObject;
     

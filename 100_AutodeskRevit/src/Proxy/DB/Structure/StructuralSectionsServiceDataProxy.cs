@@ -14,6 +14,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
   /// </summary>
   internal class StructuralSectionsServiceDataProxy : IDisposable
   {
+    internal unsafe StructuralSectionsServiceDataProxy(Autodesk.Revit.DB.Structure.StructuralSectionsServiceData* @object, bool owned)
+    {
+      m_wpRefObject = new StructuralSectionsServiceWeakPtr();
+      if (owned) m_pOwnedObject = @object; else m_wpRefObject.assign(@object);
+    }
     protected readonly StructuralSectionsServiceWeakPtr m_wpRefObject;
     unsafe protected StructuralSectionsServiceData* m_pOwnedObject;
     
