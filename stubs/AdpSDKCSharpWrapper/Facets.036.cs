@@ -36,7 +36,8 @@ namespace Autodesk.ADPDesktopSDK.Facets
         public enum TypeEnum
         {
             Waypoint = 1,
-            Content = 2
+            Content = 2,
+            Access = 4
         }
 
         [Flags]
@@ -46,7 +47,9 @@ namespace Autodesk.ADPDesktopSDK.Facets
             Export = 2,
             Import = 4,
             Interactive = 8,
-            Write = 16
+            Write = 16,
+            Tool = 32,
+            App = 64
         }
 
         readonly Dictionary<Type, object> facets = new Dictionary<Type, object>();

@@ -132,6 +132,7 @@ namespace Host
                 }
                 object instance = CreateInstance(entry.AssemblyPath, entry.FullClassName);
                 string result;
+                m_context.ActiveAddInId = new AddInId(entry.AddInId);
                 if (entry.Type == "Application")
                     result = ((IExternalApplication)instance).OnStartup(m_context.UIControlledApplication).ToString();
                 else

@@ -55,7 +55,7 @@ namespace RevisionsOnSheetUI.Settings
         /// <param name="msgDetails"></param>
         private void DisplayError(string errorMsg, string msgDetails)
         {
-            TaskDialog dialog = new TaskDialog(Resources.StringRevit);
+            TaskDialog dialog = new TaskDialog(Properties.Resources.StringRevit);
             dialog.MainInstruction = errorMsg;
             // Turned off so the caption shows only the resource string, without an automatic
             // prefix.
@@ -93,6 +93,14 @@ namespace RevisionsOnSheetUI.Settings
             {
                 DisplayError(ex.Message, null);
             }
+        }
+
+        /// <summary>
+        /// Help link: the dialog's contextual help, as F1 gives it
+        /// </summary>
+        private void OnHelpClick(object sender, RoutedEventArgs e)
+        {
+            OnContextHelp();
         }
 
         /// <summary>

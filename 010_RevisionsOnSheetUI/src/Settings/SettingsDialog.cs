@@ -8,7 +8,6 @@ namespace RevisionsOnSheetUI.Settings
     using RevisionsOnSheetUI.Properties;
     using Autodesk.Revit.UI;
     using Autodesk.Revit.Exceptions;
-    using ADPSDKCSharp;
     using Autodesk.UI.Windows;
     using Autodesk.Revit.DB;
 

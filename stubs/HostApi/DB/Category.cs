@@ -17,6 +17,8 @@ namespace Autodesk.Revit.DB
         OST_GenericModel = -2000151,
         OST_Views = -2000279,
         OST_Sheets = -2003100,
+        OST_Revisions = -2008173,
+        OST_RevisionClouds = -2000340,
     }
 
     public partial class Category

@@ -79,6 +79,9 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Levels: return new Level(document, id, category);
                 case BuiltInCategory.OST_Rooms: return new Architecture.Room(document, id, category);
                 case BuiltInCategory.OST_MEPSpaces: return new Mechanical.Space(document, id, category);
+                case BuiltInCategory.OST_Sheets: return new ViewSheet(document, id, category);
+                case BuiltInCategory.OST_Revisions: return new Revision(document, id, category);
+                case BuiltInCategory.OST_RevisionClouds: return new RevisionCloud(document, id, category);
                 default: return new Element(document, id, category);
             }
         }

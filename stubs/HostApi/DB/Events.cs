@@ -42,7 +42,7 @@ namespace Autodesk.Revit.DB
     public enum ExternalDBApplicationResult { Failed = -1, Succeeded = 0, Cancelled = 1 }
 }
 
-namespace Autodesk.Revit.ApplicationServices
+namespace Autodesk.Revit.DB.Events
 {
-    public partial class ApplicationInitializedEventArgs : DB.Events.RevitAPIEventArgs { }
+    public partial class ApplicationInitializedEventArgs : RevitAPIEventArgs { }
 }
