@@ -10,6 +10,7 @@ using BIM.Numbering.UI.Properties;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
+using UI;
 
 namespace BIM.Numbering.UI.Partitioning
 {

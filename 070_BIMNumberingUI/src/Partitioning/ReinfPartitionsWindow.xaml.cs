@@ -44,6 +44,14 @@ namespace BIM.Numbering.UI.Partitioning
 			return true;
 		}
 
+		/// <summary>
+		/// Help link: the dialog's contextual help, as F1 gives it.
+		/// </summary>
+		private void OnHelpClick(object sender, RoutedEventArgs e)
+		{
+			OnContextHelp();
+		}
+
 		protected override WindowSettings InitializeWindowSettings()
 		{
 			return new ReinfPartitionsWindowInfo(this);

@@ -19,6 +19,10 @@ namespace Autodesk.Revit.DB
         OST_Sheets = -2003100,
         OST_Revisions = -2008173,
         OST_RevisionClouds = -2000340,
+        OST_Rebar = -2009000,
+        OST_FabricReinforcement = -2009009,
+        OST_Coupler = -2009030,
+        OST_ProjectInformation = -2003101,
     }
 
     public partial class Category

@@ -82,6 +82,7 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Sheets: return new ViewSheet(document, id, category);
                 case BuiltInCategory.OST_Revisions: return new Revision(document, id, category);
                 case BuiltInCategory.OST_RevisionClouds: return new RevisionCloud(document, id, category);
+                case BuiltInCategory.OST_Rebar: return new Structure.Rebar(document, id, category);
                 default: return new Element(document, id, category);
             }
         }

@@ -42,6 +42,7 @@ namespace Autodesk.Revit.UI
             "ID_TWINMOTION_EXPORT_TO_DATASMITH_FILE",
             "ID_TWINMOTION_MESSAGES",
             "ID_TWINMOTION_SETTINGS",
+            "ID_NUMBERING_REINF_PARTITIONS",
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);

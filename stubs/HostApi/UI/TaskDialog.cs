@@ -46,6 +46,7 @@ namespace Autodesk.Revit.UI
             if (!string.IsNullOrEmpty(MainInstruction)) Console.WriteLine("  " + MainInstruction);
             if (!string.IsNullOrEmpty(MainContent)) Console.WriteLine("  " + MainContent);
             foreach (KeyValuePair<TaskDialogCommandLinkId, string> link in m_links) Console.WriteLine("  [" + link.Key + "] " + link.Value);
+            if (!string.IsNullOrEmpty(ExpandedContent)) Console.WriteLine("  " + ExpandedContent.Replace("\n", "\n  "));
             if (!string.IsNullOrEmpty(FooterText)) Console.WriteLine("  " + FooterText);
             Console.WriteLine("  -> " + result);
             return result;
