@@ -32,13 +32,16 @@ namespace Autodesk.REX.Framework
         API = 2
     }
 
+    /// <summary>
+    /// Message levels. The errors dialogs keep one image per level in this order (level - 1 = image index):
+    /// information, warning, error, critical.
+    /// </summary>
     public enum REXErrorLevel
     {
-        Message = 0, Information = 0, RL_INFO = 0, BU_REX_INFO = 0,
-        Warning = 1, RL_WARNING = 1, BU_REX_WARNING = 1,
-        Error = 2, RL_ERROR = 2,
-        Critical = 3, RL_CRITICAL = 3, BU_REX_ERROR_CRITICAL = 3,
-        Fatal = 4, BU_REX_FATAL_ERROR = 4
+        Information = 1, Message = 1, RL_INFO = 1, BU_REX_INFO = 1,
+        Warning = 2, RL_WARNING = 2, BU_REX_WARNING = 2,
+        Error = 3, Fatal = 3, RL_ERROR = 3, BU_REX_FATAL_ERROR = 3,
+        Critical = 4, RL_CRITICAL = 4, BU_REX_ERROR_CRITICAL = 4
     }
 
     public enum REXErrorContext
@@ -97,19 +100,6 @@ namespace Autodesk.REX.Framework
     {
         OK = 1, eOK = 1, OK_DIALOG = 1,
         Cancel = 2
-    }
-
-    public enum EMessageBoxButtons
-    {
-        OK = 0, EMessageBoxButtonsOK = 0,
-        OKCancel = 1,
-        YesNoCancel = 3,
-        YesNo = 4
-    }
-
-    public enum EDialogStartPosition
-    {
-        EDialogStartPositionCenterParent = 0
     }
 
     public enum REXCommandType
