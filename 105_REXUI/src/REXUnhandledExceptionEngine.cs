@@ -9,6 +9,9 @@ namespace REX.UI
     {
         public bool Send { get; set; }
 
+        /// <summary>Where reports go: the appSettings value REXExceptionReportUrl, else the reports server.</summary>
+        public string ReportUrl { get; set; } = System.Configuration.ConfigurationManager.AppSettings["REXExceptionReportUrl"] ?? "http://reports.example/rex_exceptions/rex.php";
+
         public void SendToServer(string inputDetails, string inputComment, string mail)
         {
             // Send is cleared first, so any exception leaves it false. Those exceptions are
@@ -27,7 +30,7 @@ namespace REX.UI
 
                 var postData = encoder.GetBytes(temp);
 
-                var webRequest = WebRequest.Create("http://reports.example/rex_exceptions/rex.php") as HttpWebRequest;
+                var webRequest = WebRequest.Create(ReportUrl) as HttpWebRequest;
 
                 if (webRequest != null)
                 {
