@@ -30,12 +30,14 @@ namespace REX.UI
         CenterScreen,
         WindowsDefaultLocation,
         WindowsDefaultBounds,
-        CenterParent
+        CenterParent,
+        EDialogStartPositionCenterParent = CenterParent
     }
 
     public enum EMessageBoxButtons
     {
         OK,
+        EMessageBoxButtonsOK = OK,
         OKCancel,
         AbortRetryIgnore,
         YesNoCancel,

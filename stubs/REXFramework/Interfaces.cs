@@ -42,6 +42,8 @@ namespace Autodesk.REX.Framework
     {
         IREXProgress Progress { get; }
         IREXProgressThread ProgressThread { get; }
+        IREXProgress Prograss { get; }
+        IREXProgress ProgressTask { get; }
     }
 
     public partial interface IREXSystemResources

@@ -27,3 +27,34 @@ namespace HelpInterop
         }
     }
 }
+
+namespace Autodesk.REX.UI
+{
+    /// <summary>Stand-in for the framework's UI namespace; the WPF errors window imports it and uses none of its types.</summary>
+    internal static class NamespaceAnchor { }
+}
+
+namespace REX.Communication
+{
+    /// <summary>Stand-in for the framework's communication namespace; the system errors import it and use none of its types.</summary>
+    internal static class NamespaceAnchor { }
+}
+
+namespace REX.Packaging
+{
+    /// <summary>Stand-in for the framework's packaging helper: unpacks a zip archive.</summary>
+    public static partial class UnZipper
+    {
+        public static void UnZipTo(string file, string folder)
+        {
+            using (System.IO.Compression.ZipArchive zip = System.IO.Compression.ZipFile.OpenRead(file))
+                foreach (System.IO.Compression.ZipArchiveEntry entry in zip.Entries)
+                {
+                    string target = System.IO.Path.Combine(folder, entry.FullName);
+                    if (entry.Name == "") { System.IO.Directory.CreateDirectory(target); continue; }
+                    System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(target));
+                    System.IO.Compression.ZipFileExtensions.ExtractToFile(entry, target, true);
+                }
+        }
+    }
+}
