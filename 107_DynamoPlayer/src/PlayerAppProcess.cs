@@ -17,7 +17,9 @@ namespace DynamoPlayer
         [DllImport("user32.dll", EntryPoint = "PostMessage")]
         static extern bool PostMessage(IntPtr hWnd, uint Msg, int wParam, int lParam);
 
-        public enum AppState { None, Starting, Started}
+        public enum AppState { None, Starting, Started,
+            // names the add-ins use for the same states
+            NotStarted = None, Running = Started, STOPPED = None }
 
         public AppState State { get; private set; }
         public int Port { get; set; }

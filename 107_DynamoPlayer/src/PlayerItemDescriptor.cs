@@ -62,6 +62,25 @@ namespace DynamoPlayer
             AddingTrustedPath,
             WaitForCheckingTrustedPath,
             CheckingTrustedPath,
+            // names the hosts use for the same states: each Load value is its WaitFor value, each
+            // Completed value the matching active one
+            Load = WaitForRun,
+            LoadComputeSuccess = Running,
+            ErrorTrusted = BlockedByTrust,
+            LoadEdit = WaitForEdit,
+            LoadEditCompleted = Editing,
+            LoadComputeNodeInfo = WaitForNodesInfo,
+            LoadComputeNodeInfoCompleted = NodesInfoRetrieving,
+            LoadExecuteNode = WaitForNodeExecution,
+            LoadExecuteNodeCompleted = NodeExecuting,
+            LoadClean = WaitForClean,
+            LoadCleanCompleted = Cleaning,
+            LoadAddTrustedPath = WaitForAddingTrustedPath,
+            LoadAddTrustedPathCompleted = AddingTrustedPath,
+            LoadIsTrusted = WaitForCheckingTrustedPath,
+            LoadPathIsTrustedCompleted = CheckingTrustedPath,
+            ShutdownModel,
+            Waiting,
         }
 
     }

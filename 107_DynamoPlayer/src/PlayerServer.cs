@@ -28,7 +28,9 @@ namespace DynamoPlayer
     /// </summary>
     public class PlayerServer
     {
-        public enum Owner { None, Dynamo, GDRevit,GDExtension }
+        public enum Owner { None, Dynamo, GDRevit,GDExtension,
+            // names the add-ins use
+            Unknown = None, REVIT = GDRevit, Other }
         private PlayerCommunicator communicator;
         public PlayerAppProcess AppProcess { get; set; }
         public PlayerHost HostClient { get; set; }
