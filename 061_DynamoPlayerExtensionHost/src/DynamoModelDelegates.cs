@@ -61,7 +61,7 @@ namespace DynamoPlayerExtension.Host
             dynamoViewModel.OpenIfSavedCommand.Execute(cmd);
 
             // Invalidate graph content json var
-            lastOpenedFileContents = String.Empty;
+            lastOpenedFileContents = string.Empty;
             return true;
         }
 
@@ -94,7 +94,7 @@ namespace DynamoPlayerExtension.Host
         // ============================
         public static void ResetState()
         {
-            lastOpenedFileContents = String.Empty;
+            lastOpenedFileContents = string.Empty;
         }
 
         // ============================
@@ -124,7 +124,7 @@ namespace DynamoPlayerExtension.Host
             dynamoModel.OpenFileFromPath(graphPath, true);
 
             // Invalidate graph content json var
-            lastOpenedFileContents = String.Empty;
+            lastOpenedFileContents = string.Empty;
 
             // ============================
             // Process json data

@@ -10,6 +10,10 @@ namespace DynamoPlayerExtension.Host
         /// <summary>
         /// At least one input still needs a value before the graph can run.
         /// </summary>
-        InputsNeeded
+        InputsNeeded,
+        /// <summary>
+        /// The name the hosts use for Ok.
+        /// </summary>
+        Success = Ok
     }
 }

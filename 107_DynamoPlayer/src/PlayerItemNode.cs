@@ -3,7 +3,9 @@ using System.Collections.Generic;
 
 namespace DynamoPlayer
 {
-    public enum IssueType { Unknown, Warning, Error }
+    public enum IssueType { Unknown, Warning, Error,
+        // names the hosts use
+        NONE = Unknown, WARNING = Warning, ERROR = Error }
     /// <summary>
     /// A warning or error attached to a node, with an optional link for more detail.
     /// </summary>
@@ -36,7 +38,9 @@ namespace DynamoPlayer
         public bool LegacyOutput { get; set; }
         public bool IsValid { get; set; }
         public bool ActionNeeded { get; set; }
-        public enum NodeRole { None ,Input,Output }
+        public enum NodeRole { None ,Input,Output,
+            // names the hosts use
+            NONE = None, INPUT = Input, OUTPUT = Output }
         public NodeRole Role { get; set; } 
         public List<IssueInfo> IssueInfos;
 

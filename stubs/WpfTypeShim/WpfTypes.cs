@@ -7,13 +7,13 @@ namespace System.Windows
 {
     public class Application : System.Windows.Threading.DispatcherObject { }
     public class Visual : DependencyObject { }
-    public class UIElement : Visual { }
-    public class FrameworkElement : UIElement { }
-    public class Window : System.Windows.Controls.ContentControl { }
+    public partial class UIElement : Visual { }
+    public partial class FrameworkElement : UIElement { }
+    public partial class Window : System.Windows.Controls.ContentControl { }
 }
 
 namespace System.Windows.Controls
 {
     public class Control : FrameworkElement { }
-    public class ContentControl : Control { }
+    public partial class ContentControl : Control { }
 }
