@@ -172,7 +172,9 @@ namespace Dynamo.Configuration
         {
             if (string.IsNullOrEmpty(location)) return false;
             string full = Normalize(location);
-            return trustedLocations.Any(t => string.Equals(t, full, StringComparison.OrdinalIgnoreCase));
+            // a trusted folder trusts its subfolders too
+            return trustedLocations.Any(t => string.Equals(t, full, StringComparison.OrdinalIgnoreCase) ||
+                full.StartsWith(t + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>Adds an existing folder; false for a missing folder or one already trusted.</summary>

@@ -1,7 +1,7 @@
 // Stands in for WPF's PresentationFramework and PresentationCore under Mono (see WpfTypes.cs): the
 // members the graph player's command-line mode uses to build its hidden 3D view window (window size,
-// position, visibility, content; a grid holding the view; a user control; data context). They keep the
-// values set on them; nothing is shown or rendered.
+// position, visibility, content; a grid holding the view; a user control; data context) and the command
+// requery of the player add-ins. They keep the values set on them; nothing is shown or rendered.
 using System.Collections.Generic;
 
 namespace System.Windows
@@ -59,4 +59,13 @@ namespace System.Windows.Controls
     }
 
     public class Grid : Panel { }
+}
+
+namespace System.Windows.Input
+{
+    /// <summary>Asks bound commands to query their CanExecute again; there are no WPF commands here.</summary>
+    public static class CommandManager
+    {
+        public static void InvalidateRequerySuggested() { }
+    }
 }

@@ -36,6 +36,11 @@ namespace Autodesk.Revit.UI
         internal static readonly string[] BuiltInNames =
         {
             "ID_MEP_SPACE_NAMING_UTILITY",
+            "ID_PLAYLIST_DYNAMO",
+            "ID_STEEL_PLAYLIST_DYNAMO",
+            "ID_ANALYTICAL_AUTOMATION_PLAYLIST_DYNAMO",
+            "ID_GENERATIVE_DESIGN_CREATE_STUDY",
+            "ID_GENERATIVE_DESIGN_EXPLORE_OUTCOMES",
             "ID_OPEN_IN_TWINMOTION",
             "ID_TWINMOTION_DIRECT_LINK_SYNCHRONIZE",
             "ID_TWINMOTION_DIRECT_LINK_CONNECTIONS",
