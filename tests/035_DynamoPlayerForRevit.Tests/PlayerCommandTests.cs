@@ -32,7 +32,7 @@ namespace DynamoPlayerForRevit.Tests
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             addins = Path.Combine(dir, "addins");
             Directory.CreateDirectory(addins);
-            foreach (string file in new[] { "engine/DynamoRevitDS.dll", "engine/00_DynamoRevit.addin", "DynamoPlayerForRevit.dll", "035_DynamoPlayerForRevit.addin" })
+            foreach (string file in new[] { "engine/DynamoRevitDS.dll", "engine/000_DynamoRevit.addin", "DynamoPlayerForRevit.dll", "035_DynamoPlayerForRevit.addin" })
                 File.Copy(Path.Combine(bin, file), Path.Combine(addins, Path.GetFileName(file)));
 
             // the player application, where the add-in looks for it
