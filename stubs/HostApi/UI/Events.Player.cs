@@ -8,10 +8,10 @@ using Autodesk.Revit.UI.Events;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class View
+    /// <summary>A view of a model.</summary>
+    public partial class View : Element
     {
-        internal View(Document document) { Document = document; }
-        public Document Document { get; }
+        internal View(Document document, ElementId id, Category category) : base(document, id, category) { }
     }
 }
 
