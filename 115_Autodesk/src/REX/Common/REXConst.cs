@@ -1,6 +1,7 @@
 using System;
 
 using Microsoft.Win32;
+using Autodesk.REX.Framework;
 
 namespace REX.Common
 {
