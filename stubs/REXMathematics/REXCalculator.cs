@@ -75,3 +75,28 @@ namespace REX.Mathematics
         }
     }
 }
+
+namespace REX.Mathematics
+{
+    /// <summary>Stand-in for REX.Mathematics.REXConversion: a value written with the decimals its precision gives.</summary>
+    public static class REXConversion
+    {
+        private static int Decimals(double precision)
+        {
+            if (precision <= 0 || precision >= 1) return 0;
+            return Math.Min(15, (int)Math.Round(-Math.Log10(precision)));
+        }
+
+        /// <summary>Mode 0 (size) and 1 (distance) are written as plain decimals.</summary>
+        public static string Format(double value, double precision, int mode)
+        {
+            return value.ToString("F" + Decimals(precision), CultureInfo.CurrentCulture);
+        }
+
+        public static string Format(double value, double precision, bool exponential, bool groups)
+        {
+            if (exponential) return value.ToString("E" + Decimals(precision), CultureInfo.CurrentCulture);
+            return value.ToString((groups ? "N" : "F") + Decimals(precision), CultureInfo.CurrentCulture);
+        }
+    }
+}

@@ -10,7 +10,7 @@ namespace REX.Common
     /// <summary>
     /// Auxiliar class to manage external logs
     /// </summary>
-    class REXLogger
+    public class REXLogger
     {
         /// <summary>
         /// Lower values are more severe; a message passes the level filter only when its level is

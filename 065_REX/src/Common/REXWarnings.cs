@@ -1,6 +1,6 @@
 namespace REX.Common
 {
-    class REXWarnings
+    public class REXWarnings
     {
         public enum WarningCode
         {

@@ -43,7 +43,7 @@ namespace REX.Preferences
             REX.Preferences.Resources.Dialogs.Preferences p = new REX.Preferences.Resources.Dialogs.Preferences(RegionalSettings);
 			p.SetDialogs();
 
-			REXDialogResult r2 = p.ShowDialog(r);
+			REXDialogResult r2 = (REXDialogResult)p.ShowDialog(r);
 			// Data is written back only when the dialog returns OK.
 			if (REXDialogResult.OK_DIALOG == r2)
 			{
