@@ -29,6 +29,7 @@ namespace REX.Common.Manager
     public string FullDescription { get; set; }
     public string Version { get; set; }
     public bool IsExternal { get; set; }
+    public virtual bool HasChildren { get { return false; } }
   }
 
   public class REXManagerXMLCategory : REXManagerXMLItem
@@ -37,7 +38,7 @@ namespace REX.Common.Manager
 
     public List<REXManagerXMLItem> ChildNodes { get { return childNodes; } }
 
-    public bool HasChildren { get { return childNodes.Count > 0; } }
+    public override bool HasChildren { get { return childNodes.Count > 0; } }
 
     public void Add(REXManagerXMLItem item)
     {
