@@ -66,10 +66,10 @@ namespace REX.Common
 
     public static partial class REXAccessibility
     {
-        /// <summary>The module's folder under the environment's modules path.</summary>
+        /// <summary>The module's assembly: &lt;module folder&gt;/&lt;Module&gt;.dll under the environment's modules path.</summary>
         public static string GetStandardExtensionFullPath(REXEnvironment Env, string Module)
         {
-            return Env.GetModulePath(REXEnvironment.PathType.REX_PATH_PRODUCT, Module);
+            return Path.Combine(Env.GetModulePath(REXEnvironment.PathType.REX_PATH_PRODUCT, Module), Module + ".dll");
         }
 
         /// <summary>A module is external when it has no folder under the current environment's modules path.</summary>
