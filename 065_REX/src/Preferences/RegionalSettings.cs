@@ -361,7 +361,7 @@ namespace REX.Preferences
                 // preferences.xml inside it, and the folder is created if it is missing.
                 if (!File)
                 {
-                    FileName = Folder + "\\preferences.xml";
+                    FileName = Folder + Path.DirectorySeparatorChar + "preferences.xml";
 
                     Directory.CreateDirectory(Folder);
                     if (!Directory.Exists(Folder)) return false;
@@ -389,7 +389,7 @@ namespace REX.Preferences
 
                 if (!File)
                 {
-                    FileName = Folder + "\\preferences.xml";
+                    FileName = Folder + Path.DirectorySeparatorChar + "preferences.xml";
 
                     Directory.CreateDirectory(Folder);
                     if (!Directory.Exists(Folder)) return false;

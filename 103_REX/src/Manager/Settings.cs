@@ -224,12 +224,12 @@ namespace REX.Manager
         /// </summary>
         public string getConfigFilename()
         {
-            return getUserDir(true, false)+"\\" + FILENAMES.CONFIG;
+            return getUserDir(true, false)+System.IO.Path.DirectorySeparatorChar + FILENAMES.CONFIG;
         }
 
         public string getToolbarFilename()
         {
-            return getUserDir(true, false) + "\\" + FILENAMES.TOOLBAR;
+            return getUserDir(true, false) + System.IO.Path.DirectorySeparatorChar + FILENAMES.TOOLBAR;
         }
 
         public string getHelpFilename()
@@ -237,18 +237,18 @@ namespace REX.Manager
             string path = Env.GetPath(Autodesk.REX.Framework.REXEnvironment.PathType.eRESOURCES, REXController.GetProductName(ref contextRef));
             // Help file name, for example product "X" and culture "en-US" gives
             // "AREXXMngr_en-US.chm" in the resource folder.
-            path = path + "\\" + FILENAMES.HELP.Replace("%s", REXController.GetProductName(ref contextRef)) + "_" + GetEnv().GetCultureInfo() + FILENAMES.HELP_EXT;
+            path = path + System.IO.Path.DirectorySeparatorChar + FILENAMES.HELP.Replace("%s", REXController.GetProductName(ref contextRef)) + "_" + GetEnv().GetCultureInfo() + FILENAMES.HELP_EXT;
             return path;
         }
 
         public string getModulesFilename()
         {
-            return getUserDir(true, false) + "\\" + FILENAMES.MODULES.Replace("%s", REXController.GetProductName(ref contextRef));
+            return getUserDir(true, false) + System.IO.Path.DirectorySeparatorChar + FILENAMES.MODULES.Replace("%s", REXController.GetProductName(ref contextRef));
         }
 
         public string getBaseModulesFile()
         {
-            return Env.GetPath(Autodesk.REX.Framework.REXEnvironment.PathType.eRESOURCES, REXController.GetProductName(ref contextRef)) + "\\" + FILENAMES.MODULES.Replace("%s", REXController.GetProductName(ref contextRef));
+            return Env.GetPath(Autodesk.REX.Framework.REXEnvironment.PathType.eRESOURCES, REXController.GetProductName(ref contextRef)) + System.IO.Path.DirectorySeparatorChar + FILENAMES.MODULES.Replace("%s", REXController.GetProductName(ref contextRef));
         }
 
         public String getBaseManagerXMLFile()
@@ -256,9 +256,9 @@ namespace REX.Manager
             // Adds a trailing backslash only when the settings path lacks one, so the separator is
             // never doubled.
             string mngrFilenameOrg = Env.GetPath(Autodesk.REX.Framework.REXEnvironment.PathType.eSETTINGS);
-            if (!mngrFilenameOrg.EndsWith("\\"))
+            if (!mngrFilenameOrg.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
             {
-                mngrFilenameOrg += "\\";
+                mngrFilenameOrg += System.IO.Path.DirectorySeparatorChar;
             }
             mngrFilenameOrg += FILENAMES.MANAGER;
             return mngrFilenameOrg;
@@ -267,9 +267,9 @@ namespace REX.Manager
         public String getBaseManagerXMLResourceFile()
         {
             string mngrFilenameRes = Env.GetPath(Autodesk.REX.Framework.REXEnvironment.PathType.eRESOURCES);
-            if (!mngrFilenameRes.EndsWith("\\"))
+            if (!mngrFilenameRes.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
             {
-                mngrFilenameRes += "\\";
+                mngrFilenameRes += System.IO.Path.DirectorySeparatorChar;
             }
             mngrFilenameRes += FILENAMES.MANAGER;
             return mngrFilenameRes;
@@ -333,15 +333,15 @@ namespace REX.Manager
             string tmpFilename;
             string tmpDir = getCommonDir(false, false);
             string tmpUI = contextRef.Control.CultureInfoName;
-            string tmpOld = getUserDir(false, false) + "\\" + FILENAMES.INSTALLDIR;
+            string tmpOld = getUserDir(false, false) + System.IO.Path.DirectorySeparatorChar + FILENAMES.INSTALLDIR;
             //move install dir to common directory
             if (Directory.Exists(tmpOld))
             {
-                FileSystem.CopyDirectory(tmpOld, tmpDir+"\\" + FILENAMES.INSTALLDIR);
+                FileSystem.CopyDirectory(tmpOld, tmpDir+System.IO.Path.DirectorySeparatorChar + FILENAMES.INSTALLDIR);
                 FileSystem.DeleteDirectory(tmpOld);
             }
 
-            tmpFilename = tmpDir + "\\" + FILENAMES.INSTALLDIR + "\\" + tmpUI;
+            tmpFilename = tmpDir + System.IO.Path.DirectorySeparatorChar + FILENAMES.INSTALLDIR + System.IO.Path.DirectorySeparatorChar + tmpUI;
             return tmpFilename;
         }
 

@@ -107,7 +107,7 @@ namespace REX.Preferences.Units
 						// The file name is "units_<name>.xml" for a named interface, otherwise
 						// "units.xml". The interface-specific directory is tried before the
 						// general client-data one.
-						string FullPath = Path + "\\units" + ((InterfaceName != "") ? "_" + InterfaceName + ".xml" : ".xml");
+						string FullPath = Path + System.IO.Path.DirectorySeparatorChar + "units" + ((InterfaceName != "") ? "_" + InterfaceName + ".xml" : ".xml");
 						if (File.Exists(FullPath))
 						{
 							// InterfaceName is set only once a file is found; a non-empty value
