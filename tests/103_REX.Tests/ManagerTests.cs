@@ -1,0 +1,163 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Autodesk.REX.Framework;
+using REX.Manager.Resources.Dialogs;
+using Xunit;
+
+namespace REX.Manager.Tests
+{
+    /// <summary>
+    /// An engine root in a temp folder (REX_ROOT): Resources/&lt;product&gt;/tree_&lt;product&gt;.xml (the
+    /// shipped base tree), Modules/&lt;Name&gt;/Configuration/REX.xml and Modules/&lt;Name&gt;/&lt;Name&gt;.dll.
+    /// The user folder (XDG_CONFIG_HOME) is a temp folder too.
+    /// </summary>
+    public class ManagerTests : IDisposable
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), "rex103-" + Guid.NewGuid().ToString("N"));
+        private const string Product = "eproductwindows";
+
+        public ManagerTests()
+        {
+            Environment.SetEnvironmentVariable("REX_ROOT", root);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "user"));
+            string resources = Path.Combine(root, "Resources", Product);
+            Directory.CreateDirectory(resources);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "tree.xml"), Path.Combine(resources, "tree_" + Product + ".xml"));
+            Directory.CreateDirectory(Path.Combine(root, "Settings"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "manager.xml"), Path.Combine(root, "Settings", "manager.xml"));
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("REX_ROOT", null);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        private void AddModule(string name, string category, bool withAssembly)
+        {
+            string dir = Path.Combine(root, "Modules", name);
+            Directory.CreateDirectory(Path.Combine(dir, "Configuration"));
+            File.WriteAllText(Path.Combine(dir, "Configuration", "REX.xml"),
+                "<category name=\"ROOT\"><category name=\"" + category + "\" description=\"" + category + " modules\">" +
+                "<module name=\"" + name + "\" class=\"REX." + name + ".Application\" description=\"" + name + " module\" version=\"1.0\" />" +
+                "</category></category>");
+            if (!withAssembly) return;
+            CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", typeof(IREXApplication).Assembly.Location }, Path.Combine(dir, name + ".dll"));
+            CompilerResults results = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(parameters,
+                "namespace REX." + name + " { using Autodesk.REX.Framework; public class Application : IREXApplication2 {" +
+                " public static REXContext Created; public static int Shown;" +
+                " public bool Create(ref REXContext c) { Created = c; return true; } public bool Show() { Shown++; return true; }" +
+                " public object Control() { return null; } public object Command(ref REXCommand c) { return null; }" +
+                " public object Event(ref REXEvent e) { return null; } public void Close() { } } }");
+            Assert.False(results.Errors.HasErrors, string.Join("\n", results.Errors.Cast<CompilerError>().Select(e => e.ToString())));
+        }
+
+        private static REXContext Context()
+        {
+            REXContext context = new REXContext();
+            context.Product.Type = REXInterfaceType.eProductWindows;
+            context.Product.VersionName = "2015";
+            context.Control.CultureInfoName = "en-US";
+            return context;
+        }
+
+        private string UserTree()
+        {
+            return Directory.GetFiles(Path.Combine(root, "user"), "tree_" + Product + ".xml", SearchOption.AllDirectories).Single();
+        }
+
+        [Fact]
+        public void Extensions_rebuilds_the_tree_from_the_module_folders()
+        {
+            AddModule("Beams", "Design", true);
+            AddModule("Columns", "Design", false);
+            AddModule("Loads", "Analysis", true);
+
+            List<IREXExtensionModule> modules = new Manager().Extensions(Context());
+
+            Assert.Equal(new[] { "Beams", "Columns", "Loads" }, modules.Select(m => m.Name).OrderBy(n => n));
+            IREXExtensionModule beams = modules.Single(m => m.Name == "Beams");
+            Assert.Equal("Design", beams.CategoryName);
+            Assert.Equal("Design modules", beams.CategoryDescription);
+            Assert.Equal(new Version(1, 0), beams.Version);
+
+            XmlDocument tree = new XmlDocument();
+            tree.Load(UserTree());
+            Assert.Equal("1", tree.DocumentElement.GetAttribute("version"));
+            Assert.Equal(2, tree.DocumentElement.SelectNodes("category").Count);
+            XmlElement module = (XmlElement)tree.SelectSingleNode("/category/category[@name='Design']/module[@name='Columns']");
+            Assert.NotNull(module);
+            Assert.Equal("false", module.GetAttribute("updater"));
+        }
+
+        [Fact]
+        public void A_module_whose_configuration_names_no_category_is_left_out()
+        {
+            AddModule("Beams", "Design", true);
+            string dir = Path.Combine(root, "Modules", "Stray", "Configuration");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "REX.xml"), "<category name=\"OTHER\"><module name=\"Stray\" /></category>");
+
+            List<IREXExtensionModule> modules = new Manager().Extensions(Context());
+
+            Assert.Equal(new[] { "Beams" }, modules.Select(m => m.Name));
+        }
+
+        [Fact]
+        public void Run_shows_the_tree_with_each_module_protection_state_and_close_cancels()
+        {
+            AddModule("Beams", "Design", true);
+            AddModule("Columns", "Design", false);
+            List<string> seen = new List<string>();
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                DMngr dialog = Application.OpenForms.OfType<DMngr>().FirstOrDefault();
+                if (dialog == null) return;
+                Application.Idle -= idle;
+                foreach (TreeNode category in dialog.Tree.Nodes)
+                    foreach (TreeNode node in category.Nodes)
+                        seen.Add(category.Text + "/" + node.Text + ":" + node.ImageIndex);
+                dialog.CancelButton.PerformClick();
+            };
+            Application.Idle += idle;
+
+            REXContext context = Context();
+            REXResultType result = new Manager().Run(context);
+
+            Assert.Equal(REXResultType.eCancel, result);
+            // Image 4: the module's assembly is there; 5: it is missing.
+            Assert.Equal(new[] { "Design modules/Beams module:4", "Design modules/Columns module:5" }, seen.OrderBy(s => s));
+        }
+
+        [Fact]
+        public void Run_starts_the_selected_module()
+        {
+            AddModule("Beams", "Design", true);
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                DMngr dialog = Application.OpenForms.OfType<DMngr>().FirstOrDefault();
+                if (dialog == null) return;
+                Application.Idle -= idle;
+                dialog.Tree.SelectedNode = dialog.Tree.Nodes[0].Nodes[0];
+                dialog.RunSelected();
+            };
+            Application.Idle += idle;
+
+            REXContext context = Context();
+            REXResultType result = new Manager().Run(context);
+
+            Assert.Equal(REXResultType.eOK, result);
+            Type application = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("REX.Beams.Application")).Single(t => t != null);
+            Assert.Equal(1, (int)application.GetField("Shown").GetValue(null));
+            Assert.Equal("Beams", ((REXContext)application.GetField("Created").GetValue(null)).Extension.Name);
+        }
+    }
+}
