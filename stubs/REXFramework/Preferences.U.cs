@@ -24,6 +24,7 @@ namespace Autodesk.REX.Framework
     public partial interface IREXUnits
     {
         double Base(double DisplayValue, string CategoryName);
+        double Base(double InterfaceValue, string CategoryName, string InterfaceName);
         double Display(double BaseValue, string CategoryName);
         double Interface(double BaseValue, string CategoryName, string InterfaceName);
         double Calculate(double Value, double Power, string CategoryName, string FromDefinition, string ToDefinition);

@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using Autodesk.REX.Framework;
+using Xunit;
+
+namespace REX.Preferences.Tests
+{
+    /// <summary>
+    /// The engine loaded by the framework (REXEnvironment.LoadEngine) with the user folder
+    /// (XDG_CONFIG_HOME) in a temp folder; the shipped units files are put in the client-data folder.
+    /// </summary>
+    public class PreferencesTests : IDisposable
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), "rex065-" + Guid.NewGuid().ToString("N"));
+        private REXContext context = new REXContext();
+
+        public PreferencesTests()
+        {
+            Environment.SetEnvironmentVariable("REX_ROOT", root);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "user"));
+            REXEnvironment env = new REXEnvironment("2015");
+            string clientData = env.GetPath(REXEnvironment.PathType.ClientData);
+            Directory.CreateDirectory(Path.Combine(clientData, "robot"));
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            File.Copy(Path.Combine(data, "units.xml"), Path.Combine(clientData, "units.xml"));
+            File.Copy(Path.Combine(data, "units_robot.xml"), Path.Combine(clientData, "robot", "units_robot.xml"));
+            context.Control.CultureInfoName = "en-US";
+            Assert.True(env.LoadEngine(ref context));
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("REX_ROOT", null);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+            try { Directory.Delete(root, true); } catch (IOException) { }
+        }
+
+        private IREXUnits Units()
+        {
+            IREXUnits units = context.Engine.Preferences.Units();
+            units.UnitsSystem = REXUnitsSystemType.Metric;
+            return units;
+        }
+
+        [Fact]
+        public void Units_of_the_engine_convert_between_base_and_display_units()
+        {
+            IREXUnits units = Units();
+
+            Assert.Equal(2500, units.Display(2.5, "Dimension"), 9);
+            Assert.Equal(2.5, units.Base(2500, "Dimension"), 9);
+            Assert.Equal(0.0012, units.Base(12, "Section"), 12);
+            Assert.Equal(3.048, units.Calculate(10, 1, "Length", "ft", "m"), 9);
+            Assert.Equal(212, units.Calculate(100, 1, "Temperature", "C", "F"), 9);
+            Assert.Equal("2,500.0", units.FormatDisplayValue("Dimension", 2500.04).Replace("\u00a0", ","));
+        }
+
+        [Fact]
+        public void The_imperial_system_displays_its_own_units()
+        {
+            IREXUnits units = Units();
+            units.UnitsSystem = REXUnitsSystemType.REX_uSystemEnglishIso;
+
+            Assert.Equal(1, units.Display(0.3048, "Length"), 9);
+            Assert.Equal(50, units.Display(10, "Temperature"), 9);
+            Assert.Equal(1000 / 4448.2216152605 / (1 / (0.0254 * 0.0254)), units.Display(1, "Stress"), 12);
+        }
+
+        [Fact]
+        public void Interface_units_come_from_the_interface_file_and_an_unknown_interface_keeps_the_value()
+        {
+            IREXUnits units = Units();
+
+            Assert.Equal(1500, units.Interface(1.5, "Length", "robot"), 9);
+            Assert.Equal(2.5, units.Base(2500, "Length", "robot"), 9);
+            Assert.Equal(1.5, units.Interface(1.5, "Length", "nosuch"), 9);
+            Assert.Equal(7, units.Display(7, "NoSuchCategory"), 9);
+        }
+
+        [Fact]
+        public void Regional_settings_load_catalogues_and_save_them_back()
+        {
+            IREXRegionalSettings settings = ((IREXPreferences2)context.Engine.Preferences).RegionalSettings;
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "preferences.xml");
+
+            Assert.True(settings.Load(file));
+            REXCatalogue regionals = settings.Catalogues["Regionals"];
+            Assert.Equal(new[] { "AISC", "ASTM", "COMMON" }, regionals.Databases.GetByRegion("en-US").Select(d => d.Name));
+            Assert.Equal(new[] { "EURO", "COMMON" }, regionals.Databases.GetByRegion("fr-FR").Select(d => d.Name));
+            REXCatalogue modules = settings.Catalogues["Modules"];
+            Assert.Same(regionals, modules.Related);
+            Assert.Same(regionals.Databases["AISC"], modules.Databases["BOLTS"].Related);
+
+            regionals.Databases["ASTM"].Selected = true;
+            string saved = Path.Combine(root, "saved.xml");
+            Assert.True(settings.Save(saved));
+            Assert.True(settings.Load(saved));
+
+            Assert.True(settings.Catalogues["Regionals"].Databases["ASTM"].Selected);
+            Assert.Equal(new[] { "AISC", "ASTM", "COMMON" }, settings.Catalogues["Regionals"].Databases.GetByRegion("en-US").Select(d => d.Name));
+            Assert.False(settings.Load(Path.Combine(root, "missing.xml")));
+        }
+    }
+}
