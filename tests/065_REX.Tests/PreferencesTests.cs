@@ -53,7 +53,7 @@ namespace REX.Preferences.Tests
             Assert.Equal(0.0012, units.Base(12, "Section"), 12);
             Assert.Equal(3.048, units.Calculate(10, 1, "Length", "ft", "m"), 9);
             Assert.Equal(212, units.Calculate(100, 1, "Temperature", "C", "F"), 9);
-            Assert.Equal("2,500.0", units.FormatDisplayValue("Dimension", 2500.04).Replace("\u00a0", ","));
+            Assert.Equal(1234.57.ToString("N2"), units.FormatDisplayValue("Length", 1234.567));
         }
 
         [Fact]
@@ -64,7 +64,8 @@ namespace REX.Preferences.Tests
 
             Assert.Equal(1, units.Display(0.3048, "Length"), 9);
             Assert.Equal(50, units.Display(10, "Temperature"), 9);
-            Assert.Equal(1000 / 4448.2216152605 / (1 / (0.0254 * 0.0254)), units.Display(1, "Stress"), 12);
+            // 1 N/m2 in kip/in2.
+            Assert.Equal(0.0254 * 0.0254 / 4448.2216152605, units.Display(1, "Stress"), 15);
         }
 
         [Fact]
