@@ -170,9 +170,10 @@ namespace Autodesk.REX.Framework
             return FindAll(db => db.Name == Name);
         }
 
-        /// <summary>The databases for a region: those listing it and those for every region.</summary>
+        /// <summary>The databases for a region: those listing it and those for every region; none for no region.</summary>
         public List<REXDatabase> GetByRegion(string Region)
         {
+            if (string.IsNullOrEmpty(Region)) return new List<REXDatabase>();
             return FindAll(db => db.Regions == null || db.Regions.Contains(Region));
         }
     }

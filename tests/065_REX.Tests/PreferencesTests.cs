@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using REX.Controls.Forms.CREXToolbox;
 using Autodesk.REX.Framework;
 using Xunit;
 
@@ -102,5 +105,76 @@ namespace REX.Preferences.Tests
             Assert.Equal(new[] { "AISC", "ASTM", "COMMON" }, settings.Catalogues["Regionals"].Databases.GetByRegion("en-US").Select(d => d.Name));
             Assert.False(settings.Load(Path.Combine(root, "missing.xml")));
         }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        /// <summary>
+        /// The preferences dialog (Xvfb) lists the catalogues of the modules catalogue file as pages;
+        /// the catalogue page lists the region's databases, the current one first; OK raises the event.
+        /// </summary>
+        [Fact]
+        public void The_preferences_dialog_shows_the_catalogues_and_OK_is_reported()
+        {
+            string modules = new REXEnvironment("2015").GetPath(REXEnvironment.PathType.ModulesCatalogue);
+            Directory.CreateDirectory(modules);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "preferences.xml"), Path.Combine(modules, "preferences.xml"));
+            context.Engine.Preferences.System = new SystemWithoutWpfIcon(context.Engine.System);
+            IREXRegionalSettingsForm form = ((IREXPreferences2)context.Engine.Preferences).RegionalSettings.Form;
+            List<REXDialogResult> events = new List<REXDialogResult>();
+            form.Event += (sender, e) => events.Add(e.DialogResult);
+            List<string> pages = new List<string>();
+            List<string> databases = new List<string>();
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form dialog = Application.OpenForms.OfType<REX.Preferences.Resources.Dialogs.Preferences>().FirstOrDefault();
+                if (dialog == null) return;
+                Application.Idle -= idle;
+                Toolbox toolbox = All(dialog).OfType<Toolbox>().Single();
+                foreach (Toolbox.Tab tab in toolbox.Categories)
+                    foreach (Toolbox.Item item in tab.Items)
+                        pages.Add(tab.Name + "/" + item.Name);
+                toolbox.Categories.Single(t => t.Name == "Catalogues").Items.Single(i => i.Name == "Regionals").Select();
+                ListView list = All(dialog).OfType<ListView>().Single(l => l.Visible);
+                foreach (ListViewItem item in list.Items) databases.Add(item.Text + (item.Font.Bold ? "*" : ""));
+                ((Button)dialog.AcceptButton).PerformClick();
+            };
+            Application.Idle += idle;
+
+            REXDialogResult result = form.ShowDialog(null);
+
+            Assert.Equal(REXDialogResult.OK_DIALOG, result);
+            Assert.Equal(REXDialogResult.OK_DIALOG, events.Single());
+            Assert.Equal(new[] { "General/Regional", "Catalogues/Regionals", "Catalogues/Modules" }, pages);
+            Assert.Equal(new[] { "AISC*", "ASTM", "COMMON" }, databases);
+        }
+    }
+
+    /// <summary>
+    /// The engine's system with its resources, except the engine icon: the system's EngineIcon
+    /// refers to a WPF image type, which Mono can't load, so the dialog gets no icon here.
+    /// </summary>
+    internal class SystemWithoutWpfIcon : IREXSystem, IREXSystemResources
+    {
+        private readonly IREXSystem system;
+        public SystemWithoutWpfIcon(IREXSystem system) { this.system = system; }
+        public REXContext Context { get { return system.Context; } set { system.Context = value; } }
+        public IREXSystemModules Modules { get { return system.Modules; } }
+        public IREXSystemTools Tools { get { return system.Tools; } }
+        public IREXSystemResources Resources { get { return this; } }
+        public IREXSystemErrors Errors { get { return system.Errors; } }
+        public string Text(string Name) { return system.Resources.Text(Name); }
+        public object Image(string Name) { return system.Resources.Image(Name); }
+        public object Icon(string Name) { return system.Resources.Icon(Name); }
+        public object ModuleIcon(string Name) { return system.Resources.ModuleIcon(Name); }
+        public object EngineIcon() { return null; }
+        public bool IsExternalModule(string ModuleName) { return system.Resources.IsExternalModule(ModuleName); }
     }
 }
