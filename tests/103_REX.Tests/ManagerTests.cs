@@ -51,9 +51,10 @@ namespace REX.Manager.Tests
             CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", typeof(IREXApplication).Assembly.Location }, Path.Combine(dir, name + ".dll"));
             CompilerResults results = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(parameters,
                 "namespace REX." + name + " { using Autodesk.REX.Framework; public class Application : IREXApplication2 {" +
-                " public static REXContext Created; public static int Shown;" +
+                " public static REXContext Created; public static int Shown; public static System.Collections.Generic.List<string> Commands = new System.Collections.Generic.List<string>();" +
                 " public bool Create(ref REXContext c) { Created = c; return true; } public bool Show() { Shown++; return true; }" +
-                " public object Control() { return null; } public object Command(ref REXCommand c) { return null; }" +
+                " public object Control() { return null; }" +
+                " public object Command(ref REXCommand c) { Commands.Add(c.Type + \":\" + c.CommandObject); Created.Extension.Result = REXResultType.eOK; return null; }" +
                 " public object Event(ref REXEvent e) { return null; } public void Close() { } } }");
             Assert.False(results.Errors.HasErrors, string.Join("\n", results.Errors.Cast<CompilerError>().Select(e => e.ToString())));
         }
@@ -64,6 +65,7 @@ namespace REX.Manager.Tests
             context.Product.Type = REXInterfaceType.eProductWindows;
             context.Product.VersionName = "2015";
             context.Control.CultureInfoName = "en-US";
+            context.Engine.System = new EngineSystem { Context = context };
             return context;
         }
 
@@ -136,6 +138,67 @@ namespace REX.Manager.Tests
             Assert.Equal(new[] { "Design modules/Beams module:4", "Design modules/Columns module:5" }, seen.OrderBy(s => s));
         }
 
+        private static Type ModuleApplication(string name)
+        {
+            return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("REX." + name + ".Application")).Single(t => t != null);
+        }
+
+        [Fact]
+        public void Modifier_launches_the_one_module_named()
+        {
+            AddModule("Frames", "Design", true);
+            new Manager().Extensions(Context());
+
+            Modifier modifier = new Modifier { Modules = new List<string> { "Frames" } };
+            Assert.Equal(REXResultType.eOK, modifier.Run(Context()));
+
+            Type application = ModuleApplication("Frames");
+            Assert.Equal(1, (int)application.GetField("Shown").GetValue(null));
+            Assert.Equal("Frames", ((REXContext)application.GetField("Created").GetValue(null)).Extension.Name);
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        /// <summary>
+        /// The remover asks to confirm (a message box naming the module), then loads the module with
+        /// the run context "OperationClear" and sends it the clear command.
+        /// </summary>
+        [Fact]
+        public void Remover_clears_the_module_with_the_OperationClear_run_context()
+        {
+            AddModule("Slabs", "Design", true);
+            new Manager().Extensions(Context());
+            List<string> asked = new List<string>();
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => All(f).OfType<Button>().Any(b => b.Text.Replace("&", "") == "Yes"));
+                if (box == null) return;
+                Application.Idle -= idle;
+                asked.AddRange(All(box).Where(c => !(c is Button)).Select(c => c.Text).Where(t => t != ""));
+                if (asked.Count == 0) asked.Add(box.Text);
+                All(box).OfType<Button>().First(b => b.Text.Replace("&", "") == "Yes").PerformClick();
+            };
+            Application.Idle += idle;
+
+            Remover remover = new Remover { Modules = new List<string> { "Slabs" } };
+            Assert.Equal(REXResultType.eOK, remover.Run(Context()));
+
+            Assert.NotEmpty(asked);
+            Type slabs = ModuleApplication("Slabs");
+            REXContext created = (REXContext)slabs.GetField("Created").GetValue(null);
+            Assert.Equal("OperationClear", created.Extension.References["REX_RunContext"]);
+            Assert.Equal(new[] { "eCommandMenu:OperationClear" }, (List<string>)slabs.GetField("Commands").GetValue(null));
+            Assert.Equal(0, (int)slabs.GetField("Shown").GetValue(null));
+        }
+
         [Fact]
         public void Run_starts_the_selected_module()
         {
@@ -155,9 +218,28 @@ namespace REX.Manager.Tests
             REXResultType result = new Manager().Run(context);
 
             Assert.Equal(REXResultType.eOK, result);
-            Type application = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("REX.Beams.Application")).Single(t => t != null);
+            Type application = ModuleApplication("Beams");
             Assert.Equal(1, (int)application.GetField("Shown").GetValue(null));
             Assert.Equal("Beams", ((REXContext)application.GetField("Created").GetValue(null)).Extension.Name);
         }
+    }
+
+    /// <summary>
+    /// The engine's system as far as the manager's dialogs use it (the engine icon, none here: the
+    /// engine's own EngineIcon refers to a WPF image type, which Mono can't load).
+    /// </summary>
+    internal class EngineSystem : IREXSystem, IREXSystemResources
+    {
+        public REXContext Context { get; set; }
+        public IREXSystemModules Modules { get { return null; } }
+        public IREXSystemTools Tools { get { return null; } }
+        public IREXSystemResources Resources { get { return this; } }
+        public IREXSystemErrors Errors { get { return null; } }
+        public string Text(string Name) { return Name; }
+        public object Image(string Name) { return null; }
+        public object Icon(string Name) { return null; }
+        public object ModuleIcon(string Name) { return null; }
+        public object EngineIcon() { return null; }
+        public bool IsExternalModule(string ModuleName) { return false; }
     }
 }
