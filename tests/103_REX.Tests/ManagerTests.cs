@@ -157,6 +157,34 @@ namespace REX.Manager.Tests
             Assert.Equal("Frames", ((REXContext)application.GetField("Created").GetValue(null)).Extension.Name);
         }
 
+        /// <summary>With several modules the modifier asks which one (DModifier) and launches it.</summary>
+        [Fact]
+        public void Modifier_asks_which_of_several_modules_to_launch()
+        {
+            AddModule("Plates", "Design", true);
+            AddModule("Slabs", "Design", true);
+            new Manager().Extensions(Context());
+            List<string> offered = new List<string>();
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                DModifier dialog = Application.OpenForms.OfType<DModifier>().FirstOrDefault();
+                if (dialog == null) return;
+                Application.Idle -= idle;
+                TreeView tree = dialog.Controls.OfType<TreeView>().Single();
+                foreach (TreeNode node in tree.Nodes) offered.Add(node.Text);
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Slabs module");
+                ((Button)dialog.AcceptButton).PerformClick();
+            };
+            Application.Idle += idle;
+
+            Modifier modifier = new Modifier { Modules = new List<string> { "Plates", "Slabs", "Missing" } };
+            Assert.Equal(REXResultType.eOK, modifier.Run(Context()));
+
+            Assert.Equal(new[] { "Plates module", "Slabs module" }, offered);
+            Assert.Equal(1, (int)ModuleApplication("Slabs").GetField("Shown").GetValue(null));
+        }
+
         private static IEnumerable<Control> All(Control parent)
         {
             foreach (Control c in parent.Controls)
@@ -173,7 +201,7 @@ namespace REX.Manager.Tests
         [Fact]
         public void Remover_clears_the_module_with_the_OperationClear_run_context()
         {
-            AddModule("Slabs", "Design", true);
+            AddModule("Walls", "Design", true);
             new Manager().Extensions(Context());
             List<string> asked = new List<string>();
             EventHandler idle = null;
@@ -188,15 +216,15 @@ namespace REX.Manager.Tests
             };
             Application.Idle += idle;
 
-            Remover remover = new Remover { Modules = new List<string> { "Slabs" } };
+            Remover remover = new Remover { Modules = new List<string> { "Walls" } };
             Assert.Equal(REXResultType.eOK, remover.Run(Context()));
 
             Assert.NotEmpty(asked);
-            Type slabs = ModuleApplication("Slabs");
-            REXContext created = (REXContext)slabs.GetField("Created").GetValue(null);
+            Type walls = ModuleApplication("Walls");
+            REXContext created = (REXContext)walls.GetField("Created").GetValue(null);
             Assert.Equal("OperationClear", created.Extension.References["REX_RunContext"]);
-            Assert.Equal(new[] { "eCommandMenu:OperationClear" }, (List<string>)slabs.GetField("Commands").GetValue(null));
-            Assert.Equal(0, (int)slabs.GetField("Shown").GetValue(null));
+            Assert.Equal(new[] { "eCommandMenu:OperationClear" }, (List<string>)walls.GetField("Commands").GetValue(null));
+            Assert.Equal(0, (int)walls.GetField("Shown").GetValue(null));
         }
 
         [Fact]

@@ -44,13 +44,16 @@ namespace REX.Manager.Resources.Dialogs {
             if (treeView1.Nodes.Count == 0) return "";
 
             this.Icon = this.settingsRef.getContextIcon();
+            // The selection is taken while the dialog closes: Mono's tree view drops it with its window.
+            TreeNode selected = null;
+            this.FormClosing += delegate { selected = treeView1.SelectedNode; };
             DialogResult dr = this.ShowDialog(this.settingsRef.getParentWindow());
             if (dr == DialogResult.OK) {
-                if (treeView1.SelectedNode != null) {
-                    if (treeView1.SelectedNode.Tag != null) {
+                if (selected != null) {
+                    if (selected.Tag != null) {
                         // Only tagged nodes carry an item, so a selected node without a Tag yields
                         // "".
-                        return ((REXManagerXMLItem)treeView1.SelectedNode.Tag).Name;
+                        return ((REXManagerXMLItem)selected.Tag).Name;
                     }
                     return "";
                 }
