@@ -24,10 +24,10 @@ namespace REX.Preferences.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "user"));
             REXEnvironment env = new REXEnvironment("2015");
             string clientData = env.GetPath(REXEnvironment.PathType.ClientData);
-            Directory.CreateDirectory(Path.Combine(clientData, "robot"));
+            Directory.CreateDirectory(Path.Combine(clientData, "demo"));
             string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
             File.Copy(Path.Combine(data, "units.xml"), Path.Combine(clientData, "units.xml"));
-            File.Copy(Path.Combine(data, "units_robot.xml"), Path.Combine(clientData, "robot", "units_robot.xml"));
+            File.Copy(Path.Combine(data, "units_demo.xml"), Path.Combine(clientData, "demo", "units_demo.xml"));
             context.Control.CultureInfoName = "en-US";
             Assert.True(env.LoadEngine(ref context));
         }
@@ -76,8 +76,8 @@ namespace REX.Preferences.Tests
         {
             IREXUnits units = Units();
 
-            Assert.Equal(1500, units.Interface(1.5, "Length", "robot"), 9);
-            Assert.Equal(2.5, units.Base(2500, "Length", "robot"), 9);
+            Assert.Equal(1500, units.Interface(1.5, "Length", "demo"), 9);
+            Assert.Equal(2.5, units.Base(2500, "Length", "demo"), 9);
             Assert.Equal(1.5, units.Interface(1.5, "Length", "nosuch"), 9);
             Assert.Equal(7, units.Display(7, "NoSuchCategory"), 9);
         }
