@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-internal static class ExternalDataConversionUtils
+internal static partial class Module1
 {
     /// <summary>
     /// The proxy arrives as object, so the public constructor must accept any proxy passed by the

@@ -8,7 +8,7 @@ namespace Autodesk.Revit
 	/// <summary>
 	/// Owns only the weak pointer, never the ExternalDataManagerUtils object it links to.
 	/// </summary>
-	internal unsafe class WeakExternalDataManagerUtilsReference : IDisposable
+	internal unsafe partial class WeakExternalDataManagerUtilsReference : IDisposable
 	{
 		private unsafe NativeExternalDataManagerUtilsWeakPtr* m_weakPtr;
 		internal unsafe ExternalDataManagerUtils* getValidPtr()

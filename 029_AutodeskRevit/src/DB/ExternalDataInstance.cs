@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 #nullable disable
 namespace Autodesk.Revit.DB
 {
-  public class ExternalDataInstance : IDisposable
+  public partial class ExternalDataInstance : IDisposable
   {
     internal Autodesk.Revit.Proxy.DB.ExternalDataInstanceProxy m_proxy;
 

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 #nullable disable
 namespace Autodesk.Revit.DB
 {
-  public class ExternalDataPropertyInfo : IDisposable
+  public partial class ExternalDataPropertyInfo : IDisposable
   {
     internal Autodesk.Revit.Proxy.DB.ExternalDataPropertyInfoProxy m_proxy;
 

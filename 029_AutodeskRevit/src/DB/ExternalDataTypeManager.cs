@@ -8,7 +8,7 @@ namespace Autodesk.Revit.DB
   /// <summary>
   /// Wrapper for the external data type manager; it owns the proxy and releases it on Dispose.
   /// </summary>
-  public class ExternalDataTypeManager : IDisposable
+  public partial class ExternalDataTypeManager : IDisposable
   {
     internal Autodesk.Revit.Proxy.DB.ExternalDataTypeManagerProxy m_proxy;
 

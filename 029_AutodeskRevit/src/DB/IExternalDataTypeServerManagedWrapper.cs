@@ -139,7 +139,7 @@ namespace Autodesk.Revit.DB
             Autodesk.Revit.DB.ExternalDataInstance dataMngd;
             dataMngd = default(Autodesk.Revit.DB.ExternalDataInstance);
             global::Module1.ConvertExternalDataInstanceFromProxy(data, ref dataMngd);
-            return getManagedIExternalDataTypeServer().GetStatus(dataMngd);
+            return (Autodesk.Revit.Proxy.DB.ExternalDataInstanceStatusProxy)getManagedIExternalDataTypeServer().GetStatus(dataMngd);
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// Managed face of a native repository helper. Disposing it disposes the native wrapper.
     /// </summary>
-    internal class IGenericRepoHelperProxy : IGenericRepoHelper, IDisposable
+    internal partial class IGenericRepoHelperProxy : IGenericRepoHelper, IDisposable
     {
         internal IGenericRepoHelperProxy(object pNativeWrapper)
         {

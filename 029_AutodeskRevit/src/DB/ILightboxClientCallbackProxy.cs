@@ -10,7 +10,7 @@ namespace Autodesk.Revit.DB
     /// Managed face of a native lightbox callback. Disposing it disposes the native wrapper it
     /// holds.
     /// </summary>
-    internal class ILightboxClientCallbackProxy : ILightboxClientCallback, IDisposable
+    internal partial class ILightboxClientCallbackProxy : ILightboxClientCallback, IDisposable
     {
         internal ILightboxClientCallbackProxy(object pNativeWrapper)
         {

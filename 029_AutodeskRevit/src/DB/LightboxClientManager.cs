@@ -9,7 +9,7 @@ namespace Autodesk.Revit.DB
     /// <summary>
     /// Public wrapper around the native lightbox client manager proxy. Dispose releases that proxy.
     /// </summary>
-    public class LightboxClientManager : IDisposable
+    public partial class LightboxClientManager : IDisposable
     {
         internal Autodesk.Revit.Proxy.DB.LightboxClientManagerProxy getProxy()
         {

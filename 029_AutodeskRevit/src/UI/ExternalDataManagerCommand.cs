@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 #nullable disable
 namespace Autodesk.Revit.UI
 {
-  public class ExternalDataManagerCommand : IDisposable
+  public partial class ExternalDataManagerCommand : IDisposable
   {
     internal Autodesk.Revit.Proxy.UI.ExternalDataManagerCommandProxy m_proxy;
 

@@ -11,7 +11,7 @@ namespace Autodesk.Revit.UI
   /// <summary>
   /// Managed face of a data manager server that is implemented natively.
   /// </summary>
-  internal class IExternalDataManagerServerProxy : IExternalServerProxy, IExternalDataManagerServer
+  internal partial class IExternalDataManagerServerProxy : IExternalServerProxy, IExternalDataManagerServer
   {
     internal IExternalDataManagerServerProxy(object pNativeWrapper)
       : base((object) (pNativeWrapper as IExternalDataManagerServerNativeWrapper))

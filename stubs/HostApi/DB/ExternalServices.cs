@@ -39,11 +39,10 @@ namespace Autodesk.Revit.DB.ExternalService
             public static readonly ExternalServiceId PipeFittingAndAccessoryPressureDropService = new ExternalServiceId(new Guid("5a0c1d3e-0001-4e0b-9d1a-000000000004"), "PipeFittingAndAccessoryPressureDropService", true);
             public static readonly ExternalServiceId EntitlementExternalService = new ExternalServiceId(new Guid("5a0c1d3e-0001-4e0b-9d1a-000000000005"), "EntitlementExternalService", false);
 
-            internal static IEnumerable<ExternalServiceId> All => new[]
-            {
-                ExternalResourceService, ExternalResourceUIService, DuctFittingAndAccessoryPressureDropService,
-                PipeFittingAndAccessoryPressureDropService, EntitlementExternalService,
-            };
+            /// <summary>Every service id declared here or in another file of this partial class.</summary>
+            internal static IEnumerable<ExternalServiceId> All =>
+                System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(typeof(BuiltInExternalServices).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static),
+                    f => f.FieldType == typeof(ExternalServiceId)), f => (ExternalServiceId)f.GetValue(null));
         }
     }
 

@@ -12,7 +12,7 @@ namespace Autodesk.Revit.Proxy.UI
 	/// Always owns a native command created in its constructor, or copied from another proxy. There
 	/// is no weak reference.
 	/// </summary>
-	internal unsafe class ExternalDataManagerCommandProxy : IDisposable
+	internal unsafe partial class ExternalDataManagerCommandProxy : IDisposable
 	{
 		protected unsafe ExternalDataManagerCommand* m_pOwnedObject;
 		internal unsafe ExternalDataManagerCommandProxy()

@@ -11,7 +11,7 @@ namespace Autodesk.Revit.Proxy.UI {
     /// This wrapper holds no native state of its own, and all of its cleanup lives in the base
     /// server wrapper.
     /// </summary>
-    internal class IExternalDataManagerServerNativeWrapper : Autodesk.Revit.Proxy.DB.ExternalService.IExternalServerNativeWrapper, Autodesk.Revit.Proxy.UI.IExternalDataManagerServerBase {
+    internal partial class IExternalDataManagerServerNativeWrapper : Autodesk.Revit.Proxy.DB.ExternalService.IExternalServerNativeWrapper, Autodesk.Revit.Proxy.UI.IExternalDataManagerServerBase {
 
         #region Dispose
 

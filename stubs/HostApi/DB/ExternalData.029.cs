@@ -1,0 +1,131 @@
+// Stand-in for the host API members that the external-data API (part 029) and its callers use:
+// APIObject, Color, Reference, Transform, Outline, View, DisplayStyle, FailureResolution, ISingleServerService,
+// IExternalData, the external-data services (ExternalDataTypeService, ExternalDataManagerService,
+// ExternalUIService, DirectContext3DService) and the removal of an element from the document.
+using System;
+using System.Runtime.CompilerServices;
+
+// The external-data API keeps its instances as elements of the stand-in document.
+[assembly: InternalsVisibleTo("AutodeskRevit")]
+
+namespace Autodesk.Revit.DB
+{
+    public partial class Color
+    {
+        public Color(byte red, byte green, byte blue) { Red = red; Green = green; Blue = blue; }
+        public byte Red { get; }
+        public byte Green { get; }
+        public byte Blue { get; }
+    }
+
+    public enum ElementReferenceType
+    {
+        REFERENCE_TYPE_NONE = 0,
+        REFERENCE_TYPE_LINEAR = 1,
+        REFERENCE_TYPE_SURFACE = 2,
+        REFERENCE_TYPE_FOREIGN = 3,
+        REFERENCE_TYPE_INSTANCE = 4,
+        REFERENCE_TYPE_CUT_EDGE = 5,
+        REFERENCE_TYPE_MESH = 6,
+    }
+
+    public partial class APIObject
+    {
+    }
+
+    /// <summary>A reference to an element (and, for linked or external data, an object key in it).</summary>
+    public partial class Reference : APIObject
+    {
+        public Reference(Element element)
+        {
+            ElementId = element.Id;
+            ElementReferenceType = ElementReferenceType.REFERENCE_TYPE_NONE;
+        }
+
+        internal Reference(ElementId elementId, ElementReferenceType type, string stableRepresentation)
+        {
+            ElementId = elementId;
+            ElementReferenceType = type;
+            StableRepresentation = stableRepresentation;
+        }
+
+        public ElementId ElementId { get; }
+        public ElementReferenceType ElementReferenceType { get; }
+        internal string StableRepresentation { get; }
+        public string ConvertToStableRepresentation(Document document) => StableRepresentation ?? ElementId.ToString();
+    }
+
+    public partial class Transform
+    {
+        public static Transform Identity => new Transform { Origin = XYZ.Zero, BasisX = XYZ.BasisX, BasisY = XYZ.BasisY, BasisZ = XYZ.BasisZ };
+        public XYZ Origin { get; set; }
+        public XYZ BasisX { get; set; }
+        public XYZ BasisY { get; set; }
+        public XYZ BasisZ { get; set; }
+    }
+
+    public partial class Outline
+    {
+        public Outline(XYZ minimumPoint, XYZ maximumPoint) { MinimumPoint = minimumPoint; MaximumPoint = maximumPoint; }
+        public XYZ MinimumPoint { get; set; }
+        public XYZ MaximumPoint { get; set; }
+    }
+
+    public partial class View : Element
+    {
+        internal View(Document document, ElementId id, Category category) : base(document, id, category) { }
+    }
+
+    public enum DisplayStyle
+    {
+        Undefined = -1,
+        Wireframe = 1,
+        HLR = 2,
+        Shading = 3,
+        ShadingWithEdges = 4,
+        Rendering = 5,
+        Realistic = 6,
+        FlatColors = 7,
+        RealisticWithEdges = 8,
+    }
+
+    public partial class FailureResolution
+    {
+        private readonly object m_proxy;
+
+        protected FailureResolution() { }
+
+        /// <summary>A resolution of the API's internal layer: it keeps that layer's object.</summary>
+        internal FailureResolution(object proxy) { m_proxy = proxy; }
+
+        internal object getProxy() => m_proxy;
+    }
+
+    public partial class Document
+    {
+        /// <summary>Removes an element; false when there is none of this id.</summary>
+        internal bool RemoveElement(ElementId id) => id != null && m_elements.Remove(id.Value);
+    }
+}
+
+namespace Autodesk.Revit.DB.ExternalService
+{
+    public interface IExternalData
+    {
+    }
+
+    public interface ISingleServerService
+    {
+    }
+
+    public partial class ExternalServices
+    {
+        public static partial class BuiltInExternalServices
+        {
+            public static readonly ExternalServiceId ExternalDataTypeService = new ExternalServiceId(new Guid("5a0c1d3e-0001-4e0b-9d1a-000000000029"), "ExternalDataTypeService", true);
+            public static readonly ExternalServiceId ExternalDataManagerService = new ExternalServiceId(new Guid("5a0c1d3e-0001-4e0b-9d1a-00000000002a"), "ExternalDataManagerService", true);
+            public static readonly ExternalServiceId ExternalUIService = new ExternalServiceId(new Guid("5a0c1d3e-0001-4e0b-9d1a-00000000002b"), "ExternalUIService", true);
+            public static readonly ExternalServiceId DirectContext3DService = new ExternalServiceId(new Guid("5a0c1d3e-0001-4e0b-9d1a-00000000002c"), "DirectContext3DService", true);
+        }
+    }
+}
