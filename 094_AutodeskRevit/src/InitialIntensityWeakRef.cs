@@ -8,7 +8,7 @@ namespace Autodesk.Revit
     /// <summary>
     /// Owns only the native weak-pointer holder, never the intensity object it refers to.
     /// </summary>
-    internal class InitialIntensityWeakRef : IDisposable {
+    internal partial class InitialIntensityWeakRef : IDisposable {
 
         #region Fields
         private unsafe NativeInitialIntensityWeakPtr* m_weakPtr;

@@ -8,7 +8,7 @@ namespace Autodesk.Revit
     /// <summary>
     /// Owns only the native weak-pointer holder, never the light distribution it refers to.
     /// </summary>
-    internal class LightDistributionWeakRef : IDisposable {
+    internal partial class LightDistributionWeakRef : IDisposable {
 
         #region Fields
         private unsafe NativeLightDistributionWeakPtr* m_weakPtr;

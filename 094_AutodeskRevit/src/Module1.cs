@@ -30,7 +30,7 @@ internal partial class Module1 {
             // caller's parameter.
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APIViewScheduleExportOptionsProxyTypeConverter.h", 70, "APIViewScheduleExportOptionsProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsViewScheduleExportOptions();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsViewScheduleExportOptions();
     }
 
     /// <summary>
@@ -67,7 +67,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APILeaderProxyTypeConverter.h", 79, "APILeaderProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsLeader();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsLeader();
     }
 
     /// <summary>
@@ -85,7 +85,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Foundation\\UtilityAPI\\inc\\APIFormatOptionsProxyTypeConverter.h", 70, "APIFormatOptionsProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsFormatOptions();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsFormatOptions();
     }
 
     /// <summary>
@@ -123,7 +123,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APIDimensionEqualityLabelFormattingProxyTypeConverter.h", 83, "APIDimensionEqualityLabelFormattingProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsDimensionEqualityLabelFormatting();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsDimensionEqualityLabelFormatting();
     }
 
     /// <summary>
@@ -145,7 +145,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APIOrdinateDimSettingProxyTypeConverter.h", 83, "APIOrdinateDimSettingProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsOrdinateDimSetting();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsOrdinateDimSetting();
     }
 
     /// <summary>
@@ -174,7 +174,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Revit\\RevitDBAPI\\inc\\APIElementProxyTypeConverter.h", 79, "APIElementProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsElement();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsElement();
     }
 
     /// <summary>
@@ -191,7 +191,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APIGBRepProxyTypeConverter.h", 99, "APIGBRepProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsConstGBRep();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsConstGBRep();
     }
 
     internal static unsafe object ElementIntersectsFilterProxy_ElementIntersectsFilter_Creator(ElementIntersectsFilter* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new ElementIntersectsFilterProxy(pNativeObj, owned);
@@ -208,7 +208,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Revit\\RevitDBAPI\\inc\\APICopyPasteOptionsProxyTypeConverter.h", 75, "APICopyPasteOptionsProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsCopyPasteOptions();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsCopyPasteOptions();
     }
 
     /// <summary>
@@ -225,7 +225,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APIGLineProxyTypeConverter.h", 99, "APIGLineProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsConstGLine();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsConstGLine();
     }
 
     /// <summary>
@@ -256,7 +256,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APIPlaneProxyTypeConverter.h", 73, "APIPlaneProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsPlane();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsPlane();
     }
 
     /// <summary>
@@ -272,7 +272,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Foundation\\UtilityAPI\\inc\\APITrfProxyTypeConverter.h", 70, "APITrfProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsTrf();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsTrf();
     }
 
     /// <summary>
@@ -291,7 +291,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APIExternalDataManagerCommandProxyTypeConverter.h", 70, "APIExternalDataManagerCommandProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsExternalDataManagerCommand();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsExternalDataManagerCommand();
     }
 
     /// <summary>
@@ -353,7 +353,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APIGeoSiteProxyTypeConverter.h", 79, "APIGeoSiteProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsGeoSite();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsGeoSite();
     }
 
     internal static unsafe void ProjectPositionToNative(ProjectPositionProxy managedObj, ProjectPosition** nativeObj, ManagedProxyToNativeParameter convParam) {
@@ -366,7 +366,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APIProjectPositionProxyTypeConverter.h", 70, "APIProjectPositionProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsProjectPosition();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsProjectPosition();
     }
 
     /// <summary>
@@ -395,7 +395,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APIGridProxyTypeConverter.h", 79, "APIGridProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsGrid();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsGrid();
     }
 
     /// <summary>
@@ -426,7 +426,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Foundation\\UtilityAPI\\inc\\APIESEntityProxyTypeConverter.h", 70, "APIESEntityProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsESEntity();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsESEntity();
     }
 
     /// <summary>
@@ -485,7 +485,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APIImagePlacementOptionsProxyTypeConverter.h", 83, "APIImagePlacementOptionsProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsImagePlacementOptions();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsImagePlacementOptions();
     }
 
     internal static unsafe object ImageInstanceProxy_ImageInstance_Creator(ImageInstance* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new ImageInstanceProxy(pNativeObj, owned);
@@ -505,7 +505,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Revit\\RevitDBAPI\\inc\\APIExternalResourceReferenceProxyTypeConverter.h", 83, "APIExternalResourceReferenceProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsExternalResourceReference();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsExternalResourceReference();
     }
 
     /// <summary>
@@ -534,7 +534,7 @@ internal partial class Module1 {
             }
             throw new ArgumentNullExceptionProxy(new FunctionIdProxy("E:\\Ship\\2023_px64\\Source\\Foundation\\GeomUtilAPI\\inc\\APIGNodeProxyTypeConverter.h", 118, "APIGNodeProxyTypeConverter::ManagedToNative"), convParam.ArgName, convParam.ToString());
         }
-        *(long*)nativeObj = managedObj.getNativeObjectAsGNode();
+        *(long*)nativeObj = (long)managedObj.getNativeObjectAsGNode();
     }
 
     /// <summary>

@@ -6,7 +6,7 @@ namespace Autodesk.Revit
   /// Owns one native weak pointer, freed once on Dispose or finalization; the pointer field is
   /// cleared even when deletion throws.
   /// </summary>
-  internal unsafe class NativeWeakReference : IDisposable
+  internal unsafe partial class NativeWeakReference : IDisposable
   {
     private NativeWeakPointer* m_weakPtr;
     private void deleteWeakPointer()

@@ -9,7 +9,7 @@ namespace Autodesk.Revit
     /// <summary>
     /// Helper class, which manages a weak pointer to a native ScheduleField object.
     /// </summary>
-    internal class WeakPointerHandle : IDisposable
+    internal partial class WeakPointerHandle : IDisposable
     {
         /// <summary>
         /// Native weak pointer used for sharing validity state.

@@ -24,7 +24,7 @@ namespace Host
             ok = true;
             if (name == "HOST_EXTERNAL_DATA")
             {
-                if (Document != null) Autodesk.Revit.Proxy.DB.ExternalDataTypeManagerProxy.Report(Document);
+                if (Document != null) Autodesk.Revit.Proxy.ExternalDataHost.Report(Document);
                 return true;
             }
             if (name.StartsWith(AddCommand, StringComparison.Ordinal))
@@ -37,7 +37,7 @@ namespace Host
             if (name == ManagerCommand || name.StartsWith(ManagerCommand + "=", StringComparison.Ordinal))
             {
                 string command = name.Length > ManagerCommand.Length ? name.Substring(ManagerCommand.Length + 1) : null;
-                ok = Document != null && Autodesk.Revit.Proxy.UI.ExternalDataManagerDialog.Show(Document, command);
+                ok = Document != null && Autodesk.Revit.Proxy.ExternalDataHost.ShowManager(Document, command);
                 return true;
             }
             return false;

@@ -7,12 +7,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.Proxy.DB;
 
-// The host program stand-in shows the external data and runs the data manager's commands.
-[assembly: InternalsVisibleTo("Host")]
 
 namespace Autodesk.Revit.DB
 {
@@ -214,7 +211,7 @@ internal static unsafe partial class Module1
 
   // The host objects that cross the proxy layer: their proxies hold them.
   internal static object Document_DocumentProxy_Creator(object pProxy) => ((DocumentProxy) pProxy).HostObject;
-  internal static object ElementId_ElementIdProxy_Creator(object pProxy) => new ElementId(((ElementIdProxy) pProxy).Value);
+  internal static object ElementId_ElementIdProxy_Creator(object pProxy) => new Autodesk.Revit.DB.ElementId(((ElementIdProxy) pProxy).Value);
   internal static object View_ViewProxy_Creator(object pProxy) => ((ViewProxy) pProxy).HostObject;
   internal static object Color_ColorProxy_Creator(object pProxy) => ((ColorProxy) pProxy).HostObject;
   internal static object Reference_ReferenceProxy_Creator(object pProxy) => ((ReferenceProxy) pProxy).HostObject;
@@ -224,7 +221,7 @@ internal static unsafe partial class Module1
   internal static void RegisterHostObjectProxyType()
   {
     PublicAPITypeMap.registerPublicTypeMap(typeof(Document), typeof(DocumentProxy));
-    PublicAPITypeMap.registerPublicTypeMap(typeof(ElementId), typeof(ElementIdProxy));
+    PublicAPITypeMap.registerPublicTypeMap(typeof(Autodesk.Revit.DB.ElementId), typeof(ElementIdProxy));
     PublicAPITypeMap.registerPublicTypeMap(typeof(View), typeof(ViewProxy));
     PublicAPITypeMap.registerPublicTypeMap(typeof(Color), typeof(ColorProxy));
     PublicAPITypeMap.registerPublicTypeMap(typeof(Reference), typeof(ReferenceProxy));
@@ -236,7 +233,7 @@ internal static unsafe partial class Module1
 /// <summary>The proxies of the host objects, as the converters take them.</summary>
 internal static class HostObjectProxies
 {
-  internal static ElementIdProxy getProxy(this ElementId id) => new ElementIdProxy(id.Value);
+  internal static ElementIdProxy getProxy(this Autodesk.Revit.DB.ElementId id) => new ElementIdProxy(id.Value);
   internal static Autodesk.Revit.Proxy.DB.ExtensibleStorage.EntityProxy getProxy(this Autodesk.Revit.DB.ExtensibleStorage.Entity entity) => new Autodesk.Revit.Proxy.DB.ExtensibleStorage.EntityProxy(entity);
   internal static OutlineProxy getProxy(this Outline outline) => new OutlineProxy(outline);
   internal static APIObjectProxy getProxy(this APIObject obj) => obj is Reference reference ? new ReferenceProxy(reference) : null;

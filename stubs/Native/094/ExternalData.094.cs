@@ -14,6 +14,10 @@ using Autodesk.Revit.DB.ExternalService;
 
 namespace Autodesk.Revit.Proxy.DB
 {
+  // The global namespace holds native structs named Element and ElementId: the host API's are meant here.
+  using Element = Autodesk.Revit.DB.Element;
+  using ElementId = Autodesk.Revit.DB.ElementId;
+
   internal class ExternalDataInstanceProxy : APIObjectProxy
   {
     internal ExternalDataInstanceProxy(Guid id, Guid serverId, IDictionary<string, string> properties)
@@ -295,5 +299,21 @@ namespace Autodesk.Revit.Proxy.UI
       if (field.ValueType == typeof(int)) return row.HostObject.Get<int>(column).ToString();
       return "";
     }
+  }
+}
+
+namespace Autodesk.Revit.Proxy
+{
+  /// <summary>
+  /// Where the host program stand-in enters the native side of the external data: public, as the
+  /// assembly's internal native structs must stay out of the host's sight.
+  /// </summary>
+  public static class ExternalDataHost
+  {
+    /// <summary>Shows each external data type server's properties and its instances in the document.</summary>
+    public static void Report(Autodesk.Revit.DB.Document document) => Autodesk.Revit.Proxy.DB.ExternalDataTypeManagerProxy.Report(document);
+
+    /// <summary>Shows the external data manager dialog; false when a command was named and no server offers it.</summary>
+    public static bool ShowManager(Autodesk.Revit.DB.Document document, string commandName) => Autodesk.Revit.Proxy.UI.ExternalDataManagerDialog.Show(document, commandName);
   }
 }

@@ -28,6 +28,10 @@ internal struct LifetimeManager
 
 internal unsafe struct DiscardedObjectsHospice
 {
+  internal struct CriticalBlock
+  {
+  }
+
   internal static DiscardedObjectsHospice* getHospice(AutoDiscardBase* discard) => null;
 
   /// <summary>The stand-in has no discard service: the object is freed at once.</summary>
@@ -175,6 +179,17 @@ namespace Autodesk.Revit
   {
     internal bool isValid() => m_weakPtr != null && getValidPtr() != null;
   }
+}
+
+namespace Autodesk.Revit.Proxy.DB
+{
+  // The hostings of a reference point: the stand-in's native point takes none.
+  internal unsafe partial class PointOnPlaneProxy { internal override bool apply(ADocument* document, ReferencePoint* point) => false; }
+  internal unsafe partial class PointOnEdgeProxy { internal override bool apply(ADocument* document, ReferencePoint* point) => false; }
+  internal unsafe partial class PointOnFaceProxy { internal override bool apply(ADocument* document, ReferencePoint* point) => false; }
+  internal unsafe partial class PointOnEdgeFaceIntersectionProxy { internal override bool apply(ADocument* document, ReferencePoint* point) => false; }
+  internal unsafe partial class PointOnEdgeEdgeIntersectionProxy { internal override bool apply(ADocument* document, ReferencePoint* point) => false; }
+  internal unsafe partial class PointRelativeToPointProxy { internal override bool apply(ADocument* document, ReferencePoint* point) => false; }
 }
 
 namespace Autodesk.Revit.Proxy.UI

@@ -9,10 +9,29 @@ using System.Runtime.InteropServices;
 
 namespace Autodesk.Revit.Proxy.DB
 {
-  /// <summary>Base of the proxies of host API objects.</summary>
-  internal class APIObjectProxy : IDisposable
+  /// <summary>Base of the proxies of host objects: the native object it wraps, and whether it owns it.</summary>
+  internal unsafe class APIObjectProxy : IDisposable
   {
+    protected void* m_pNativeObject;
+    protected bool m_owned;
+
+    internal APIObjectProxy()
+    {
+    }
+
+    internal APIObjectProxy(void* pNativeObject, bool owned = false)
+    {
+      m_pNativeObject = pNativeObject;
+      m_owned = owned;
+    }
+
+    internal void* NativeObject => m_pNativeObject;
+
     public virtual bool IsValidObject => true;
+
+    public virtual void ReleaseUnmanagedResources()
+    {
+    }
 
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
@@ -36,20 +55,46 @@ namespace Autodesk.Revit.Proxy.DB
     internal T HostObject { get; }
   }
 
-  internal class DocumentProxy : HostObjectProxy<Autodesk.Revit.DB.Document>
+  internal unsafe class DocumentProxy : HostObjectProxy<Autodesk.Revit.DB.Document>
   {
     internal DocumentProxy(Autodesk.Revit.DB.Document document) : base(document)
     {
     }
+
+    internal global::ADocument* getADocument() => (global::ADocument*) m_pNativeObject;
+    internal global::ControlledConstDocAccess* getNativeObjectAsControlledConstDocAccess() => (global::ControlledConstDocAccess*) m_pNativeObject;
   }
 
-  internal class ElementProxy : APIObjectProxy
+  internal unsafe class ElementProxy : APIObjectProxy
   {
+    internal ElementProxy()
+    {
+    }
+
+    internal ElementProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned)
+    {
+    }
+
+    /// <summary>The host API element the proxy stands for, when the stand-in has one.</summary>
+    internal Autodesk.Revit.DB.Element HostElement { get; set; }
+    internal DocumentProxy Document => HostElement == null ? null : new DocumentProxy(HostElement.Document);
+    internal ElementIdProxy Id => HostElement == null ? null : new ElementIdProxy(HostElement.Id.Value);
+    internal global::Element* getNativeObjectAsElement() => (global::Element*) m_pNativeObject;
+    internal global::Element* getElement() => (global::Element*) m_pNativeObject;
   }
 
-  internal class ViewProxy : ElementProxy
+  internal unsafe class ViewProxy : ElementProxy
   {
+    internal ViewProxy()
+    {
+    }
+
+    internal ViewProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned)
+    {
+    }
+
     internal Autodesk.Revit.DB.View HostObject { get; set; }
+    internal global::DBView* getNativeObjectAsDBView() => (global::DBView*) m_pNativeObject;
   }
 
   /// <summary>An element id by value: equal values are equal proxies.</summary>
@@ -66,25 +111,76 @@ namespace Autodesk.Revit.Proxy.DB
     public override int GetHashCode() => Value.GetHashCode();
   }
 
-  internal class ColorProxy : HostObjectProxy<Autodesk.Revit.DB.Color>
+  internal unsafe class ColorProxy : HostObjectProxy<Autodesk.Revit.DB.Color>
   {
     internal ColorProxy(Autodesk.Revit.DB.Color color) : base(color)
     {
     }
+
+    /// <summary>A native color value: red in the low byte, then green, then blue.</summary>
+    internal ColorProxy(uint value) : this(new Autodesk.Revit.DB.Color((byte) value, (byte) (value >> 8), (byte) (value >> 16)))
+    {
+    }
+
+    internal global::AColor* getAColor() => (global::AColor*) m_pNativeObject;
   }
 
-  internal class ReferenceProxy : HostObjectProxy<Autodesk.Revit.DB.Reference>
+  internal unsafe class ReferenceProxy : HostObjectProxy<Autodesk.Revit.DB.Reference>
   {
     internal ReferenceProxy(Autodesk.Revit.DB.Reference reference) : base(reference)
     {
     }
+
+    internal ElementReferenceTypeProxy ElementReferenceType => (ElementReferenceTypeProxy) (int) HostObject.ElementReferenceType;
+    internal global::Pick* getNativeObjectAsPick() => (global::Pick*) m_pNativeObject;
+    internal global::Pick* getNativeObjectAsConstPick() => (global::Pick*) m_pNativeObject;
   }
 
-  internal class TransformProxy : HostObjectProxy<Autodesk.Revit.DB.Transform>
+  /// <summary>Numbered as the public ElementReferenceType.</summary>
+  internal enum ElementReferenceTypeProxy
+  {
+    REFERENCE_TYPE_NONE = 0,
+    REFERENCE_TYPE_LINEAR = 1,
+    REFERENCE_TYPE_SURFACE = 2,
+    REFERENCE_TYPE_FOREIGN = 3,
+    REFERENCE_TYPE_INSTANCE = 4,
+    REFERENCE_TYPE_CUT_EDGE = 5,
+    REFERENCE_TYPE_MESH = 6,
+  }
+
+  internal class XYZProxy : APIObjectProxy
+  {
+    internal XYZProxy(double x, double y, double z)
+    {
+      X = x;
+      Y = y;
+      Z = z;
+    }
+
+    internal double X { get; }
+    internal double Y { get; }
+    internal double Z { get; }
+  }
+
+  internal static class ElementTransformUtilsProxy
+  {
+    /// <summary>Moves the element by the translation; an element the host stand-in does not hold can't move.</summary>
+    internal static void MoveElement(DocumentProxy document, ElementIdProxy elementId, XYZProxy translation)
+    {
+      Autodesk.Revit.DB.Element element = document == null || elementId == null ? null : document.HostObject.GetElement(new Autodesk.Revit.DB.ElementId(elementId.Value));
+      if (!(element?.Location is Autodesk.Revit.DB.LocationPoint point))
+        throw new Autodesk.Revit.Proxy.Exceptions.ApplicationExceptionProxy(new Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy("ElementTransformUtils", 0, "MoveElement"), "The element can't be moved.");
+      point.Point = new Autodesk.Revit.DB.XYZ(point.Point.X + translation.X, point.Point.Y + translation.Y, point.Point.Z + translation.Z);
+    }
+  }
+
+  internal unsafe class TransformProxy : HostObjectProxy<Autodesk.Revit.DB.Transform>
   {
     internal TransformProxy(Autodesk.Revit.DB.Transform transform) : base(transform)
     {
     }
+
+    internal global::Trf* getNativeObjectAsTrf() => (global::Trf*) m_pNativeObject;
   }
 
   internal class OutlineProxy : HostObjectProxy<Autodesk.Revit.DB.Outline>
@@ -184,17 +280,19 @@ namespace Autodesk.Revit.Proxy.DB.Visual { internal static class Namespace { } }
 namespace Autodesk.Revit.Proxy.DB.Extensibility { internal static class Namespace { } }
 namespace Autodesk.Revit.Proxy.DB.Analysis { internal static class Namespace { } }
 namespace Autodesk.Revit.Proxy.DB.Architecture { internal static class Namespace { } }
-namespace Autodesk.Revit.Proxy.DB.Structure { internal static class Namespace { } }
 namespace Autodesk.Revit.Proxy.DBExtensions { internal static class Namespace { } }
 namespace Autodesk.Revit.Proxy.Internal { internal static class Namespace { } }
+namespace Autodesk.Revit.DB.Visual { internal static class Namespace { } }
 
 namespace Autodesk.Revit.Proxy.DB.ExtensibleStorage
 {
-  internal class EntityProxy : Autodesk.Revit.Proxy.DB.HostObjectProxy<Autodesk.Revit.DB.ExtensibleStorage.Entity>
+  internal unsafe class EntityProxy : Autodesk.Revit.Proxy.DB.HostObjectProxy<Autodesk.Revit.DB.ExtensibleStorage.Entity>
   {
     internal EntityProxy(Autodesk.Revit.DB.ExtensibleStorage.Entity entity) : base(entity)
     {
     }
+
+    internal global::ESEntity* getNativeObjectAsESEntity() => (global::ESEntity*) m_pNativeObject;
   }
 }
 
@@ -275,8 +373,39 @@ namespace Autodesk.Revit.Proxy.Exceptions
     internal string Function { get; }
   }
 
+  internal class ApplicationExceptionProxy : ApplicationException
+  {
+    internal ApplicationExceptionProxy(FunctionIdProxy functionId, string message) : base(message)
+    {
+      FunctionId = functionId;
+    }
+
+    internal FunctionIdProxy FunctionId { get; }
+  }
+
+  internal class InvalidOperationExceptionProxy : ApplicationExceptionProxy
+  {
+    internal InvalidOperationExceptionProxy(FunctionIdProxy functionId, string message) : base(functionId, message)
+    {
+    }
+  }
+
+  internal class ArgumentExceptionProxy : ArgumentException
+  {
+    internal ArgumentExceptionProxy(FunctionIdProxy functionId, string argName, string message) : base(message, argName)
+    {
+      FunctionId = functionId;
+    }
+
+    internal FunctionIdProxy FunctionId { get; }
+  }
+
   internal class ArgumentNullExceptionProxy : ArgumentNullException
   {
+    internal ArgumentNullExceptionProxy(FunctionIdProxy functionId, string argName) : this(functionId, argName, argName + " is null.")
+    {
+    }
+
     internal ArgumentNullExceptionProxy(FunctionIdProxy functionId, string argName, string message) : base(argName, message)
     {
       FunctionId = functionId;

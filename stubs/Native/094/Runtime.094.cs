@@ -161,31 +161,44 @@ internal enum ManagedProxyToNativeOption
   kAllowNull = NULLABLE,
 }
 
-/// <summary>The argument a converter works on: its name (for the error) and its null option.</summary>
-internal class ManagedProxyToNativeParameter
+/// <summary>
+/// The converter parameter under its global name: the same parameter as
+/// Autodesk.Revit.Proxy.ManagedProxyToNativeParameter (a C# name can't alias a type into another
+/// namespace, so this name derives from it and passes wherever either is taken).
+/// </summary>
+internal class ManagedProxyToNativeParameter : Autodesk.Revit.Proxy.ManagedProxyToNativeParameter
 {
-  internal ManagedProxyToNativeParameter(string argName, ManagedProxyToNativeOption option)
+  internal ManagedProxyToNativeParameter(string argName, ManagedProxyToNativeOption option) : base(argName, option)
   {
-    ArgName = argName;
-    Option = option;
   }
-
-  internal string ArgName { get; }
-  internal ManagedProxyToNativeOption Option { get; }
-  public override string ToString() => ArgName + " (" + Option + ")";
 }
 
 namespace Autodesk.Revit.Proxy
 {
-  /// <summary>
-  /// The same converter parameter under the proxy namespace's name: a C# name can't alias a type
-  /// into a namespace, so this name derives from the global one and passes wherever it is taken.
-  /// </summary>
-  internal class ManagedProxyToNativeParameter : global::ManagedProxyToNativeParameter
+  /// <summary>The argument a converter works on: its name (for the error) and its null option.</summary>
+  internal class ManagedProxyToNativeParameter
   {
-    internal ManagedProxyToNativeParameter(string argName, ManagedProxyToNativeOption option) : base(argName, option)
+    internal ManagedProxyToNativeParameter(string argName, global::ManagedProxyToNativeOption option)
     {
+      ArgName = argName;
+      Option = option;
     }
+
+    internal string ArgName { get; }
+    internal global::ManagedProxyToNativeOption Option { get; }
+    public override string ToString() => ArgName + " (" + Option + ")";
+  }
+
+  /// <summary>
+  /// The converter option under the proxy namespace's name: the same enum's members (an enum can't
+  /// be named in two namespaces).
+  /// </summary>
+  internal static class ManagedProxyToNativeOption
+  {
+    internal const global::ManagedProxyToNativeOption Required = global::ManagedProxyToNativeOption.Required;
+    internal const global::ManagedProxyToNativeOption NULLABLE = global::ManagedProxyToNativeOption.NULLABLE;
+    internal const global::ManagedProxyToNativeOption SetToNull = global::ManagedProxyToNativeOption.SetToNull;
+    internal const global::ManagedProxyToNativeOption kAllowNull = global::ManagedProxyToNativeOption.kAllowNull;
   }
 
   internal interface InterfaceBridgeCreator

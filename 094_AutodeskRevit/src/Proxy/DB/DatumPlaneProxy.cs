@@ -12,6 +12,7 @@ namespace Autodesk.Revit.Proxy.DB
 	/// </summary>
 	internal unsafe class DatumPlaneProxy : ElementProxy
 	{
+		internal unsafe DatumPlaneProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
 		private void ReleaseOnDispose()
 		{
 			this.ReleaseUnmanagedResources(true);

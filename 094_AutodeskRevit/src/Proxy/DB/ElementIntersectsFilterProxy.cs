@@ -9,6 +9,7 @@ namespace Autodesk.Revit.Proxy.DB
 	using Autodesk.Revit.Proxy.Exceptions;
 	internal unsafe partial class ElementIntersectsFilterProxy : ElementSlowFilterProxy
 	{
+		internal unsafe ElementIntersectsFilterProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
 		private void ReleaseOnDispose()
 		{
 			this.ReleaseUnmanagedResources(true);

@@ -73,6 +73,7 @@ namespace Autodesk.Revit.Proxy.DB
   /// </summary>
   internal unsafe class DimensionProxy : ElementProxy
   {
+    internal unsafe DimensionProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
     private void ReleaseUnmanagedResourcesImpl1()
     {
       ReleaseUnmanagedResources(true);
@@ -142,6 +143,7 @@ namespace Autodesk.Revit.Proxy.DB
 {
   internal unsafe partial class LineAndTextAttrSymbolProxy : ElementTypeProxy
   {
+    internal unsafe LineAndTextAttrSymbolProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
     internal global::LineAndTextAttrSymbol* getNativeObjectAsLineAndTextAttrSymbol()
     {
       return getAttrSymbol();
@@ -185,6 +187,7 @@ namespace Autodesk.Revit.Proxy.DB
   /// </summary>
   internal unsafe class LocationProxy : APIObjectProxy
   {
+    internal LocationProxy(ElementProxy pElement) { m_pElement = pElement; }
     ElementProxy m_pElement;
     /// <summary>
     /// A null translation throws, but a failed move is reported as false; only

@@ -21,6 +21,7 @@ namespace Autodesk.Revit.Proxy.DB
     /// handled by DatumPlaneProxy.
     /// </summary>
     internal class GridProxy : DatumPlaneProxy {
+    internal unsafe global::Grid* getNativeObjectAsGrid() => (global::Grid*) NativeObject;
     
         #region Constructors
 

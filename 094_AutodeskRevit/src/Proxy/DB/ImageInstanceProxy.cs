@@ -13,6 +13,7 @@ namespace Autodesk.Revit.Proxy.DB
 	/// </summary>
 	internal unsafe class ImageInstanceProxy : ElementProxy
 	{
+		internal unsafe ImageInstanceProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
 		private void ReleaseOnDispose()
 		{
 			this.ReleaseUnmanagedResources(true);

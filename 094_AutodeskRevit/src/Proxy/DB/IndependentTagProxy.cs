@@ -21,6 +21,7 @@ namespace Autodesk.Revit.Proxy.DB
     /// ElementProxy.
     /// </summary>
     internal class IndependentTagProxy : ElementProxy {
+        internal unsafe IndependentTagProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
     
         #region Dispose
 

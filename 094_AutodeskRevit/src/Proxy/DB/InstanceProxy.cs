@@ -21,6 +21,7 @@ namespace Autodesk.Revit.Proxy.DB
     /// own.
     /// </summary>
     internal class InstanceProxy : ElementProxy {
+        internal unsafe InstanceProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
     
         #region Dispose
 

@@ -14,6 +14,7 @@ namespace Autodesk.Revit.Proxy.DB
 	/// </summary>
 	internal unsafe class LeaderProxy : APIObjectProxy
 	{
+		internal unsafe LeaderProxy(global::Leader* pObject, bool owned = false) { if (owned) m_pOwnedObject = pObject; }
 		protected readonly WeakLeaderReference m_wpRefObject;
 		protected unsafe global::Leader* m_pOwnedObject;
 		public unsafe bool IsValidObject

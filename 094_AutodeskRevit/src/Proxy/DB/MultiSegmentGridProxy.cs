@@ -21,6 +21,7 @@ namespace Autodesk.Revit.Proxy.DB
     /// ElementProxy.
     /// </summary>
     internal class MultiSegmentGridProxy : ElementProxy {
+        internal unsafe MultiSegmentGridProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
     
         #region Dispose
 

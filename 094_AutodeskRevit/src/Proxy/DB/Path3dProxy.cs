@@ -7,6 +7,7 @@ namespace Autodesk.Revit.Proxy.DB
 {
   internal unsafe partial class Path3dProxy : SketchBaseProxy
   {
+    internal unsafe Path3dProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
     /// <summary>
     /// Typed accessor returning the native Path3d behind this sketch proxy.
     /// </summary>

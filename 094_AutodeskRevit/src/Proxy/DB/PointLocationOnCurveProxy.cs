@@ -11,6 +11,7 @@ namespace Autodesk.Revit.Proxy.DB
   /// </summary>
   internal unsafe class PointLocationOnCurveProxy : IDisposable
   {
+    internal unsafe PointLocationOnCurveProxy(global::PointLocationOnCurve* pObject, bool owned = false) { if (owned) m_pOwnedObject = pObject; }
     protected readonly NativeWeakReference m_wpRefObject = new NativeWeakReference();
     protected unsafe global::PointLocationOnCurve* m_pOwnedObject = null;
     private void ReleaseUnmanagedResourcesImpl1()

@@ -7,6 +7,7 @@ namespace Autodesk.Revit.Proxy.DB
 {
   internal unsafe partial class ProjectInfoProxy : ElementProxy
   {
+    internal unsafe ProjectInfoProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
     /// <summary>
     /// Typed accessor returning the native project information element behind this proxy.
     /// </summary>

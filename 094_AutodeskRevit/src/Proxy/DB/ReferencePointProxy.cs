@@ -7,6 +7,7 @@ namespace Autodesk.Revit.Proxy.DB
 {
   internal unsafe partial class ReferencePointProxy : ElementProxy
   {
+    internal unsafe ReferencePointProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
     internal global::ReferencePoint* getNativeObjectAsReferencePoint()
     {
       return getPointElem();
@@ -26,7 +27,7 @@ namespace Autodesk.Revit.Proxy.DB
   /// Plain data holder; the setters do no validation, so any plane reference, position, direction
   /// or offset is accepted, including null.
   /// </summary>
-  internal unsafe class PointOnPlaneProxy : PointElementReferenceProxy
+  internal unsafe partial class PointOnPlaneProxy : PointElementReferenceProxy
   {
     internal ReferenceProxy m_planeRef;
     internal UVProxy m_position;
@@ -79,7 +80,7 @@ namespace Autodesk.Revit.Proxy.DB
   /// The edge reference must be linear; the check reads the argument's type before anything else,
   /// so null throws a NullReferenceException rather than an argument exception.
   /// </summary>
-  internal unsafe class PointOnEdgeProxy : PointElementReferenceProxy
+  internal unsafe partial class PointOnEdgeProxy : PointElementReferenceProxy
   {
     internal ReferenceProxy m_reference;
     internal PointLocationOnCurveProxy m_locationOnCurve;
@@ -110,7 +111,7 @@ namespace Autodesk.Revit.Proxy.DB
   /// <summary>
   /// The face reference must be a surface; null is not checked and fails on the type read.
   /// </summary>
-  internal unsafe class PointOnFaceProxy : PointElementReferenceProxy
+  internal unsafe partial class PointOnFaceProxy : PointElementReferenceProxy
   {
     internal ReferenceProxy m_reference;
     internal UVProxy m_uv;
@@ -142,7 +143,7 @@ namespace Autodesk.Revit.Proxy.DB
   /// <summary>
   /// Edge must be linear and face must be a surface; each setter checks only its own argument.
   /// </summary>
-  internal unsafe class PointOnEdgeFaceIntersectionProxy : PointElementReferenceProxy
+  internal unsafe partial class PointOnEdgeFaceIntersectionProxy : PointElementReferenceProxy
   {
     internal ReferenceProxy m_edge;
     internal ReferenceProxy m_face;
@@ -189,7 +190,7 @@ namespace Autodesk.Revit.Proxy.DB
   /// <summary>
   /// Neither edge is type-checked here, unlike the single-edge host.
   /// </summary>
-  internal unsafe class PointOnEdgeEdgeIntersectionProxy : PointElementReferenceProxy
+  internal unsafe partial class PointOnEdgeEdgeIntersectionProxy : PointElementReferenceProxy
   {
     internal ReferenceProxy m_edge1;
     internal ReferenceProxy m_edge2;
@@ -214,7 +215,7 @@ namespace Autodesk.Revit.Proxy.DB
   /// <summary>
   /// The host point reference is stored as given, without a type check.
   /// </summary>
-  internal unsafe class PointRelativeToPointProxy : PointElementReferenceProxy
+  internal unsafe partial class PointRelativeToPointProxy : PointElementReferenceProxy
   {
     internal ReferenceProxy m_hostPointReference;
     public ReferenceProxy GetHostPointReference()

@@ -12,6 +12,7 @@ namespace Autodesk.Revit.Proxy.DB
   /// </summary>
   internal unsafe class SchedulableFieldProxy : IDisposable
   {
+    internal unsafe SchedulableFieldProxy(global::SchedulableField* pObject, bool owned) { if (owned) m_pOwnedObject = pObject; }
     protected unsafe global::SchedulableField* m_pOwnedObject;
     internal SchedulableFieldProxy(ScheduleFieldTypeProxy fieldType, ElementIdProxy parameterId)
     {

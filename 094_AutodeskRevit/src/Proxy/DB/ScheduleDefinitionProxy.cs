@@ -14,6 +14,7 @@ namespace Autodesk.Revit.Proxy.DB
 	/// </summary>
 	internal unsafe class ScheduleDefinitionProxy : IDisposable
 	{
+		internal unsafe ScheduleDefinitionProxy(global::ScheduleSchema* pObject, bool owned = false) { if (owned) m_pOwnedObject = pObject; }
 		protected readonly WeakScheduleSchemaReference m_wpRefObject;
 		protected unsafe global::ScheduleSchema* m_pOwnedObject;
 		public unsafe bool IsValidObject

@@ -12,6 +12,7 @@ namespace Autodesk.Revit.Proxy.DB
     /// </summary>
     internal class ScheduleFieldProxy : IDisposable
     {
+        internal unsafe ScheduleFieldProxy(global::ScheduleField* pObject, bool owned = false) { if (owned) m_pOwnedObject = pObject; }
         /// <summary>
         /// Reaches a borrowed native field through a weak pointer. It is used only when
         /// m_pOwnedObject is null.

@@ -11,6 +11,7 @@ namespace Autodesk.Revit.Proxy.DB
     /// </summary>
     internal class ScheduleFilterProxy : IDisposable
     {
+        internal unsafe ScheduleFilterProxy(global::ScheduleFilter* pObject, bool owned) { if (owned) m_pOwnedObject = pObject; }
         /// <summary>
         /// The address of a cluster of native C/C++ data members owned by this managed instance.
         /// </summary>

@@ -14,6 +14,7 @@ namespace Autodesk.Revit.Proxy.DB
 	/// </summary>
 	internal unsafe class ScheduleHeightsOnSheetProxy : IDisposable
 	{
+		internal unsafe ScheduleHeightsOnSheetProxy(global::ScheduleHeightsOnSheet* pObject, bool owned = false) { if (owned) m_pOwnedObject = pObject; }
 		protected readonly WeakScheduleHeightsOnSheetReference m_wpRefObject;
 		protected unsafe global::ScheduleHeightsOnSheet* m_pOwnedObject;
 		public unsafe bool IsValidObject

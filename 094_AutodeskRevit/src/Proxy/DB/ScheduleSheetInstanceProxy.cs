@@ -11,6 +11,7 @@ namespace Autodesk.Revit.Proxy.DB
     /// </summary>
     internal class ScheduleSheetInstanceProxy : ElementProxy
     {
+        internal unsafe ScheduleSheetInstanceProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
 
         #region Constructors, destructors, and (potentially) related helpers
         #region Destructors and helpers

@@ -21,6 +21,8 @@ namespace Autodesk.Revit.Proxy.DB
     /// ElementTypeProxy.
     /// </summary>
     internal class SiteLocationProxy : ElementTypeProxy {
+        internal unsafe global::GeoSite* getNativeObjectAsGeoSite() => (global::GeoSite*) NativeObject;
+        internal unsafe SiteLocationProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
     
         #region Dispose
 

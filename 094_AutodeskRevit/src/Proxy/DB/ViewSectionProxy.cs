@@ -12,6 +12,7 @@ namespace Autodesk.Revit.Proxy.DB
 	/// </summary>
 	internal unsafe class ViewSectionProxy : ViewProxy
 	{
+		internal unsafe ViewSectionProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
 		private void ReleaseOnDispose()
 		{
 			this.ReleaseUnmanagedResources(true);

@@ -21,6 +21,7 @@ namespace Autodesk.Revit.Proxy.DB.Analysis
     /// disposal is left to ElementProxy.
     /// </summary>
     internal class HVACLoadTypeProxy : ElementProxy {
+        internal unsafe HVACLoadTypeProxy(void* pNativeObject, bool owned = false) : base(pNativeObject, owned) { }
     
         #region Dispose
 

@@ -17,6 +17,7 @@ using Autodesk.Revit.Proxy.Internal;
 namespace Autodesk.Revit.Proxy.DB.Lighting
 {
     internal partial class InitialIntensityProxy : IDisposable {
+        internal unsafe InitialIntensityProxy(InitialIntensity* pObject, bool owned = false) { if (owned) m_pOwnedObject = pObject; }
     
         #region Fields
         /// <summary>

@@ -17,6 +17,7 @@ using Autodesk.Revit.Proxy.Internal;
 namespace Autodesk.Revit.Proxy.DB.Lighting
 {
     internal partial class LightDistributionProxy : IDisposable {
+        internal unsafe LightDistributionProxy(LightDistribution* pObject, bool owned = false) { if (owned) m_pOwnedObject = pObject; }
     
         #region Fields
         /// <summary>
