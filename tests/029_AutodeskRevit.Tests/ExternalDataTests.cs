@@ -60,5 +60,18 @@ namespace AutodeskRevit.Tests
             Assert.Contains("  7 'Model A' urn:a: Ok; ModelName=A; Version=2", console);
             Assert.Contains("Version=2", File.ReadAllLines(Path.Combine(m_dir, "saved.txt")).Single(l => l.StartsWith("7 |")));
         }
+    
+        [Fact]
+        public void AddAndRemoveCommandsGoThroughTheTypeServer_ACommandNoServerOffersFails()
+        {
+            int failed = RunHost("HOST_EXTERNAL_DATA_MANAGER=Add", "HOST_EXTERNAL_DATA", "HOST_EXTERNAL_DATA_MANAGER=Remove", "HOST_EXTERNAL_DATA_MANAGER=Rename");
+
+            string console = m_console.ToString();
+            Assert.Equal(1, failed);
+            Assert.Contains("'Model B' urn:b: Ok; ModelName=B; Version=2", console);
+            Assert.Contains("[Test] removed Model A", console);
+            Assert.Contains("[Test] removed Model B", console);
+            Assert.DoesNotContain(File.ReadAllLines(Path.Combine(m_dir, "saved.txt")), l => l.Contains("ExternalData"));
+        }
     }
 }

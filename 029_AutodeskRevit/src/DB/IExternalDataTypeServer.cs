@@ -169,5 +169,8 @@ namespace Autodesk.Revit.DB
     
     /// <summary>Out of date.</summary>
     OutOfDate = 2,
+
+    /// <summary>Loaded.</summary>
+    LOADED = 3,
   }
 }

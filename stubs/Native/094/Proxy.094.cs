@@ -219,6 +219,7 @@ namespace Autodesk.Revit.Proxy.DB
     Ok = 0,
     CannotAccessExternalData = 1,
     OutOfDate = 2,
+    LOADED = 3,
   }
 
   internal class GenericRepoProxy : APIObjectProxy
