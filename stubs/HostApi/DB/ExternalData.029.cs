@@ -55,25 +55,11 @@ namespace Autodesk.Revit.DB
         public string ConvertToStableRepresentation(Document document) => StableRepresentation ?? ElementId.ToString();
     }
 
-    public partial class Transform
-    {
-        public static Transform Identity => new Transform { Origin = XYZ.Zero, BasisX = XYZ.BasisX, BasisY = XYZ.BasisY, BasisZ = XYZ.BasisZ };
-        public XYZ Origin { get; set; }
-        public XYZ BasisX { get; set; }
-        public XYZ BasisY { get; set; }
-        public XYZ BasisZ { get; set; }
-    }
-
     public partial class Outline
     {
         public Outline(XYZ minimumPoint, XYZ maximumPoint) { MinimumPoint = minimumPoint; MaximumPoint = maximumPoint; }
         public XYZ MinimumPoint { get; set; }
         public XYZ MaximumPoint { get; set; }
-    }
-
-    public partial class View : Element
-    {
-        internal View(Document document, ElementId id, Category category) : base(document, id, category) { }
     }
 
     public enum DisplayStyle
