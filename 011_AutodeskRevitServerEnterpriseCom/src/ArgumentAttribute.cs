@@ -16,7 +16,8 @@ namespace Autodesk.RevitServer.Enterprise.CommandLineFramework
         None = 0,
         Required = 1,
         CaseSensitive = 2,
-        NameNotRequired = 4
+        NameNotRequired = 4,
+        Value = 8
     }
 
     /// <summary>
