@@ -81,7 +81,7 @@ namespace Autodesk.RevitServer.Enterprise.CommandServiceClient
         {
             // Disposing the download message closes the response stream even if the copy throws
             // part way through.
-            using (Social.Services.Files.ServiceContracts.Client.Internals.FileDownloadMessageStream download =
+            using (Autodesk.Social.Services.Files.ServiceContracts.Client.Internals.FileDownloadMessageStream download =
                 proxy.DownloadFile(new FileDownloadRequestMessage(sessionToken,creationDate, sourceFile)))
             {
                 //Check for a null return stream.
