@@ -44,7 +44,7 @@ namespace Autodesk.RevitServer.Enterprise.ToolCommand
                 sCtrlDelegate = new ConsoleCtrlDelegate(ConsoleCtrHandler);
                 // The delegate is kept in a static field so the garbage collector does not collect
                 // it while native code still holds it.
-                SetConsoleCtrlHandler(sCtrlDelegate, true);
+                SetCtrlHandler(sCtrlDelegate, true);
 
                 sCommand = Command.ParseCommand(args);
 
@@ -87,7 +87,7 @@ namespace Autodesk.RevitServer.Enterprise.ToolCommand
             {
                 // Removing the handler also runs after a failure, so it never outlives the
                 // command.
-                SetConsoleCtrlHandler(sCtrlDelegate, false);
+                SetCtrlHandler(sCtrlDelegate, false);
             }
         }
 
@@ -140,6 +140,17 @@ namespace Autodesk.RevitServer.Enterprise.ToolCommand
 
         [DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall)]
         static extern bool SetConsoleCtrlHandler(ConsoleCtrlDelegate HandlerRoutine, bool Add);
+
+        // Without kernel32 (Mono on Linux) the handler cannot be set; Ctrl+C then ends the process.
+        private static void SetCtrlHandler(ConsoleCtrlDelegate handler, bool add)
+        {
+            try
+            {
+                SetConsoleCtrlHandler(handler, add);
+            }
+            catch (DllNotFoundException) { }
+            catch (EntryPointNotFoundException) { }
+        }
 
         private static Command sCommand;
         private static ConsoleCtrlDelegate sCtrlDelegate;
