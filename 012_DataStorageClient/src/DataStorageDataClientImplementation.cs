@@ -11,6 +11,7 @@ using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.Logging;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locks;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.Proxy;
+using Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Local;
 using IModelService = Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Model.IModelService;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.TransactionalSafety;
 using DataStorageServices;

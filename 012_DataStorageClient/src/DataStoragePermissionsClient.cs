@@ -1,5 +1,4 @@
 using DataStorageClient.Exceptions;
-using DataStorageClient.ServerRetry;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locks;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
@@ -11,9 +10,9 @@ namespace DataStorageClient
 {
     public static class DataStoragePermissionsClient
     {
-        private static ServerRetry.Retry m_retryObj;
+        private static Retry m_retryObj;
 
-        private static ServerRetry.Retry Retry
+        private static Retry Retry
         {
             // The retry object is created lazily on first use, with GeneralRetryAlgo(1u). A value
             // assigned through the setter replaces it for every later call.
@@ -84,8 +83,8 @@ namespace DataStorageClient
             {
                 // The retry helper repeats the implementation call, and lockTally is filled from
                 // its out parameter only when the call returns.
-                ServerRetry.Retry.delLockStatusSTUV<ServiceModelSessionToken, bool, ModelVersion, uint> lockStatusImpl = DataStoragePermissionsClientImplementation.lockPermissions;
-                lockStatus = ServerRetry.Retry.RetLockStatusFourDiffParamIIIO(lockStatusImpl, sessionToken, bReadOnly, localModelVersion, out lockTally);
+                Retry.delLockStatusSTUV<ServiceModelSessionToken, bool, ModelVersion, uint> lockStatusImpl = DataStoragePermissionsClientImplementation.lockPermissions;
+                lockStatus = Retry.RetLockStatusFourDiffParamIIIO(lockStatusImpl, sessionToken, bReadOnly, localModelVersion, out lockTally);
             }
             catch (Exception e)
             {
@@ -121,7 +120,7 @@ namespace DataStorageClient
                 try
                 {
                     Action<ServiceModelSessionToken> commitPermissionImpl = DataStoragePermissionsClientImplementation.commitPermissions;
-                    ServerRetry.Retry.ActWith1Params(commitPermissionImpl, sessionToken);
+                    Retry.ActWith1Params(commitPermissionImpl, sessionToken);
                 }
                 catch (Exception e)
                 {
@@ -159,7 +158,7 @@ namespace DataStorageClient
             {
                 try
                 {
-                    lockStatus = ServerRetry.Retry.FuncWith1Params(DataStoragePermissionsClientImplementation.unlockPermissions, sessionToken);
+                    lockStatus = Retry.FuncWith1Params(DataStoragePermissionsClientImplementation.unlockPermissions, sessionToken);
                 }
                 catch (Exception e)
                 {
@@ -183,8 +182,8 @@ namespace DataStorageClient
             bool bResult = false;
             try
             {
-                ServerRetry.Retry.delBoolSTio<ServiceModelSessionToken, UserTable> readUserTableImpl = DataStoragePermissionsClientImplementation.readAllUsernames;
-                bResult = ServerRetry.Retry.RetBoolTwoDiffParamIO(readUserTableImpl, sessionToken, out userTable);
+                Retry.delBoolSTio<ServiceModelSessionToken, UserTable> readUserTableImpl = DataStoragePermissionsClientImplementation.readAllUsernames;
+                bResult = Retry.RetBoolTwoDiffParamIO(readUserTableImpl, sessionToken, out userTable);
             }
             catch (Exception e)
             {
@@ -203,8 +202,8 @@ namespace DataStorageClient
             bool bResult = false;
             try
             {
-                ServerRetry.Retry.delBoolSTUioo<ServiceModelSessionToken, List<PermissionRecord>, PermissionsTransactionId> readElementPermissionRecImpl = DataStoragePermissionsClientImplementation.readAllElementPermissionRecords;
-                bResult = ServerRetry.Retry.RetBoolThreeDiffParamIOO(readElementPermissionRecImpl, sessionToken, out elementCheckoutRecords, out latestTransId);
+                Retry.delBoolSTUioo<ServiceModelSessionToken, List<PermissionRecord>, PermissionsTransactionId> readElementPermissionRecImpl = DataStoragePermissionsClientImplementation.readAllElementPermissionRecords;
+                bResult = Retry.RetBoolThreeDiffParamIOO(readElementPermissionRecImpl, sessionToken, out elementCheckoutRecords, out latestTransId);
             }
             catch (Exception e)
             {
@@ -223,8 +222,8 @@ namespace DataStorageClient
             bool bResult = false;
             try
             {
-                ServerRetry.Retry.delBoolSTUViiio<ServiceModelSessionToken, string, bool, PermissionsTransactionId> readElementPermissionImpl = DataStoragePermissionsClientImplementation.readAllElementPermissionRecordsIntoTempFileOnServer;
-                bResult = ServerRetry.Retry.RetBoolFourDiffParamIIIO(readElementPermissionImpl, sessionToken, strFileName, bCompressFile, out latestTransId);
+                Retry.delBoolSTUViiio<ServiceModelSessionToken, string, bool, PermissionsTransactionId> readElementPermissionImpl = DataStoragePermissionsClientImplementation.readAllElementPermissionRecordsIntoTempFileOnServer;
+                bResult = Retry.RetBoolFourDiffParamIIIO(readElementPermissionImpl, sessionToken, strFileName, bCompressFile, out latestTransId);
             }
             catch (Exception e)
             {
@@ -242,8 +241,8 @@ namespace DataStorageClient
             bool bResult = false;
             try
             {
-                ServerRetry.Retry.delBoolSTio<ServiceModelSessionToken, List<PermissionRecord>> readWorksetCheckoutRecordsImpl = DataStoragePermissionsClientImplementation.readAllWorksetCheckoutRecords;
-                bResult = ServerRetry.Retry.RetBoolTwoDiffParamIO(readWorksetCheckoutRecordsImpl, sessionToken, out worksetCheckoutRecords);
+                Retry.delBoolSTio<ServiceModelSessionToken, List<PermissionRecord>> readWorksetCheckoutRecordsImpl = DataStoragePermissionsClientImplementation.readAllWorksetCheckoutRecords;
+                bResult = Retry.RetBoolTwoDiffParamIO(readWorksetCheckoutRecordsImpl, sessionToken, out worksetCheckoutRecords);
             }
             catch (Exception e)
             {
@@ -259,8 +258,8 @@ namespace DataStorageClient
             bool bResult = false;
             try
             {
-                ServerRetry.Retry.delBoolSTio<ServiceModelSessionToken, RequestsPack> readEditingRequestRecords = DataStoragePermissionsClientImplementation.readAllEditingRequestRecords;
-                bResult = ServerRetry.Retry.RetBoolTwoDiffParamIO(readEditingRequestRecords, sessionToken, out requestsPack);
+                Retry.delBoolSTio<ServiceModelSessionToken, RequestsPack> readEditingRequestRecords = DataStoragePermissionsClientImplementation.readAllEditingRequestRecords;
+                bResult = Retry.RetBoolTwoDiffParamIO(readEditingRequestRecords, sessionToken, out requestsPack);
             }
             catch (Exception e)
             {
@@ -278,8 +277,8 @@ namespace DataStorageClient
             newTransId = null;
             try
             {
-                ServerRetry.Retry.delVoidSTUViiio<ServiceModelSessionToken, string, bool, PermissionsTransactionId> writeElementPermissionRecImpl = DataStoragePermissionsClientImplementation.writeElementPermissionRecordsFromTempFileOnServer;
-                ServerRetry.Retry.RetVoidFourDiffParamIIIO(writeElementPermissionRecImpl, sessionToken, strFileName, isCompressedFile, out newTransId);
+                Retry.delVoidSTUViiio<ServiceModelSessionToken, string, bool, PermissionsTransactionId> writeElementPermissionRecImpl = DataStoragePermissionsClientImplementation.writeElementPermissionRecordsFromTempFileOnServer;
+                Retry.RetVoidFourDiffParamIIIO(writeElementPermissionRecImpl, sessionToken, strFileName, isCompressedFile, out newTransId);
             }
             catch (Exception e)
             {
@@ -295,8 +294,8 @@ namespace DataStorageClient
             newTransId = null;
             try
             {
-                ServerRetry.Retry.delVoidSTUiio<ServiceModelSessionToken, List<PermissionRecord>, PermissionsTransactionId> writeElementPermissionRecImpl = DataStoragePermissionsClientImplementation.writeElementPermissionRecords;
-                ServerRetry.Retry.RetVoidThreeDiffParamIIO(writeElementPermissionRecImpl, sessionToken, elementPermRecords, out newTransId);
+                Retry.delVoidSTUiio<ServiceModelSessionToken, List<PermissionRecord>, PermissionsTransactionId> writeElementPermissionRecImpl = DataStoragePermissionsClientImplementation.writeElementPermissionRecords;
+                Retry.RetVoidThreeDiffParamIIO(writeElementPermissionRecImpl, sessionToken, elementPermRecords, out newTransId);
             }
             catch (Exception e)
             {
@@ -311,7 +310,7 @@ namespace DataStorageClient
         {
             try
             {
-                ServerRetry.Retry.ActWith2Params(DataStoragePermissionsClientImplementation.writeWorksetCheckoutRecords, sessionToken, worksetCheckoutRecords);
+                Retry.ActWith2Params(DataStoragePermissionsClientImplementation.writeWorksetCheckoutRecords, sessionToken, worksetCheckoutRecords);
             }
             catch (Exception e)
             {
@@ -323,7 +322,7 @@ namespace DataStorageClient
         {
             try
             {
-                ServerRetry.Retry.ActWith2Params(DataStoragePermissionsClientImplementation.writeUserTable, sessionToken, userTable);
+                Retry.ActWith2Params(DataStoragePermissionsClientImplementation.writeUserTable, sessionToken, userTable);
             }
             catch (Exception e)
             {
@@ -335,7 +334,7 @@ namespace DataStorageClient
         {
             try
             {
-                ServerRetry.Retry.ActWith2Params<ServiceModelSessionToken, RequestsPack>(DataStoragePermissionsClientImplementation.writeEditingRequestRecords, sessionToken, requestsPack);
+                Retry.ActWith2Params<ServiceModelSessionToken, RequestsPack>(DataStoragePermissionsClientImplementation.writeEditingRequestRecords, sessionToken, requestsPack);
             }
             catch (Exception e)
             {
@@ -370,14 +369,14 @@ namespace DataStorageClient
                         throw new QuotaExceededException("Invalid local permissions cache.");
                     }
 
-                    ServerRetry.Retry.delBoolSTUUViiooo<ServiceModelSessionToken, PermissionsTransactionId, List<PermissionRecord>, PermissionsTransactionId> readPermissionImpl = DataStoragePermissionsClientImplementation.readLatestElementPermissionsUpdatesBuffered;
-                    bResult = ServerRetry.Retry.RetBoolFiveDiffParamIIOOO(readPermissionImpl, sessionToken, localTransId, out updatedElements, out deletedElements, out latestTransId);
+                    Retry.delBoolSTUUViiooo<ServiceModelSessionToken, PermissionsTransactionId, List<PermissionRecord>, PermissionsTransactionId> readPermissionImpl = DataStoragePermissionsClientImplementation.readLatestElementPermissionsUpdatesBuffered;
+                    bResult = Retry.RetBoolFiveDiffParamIIOOO(readPermissionImpl, sessionToken, localTransId, out updatedElements, out deletedElements, out latestTransId);
                 }
                 catch (QuotaExceededException qee)
                 {
                     DataStorageClientUtils.LogMessage(string.Format("Using streamed proxy instead of buffered: {0}", qee.Message));
-                    ServerRetry.Retry.delBoolSTUUViiooo<ServiceModelSessionToken, PermissionsTransactionId, List<PermissionRecord>, PermissionsTransactionId> readPermissionImpl = DataStoragePermissionsClientImplementation.readLatestElementPermissionsUpdatesStreamed;
-                    bResult = ServerRetry.Retry.RetBoolFiveDiffParamIIOOO(readPermissionImpl, sessionToken, localTransId, out updatedElements, out deletedElements, out latestTransId);
+                    Retry.delBoolSTUUViiooo<ServiceModelSessionToken, PermissionsTransactionId, List<PermissionRecord>, PermissionsTransactionId> readPermissionImpl = DataStoragePermissionsClientImplementation.readLatestElementPermissionsUpdatesStreamed;
+                    bResult = Retry.RetBoolFiveDiffParamIIOOO(readPermissionImpl, sessionToken, localTransId, out updatedElements, out deletedElements, out latestTransId);
                 }
             }
             catch (Exception e)
@@ -402,8 +401,8 @@ namespace DataStorageClient
             newTransId = null;
             try
             {
-                ServerRetry.Retry.delVoidSTTTUiiiio<ServiceModelSessionToken, List<PermissionRecord>, PermissionsTransactionId> writeElementPermissionRecImpl = DataStoragePermissionsClientImplementation.writeUpdatedElementPermissionsRecords;
-                ServerRetry.Retry.RetVoidFiveDiffParamIIIIO(writeElementPermissionRecImpl, sessionToken, addedPermissionRecList, updatedPermissionRecList, erasedPermissionRecList, out newTransId);
+                Retry.delVoidSTTTUiiiio<ServiceModelSessionToken, List<PermissionRecord>, PermissionsTransactionId> writeElementPermissionRecImpl = DataStoragePermissionsClientImplementation.writeUpdatedElementPermissionsRecords;
+                Retry.RetVoidFiveDiffParamIIIIO(writeElementPermissionRecImpl, sessionToken, addedPermissionRecList, updatedPermissionRecList, erasedPermissionRecList, out newTransId);
             }
             catch (Exception e)
             {
@@ -419,7 +418,7 @@ namespace DataStorageClient
             bool result = false;
             try
             {
-                result = ServerRetry.Retry.FuncWith2Params(DataStoragePermissionsClientImplementation.IsServiceAlive, sessionToken, targetNode);
+                result = Retry.FuncWith2Params(DataStoragePermissionsClientImplementation.IsServiceAlive, sessionToken, targetNode);
             }
             catch (TimeoutException)
             {
@@ -447,14 +446,14 @@ namespace DataStorageClient
             {
                 try
                 {
-                    ServerRetry.Retry.delBoolSTUViooo<ServiceModelSessionToken, UserTable, List<PermissionRecord>, RequestsPack> readPermissionsImpl = DataStoragePermissionsClientImplementation.readAllNonElementPermissionsBuffered;
-                    bResult = ServerRetry.Retry.RetBoolFourDiffParamIOOO(readPermissionsImpl, sessionToken, out userTable, out worksetCheckoutRecords, out requestsPack);
+                    Retry.delBoolSTUViooo<ServiceModelSessionToken, UserTable, List<PermissionRecord>, RequestsPack> readPermissionsImpl = DataStoragePermissionsClientImplementation.readAllNonElementPermissionsBuffered;
+                    bResult = Retry.RetBoolFourDiffParamIOOO(readPermissionsImpl, sessionToken, out userTable, out worksetCheckoutRecords, out requestsPack);
                 }
                 catch (QuotaExceededException)
                 {
                     DataStorageClientUtils.LogMessage("Using streamed proxy instead of buffered");
-                    ServerRetry.Retry.delBoolSTUViooo<ServiceModelSessionToken, UserTable, List<PermissionRecord>, RequestsPack> readPermissionsImpl = DataStoragePermissionsClientImplementation.readAllNonElementPermissionsStreamed;
-                    bResult = ServerRetry.Retry.RetBoolFourDiffParamIOOO(readPermissionsImpl, sessionToken, out userTable, out worksetCheckoutRecords, out requestsPack);
+                    Retry.delBoolSTUViooo<ServiceModelSessionToken, UserTable, List<PermissionRecord>, RequestsPack> readPermissionsImpl = DataStoragePermissionsClientImplementation.readAllNonElementPermissionsStreamed;
+                    bResult = Retry.RetBoolFourDiffParamIOOO(readPermissionsImpl, sessionToken, out userTable, out worksetCheckoutRecords, out requestsPack);
                 }
             }
             catch (Exception e)
@@ -514,7 +513,7 @@ namespace DataStorageClient
         {
             try
             {
-                ServerRetry.Retry.ActWith4Params(DataStoragePermissionsClientImplementation.writeAllNonElementPermissions, sessionToken, userTable, worksetCheckoutRecords, requestsPack);
+                Retry.ActWith4Params(DataStoragePermissionsClientImplementation.writeAllNonElementPermissions, sessionToken, userTable, worksetCheckoutRecords, requestsPack);
             }
             catch (Exception e)
             {

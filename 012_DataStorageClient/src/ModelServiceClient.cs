@@ -10,7 +10,6 @@ using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Message;
 
 using DataStorageServices;
 
-using DataStorageClient.BackOffPolicy;
 using DataStorageClient.Exceptions;
 
 using DataStorageClient.Result;

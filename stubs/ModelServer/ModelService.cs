@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.ServiceModel;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locks;
@@ -18,7 +19,7 @@ using Autodesk.Social.Services.Files.ServiceContracts.Client.Internals;
 namespace ModelServer
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, IncludeExceptionDetailInFaults = true)]
-    public class ModelService : IModelService, ILocalService
+    public partial class ModelService : IModelService, ILocalService
     {
         public const int MaxModelPathLength = 260;
 
@@ -143,6 +144,37 @@ namespace ModelServer
 
         public bool IsServiceAlive()
         {
+            return true;
+        }
+
+        /// <summary>The replacement is a host node, never an accelerator.</summary>
+        public bool IsAcceleratorNode()
+        {
+            return false;
+        }
+
+        public bool IsHostNode()
+        {
+            return true;
+        }
+
+        /// <summary>The plain folders and the models right under a folder of the root.</summary>
+        public bool ListSubFoldersAndModels(ServiceSessionToken sessionToken, string relativeFolderPath, out ArrayList subFolderList, out ArrayList modelList)
+        {
+            subFolderList = new ArrayList();
+            modelList = new ArrayList();
+            string folder = m_store.FullPath(relativeFolderPath);
+            if (!Directory.Exists(folder))
+                return false;
+            foreach (string dir in Directory.GetDirectories(folder).OrderBy(d => d, StringComparer.Ordinal))
+            {
+                if (Path.GetFileName(dir) == ModelStore.LocksFolderName)
+                    continue;
+                if (DataStorageUtils.isModelFolder(dir))
+                    modelList.Add(Path.GetFileName(dir));
+                else
+                    subFolderList.Add(Path.GetFileName(dir));
+            }
             return true;
         }
 

@@ -1,13 +1,30 @@
 // Stand-in for namespaces of the central-model server library that the clients import but of which
 // they call nothing. A namespace exists only with a type in it: each holds one empty marker class.
 namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Config.Proxy { internal static class NamespaceMarker { } }
-namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper
-{
-    /// <summary>Fault detail of a call given a bad argument.</summary>
-    [System.Runtime.Serialization.DataContract(Namespace = DataContract.Contract.Namespace)] public class ArgumentFault { }
-}
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper { internal static class NamespaceMarker { } }
 namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.DataServiceHelper { internal static class NamespaceMarker { } }
 namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.ErrorReporting { internal static class NamespaceMarker { } }
-namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Local { internal static class NamespaceMarker { } }
 namespace Autodesk.RevitServer.Enterprise.Common.ClientHost { internal static class NamespaceMarker { } }
 namespace Autodesk.RevitServer.Social { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Model.Local { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.ModelSet { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Common { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Server { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Central { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SystemStatus { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Statuses { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.TransactionalSafety { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.User { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Server { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Command { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Central { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Report { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Log { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Migration { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Exceptions { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.IServiceContract { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Proxy.NetBinaryWsHttp { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Exceptions { internal static class NamespaceMarker { } }
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Error { internal static class NamespaceMarker { } }
+// The server's web services core (same server product family).
+namespace Autodesk.RevitServer.Webservices.Core.Utils { internal static class NamespaceMarker { } }

@@ -9,7 +9,10 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract
         public const string Namespace = "urn:model-server";
     }
 
-    [DataContract(Namespace = Contract.Namespace)] public class ModelMissingFault { }
+}
+
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Local
+{
     [DataContract(Namespace = Contract.Namespace)] public class CentralServerCommunicationFault { }
 }
 
@@ -27,7 +30,11 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locks
         SuccessWithUpdateAvailableInServer,
         CommunicationFailed,
         Contention,
-        Unlocked
+        Unlocked,
+        LockStatusStale,
+        LockStatusFailed,
+        Error,
+        Preempted
     }
 
     [DataContract(Namespace = Contract.Namespace)] public class AdminLockDBFault { }
@@ -45,4 +52,6 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locks
     [DataContract(Namespace = Contract.Namespace)] public class PermissionLockCorruptedFault { }
     [DataContract(Namespace = Contract.Namespace)] public class PermissionLockContentionFault { }
     [DataContract(Namespace = Contract.Namespace)] public class PermissionLockBusyFault { }
+    [DataContract(Namespace = Contract.Namespace)] public class DataLockAbortedFault { }
+    [DataContract(Namespace = Contract.Namespace)] public class PermissionLockAbortedFault { }
 }

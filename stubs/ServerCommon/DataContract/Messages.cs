@@ -33,6 +33,15 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Messa
         [DataMember] public bool bLockedForReadOnly { get; set; }
     }
 
-    [DataContract(Namespace = Contract.Namespace)] public class LatestModelVersionResponseMessage { }
-    [DataContract(Namespace = Contract.Namespace)] public class GetSizeResponseMessage { }
+    [DataContract(Namespace = Contract.Namespace)]
+    public class LatestModelVersionResponseMessage
+    {
+        [DataMember] public VersionNumber Version { get; set; }
+    }
+
+    [DataContract(Namespace = Contract.Namespace)]
+    public class GetSizeResponseMessage
+    {
+        [DataMember] public ulong size { get; set; }
+    }
 }

@@ -5,21 +5,54 @@ using System.Runtime.Serialization;
 
 namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model
 {
+    /// <summary>A GUID value; two are equal when their GUIDs are.</summary>
     [DataContract(Namespace = Contract.Namespace)]
-    public class EpisodeGuid
+    [KnownType(typeof(EpisodeGuid))]
+    public class GUIDValue
     {
-        public static readonly EpisodeGuid Invalid = new EpisodeGuid(Guid.Empty);
+        public static readonly GUIDValue Invalid = new GUIDValue(Guid.Empty);
 
-        public EpisodeGuid(Guid guid)
+        public GUIDValue(Guid guid)
         {
             GUID = guid;
         }
 
         [DataMember] public Guid GUID { get; set; }
 
+        public override bool Equals(object obj)
+        {
+            GUIDValue other = obj as GUIDValue;
+            return other != null && other.GUID == GUID;
+        }
+
+        public override int GetHashCode()
+        {
+            return GUID.GetHashCode();
+        }
+
+        public static bool operator ==(GUIDValue a, GUIDValue b)
+        {
+            return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b);
+        }
+
+        public static bool operator !=(GUIDValue a, GUIDValue b)
+        {
+            return !(a == b);
+        }
+
         public override string ToString()
         {
             return GUID.ToString();
+        }
+    }
+
+    [DataContract(Namespace = Contract.Namespace)]
+    public class EpisodeGuid : GUIDValue
+    {
+        public static readonly new EpisodeGuid Invalid = new EpisodeGuid(Guid.Empty);
+
+        public EpisodeGuid(Guid guid) : base(guid)
+        {
         }
     }
 
@@ -31,11 +64,21 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model
         public static readonly ModelIdentity IdentityForModelsPre2013 = new ModelIdentity(new Guid("00000000-0000-0000-0000-000000002013"));
 
         public ModelIdentity(Guid guid)
+            : this(new GUIDValue(guid))
         {
-            IdentityGUID = new EpisodeGuid(guid);
         }
 
-        [DataMember] public EpisodeGuid IdentityGUID { get; set; }
+        public ModelIdentity(GUIDValue guid)
+        {
+            IdentityGUID = guid;
+        }
+
+        [DataMember] public GUIDValue IdentityGUID { get; set; }
+
+        public bool isValid()
+        {
+            return IdentityGUID != null && IdentityGUID.GUID != Guid.Empty;
+        }
 
         public override bool Equals(object obj)
         {
@@ -67,7 +110,11 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model
     public enum ModelLocationType
     {
         Local,
-        Server
+        Server,
+        CentralServer,
+        CloudServer,
+        FullyQualified,
+        Standard
     }
 
     [DataContract(Namespace = Contract.Namespace)]
@@ -78,6 +125,11 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model
             CentralServer = centralServer;
             RelativePath = relativePath;
             Type = type;
+        }
+
+        public ModelLocation(ModelLocation other)
+            : this(other.CentralServer, other.RelativePath, other.Type)
+        {
         }
 
         [DataMember] public string CentralServer { get; set; }
@@ -93,13 +145,25 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model
     [DataContract(Namespace = Contract.Namespace)]
     public class VersionNumber
     {
+        public VersionNumber()
+        {
+        }
+
         public VersionNumber(int number)
         {
             Number = number;
         }
 
         [DataMember] public int Number { get; set; }
+
+        public bool isValid()
+        {
+            return Number > 0;
+        }
     }
+
+    [DataContract(Namespace = Contract.Namespace)] public class ModelMissingFault { }
+    [DataContract(Namespace = Contract.Namespace)] public class ArgumentFault { }
 
     [DataContract(Namespace = Contract.Namespace)]
     public class ModelHistoryCheckInfo
@@ -129,12 +193,16 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model
     {
         VER_ERROR = -1,
         VersionUnknown = 0,
-        Current = 1
+        Unknown = VersionUnknown,
+        Current = 1,
+        DefaultDataFormatVersion = Current
     }
 
     public enum ValidationStatus
     {
         Unknown,
+        Invalid,
+        OK,
         Success,
         AccessFromServerDenied,
         ModelNotExist,

@@ -13,18 +13,19 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Sessi
         {
             UserName = userName;
             SSOUserName = ssoUserName;
-            MachineName = machineName;
+            ClientMachineName = machineName;
             SessionId = sessionId;
         }
 
         [DataMember] public string UserName { get; set; }
         [DataMember] public string SSOUserName { get; set; }
-        [DataMember] public string MachineName { get; set; }
+        [DataMember] public string ClientMachineName { get; set; }
         [DataMember] public string SessionId { get; set; }
+        [DataMember] public string OperationGUID { get; set; }
 
         public override string ToString()
         {
-            return string.Format("user {0} on {1}, session {2}", UserName, MachineName, SessionId);
+            return string.Format("user {0} on {1}, session {2}", UserName, ClientMachineName, SessionId);
         }
     }
 

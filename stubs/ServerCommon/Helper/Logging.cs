@@ -43,6 +43,11 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.Logging
                 logger.LogInfo(strMessage);
         }
 
+        public static void LogMessage(string strMessage)
+        {
+            logComment(strMessage);
+        }
+
         public static void logException(Exception e)
         {
             ILogger logger = Logger;

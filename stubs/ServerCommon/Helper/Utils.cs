@@ -13,6 +13,8 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.Utils
 {
     public static class SharedUtils
     {
+        public static ISharedUtils Instance { get; } = new SharedUtilities();
+
         public static Mutex getMutexWithGivenName(string name)
         {
             return new Mutex(false, name);
@@ -112,5 +114,31 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.Utils
         {
             return modelIdentity.IdentityGUID.GUID.ToString("D") + Separator + streamFileName;
         }
+    }
+}
+
+namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.Utils
+{
+    using System.Collections.Generic;
+    using System.Runtime.Serialization;
+    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
+
+    /// <summary>GZip of the data-contract form of permission data, as sent in the *_Data operations.</summary>
+    public static class CompressionUtil
+    {
+        private static byte[] Compress<T>(T value)
+        {
+            using (MemoryStream memory = new MemoryStream())
+            {
+                using (GZipStream zip = new GZipStream(memory, CompressionMode.Compress, true))
+                    new DataContractSerializer(typeof(T)).WriteObject(zip, value);
+                return memory.ToArray();
+            }
+        }
+
+        public static byte[] compressWorksetPermissionRecordCollection(List<PermissionRecord> records) { return Compress(records); }
+        public static byte[] compressElementPermissionRecordCollection(List<PermissionRecord> records) { return Compress(records); }
+        public static byte[] compressUserTable(UserTable userTable) { return Compress(userTable); }
+        public static byte[] compressRequestsPack(RequestsPack requestsPack) { return Compress(requestsPack); }
     }
 }

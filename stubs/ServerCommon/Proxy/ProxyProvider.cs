@@ -85,6 +85,25 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.Proxy
             return new ClientProxy<T>(factory.CreateChannel());
         }
 
+        /// <summary>Forgets the channel factories, so the next proxies start afresh.</summary>
+        public void ClearProxyCache()
+        {
+            lock (m_factories)
+                m_factories.Clear();
+        }
+
+        // useCache false: a proxy of its own (every proxy here is a channel of its own).
+        public IClientProxy<T> GetBufferedProxy<T>(string targetNode, bool useCache) { return Create<T>(targetNode, false); }
+        public IClientProxy<T> GetSecuredBufferedProxy<T>(string targetNode, bool useCache) { return Create<T>(targetNode, true); }
+        public IClientProxy<T> GetStreamedProxy<T>(string targetNode, bool useCache) { return Create<T>(targetNode, false); }
+        public IClientProxy<T> GetSecuredStreamedProxy<T>(string targetNode, bool useCache) { return Create<T>(targetNode, true); }
+        public IClientProxy<T> GetLongRunningBufferedProxy<T>(string targetNode, bool useCache) { return Create<T>(targetNode, false); }
+        public IClientProxy<T> GetSecuredLongRunningBufferedProxy<T>(string targetNode, bool useCache) { return Create<T>(targetNode, true); }
+        public IClientProxy<T> GetFastProxy<T>(string targetNode, bool useCache) { return Create<T>(targetNode, false); }
+        public IClientProxy<T> GetSecuredFastProxy<T>(string targetNode, bool useCache) { return Create<T>(targetNode, true); }
+        public IClientProxy<T> GetRoutedProxy<TVia, T>(string viaNode, string targetNode, bool useCache) { return Create<T>(viaNode, false); }
+        public IClientProxy<T> GetSecuredRoutedProxy<TVia, T>(string viaNode, string targetNode, bool useCache) { return Create<T>(viaNode, true); }
+
         public IClientProxy<T> GetBufferedProxy<T>(string targetNode) { return Create<T>(targetNode, false); }
         public IClientProxy<T> GetSecuredBufferedProxy<T>(string targetNode) { return Create<T>(targetNode, true); }
         public IClientProxy<T> GetStreamedProxy<T>(string targetNode) { return Create<T>(targetNode, false); }

@@ -13,7 +13,7 @@ using Autodesk.Social.Services.Files.ServiceContracts.Client.Internals;
 namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Model
 {
     [ServiceContract(Namespace = Contract.Namespace)]
-    public interface IModelService
+    public partial interface IModelService
     {
         [OperationContract]
         [FaultContract(typeof(ModelMissingFault))]
@@ -77,5 +77,8 @@ namespace Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Lo
     {
         [OperationContract]
         bool IsServiceAlive();
+
+        [OperationContract]
+        bool IsAcceleratorNode();
     }
 }
