@@ -33,10 +33,14 @@ namespace Autodesk.RevitServer.Enterprise.ToolCommand.Tests
             return port;
         }
 
+        // Mono's WCF reads its configuration on first use without a lock: servers start one at a time.
+        private static readonly object s_startLock = new object();
+
         public int StartServer()
         {
             int port = FreePort();
-            Server = new ModelServerHost(Root, "127.0.0.1", port);
+            lock (s_startLock)
+                Server = new ModelServerHost(Root, "127.0.0.1", port);
             return port;
         }
 
