@@ -94,4 +94,25 @@ namespace Autodesk.RevitServer.Enterprise.ToolCommand.Tests
             }
         }
     }
+
+    public class LockedModelTests
+    {
+        [Fact]
+        public void CreateLocalRvt_ModelLockedByAnotherUserGivesTheToolsMessage()
+        {
+            using (ToolRun run = new ToolRun())
+            {
+                int port = run.StartServer();
+                run.AddModel("Project/Tower.rvt", "Model.rvt", "central model");
+                string locks = Path.Combine(run.Root, ".locks");
+                Directory.CreateDirectory(locks);
+                File.WriteAllText(Path.Combine(locks, ModelServer.ModelStore.ModelGuid("Project\\Tower.rvt").ToString("D") + ".lock"), "someone-else");
+
+                string output = run.Tool("createLocalRvt", "-modelPath", "Project/Tower.rvt", "-server", "127.0.0.1:" + port, "-destination", "local/Tower.rvt");
+
+                Assert.Contains("The model Project\\Tower.rvt is in use on the server. Try again later.", output);
+                Assert.False(File.Exists(Path.Combine(run.Dir, "local", "Tower.rvt")));
+            }
+        }
+    }
 }
