@@ -418,9 +418,7 @@ namespace KernelOM {
     /// <summary>
     /// Result of one group's design. Every member is read-only here.
     /// </summary>
-    [Guid("0F794GARDENIA-BB57-4335-B774-0CB8E84B91C4")]
     [TypeLibType(((short)(4096 | 64)))]
-    [ComImport()]
     public interface IRDimGrpRes {
 
         [DispId(1610743808)]

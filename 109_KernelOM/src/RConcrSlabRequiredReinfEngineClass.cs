@@ -9,7 +9,7 @@ namespace KernelOM
     /// and the double null ends that list.
     /// </summary>
     [ComImport, Guid("2AE5F082-CA0A-46CF-8B96-CEA3EC24AEEC"), ComSourceInterfaces("KernelOM._IRConcrSlabRequiredReinfEngineEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
-    public class RConcrSlabRequiredReinfEngineClass : IRConcrSlabRequiredReinfEngine, RConcrSlabRequiredReinfEngine, _IRConcrSlabRequiredReinfEngineEvents_Event
+    public partial class RConcrSlabRequiredReinfEngineClass : IRConcrSlabRequiredReinfEngine, RConcrSlabRequiredReinfEngine, _IRConcrSlabRequiredReinfEngineEvents_Event
     {
         /// <summary>
         /// The bool return gives the outcome; GetCalculatedPanels returns the panels it handled.

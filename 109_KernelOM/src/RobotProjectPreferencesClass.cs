@@ -11,7 +11,7 @@ namespace KernelOM
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("KernelOM._IRobotProjectPreferencesEvents\0\0")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.GuidAttribute("D487D5FC-15EA-4AB0-966C-20D01FECDCC9")]
-    public class RobotProjectPreferencesClass : IRobotProjectPreferences, RobotProjectPreferences, _IRobotProjectPreferencesEvents_Event
+    public partial class RobotProjectPreferencesClass : IRobotProjectPreferences, RobotProjectPreferences, _IRobotProjectPreferencesEvents_Event
     {
         
         /// <summary>

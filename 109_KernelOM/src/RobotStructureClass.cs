@@ -9,7 +9,7 @@ namespace KernelOM
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfaces("KernelOM._IRobotStructureEvents\0\0")]
     [System.Runtime.InteropServices.Guid("F794A48D-0276-42E0-9576-3450F99CF5DA")]
-    public class RobotStructureClass : IRobotStructure, RobotStructure, _IRobotStructureEvents_Event
+    public partial class RobotStructureClass : IRobotStructure, RobotStructure, _IRobotStructureEvents_Event
     {
         /// <summary>
         /// Creates an empty cache to fill with AddNode and AddBar before handing it to ApplyCache.
