@@ -204,7 +204,7 @@ namespace ExtractorToolkitInterop
             tempBitmap = new System.Drawing.Bitmap(image.Width, image.Height, PixelFormat.Format24bppRgb);
 
             System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(tempBitmap);
-            g.FillRectangle(new SolidBrush(Color.Transparent), 0, 0, image.Width, image.Height);
+            g.FillRectangle(new SolidBrush(System.Drawing.Color.Transparent), 0, 0, image.Width, image.Height);
             g.DrawImage(image, 0, 0);
 
             bitmap = GeneratePreviewAtWidth(tempBitmap, WIDTH);
