@@ -67,6 +67,46 @@ namespace Autodesk.ExtractorUtility
         ExtensionError = -1073742507, // staus == -1073742507
         IPCError = -1073742506, // staus == -1073742506
         ProcessCrashError = -1073742505, // staus == -1073742505
-        StatusStackBufferOverRun = -1073740791  // -1073740791 STATUS_STACK_BUFFER_OVERRUN
+        StatusStackBufferOverRun = -1073740791,  // -1073740791 STATUS_STACK_BUFFER_OVERRUN
+
+        // Codes of the extractor programs (parts 049, 095): success and process exit codes by
+        // their Windows names and values, the others each a number of its own below the block above.
+        S_OK = OK,
+        RVT_CONVERSION_OK = OK,
+        E_FAIL = unchecked((int)0x80004005),
+        E_ACCESSDENIED = unchecked((int)0x80070005),
+        STATUS_DLL_NOT_FOUND = unchecked((int)0xC0000135),
+        STATUS_DLL_INIT_FAILED = unchecked((int)0xC0000142),
+        STATUS_STACK_BUFFER_OVERRUN = StatusStackBufferOverRun,
+        CANT_BE_READ = -1073742525,
+        FILE_DOESN_T_EXISTS = -1073742526,
+        FILE_WAS_NOT_EXTRACTED = -1073742527,
+        WRONG_PARAMETERS = -1073742528,
+        INVALID_REVITFILE_VERSION = -1073742529,
+        INVALID_REVITFILE_VERSION_V2 = -1073742530,
+        INVALID_REVITFILE_VERSION_2024 = -1073742531,
+        UNSUPPORTED_FORMAT_TEMPLATE = -1073742532,
+        UNSUPPORTED_FORMAT_FAMILYTEMPLATE = -1073742533,
+        UNSUPPORTED_FORMAT_FAMILY = -1073742534,
+        CorruptedModelError = -1073742535,
+        FileCantBeOpened = -1073742536,
+        FileEmptyError = -1073742537,
+        FileMemoryError = -1073742538,
+        FileNotFoundException = -1073742539,
+        ExternalFileNotFound = -1073742540,
+        LaterSavedVersionError = -1073742541,
+        UpgradedRequiredError = -1073742542,
+        EUGeneralException = -1073742543,
+        ERROR_EXCEPTION_UNKNOWN = -1073742544,
+        ERROR_NOSPECILIZEDCAUSE_WARNING_NOT_FIND_LINKFILE = -1073742545,
+        ERROR_NOSPECILIZEDCAUSE_WARNING_RESOLVE_LINKFILE_FAIL = -1073742546,
+        MESSAGE_RESULT_COMPACT_VIEW_HAS_ERROR = -1073742547,
+        ModuleExceptionError_NullExceptionObject = -1073742548,
+        V2SGeoNode_Error_RevitFailEcxeption = -1073742549,
+        V2SGeoNode_HandleError_TimeOut = -1073742550,
+        V2S_CONVERSION_UNKOWNERROR = -1073742551,
+        Warning_FallBackToLOA = -1073742552,
+        Warning_HideCategoriesFailed = -1073742553,
+        E_SERVICE_NOT_AVAILABLE = -1073742554
     }
 }

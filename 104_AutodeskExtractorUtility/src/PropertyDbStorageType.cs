@@ -7,6 +7,10 @@ namespace Autodesk.ExtractorUtility
         /// </summary>
         None = 0,
         Sqlite ,
-        AIM
+        AIM,
+        // read by the extractor programs (parts 049, 095)
+        CompactMeshMappingFile,
+        SDB,
+        SDBVIRTUAL
     }
 }
