@@ -5,7 +5,8 @@ namespace RouteAnalysisDB.Grid
     /// </summary>
     public enum SpatialGridPatternType
     {
-        Hexagonal,
-        Square
+        Hexagon,
+        Square,
+        RoomBased = Hexagon
     }
 }

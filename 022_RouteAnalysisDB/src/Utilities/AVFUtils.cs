@@ -6,7 +6,7 @@ using Autodesk.Revit.DB.Analysis;
 
 namespace RouteAnalysisDB.Utilities
 {
-    class AVFUtils
+    static class AVFUtils
     {
         /// <summary>
         /// Sets the property by reflection so the call still works when the API lacks it; with no
@@ -92,7 +92,7 @@ namespace RouteAnalysisDB.Utilities
             return resultId;
         }
 
-        internal static void setADS(View view, ElementId analysisDisplayStyleId)
+        internal static void setADS(this View view, ElementId analysisDisplayStyleId)
         {
             // update both a parent view, if referenced, and the temporary view
             View primaryView = view.Document.GetElement(view.GetPrimaryViewId()) as View;
@@ -114,7 +114,7 @@ namespace RouteAnalysisDB.Utilities
             return SpatialFieldManager.GetSpatialFieldManager(primaryView != null ? primaryView : view);
         }
 
-        internal static bool getCustomizedTemporaryViewMode(ViewPlan view, string name)
+        internal static bool getCustomizedTemporaryViewMode(this ViewPlan view, string name)
         {
             AnalysisDisplayStyle ads = view.Document.GetElement(view.AnalysisDisplayStyleId) as AnalysisDisplayStyle;
             // True only when the temporary properties mode is on, customized, and its style name
@@ -125,7 +125,7 @@ namespace RouteAnalysisDB.Utilities
                 ads.Name.CompareTo(name) == 0;
         }
 
-        internal static void cleanupCustomizedTemporaryViewMode(View view, string name)
+        internal static void cleanupCustomizedTemporaryViewMode(this View view, string name)
         {
             Document doc = view.Document;
             // The style is cleared before the customization and temporary mode are removed.
@@ -168,7 +168,7 @@ namespace RouteAnalysisDB.Utilities
             return sfm.RegisterResult(rs);
         }
 
-        internal static bool setupAVF(View view, out SpatialFieldManager sfm)
+        internal static bool setupAVF(this View view, out SpatialFieldManager sfm)
         {
             Document doc = view.Document;
             sfm = getSFM(view);

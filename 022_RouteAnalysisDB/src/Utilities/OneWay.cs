@@ -97,7 +97,7 @@ namespace RouteAnalysisDB.Utilities
           // The name uses the current link count, so each new link gets a distinct suffix.
           LINK link = new LINK("PoT-" + numLinks, 0, pt.X, pt.Y, (float)rot, -1, 0, 0, 0, width, attrs, 0);
 
-          Simulex.AddLink(ref link);
+          Simulex.AddLink(ref link, 0);
         }
       }
     }

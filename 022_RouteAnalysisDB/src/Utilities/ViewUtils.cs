@@ -6,7 +6,7 @@ using RouteAnalysisDB.Properties;
 
 namespace RouteAnalysisDB.Utilities
 {
-  class ViewUtils
+  static class ViewUtils
   {
     internal static readonly ElementId OST_CurtainWallPanelsId = new ElementId(BuiltInCategory.OST_CurtainWallPanels);
     internal static readonly ElementId OST_DoorsId = new ElementId(BuiltInCategory.OST_Doors);
@@ -179,7 +179,7 @@ namespace RouteAnalysisDB.Utilities
     /// Visible categories that can be overridden are shown halftone; the others, and raster images,
     /// are hidden where that is allowed. Categories already hidden are left alone.
     /// </summary>
-    internal static void halftone(View view)
+    internal static void halftone(this View view)
     {
       //hide revit categories
       foreach (Category cat in view.Document.Settings.Categories)
@@ -202,7 +202,7 @@ namespace RouteAnalysisDB.Utilities
       }
     }
 
-    internal static void hideCategory(View view, BuiltInCategory cat)
+    internal static void hideCategory(this View view, BuiltInCategory cat)
     {
       ElementId elemId = new ElementId(cat);
       if (false == view.GetCategoryHidden(elemId))

@@ -23,6 +23,21 @@ namespace Autodesk.Revit.DB
         OST_FabricReinforcement = -2009009,
         OST_Coupler = -2009030,
         OST_ProjectInformation = -2003101,
+        OST_CurtainWallPanels = -2000170,
+        OST_FaceSplitter = -2000278,
+        OST_RasterImages = -2000560,
+        OST_AreaSchemeLines = -2000079,
+        OST_RvtLinks = -2001352,
+        OST_Furniture = -2000080,
+        OST_Columns = -2000100,
+        OST_Stairs = -2000120,
+        OST_PathOfTravelLines = -2000834,
+        OST_AnalysisResults = -2000833,
+        OST_AnalysisDisplayStyle = -2000835,
+        OST_RouteAnalysisSettings = -2000836,
+        OST_DetailComponents = -2002000,
+        OST_LinePatterns = -2000839,
+        OST_FillPatterns = -2000838,
     }
 
     public partial class Category

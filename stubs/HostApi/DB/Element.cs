@@ -83,6 +83,12 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Revisions: return new Revision(document, id, category);
                 case BuiltInCategory.OST_RevisionClouds: return new RevisionCloud(document, id, category);
                 case BuiltInCategory.OST_Rebar: return new Structure.Rebar(document, id, category);
+                case BuiltInCategory.OST_Views: return new ViewPlan(document, id, category);
+                case BuiltInCategory.OST_Doors: case BuiltInCategory.OST_Windows: case BuiltInCategory.OST_GenericModel:
+                case BuiltInCategory.OST_Furniture: case BuiltInCategory.OST_Columns: return new FamilyInstance(document, id, category);
+                case BuiltInCategory.OST_Floors: return new Floor(document, id, category);
+                case BuiltInCategory.OST_RvtLinks: return new RevitLinkInstance(document, id, category);
+                case BuiltInCategory.OST_RouteAnalysisSettings: return new Analysis.RouteAnalysisSettings(document, id, category);
                 default: return new Element(document, id, category);
             }
         }

@@ -43,7 +43,7 @@ namespace Autodesk.Revit.DB.ExternalService
             {
                 ExternalResourceService, ExternalResourceUIService, DuctFittingAndAccessoryPressureDropService,
                 PipeFittingAndAccessoryPressureDropService, EntitlementExternalService,
-                RevisionsOnSheetUIService,
+                RevisionsOnSheetUIService, PathOfTravelCalculationService,
             };
         }
     }

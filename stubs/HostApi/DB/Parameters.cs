@@ -18,6 +18,8 @@ namespace Autodesk.Revit.DB
         ALL_MODEL_INSTANCE_COMMENTS = -1006,
         ALL_MODEL_MARK = -1007,
         ELEM_TYPE_PARAM = -1008,
+        VIEW_PHASE = -1012000,
+        VIEW_ASSOCIATED_LEVEL = -1012001,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -52,6 +52,7 @@ namespace Autodesk.Revit.DB
         {
             EnsureStarted();
             m_document.OpenTransaction = null;
+            m_document.RaiseDocumentChanged(m_snapshot, Name);
             m_snapshot = null;
             m_status = TransactionStatus.Committed;
             return m_status;
