@@ -6,7 +6,8 @@
 //  - HOST_REVEAL_OBSTACLES: switches the reveal-obstacles mode of the active plan view: the host asks the
 //    server for the view's mode (SetRevealObstacles) and has it set the other one (RestoreRevealObstacles),
 //    in one transaction, then prints the status and the obstacles the view's analysis results show.
-// Settings: --pick values; the model's view (OST_Views) is the active plan of its level.
+// Settings: --pick values (and --library NAME=DIR for content libraries); the model's view (OST_Views) is the
+// active plan of its level.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -19,12 +20,25 @@ namespace Host
 {
     public partial class Options
     {
-        /// <summary>The user's picks (--pick, repeatable): "x,y,z" a point, "#id" an element.</summary>
+        /// <summary>The user's picks (--pick, repeatable): "x,y,z" a point, "#id" an element, else a file chosen in a file dialog.</summary>
         public List<string> Picks = new List<string>();
+        /// <summary>Content libraries (--library NAME=DIR, repeatable).</summary>
+        public List<string> Libraries = new List<string>();
     }
 
     public partial class Session
     {
+        /// <summary>Hands the user's picks and the content libraries of the command line to the API.</summary>
+        private void GivePicksAndLibraries()
+        {
+            foreach (string pick in Options.Picks) m_context.Picks.Enqueue(pick);
+            foreach (string library in Options.Libraries)
+            {
+                string[] pair = library.Split(new[] { '=' }, 2);
+                m_context.LibraryPaths[pair[0]] = pair.Length > 1 ? System.IO.Path.GetFullPath(pair[1]) : "";
+            }
+        }
+
         private bool TryPathOfTravelCommand(string name, out bool ok)
         {
             ok = true;

@@ -70,7 +70,7 @@ namespace Host
             Directory.CreateDirectory(Options.AddInsFolder);
             Directory.CreateDirectory(Options.UserAddInsFolder);
             m_context = new HostContext(Options.UserAddInsFolder, Options.AddInsFolder, Options.JournalPath, this);
-            foreach (string pick in Options.Picks) m_context.Picks.Enqueue(pick);
+            GivePicksAndLibraries();
             Console.WriteLine("Host stand-in: add-ins from " + Options.AddInsFolder + " and " + Options.UserAddInsFolder);
             if (Options.SignInUser != null) SignIn(Options.SignInUser, Options.SignInToken);
 

@@ -1,4 +1,5 @@
 // Stands in for the maker's WPF window library (Autodesk.UI.Windows.WindowsUtils): visual tree helpers.
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
 
@@ -18,6 +19,18 @@ namespace Autodesk.UI.Windows
                 if (below != null) return below;
             }
             return null;
+        }
+
+        /// <summary>Every descendant of type T in the visual tree, depth first.</summary>
+        public static IEnumerable<T> FindVisualChildren<T>(DependencyObject parent) where T : DependencyObject
+        {
+            if (parent == null) yield break;
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+            {
+                DependencyObject child = VisualTreeHelper.GetChild(parent, i);
+                if (child is T found) yield return found;
+                foreach (T below in FindVisualChildren<T>(child)) yield return below;
+            }
         }
     }
 }

@@ -63,7 +63,7 @@ namespace RouteAnalysisUI.Settings
             {
                 ValidationError error = expression.ValidationError;
                 string message = (string)error.ErrorContent;
-                Utils.TaskDialogShow(Resources.MultiplePathsTitle, message);
+                Utils.TaskDialogShow(Properties.Resources.MultiplePathsTitle, message);
                 pft_multiplePathsSeparationValueTextBox.Focus();
                 return false;
             }
@@ -74,7 +74,7 @@ namespace RouteAnalysisUI.Settings
             if (SeparationValue <= min)
             {
                 var value = new LengthUnitConverter().FormatValue(min);
-                Utils.TaskDialogShow(Resources.MultiplePathsTitle, string.Format(Properties.Resources.MultiplePathsSeparationError, value));
+                Utils.TaskDialogShow(Properties.Resources.MultiplePathsTitle, string.Format(Properties.Resources.MultiplePathsSeparationError, value));
                 return false;
             }
 

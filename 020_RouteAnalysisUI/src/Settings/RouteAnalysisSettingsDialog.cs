@@ -45,16 +45,16 @@ namespace RouteAnalysisUI.Settings
             // never saved.
             var defaultObstacles = new List<Obstacle>
             {
-                new Obstacle() {Description = Resources.StringHiddenElements},
-                new Obstacle() {Description = Resources.StringDemolishedElements},
-                new Obstacle() {Description = Resources.StringUnderlayElements}
+                new Obstacle() {Description = Properties.Resources.StringHiddenElements},
+                new Obstacle() {Description = Properties.Resources.StringDemolishedElements},
+                new Obstacle() {Description = Properties.Resources.StringUnderlayElements}
             };
             icDefaultIgnoredObstacles.ItemsSource = defaultObstacles;
         }
 
         void DisplayError(string errorMsg, string msgDetails)
         {
-            var dialog = new TaskDialog(Resources.StringRevit);
+            var dialog = new TaskDialog(Properties.Resources.StringRevit);
             dialog.MainInstruction = errorMsg;
             dialog.TitleAutoPrefix = false;
             if (!string.IsNullOrEmpty(msgDetails))
@@ -82,7 +82,7 @@ namespace RouteAnalysisUI.Settings
                     // With ValidatesOnExceptions the error content is the message of the exception
                     // thrown while converting, hence the string cast.
                     var msgDetails = (string)validationError.ErrorContent;
-                    DisplayError(Resources.StringInvalidZoneSettings, msgDetails);
+                    DisplayError(Properties.Resources.StringInvalidZoneSettings, msgDetails);
                     textBox.Focus();
                     return false;
                 }
@@ -92,7 +92,7 @@ namespace RouteAnalysisUI.Settings
             // pushed stay in m_settings but are persisted only by SaveChanges.
             if (m_settings.AnalysisZoneTopOffset <= m_settings.AnalysisZoneBottomOffset)
             {
-                DisplayError(Resources.StringInvalidZoneSettings, Resources.StringInvalidZoneDetails);
+                DisplayError(Properties.Resources.StringInvalidZoneSettings, Properties.Resources.StringInvalidZoneDetails);
                 topOffsetTextBox.Focus();
                 return false;
             }

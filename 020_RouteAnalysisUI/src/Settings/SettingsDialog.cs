@@ -27,5 +27,10 @@ namespace RouteAnalysisUI.Settings
             ctx.Launch();
             return true;
         }
+
+        protected void OnHelpClick(object sender, System.Windows.RoutedEventArgs e)
+        {
+            OnContextHelp();
+        }
     }
 }

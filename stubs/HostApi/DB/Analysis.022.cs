@@ -146,7 +146,7 @@ namespace Autodesk.Revit.DB.Analysis
             path.LevelId = derivedViewPlan.LevelId;
             path.Location = new LocationCurve(Line.CreateBound(path.PathStart, path.PathEnd));
             if (status[0] == PathOfTravelCalculationStatus.SucceededButViewCropAffectedPath)
-                derivedViewPlan.Document.PostFailure(new FailureMessage(BuiltInFailures.PathOfTravelFailures.ResultAffectedByCrop));
+                derivedViewPlan.Document.PostFailure(new FailureMessage(BuiltInFailures.PathOfTravelFailures.ResultAffectedByCrop).SetDescription("The path of travel is affected by the view crop."));
             return path;
         }
 

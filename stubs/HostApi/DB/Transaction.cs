@@ -51,6 +51,7 @@ namespace Autodesk.Revit.DB
         public TransactionStatus Commit()
         {
             EnsureStarted();
+            PreprocessFailures();
             m_document.OpenTransaction = null;
             m_document.RaiseDocumentChanged(m_snapshot, Name);
             m_snapshot = null;

@@ -43,6 +43,8 @@ namespace Autodesk.Revit.UI
             "ID_TWINMOTION_MESSAGES",
             "ID_TWINMOTION_SETTINGS",
             "ID_NUMBERING_REINF_PARTITIONS",
+            "ID_MULTIPLE_PATHS", "ID_ONE_WAY_INDICATOR", "ID_PEOPLE_CONTENT", "ID_SPATIAL_GRID",
+            "ID_ROUTE_ANALYSIS_SETTINGS", "ID_DEBUG_PATH_OF_TRAVEL_DISTANCE_MAP_MODE",
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);
