@@ -51,7 +51,9 @@ namespace Autodesk.Revit.DB
         public TransactionStatus Commit()
         {
             EnsureStarted();
+            PreprocessFailures();
             m_document.OpenTransaction = null;
+            m_document.RaiseDocumentChanged(m_snapshot, Name);
             m_snapshot = null;
             m_status = TransactionStatus.Committed;
             return m_status;
