@@ -10,14 +10,6 @@ using System.Runtime.CompilerServices;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class Color
-    {
-        public Color(byte red, byte green, byte blue) { Red = red; Green = green; Blue = blue; }
-        public byte Red { get; }
-        public byte Green { get; }
-        public byte Blue { get; }
-    }
-
     public enum ElementReferenceType
     {
         REFERENCE_TYPE_NONE = 0,
@@ -53,26 +45,6 @@ namespace Autodesk.Revit.DB
         public ElementReferenceType ElementReferenceType { get; }
         internal string StableRepresentation { get; }
         public string ConvertToStableRepresentation(Document document) => StableRepresentation ?? ElementId.ToString();
-    }
-
-    public partial class Outline
-    {
-        public Outline(XYZ minimumPoint, XYZ maximumPoint) { MinimumPoint = minimumPoint; MaximumPoint = maximumPoint; }
-        public XYZ MinimumPoint { get; set; }
-        public XYZ MaximumPoint { get; set; }
-    }
-
-    public enum DisplayStyle
-    {
-        Undefined = -1,
-        Wireframe = 1,
-        HLR = 2,
-        Shading = 3,
-        ShadingWithEdges = 4,
-        Rendering = 5,
-        Realistic = 6,
-        FlatColors = 7,
-        RealisticWithEdges = 8,
     }
 
     public partial class FailureResolution

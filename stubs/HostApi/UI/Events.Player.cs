@@ -6,15 +6,6 @@ using System.Collections.Generic;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Events;
 
-namespace Autodesk.Revit.DB
-{
-    /// <summary>A view of a model.</summary>
-    public partial class View : Element
-    {
-        internal View(Document document, ElementId id, Category category) : base(document, id, category) { }
-    }
-}
-
 namespace Autodesk.Revit.UI.Events
 {
     public partial class ApplicationClosingEventArgs : EventArgs { }

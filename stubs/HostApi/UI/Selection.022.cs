@@ -20,7 +20,6 @@ namespace Autodesk.Revit.DB
     public partial class Reference
     {
         internal Reference(ElementId elementId, XYZ globalPoint) { ElementId = elementId; GlobalPoint = globalPoint; }
-        public ElementId ElementId { get; }
         public XYZ GlobalPoint { get; }
     }
 
@@ -101,7 +100,6 @@ namespace Autodesk.Revit.UI
 {
     public partial class UIDocument
     {
-        public Selection.Selection Selection => new Selection.Selection();
         public DB.View ActiveView => Document.ActiveView;
     }
 }
