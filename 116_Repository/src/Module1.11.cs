@@ -9,26 +9,21 @@ internal partial class Module1
     /// Assigns one AstString to another and returns a pointer. The string-keyed Write*Key methods
     /// use it to set the key at the start of a row.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern AstString* AssignString(AstString* p0, AstString* p1);
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal unsafe static partial AstString* AssignString(AstString* p0, AstString* p1);
 
     /// <summary>
     /// Overload that assigns from a char pointer instead of another AstString.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true, EntryPoint = "")]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern AstString* AssignString(AstString* p0, char* p1);
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal unsafe static partial AstString* AssignString(AstString* p0, char* p1);
 
     /// <summary>
     /// Takes the table id and either the caller's cache index or the one derived from the data
     /// source. Every RefreshCacheTable method in this class ends here.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern void RefreshTableCache(ASRepositoryProxyMan.eTables p0, int p1);
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static partial void RefreshTableCache(ASRepositoryProxyMan.eTables p0, int p1);
 
     internal unsafe static int HasRowCount(NativeBlock0062* block, int idx)
     {

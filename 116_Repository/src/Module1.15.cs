@@ -8,25 +8,18 @@ internal partial class Module1
     /// The shared bakz entry point takes the address of a byte pointer, and ReleaseTextSizesArray
     /// passes it the address of the array slot.
     /// </summary>
-    [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true, EntryPoint="")]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void bakz(byte** p0);
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static unsafe partial void bakz(byte** p0);
     /// <summary>
     /// There are two bala overloads: one copies from another AstString, the other from a char
     /// buffer. The Assign...Key helpers use the AstString form, with the destination first.
     /// </summary>
-    [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true, EntryPoint="")]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe AstString* bala(AstString* p0, AstString* p1);
-    [SuppressUnmanagedCodeSecurity]
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, SetLastError=true, EntryPoint="")]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe AstString* bala(AstString* p0, char* p1);
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    internal static extern void baqn(ASRepositoryProxyMan.eTables p0, int p1);
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static unsafe partial AstString* bala(AstString* p0, AstString* p1);
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static unsafe partial AstString* bala(AstString* p0, char* p1);
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static partial void baqn(ASRepositoryProxyMan.eTables p0, int p1);
 
     /// <summary>
     /// A non-null pair is ordered by compareValues on AstString keys. If either side is null the

@@ -735,7 +735,7 @@ internal partial class Module1 {
         // acnf holds a GCHandle as a raw integer, and zero means none is stored. The handle is
         // returned boxed, and null is returned when no handle is stored.
         if (acnf != null) {
-            IntPtr ptr = new IntPtr(acnf);
+            IntPtr ptr = new IntPtr((long)acnf);
             return GCHandle.FromIntPtr(ptr);
         }
         return null;

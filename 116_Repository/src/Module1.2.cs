@@ -1,29 +1,11 @@
 internal partial class Module1
 {
     /// <summary>
-    /// Copies the string held by p1 into p0 in native code and returns a pointer to the target. The
-    /// string-keyed tables use it to set a record key in place.
-    /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurity()]
-    internal extern static unsafe AstString* AssignString(AstString* p0, AstString* p1);
-
-    /// <summary>
-    /// Overload taking a raw char pointer as the source instead of another AstString.
-    /// </summary>
-    [System.Runtime.InteropServices.DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-    [System.Security.SuppressUnmanagedCodeSecurity()]
-    internal extern static unsafe AstString* AssignString(AstString* p0, char* p1);
-
-    /// <summary>
     /// Native entry that drops the cached rows of one table for one cache slot. Each
     /// Invalidate*Cache wrapper below passes its own eTables value.
     /// </summary>
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-    [System.Security.SuppressUnmanagedCodeSecurity()]
-    internal extern static void InvalidateTable(ASRepositoryProxyMan.eTables table, int cacheIdx);
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static partial void InvalidateTable(ASRepositoryProxyMan.eTables table, int cacheIdx);
 
     /// <summary>
     /// Every idx is reported valid for this block. The block is never read, so null is accepted.

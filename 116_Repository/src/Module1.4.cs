@@ -1,40 +1,5 @@
 internal partial class Module1 {
 	/// <summary>
-	/// Frees the block that the pointer at this address points to. The caller passes the slot that
-	/// holds the pointer, not the array itself.
-	/// </summary>
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	[global::System.Runtime.InteropServices.DllImport(nameof(Module1), EntryPoint = nameof(bakz), SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void bakz(byte** block);
-
-	/// <summary>
-	/// Binds to the same native entry point as the char* overload below. Only the type of the
-	/// source argument differs.
-	/// </summary>
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	[global::System.Runtime.InteropServices.DllImport(nameof(Module1), EntryPoint = nameof(bala), SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe global::AstString* bala(global::AstString* target, global::AstString* source);
-
-	/// <summary>
-	/// Takes a native character pointer as the source, so no AstString wrapper has to be built on
-	/// the managed side.
-	/// </summary>
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
-	[global::System.Runtime.InteropServices.DllImport(nameof(Module1), EntryPoint = nameof(bala), SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
-	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe global::AstString* bala(global::AstString* target, char* source);
-
-	/// <summary>
-	/// Tells the repository to drop the cache of one table. It has no DllImport of its own, so it
-	/// is bound through the method implementation flags.
-	/// </summary>
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern void baqn(global::ASRepositoryProxyMan.eTables table, int cacheIdx);
-
-	/// <summary>
 	/// The cross-bar spacing readers are stubs. Read, column and append calls return 0 and never
 	/// write to their outputs. Open, seek and update checks return 1 for every block and index.
 	/// </summary>

@@ -12,23 +12,8 @@ internal partial class Module1
     /// This native delete takes both the pointer and a size. Callers must pass the size that
     /// matches the block being freed.
     /// </summary>
-    [MethodImpl(Unmanaged | PreserveSig), SuppressUnmanagedCodeSecurity]
-    internal extern unsafe static void delete(void* pointer, ulong size);
-
-    /// <summary>
-    /// This is declared with the Cdecl calling convention and SetLastError enabled. The buffer
-    /// argument is a pointer to the pointer slot, not the block itself.
-    /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true), MethodImpl(Unmanaged), SuppressUnmanagedCodeSecurity]
-    internal extern unsafe static void bakz(byte** buffer);
-
-    /// <summary>
-    /// This takes the table to act on and a cache index, and every Invalidate*Cache method in this
-    /// class funnels into it. The index may be negative when no cache was named and the lookup
-    /// returned a negative value.
-    /// </summary>
-    [MethodImpl(Unmanaged | PreserveSig), SuppressUnmanagedCodeSecurity]
-    internal extern static void baqn(ASRepositoryProxyMan.eTables table, int cacheIndex);
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal unsafe static partial void delete(void* pointer, ulong size);
 
     internal unsafe static void InvalidateProcessSelectionCache(int cacheIdx)
     {

@@ -2,26 +2,10 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using ASRepository;
-using ASRepositoryProxyMan;
+using static ASRepositoryProxyMan;
 
 internal partial class Module1
 {
-  /// <summary>
-  /// Releases a native buffer through a pointer to its pointer. The Release methods call it only
-  /// when the pointed-to buffer is non-null, so it is never handed an empty slot from there.
-  /// </summary>
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
-  [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bakz(byte** buffer);
-  /// <summary>
-  /// Takes the table to clear and the cache slot already chosen by the caller. The Invalidate
-  /// methods in this class decide whether it is called at all.
-  /// </summary>
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-  [SuppressUnmanagedCodeSecurity]
-  internal static extern void baqn(eTables table, int cacheIdx);
-
   /// <summary>
   /// When cacheIdx is negative, the slot comes from the current data source instead of the caller.
   /// On DbServerExpress and DbServer data sources whose slot is below 2, nothing is cleared. Any

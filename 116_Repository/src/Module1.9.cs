@@ -4,18 +4,6 @@ using System.Security;
 
 internal partial class Module1
 {
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    internal extern unsafe static void bakz(byte** p0);
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    internal extern unsafe static AstString* bala(AstString* p0, AstString* p1);
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    internal extern unsafe static AstString* bala(AstString* p0, char* p1);
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal extern static void baqn(ASRepositoryProxyMan.eTables p0, int p1);
     internal unsafe static int ValidateDstvStaticIndex(SizedBlock030* block, int idx)
     {
         return 1;

@@ -9,27 +9,14 @@ internal partial class Module1
     /// Native entry points; Cdecl means the caller cleans the stack, so the calling convention must
     /// match the native export.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void FreeArray(byte** array);
-
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe AstString* AssignString(AstString* target, AstString* source);
-
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe AstString* AssignString(AstString* target, char* source);
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static unsafe partial void FreeArray(byte** array);
 
     /// <summary>
     /// Clears the cached rows of one table at the given cache index in native code.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern void InvalidateTableCache(ASRepositoryProxyMan.eTables table, int cacheIdx);
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static partial void InvalidateTableCache(ASRepositoryProxyMan.eTables table, int cacheIdx);
 
     // A negative index means the current connection's cache; small embedded
     // databases below level 2 keep no cache to clear.
