@@ -24,7 +24,8 @@ internal unsafe struct NativeBlock0043
   internal AstString* items;
 }
 
-/// <summary>Native cell: its base type and, for a string cell, the string.</summary>
+/// <summary>Native cell: its base type and, for a string cell, the string. A row buffer holds the
+/// cell count in its first int and the cells from byte 8 on.</summary>
 internal struct AstCellData
 {
   internal AstItemType.BaseTypes type;
@@ -240,7 +241,7 @@ internal unsafe partial class Module1
     bala(array->items + index, value);
   }
 
-  internal static AstCellData* berb(RowBuffer* row, int index) { return (AstCellData*)((byte*)row + sizeof(int) + index * sizeof(AstCellData)); }
+  internal static AstCellData* berb(RowBuffer* row, int index) { return (AstCellData*)((byte*)row + sizeof(long) + index * sizeof(AstCellData)); }
 
   internal static AstItemType.BaseTypes bamv(AstCellData* cell) { return cell->type; }
 

@@ -1,6 +1,6 @@
 // Stands in for the native (C++) types of the repository proxy that part 116 uses only through
-// pointers: records, tables, cursors, arrays and handles of the native repository layer. Empty:
-// the managed half never reads their fields.
+// pointers: records, tables, cursors, arrays and handles of the native repository layer. Empty,
+// except for the leading key fields that Module1 reads by name (an int at offset 0).
 #pragma warning disable CS0169
 internal struct AddressInfo { }
 internal struct ApprovalCommentTable { }
