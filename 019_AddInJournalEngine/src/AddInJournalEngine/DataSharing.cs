@@ -1,9 +1,9 @@
 namespace AddInJournalEngine
 {
     /// <summary>
-    /// Empty public class with no members, so it holds no shared state of its own.
+    /// Data the journal engine shares with its clients; the members live in the native half.
     /// </summary>
-    public class DataSharing
+    public partial class DataSharing
     {
     }
 }

@@ -4,7 +4,7 @@ using System.Windows;
 
 namespace AddInJournalEngine
 {
-    public class Injector
+    public partial class Injector
     {
         /// <summary>
         /// Calls a public static method that takes no arguments. The assembly is looked up by the
