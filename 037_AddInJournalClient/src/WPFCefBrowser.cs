@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Controls;
 
-using JournalTypes;
 using AddInJournalClient;
 
 using UIFramework.Utility.Cef;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Controls;
 using System.Windows;
-using JournalPropertyDeclarations;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Interop;
-using JournalPropertyDeclarations;
 using AddInJournalClient.Base;
 
 namespace AddInJournalClient

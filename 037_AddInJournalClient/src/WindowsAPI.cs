@@ -47,13 +47,13 @@ namespace AddInJournalClient
         /// </summary>
         public static System.IntPtr SC_CLOSE = new System.IntPtr(0xF060);
 
-        public static int IDOK = 1;
-        public static int IDCANCEL = 2;
-        public static int IDABORT = 3;
-        public static int IDRETRY = 4;
-        public static int IDIGNORE = 5;
-        public static int IDYES = 6;
-        public static int IDNO = 7;
+        public const int IDOK = 1;
+        public const int IDCANCEL = 2;
+        public const int IDABORT = 3;
+        public const int IDRETRY = 4;
+        public const int IDIGNORE = 5;
+        public const int IDYES = 6;
+        public const int IDNO = 7;
 
         /// <summary>
         /// On 64-bit the value is masked as a long, because ToInt32 would overflow on pointers

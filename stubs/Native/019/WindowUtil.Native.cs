@@ -74,12 +74,12 @@ namespace AddInJournalEngine
             return false;
         }
 
-        public static bool GetFileDialogFileName(IntPtr hwnd, ref String fileName, ref FileDialogEnum fileType)
+        public static bool GetFileDialogFileName(IntPtr hwnd, ref String fileName, ref String fileType)
         {
             return false;
         }
 
-        public static bool SetFileDialogFileName(IntPtr hwnd, String fileName, FileDialogEnum fileType)
+        public static bool SetFileDialogFileName(IntPtr hwnd, String fileName, String fileType)
         {
             return false;
         }
