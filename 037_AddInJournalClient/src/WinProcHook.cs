@@ -13,8 +13,17 @@ namespace AddInJournalClient
 
         public event WinProcHandler WinProcEvent;
 
+        private static readonly bool s_isMono = Type.GetType("Mono.Runtime") != null;
+
         public void Attach(IntPtr hwnd)
         {
+            // Mono's NativeWindow takes a handle over rather than subclassing it, so the window's own
+            // NativeWindow (a WinForms control's) would lose its messages: a window owned already is
+            // left unhooked there.
+            if (s_isMono && NativeWindow.FromHandle(hwnd) != null)
+            {
+                return;
+            }
             AssignHandle(hwnd);
         }
 

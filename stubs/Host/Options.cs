@@ -37,6 +37,7 @@ namespace Host
                     case "--journal": o.JournalPath = Path.GetFullPath(args[++i]); break;
                     case "--model": o.ModelPath = Path.GetFullPath(args[++i]); break;
                     case "--save": o.SavePath = Path.GetFullPath(args[++i]); break;
+                    case "--playback": o.PlaybackPath = Path.GetFullPath(args[++i]); break;
                     case "--idle": o.IdleSeconds = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture); break;
                     case "--sign-in":
                         string[] parts = args[++i].Split(new[] { ':' }, 2);
@@ -54,7 +55,7 @@ namespace Host
 
         public const string Usage =
             "Host.exe [--addins DIR] [--user-addins DIR] [--journal FILE] [--model FILE] [--save FILE]\n" +
-            "         [--idle SECONDS] [--sign-in USER:TOKEN] [COMMAND ...]\n" +
+            "         [--idle SECONDS] [--sign-in USER:TOKEN] [--playback JOURNAL] [COMMAND ...]\n" +
             "COMMAND: an external command class or AddInId of a manifest, a ribbon button name, or a command id (e.g. ID_MEP_SPACE_NAMING_UTILITY).";
     }
 }

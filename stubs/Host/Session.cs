@@ -70,6 +70,7 @@ namespace Host
             Directory.CreateDirectory(Options.AddInsFolder);
             Directory.CreateDirectory(Options.UserAddInsFolder);
             m_context = new HostContext(Options.UserAddInsFolder, Options.AddInsFolder, Options.JournalPath, this);
+            AddInJournaling.HostJournal.Start(Options.JournalPath, Options.PlaybackPath);
             Console.WriteLine("Host stand-in: add-ins from " + Options.AddInsFolder + " and " + Options.UserAddInsFolder);
             if (Options.SignInUser != null) SignIn(Options.SignInUser, Options.SignInToken);
 
@@ -295,6 +296,7 @@ namespace Host
                 Console.WriteLine("[AddIn] " + app.Entry + ": OnShutdown -> " + result);
             }
             m_applications.Clear();
+            AddInJournaling.HostJournal.Stop();
         }
     }
 }
