@@ -71,6 +71,7 @@ namespace Host
             Directory.CreateDirectory(Options.UserAddInsFolder);
             m_context = new HostContext(Options.UserAddInsFolder, Options.AddInsFolder, Options.JournalPath, this);
             GivePicksAndLibraries();
+            AddInJournaling.HostJournal.Start(Options.JournalPath, Options.PlaybackPath);
             Console.WriteLine("Host stand-in: add-ins from " + Options.AddInsFolder + " and " + Options.UserAddInsFolder);
             if (Options.SignInUser != null) SignIn(Options.SignInUser, Options.SignInToken);
 
@@ -296,6 +297,7 @@ namespace Host
                 Console.WriteLine("[AddIn] " + app.Entry + ": OnShutdown -> " + result);
             }
             m_applications.Clear();
+            AddInJournaling.HostJournal.Stop();
         }
     }
 }
