@@ -29,7 +29,10 @@ namespace Autodesk.CoordinationModelDB
             DisplayVersion,
             VersionUrn,
             ProjectId,
-            ItemId
+            ItemId,
+            LinkStatus,
+            FolderChain,
+            File
         };
 
         public ILightboxProxy LightboxProxy { get; set; } = null;

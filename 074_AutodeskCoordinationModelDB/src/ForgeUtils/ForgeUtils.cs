@@ -551,11 +551,15 @@ public class ForgeAddresses
 
     private static string QaSuffix
         => (Environment == ForgeEnvironment.QA) ? "-dev" : string.Empty;
-    public static string BasePath => "https://" + Host + "/";
+    /// <summary>
+    /// The cloud services' base address: the setting COORDINATION_MODEL_CLOUD_URL (an environment
+    /// variable, e.g. a service on 127.0.0.1) when given, else the environment's host.
+    /// </summary>
+    public static string BasePath => System.Environment.GetEnvironmentVariable("COORDINATION_MODEL_CLOUD_URL") ?? "https://" + Host + "/";
     /// <summary>
     /// Ends with '/', so a version id can be appended directly.
     /// </summary>
-    public static Uri ModelDerivativeBasePath => new Uri("https://" + Host + "/modelderivative/v2/designdata/");
+    public static Uri ModelDerivativeBasePath => new Uri(BasePath + "modelderivative/v2/designdata/");
 	
 }
 
