@@ -8,6 +8,7 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
 using Autodesk.Revit.Attributes;
+using Autodesk.Revit.ApplicationServices;
 
 using Autodesk.CoordinationModelDB;
 using Autodesk.Revit.DB.Events;

@@ -142,6 +142,11 @@ namespace Autodesk.CoordinationModelUI
             updateButtons();
         }
 
+        private void OnHelpClick(object sender, RoutedEventArgs e)
+        {
+            OnContextHelp();
+        }
+
         private void OnPlaceInstanceClick(object sender, RoutedEventArgs e)
         {
             IEnumerable<NavisworksLink> links = LinkFilesGrid.SelectedItems.OfType<NavisworksLink>();

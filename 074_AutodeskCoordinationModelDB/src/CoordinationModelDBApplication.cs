@@ -583,10 +583,10 @@ namespace Autodesk.CoordinationModelDB
         var dirExists = Directory.Exists(rootFolder);
         if (dirExists)
         {
-          // Reading the access control list only checks that the folder can be accessed; the
-          // returned security object is not used. An UnauthorizedAccessException leads to the
+          // Listing the folder only checks that it can be accessed (reading its access control
+          // list is not supported on every platform). An UnauthorizedAccessException leads to the
           // false return below.
-          DirectorySecurity ds = Directory.GetAccessControl(rootFolder);
+          Directory.GetFileSystemEntries(rootFolder);
         }
         else
         {

@@ -110,7 +110,7 @@ namespace Autodesk.Revit.DB.ExternalService
         {
             public static readonly ExternalServiceId ExternalDataTypeService = new ExternalServiceId(new Guid("5a0c1d3e-0001-4e0b-9d1a-000000000029"), "ExternalDataTypeService", true);
             public static readonly ExternalServiceId ExternalDataManagerService = new ExternalServiceId(new Guid("5a0c1d3e-0001-4e0b-9d1a-00000000002a"), "ExternalDataManagerService", true);
-            public static readonly ExternalServiceId ExternalUIService = new ExternalServiceId(new Guid("5a0c1d3e-0001-4e0b-9d1a-00000000002b"), "ExternalUIService", true);
+            public static readonly ExternalServiceId ExternalUIService = new ExternalServiceId(new Guid("5a0c1d3e-0001-4e0b-9d1a-00000000002b"), "ExternalUIService", false);
             public static readonly ExternalServiceId DirectContext3DService = new ExternalServiceId(new Guid("5a0c1d3e-0001-4e0b-9d1a-00000000002c"), "DirectContext3DService", true);
         }
     }

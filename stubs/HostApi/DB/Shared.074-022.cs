@@ -1,7 +1,9 @@
 // Stand-in for the host API's document-changed event (DocumentChangedEventArgs, the DocumentChanged
 // events), its debug modes (Application.IsDebugModeSet, PostInHouseDbgWarn) and color options
-// (ColorOptions). These members are word for word those that part 022's stand-in file
-// (DB/Views.022.cs) adds; of the two copies only one is kept when both are in the build.
+// (ColorOptions), the file dialog and the transaction group. These members are word for word those
+// that the stand-in files of parts 020 and 022 (DB/Views.022.cs, DB/Families.020.cs,
+// DB/FilledRegions.022.cs, UI/Selection.022.cs) add; of the two copies only one is kept when both
+// are in the build.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -70,6 +72,96 @@ namespace Autodesk.Revit.ApplicationServices
             string text = "Debug warning (" + user + ", " + date + ", " + file + ":" + line + "): " + message;
             Console.WriteLine("[DebugWarn] " + text);
             HostContext.Current?.WriteJournal(text, true);
+        }
+    }
+}
+
+// Word for word the file dialog, item selection result and transaction group that parts 020 and 022's
+// stand-in files (DB/Families.020.cs, DB/FilledRegions.022.cs, UI/Selection.022.cs) add, and the
+// queue of the user's picks the file dialog takes its answer from.
+namespace Autodesk.Revit
+{
+    internal partial class HostContext
+    {
+        internal readonly Queue<string> Picks = new Queue<string>();
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    using Autodesk.Revit.DB;
+
+    public enum ItemSelectionDialogResult { Canceled = 0, Confirmed = 1 }
+
+    public partial class FileOpenDialog
+    {
+        private string m_selected;
+        public FileOpenDialog(string filter) { Filter = filter; }
+        public string Filter { get; }
+        public string DefaultFilterEntry { get; set; }
+        public string Title { get; set; }
+
+        public ItemSelectionDialogResult Show()
+        {
+            Queue<string> picks = HostContext.Current?.Picks;
+            Console.WriteLine("[FileOpenDialog] " + Title + " (" + Filter + ")");
+            if (picks == null || picks.Count == 0 || picks.Peek().StartsWith("#") || char.IsDigit(picks.Peek()[0]) || picks.Peek()[0] == '-')
+            {
+                Console.WriteLine("[FileOpenDialog]   cancelled");
+                return ItemSelectionDialogResult.Canceled;
+            }
+            m_selected = picks.Dequeue();
+            Console.WriteLine("[FileOpenDialog]   " + m_selected);
+            return ItemSelectionDialogResult.Confirmed;
+        }
+
+        public ModelPath GetSelectedModelPath() => m_selected == null ? null : ModelPathUtils.ConvertUserVisiblePathToModelPath(m_selected);
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class TransactionGroup : IDisposable
+    {
+        private readonly Document m_document;
+        private Dictionary<long, KeyValuePair<Element, object[]>> m_snapshot;
+        private TransactionStatus m_status = TransactionStatus.Uninitialized;
+
+        public TransactionGroup(Document document, string name) { m_document = document; Name = name; }
+
+        private string Name { get; }
+        public TransactionStatus GetStatus() => m_status;
+
+        public TransactionStatus Start()
+        {
+            if (m_status == TransactionStatus.Started) throw new Exceptions.InvalidOperationException("The group has already been started.");
+            m_snapshot = m_document.Capture();
+            m_status = TransactionStatus.Started;
+            return m_status;
+        }
+
+        public TransactionStatus Assimilate() => End(TransactionStatus.Committed);
+        public TransactionStatus Commit() => End(TransactionStatus.Committed);
+
+        /// <summary>Undoes every transaction committed in the group.</summary>
+        public TransactionStatus RollBack()
+        {
+            if (m_status != TransactionStatus.Started) throw new Exceptions.InvalidOperationException("The group has not been started.");
+            m_document.Restore(m_snapshot);
+            return End(TransactionStatus.RolledBack);
+        }
+
+        private TransactionStatus End(TransactionStatus status)
+        {
+            if (m_status != TransactionStatus.Started) throw new Exceptions.InvalidOperationException("The group has not been started.");
+            m_snapshot = null;
+            m_status = status;
+            return m_status;
+        }
+
+        public void Dispose()
+        {
+            if (m_status == TransactionStatus.Started) RollBack();
         }
     }
 }

@@ -48,6 +48,7 @@ namespace Autodesk.Revit.UI
             "ID_TWINMOTION_MESSAGES",
             "ID_TWINMOTION_SETTINGS",
             "ID_NUMBERING_REINF_PARTITIONS",
+            "ID_COORDINATION_MODEL",
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);
