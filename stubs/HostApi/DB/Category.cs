@@ -38,6 +38,7 @@ namespace Autodesk.Revit.DB
         OST_DetailComponents = -2002000,
         OST_LinePatterns = -2000839,
         OST_FillPatterns = -2000838,
+        OST_Coordination_Model = -2001280,
     }
 
     public partial class Category

@@ -20,6 +20,7 @@ namespace Autodesk.Revit.DB
         ELEM_TYPE_PARAM = -1008,
         VIEW_PHASE = -1012000,
         VIEW_ASSOCIATED_LEVEL = -1012001,
+        INVALID_PROGRESS_PARAM = -1074,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -48,6 +49,8 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.LEVEL_ELEV, "Elevation" },
             { BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS, "Comments" },
             { BuiltInParameter.ALL_MODEL_MARK, "Mark" },
+            { BuiltInParameter.INVALID_PROGRESS_PARAM, "Path" },
+            { BuiltInParameter.ELEM_TYPE_PARAM, "Type" },
         };
 
         private readonly Func<string> m_get;
