@@ -8,6 +8,8 @@ namespace WSMDotNetWrapper
     /// </summary>
     public class APIVector3d
     {
+        public double this[int i] { get { return i == 0 ? x : i == 1 ? y : z; } }
+
         public double x;
         public double y;
         public double z;

@@ -97,7 +97,12 @@ namespace WSMDotNetWrapper
             /// Kept last so its value equals the count of the object kinds above it; new kinds go
             /// before it.
             /// </summary>
-            nNumObjectTypes
+            nNumObjectTypes,
+            WSMEmptyObject = nUnSpecifiedType, WSMBodyObject = nBodyType, WSMFaceObject = nFaceType, WSMEdgeObject = nEdgeType,
+            WSMVertexObject = nVertexType, WSMLevelObject = nLevelType, WSMGroupObject = nGroupType, WSMInstanceObject = nInstanceType,
+            WSMMeshObject = nMeshType, WSMLineMeshObject = nLineMeshType, WSMPointMeshObject = nPointMeshType,
+            Body = nBodyType, Instance = nInstanceType, APIComponent = nBodyType, APIGroup = nGroupType,
+            APIEdge = nEdgeType, APICoEdge = nCoedgeType, APILineMesh = nLineMeshType
         }
 
         public static double APIWSM_DISTANCE_TOL = 1e-06;

@@ -14,6 +14,8 @@ namespace WSMDotNetWrapper
     //----------------------------------------------------------------------
     unsafe public class APIPoint3d
     {
+        public double this[int i] { get { return i == 0 ? x : i == 1 ? y : z; } }
+
 
         public APIPoint3d(APIPoint3d v)
         {
@@ -1219,7 +1221,7 @@ namespace WSMDotNetWrapper
     //----------------------------------------------------------------------
     // Class: WSMAPI 
     //----------------------------------------------------------------------
-    public class WSMAPI
+    public partial class WSMAPI
     {
         public WSMAPI()
         {
