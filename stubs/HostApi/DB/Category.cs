@@ -38,6 +38,8 @@ namespace Autodesk.Revit.DB
         OST_DetailComponents = -2002000,
         OST_LinePatterns = -2000839,
         OST_FillPatterns = -2000838,
+        OST_ImportObjectStyles = -2000300, OST_Mass = -2003400, OST_Dimensions = -2000260, OST_Lines = -2000051,  // 033
+        OST_Casework = -2001000, OST_Entourage = -2001370, OST_FurnitureSystems = -2000082, OST_Parking = -2001180, OST_Site = -2001260, OST_SpecialityEquipment = -2001350,  // 033
     }
 
     public partial class Category
