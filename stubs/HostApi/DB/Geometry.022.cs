@@ -83,6 +83,8 @@ namespace Autodesk.Revit.DB
             if (parameterId == BuiltInParameter.VIEW_PHASE) return Parameter.Stored(this, "Phase", parameterId);
             if (parameterId == BuiltInParameter.VIEW_ASSOCIATED_LEVEL)
                 return Parameter.Computed(this, parameterId, () => LevelId.Value.ToString(CultureInfo.InvariantCulture));
+            if (parameterId == BuiltInParameter.PLAN_VIEW_LEVEL)  // 024: the level's name, for a view of a level
+                return GenLevel == null ? null : Parameter.Computed(this, parameterId, () => GenLevel.Name);
             return base.GetBuiltInParameter(parameterId);
         }
     }

@@ -20,6 +20,7 @@ namespace Autodesk.Revit.DB
         ELEM_TYPE_PARAM = -1008,
         VIEW_PHASE = -1012000,
         VIEW_ASSOCIATED_LEVEL = -1012001,
+        PLAN_VIEW_LEVEL = -1012002,  // 024
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
