@@ -129,7 +129,8 @@ namespace Autodesk.Revit
         internal EventHandler<FileImportedEventArgs> FileImported;
         internal EventHandler<LinkedResourceOpenedEventArgs> LinkedResourceOpened;
 
-        internal static readonly Dictionary<FailureDefinitionId, FailureDefinition> FailureDefinitions = new Dictionary<FailureDefinitionId, FailureDefinition>();
+        /// <summary>The failure definitions of this session.</summary>
+        internal readonly Dictionary<FailureDefinitionId, FailureDefinition> FailureDefinitions = new Dictionary<FailureDefinitionId, FailureDefinition>();
     }
 }
 
@@ -155,12 +156,13 @@ namespace Autodesk.Revit.DB
 
         public static FailureDefinition CreateFailureDefinition(FailureDefinitionId id, FailureSeverity severity, string messageString)
         {
-            lock (HostContext.FailureDefinitions)
+            Dictionary<FailureDefinitionId, FailureDefinition> definitions = HostContext.Current.FailureDefinitions;
+            lock (definitions)
             {
-                if (HostContext.FailureDefinitions.ContainsKey(id))
+                if (definitions.ContainsKey(id))
                     throw new Exceptions.ArgumentException("The failure definition " + id.Guid + " is registered already.");
                 FailureDefinition definition = new FailureDefinition(id, severity, messageString);
-                HostContext.FailureDefinitions[id] = definition;
+                definitions[id] = definition;
                 return definition;
             }
         }
@@ -171,7 +173,8 @@ namespace Autodesk.Revit.DB
         /// <summary>The text that fills the definition's %1!s! placeholder.</summary>
         public FailureMessage SetMessageString(string message)
         {
-            HostContext.FailureDefinitions.TryGetValue(GetFailureDefinitionId(), out FailureDefinition definition);
+            FailureDefinition definition = null;
+            HostContext.Current?.FailureDefinitions.TryGetValue(GetFailureDefinitionId(), out definition);
             return SetDescription(definition == null ? message : definition.Message.Replace("%1!s!", message));
         }
     }

@@ -36,6 +36,7 @@ namespace Autodesk.Revit.UI
         internal static readonly string[] BuiltInNames =
         {
             "ID_MEP_SPACE_NAMING_UTILITY",
+            "ID_LAUNCH_FORMIT", "ID_EDIT_IN_FORMIT",  // 024 (bound by 039)
             "ID_PLAYLIST_DYNAMO",
             "ID_STEEL_PLAYLIST_DYNAMO",
             "ID_ANALYTICAL_AUTOMATION_PLAYLIST_DYNAMO",
