@@ -47,6 +47,7 @@ namespace Host
                     VendorId = Child(e, "VendorId"),
                     Name = Child(e, "Name"),
                     Text = Child(e, "Text"),
+                    AvailabilityClassName = Child(e, "AvailabilityClassName"),
                     ManifestPath = path,
                 });
             }

@@ -222,11 +222,11 @@ namespace Host
                 if (id == null)
                 {
                     AddInEntry command = m_commands.FirstOrDefault(c => c.FullClassName == name || c.Name == name);
-                    if (command != null) return Execute(command.AssemblyPath, command.FullClassName);
+                    if (command != null) return IsAvailable(command.AssemblyPath, command.AvailabilityClassName) && Execute(command.AssemblyPath, command.FullClassName);
 
                     PushButton button = m_context.RibbonPanels.SelectMany(p => p.GetItems()).OfType<PushButton>()
                         .FirstOrDefault(b => b.Name == name || b.ItemText == name);
-                    if (button != null) return Execute(button.AssemblyName, button.ClassName);
+                    if (button != null) return IsAvailable(button.AssemblyName, button.AvailabilityClassName) && Execute(button.AssemblyName, button.ClassName);
 
                     id = RevitCommandId.LookupCommandId(name);
                     if (id == null)
@@ -253,7 +253,7 @@ namespace Host
                 if (id.IsAddInCommand)
                 {
                     AddInEntry command = m_commands.First(c => c.AddInId.ToString("D") == id.Name);
-                    return Execute(command.AssemblyPath, command.FullClassName);
+                    return IsAvailable(command.AssemblyPath, command.AvailabilityClassName) && Execute(command.AssemblyPath, command.FullClassName);
                 }
                 Console.WriteLine("  " + id.Name + ": a command of the host itself, no action in the stand-in");
                 return true;

@@ -109,6 +109,7 @@ namespace Autodesk.Revit.UI
         {
             AssemblyName = data.AssemblyName;
             ClassName = data.ClassName;
+            AvailabilityClassName = data.AvailabilityClassName;
         }
 
         public string AssemblyName { get; set; }
