@@ -10,7 +10,6 @@ namespace Autodesk.Revit.DB
 {
     public partial class Transform
     {
-        public static Transform CreateTranslation(XYZ vector) => new Transform { Origin = vector };
 
         /// <summary>A rotation by angle (radians) about an axis through the origin.</summary>
         public static Transform CreateRotation(XYZ axis, double angle)

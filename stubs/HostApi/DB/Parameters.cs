@@ -21,6 +21,7 @@ namespace Autodesk.Revit.DB
         VIEW_PHASE = -1012000,
         VIEW_ASSOCIATED_LEVEL = -1012001,
         INVALID_PROGRESS_PARAM = -1074,
+        PLAN_VIEW_LEVEL = -1012002,  // 024
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
