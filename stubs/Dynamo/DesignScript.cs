@@ -51,6 +51,8 @@ namespace Autodesk.DesignScript.Interfaces
     public class TessellationParameters
     {
         public double ScaleFactor { get; set; } = 1.0;
+        public bool ShowEdges { get; set; }
+        public int MaxTessellationDivisions { get; set; } = 128;
     }
 
     /// <summary>A buffer of render data (points, lines, triangles) that a graphic item fills.</summary>

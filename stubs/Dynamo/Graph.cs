@@ -344,7 +344,7 @@ namespace Dynamo.Graph.Workspaces
 
 namespace ProtoCore.AST.AssociativeAST
 {
-    public class IdentifierNode
+    public partial class IdentifierNode
     {
         public IdentifierNode(string name) { Name = name; Value = name; }
         public string Name { get; }
@@ -355,7 +355,7 @@ namespace ProtoCore.AST.AssociativeAST
 namespace ProtoCore.Mirror
 {
     /// <summary>A value a node gave on a run; lists are collections of values.</summary>
-    public class MirrorData
+    public partial class MirrorData
     {
         public MirrorData(object data) { Data = data; }
         public object Data { get; }

@@ -115,7 +115,7 @@ namespace Dynamo.Models
 
 namespace Dynamo.Engine
 {
-    public class EngineController { }
+    public partial class EngineController { }
 }
 
 namespace Dynamo.Scheduler
@@ -249,7 +249,7 @@ namespace Dynamo.Extensions
 namespace Dynamo.Graph.Nodes.CustomNodes
 {
     /// <summary>Keeps the folders of custom node definitions (.dyf) it was given.</summary>
-    public class CustomNodeManager
+    public partial class CustomNodeManager
     {
         public List<string> DefinitionPaths { get; } = new List<string>();
         public void AddUninitializedCustomNodesInPath(string path, bool isTestMode, bool isPackageMember)

@@ -28,7 +28,7 @@ namespace Dynamo.Visualization
         IRenderPackage CreateRenderPackage();
     }
 
-    public class RenderPackageCache
+    public partial class RenderPackageCache
     {
         private readonly List<IRenderPackage> packages = new List<IRenderPackage>();
         public IEnumerable<IRenderPackage> Packages => packages;
@@ -75,7 +75,7 @@ namespace Dynamo.Scheduler
 
 namespace Dynamo.Wpf.Rendering
 {
-    public class HelixRenderPackage : IRenderPackage
+    public partial class HelixRenderPackage : IRenderPackage
     {
         public string Description { get; set; } = "";
         public MeshGeometry3D Mesh { get; } = new MeshGeometry3D();
@@ -87,7 +87,7 @@ namespace Dynamo.Wpf.Rendering
         public bool RequiresPerVertexColoration { get; set; }
     }
 
-    public class HelixRenderPackageFactory : IRenderPackageFactory
+    public partial class HelixRenderPackageFactory : IRenderPackageFactory
     {
         public IRenderPackage CreateRenderPackage() => new HelixRenderPackage();
     }
@@ -209,13 +209,13 @@ namespace Dynamo.Wpf.Properties
 
 namespace Dynamo.PackageManager
 {
-    public class LoadPackageParams
+    public partial class LoadPackageParams
     {
         public Dynamo.Configuration.PreferenceSettings Preferences { get; set; }
     }
 
     /// <summary>Finds packages: each package folder holds a pkg.json.</summary>
-    public class PackageLoader
+    public partial class PackageLoader
     {
         private readonly List<string> scanned = new List<string>();
         public List<string> LocalPackages { get; } = new List<string>();

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 
 namespace System.Windows.Threading
 {
-    public class DispatcherObject
+    public partial class DispatcherObject
     {
     }
 }

@@ -39,6 +39,8 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Visualization = Dynamo.Visualization;
+using Path = System.IO.Path;
+using Directory = System.IO.Directory;
 
 namespace RestDynamoCore.Services
 {
