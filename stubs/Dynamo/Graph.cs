@@ -30,7 +30,7 @@ namespace Dynamo.Graph.Nodes
         public string Message { get; }
     }
 
-    public class PortModel
+    public partial class PortModel
     {
         public Guid GUID { get; set; } = Guid.NewGuid();
         public NodeModel Owner { get; set; }
@@ -40,7 +40,7 @@ namespace Dynamo.Graph.Nodes
 
     /// <summary>A node of the graph. The plain node carries the value of its inputs on a run: the value of
     /// its one connected input, or the list of the values of several.</summary>
-    public class NodeModel
+    public partial class NodeModel
     {
         public Guid GUID { get; set; } = Guid.NewGuid();
         public string Name { get; set; } = "";
@@ -109,15 +109,21 @@ namespace Dynamo.Graph.Notes
     }
 }
 
-namespace Dynamo.Graph.Workspaces
+namespace Dynamo.Graph.Connectors
 {
     using Dynamo.Graph.Nodes;
 
-    public class ConnectorModel
+    public partial class ConnectorModel
     {
         public PortModel Start { get; set; }
         public PortModel End { get; set; }
     }
+}
+
+namespace Dynamo.Graph.Workspaces
+{
+    using Dynamo.Graph.Connectors;
+    using Dynamo.Graph.Nodes;
 
     public class ExtraNodeViewInfo
     {
@@ -134,7 +140,7 @@ namespace Dynamo.Graph.Workspaces
         public IEnumerable<ExtraNodeViewInfo> NodeViews { get; set; } = new List<ExtraNodeViewInfo>();
     }
 
-    public class WorkspaceModel
+    public partial class WorkspaceModel
     {
         private readonly List<NodeModel> nodes = new List<NodeModel>();
         public string FileName { get; set; } = "";
@@ -195,7 +201,10 @@ namespace Dynamo.Graph.Workspaces
                 if (!ports.TryGetValue((string)jconnector["Start"] ?? "", out start) || !ports.TryGetValue((string)jconnector["End"] ?? "", out end)) continue;
                 start.Connected.Add(end);
                 end.Connected.Add(start);
-                workspace.Connectors.Add(new ConnectorModel { Start = start, End = end });
+                var connector = new ConnectorModel { Start = start, End = end };
+                start.Connectors.Add(connector);
+                end.Connectors.Add(connector);
+                workspace.Connectors.Add(connector);
             }
             MarkNodes(workspace, root["Inputs"], n => n.IsSetAsInput = true);
             MarkNodes(workspace, root["Outputs"], n => n.IsSetAsOutput = true);

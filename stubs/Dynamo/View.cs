@@ -162,7 +162,7 @@ namespace Dynamo.ViewModels
     }
 
     /// <summary>The engine's UI view model: opens graphs through its commands.</summary>
-    public class DynamoViewModel
+    public partial class DynamoViewModel
     {
         public DynamoViewModel(DynamoModel model)
         {
@@ -176,7 +176,7 @@ namespace Dynamo.ViewModels
         public DelegateCommand OpenFromJsonIfSavedCommand { get; }
     }
 
-    public class WorkspaceViewModel
+    public partial class WorkspaceViewModel
     {
         /// <summary>Reads the "View" part of a graph file: the camera and the node views.</summary>
         public static ExtraWorkspaceViewInfo ExtraWorkspaceViewInfoFromJson(string json)
