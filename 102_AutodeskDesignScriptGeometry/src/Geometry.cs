@@ -63,7 +63,7 @@ namespace Autodesk.DesignScript.Geometry
         }
     }
 
-    public class Topology : Geometry
+    public partial class Topology : Geometry
     {
         internal Topology(ITopologyEntity host, bool persist) : base(host, persist) { }
     }

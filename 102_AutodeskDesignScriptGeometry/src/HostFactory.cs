@@ -4,6 +4,7 @@
 // found in the kernel assembly.
 using System;
 using System.Collections.Concurrent;
+using System.IO;
 using System.Linq;
 using Autodesk.DesignScript.Interfaces;
 using Autodesk.DesignScript.Runtime;
@@ -60,5 +61,36 @@ namespace Autodesk.DesignScript.Geometry
     {
         /// <summary>The number format of coordinates and lengths in the geometry's texts.</summary>
         public const string DoublePrintFormat = "F3";
+
+        /// <summary>The file as given when it exists; else, for a relative name, the file of that name in the
+        /// folder of the script being run (GeometrySettings.RootModulePath) or of the application, when it is
+        /// there; else the name as given.</summary>
+        public static string LocateFile(string fileName)
+        {
+            if (File.Exists(fileName) || Path.IsPathRooted(fileName)) return fileName;
+            foreach (string root in new[] { GeometrySettings.RootModulePath, AppDomain.CurrentDomain.BaseDirectory })
+            {
+                if (string.IsNullOrEmpty(root)) continue;
+                string folder = Directory.Exists(root) ? root : Path.GetDirectoryName(root);
+                string candidate = Path.Combine(folder ?? "", fileName);
+                if (File.Exists(candidate)) return candidate;
+            }
+            return fileName;
+        }
+
+        /// <summary>Wraps each host entity in its geometry class.</summary>
+        internal static T[] ToArray<T, TEntity>(TEntity[] hosts, bool persist, DesignScriptEntity context)
+            where T : Geometry where TEntity : IGeometryEntity
+        {
+            return hosts.Select(h => Geometry.Wrap(h, persist, context) as T).ToArray();
+        }
+    }
+
+    /// <summary>Settings of the script run the geometry is made in.</summary>
+    [SupressImportIntoVM]
+    public static class GeometrySettings
+    {
+        /// <summary>The path of the script being run; relative file names are found beside it.</summary>
+        public static string RootModulePath { get; set; }
     }
 }

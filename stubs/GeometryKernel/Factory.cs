@@ -8,7 +8,7 @@ using Autodesk.DesignScript.Interfaces;
 
 namespace GeometryKernel
 {
-    public sealed class GeometryFactory : IGeometryFactory
+    public sealed partial class GeometryFactory : IGeometryFactory
     {
         private static VectorEntity P(IPointEntity p) { return PointEntity.Of(p); }
         private static VectorEntity V(IVectorEntity v) { return v == null ? null : VectorEntity.Of(v); }

@@ -172,7 +172,6 @@ namespace Autodesk.DesignScript.Interfaces
         ICurveEntity Simplify(double tolerance);
     }
 
-    public interface ILineEntity : ICurveEntity { }
 
     public interface IArcEntity : ICurveEntity
     {
@@ -269,7 +268,7 @@ namespace Autodesk.DesignScript.Interfaces
     }
 
     /// <summary>The kernel's factory of entities.</summary>
-    public interface IGeometryFactory
+    public partial interface IGeometryFactory
     {
         IVectorEntity VectorByCoordinates(double x, double y, double z);
         IPlaneEntity PlaneXY();

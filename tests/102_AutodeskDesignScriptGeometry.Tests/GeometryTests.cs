@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.DesignScript.Geometry;
+using Autodesk.DesignScript.Geometry.TSpline;
 using DynamoServices;
 using Xunit;
 
@@ -133,6 +134,19 @@ namespace DesignScriptGeometryTests
                 HostFactory.Instance.ScaleFactor = 1;
                 LogWarningMessageEvents.LogWarningMessage -= log;
             }
+        }
+
+        [Fact]
+        public void T_spline_files_are_checked_before_the_kernel_reads_or_writes_them()
+        {
+            Assert.Equal("filePath", Assert.Throws<ArgumentNullException>(() => TSplineSurface.ImportFromTSM("  ")).ParamName);
+            string missing = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".tss");
+            var notFound = Assert.Throws<ArgumentException>(() => TSplineSurface.ImportFromTSS(missing));
+            Assert.StartsWith("File not found: " + missing, notFound.Message);
+            // An export of no surface fails before anything is written.
+            string target = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Assert.Throws<Exception>(() => TSplineSurface.ExportToTSS(new TSplineSurface[0], target));
+            Assert.False(System.IO.File.Exists(target + ".tss"));
         }
     }
 }

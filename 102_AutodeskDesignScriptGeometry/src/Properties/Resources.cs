@@ -22,6 +22,8 @@ namespace Autodesk.DesignScript.Geometry.Properties
         internal static string NullIDesignScriptEntityException { get { return ResourceManager.GetString("NullIDesignScriptEntityException", Culture); } }
         internal static string OwnerExistingException { get { return ResourceManager.GetString("OwnerExistingException", Culture); } }
         internal static string ModelerExtentsExceeded { get { return ResourceManager.GetString("ModelerExtentsExceeded", Culture); } }
+        internal static string ConversionException { get { return ResourceManager.GetString("ConversionException", Culture); } }
+        internal static string FileNotFound { get { return ResourceManager.GetString("FileNotFound", Culture); } }
         internal static string OutsideAllowableModelingRange { get { return ResourceManager.GetString("OutsideAllowableModelingRange", Culture); } }
     }
 }
