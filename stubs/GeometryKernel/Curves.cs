@@ -1,6 +1,6 @@
 // Stand-in for the geometry kernel's curves (part of the solid modeler that the geometry library hosts its
-// entities in): lines, arcs and circles with real maths over the parameter range 0..1 (both run at even
-// speed, so a parameter is a fraction of the length). What needs surfaces, solids or nurbs throws.
+// entities in): arcs and circles with real maths over the parameter range 0..1 (they run at even speed, so
+// a parameter is a fraction of the length). What needs surfaces, solids or nurbs throws.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +18,7 @@ namespace GeometryKernel
         /// <summary>The parameter change that moves a chord of the given length.</summary>
         internal abstract double ChordToParameter(double chord);
         internal abstract double ClosestParameter(VectorEntity p);
-        /// <summary>The plane's normal; null for a line, which lies in no single plane.</summary>
+        /// <summary>The normal of the curve's plane.</summary>
         internal abstract VectorEntity PlaneNormal { get; }
         internal abstract CurveEntity Extended(double atStart, double atEnd);
 
@@ -28,14 +28,7 @@ namespace GeometryKernel
         public IPointEntity StartPoint { get { return new PointEntity(At(0)); } }
         public IPointEntity EndPoint { get { return new PointEntity(At(1)); } }
 
-        public IVectorEntity Normal
-        {
-            get
-            {
-                if (PlaneNormal == null) throw new InvalidOperationException("A line lies in no single plane, so it has no normal.");
-                return PlaneNormal;
-            }
-        }
+        public IVectorEntity Normal { get { return PlaneNormal; } }
 
         public IPointEntity PointAtParameter(double param) { return new PointEntity(At(param)); }
         public IVectorEntity TangentAtParameter(double param) { return Direction(param); }
@@ -48,12 +41,10 @@ namespace GeometryKernel
             return side ? n.Times(-1) : n;
         }
 
-        /// <summary>X along the tangent, Z the curve's normal (world Z for a line, unless the line is vertical).</summary>
+        /// <summary>X along the tangent, Z the curve's normal.</summary>
         public ICoordinateSystemEntity CoordinateSystemAtParameter(double param)
         {
-            VectorEntity x = Direction(param);
-            VectorEntity z = PlaneNormal ?? x.AnyPerpendicular().Cross(x);
-            if (PlaneNormal == null && Math.Abs(x.Z) < 1 - 1e-6) z = new VectorEntity(0, 0, 1).Minus(x.Times(x.Z)).Normalized();
+            VectorEntity x = Direction(param), z = PlaneNormal;
             return new CoordinateSystemEntity(new Affine(x, z.Cross(x), z, At(param)));
         }
 
@@ -123,7 +114,7 @@ namespace GeometryKernel
         public double LengthBetweenParameters(double startParam, double endParam) { return SegmentLengthBetweenParameters(startParam, endParam); }
         public double ParameterAtPoint(IPointEntity point) { return ClosestParameter(PointEntity.Of(point)); }
         public abstract ICurveEntity Reverse();
-        public virtual ICurveEntity Offset(double distance) { throw new InvalidOperationException("A line lies in no single plane, so it has no offset side."); }
+        public abstract ICurveEntity Offset(double distance);
         public ICurveEntity[] OffsetMany(double signedDistance, IVectorEntity planeNormal) { throw NotModeled("Offsetting into several curves"); }
         public ICurveEntity PullOntoPlane(IPlaneEntity plane) { throw NotModeled("Pulling a curve onto a plane"); }
         public ICurveEntity PullOntoSurface(ISurfaceEntity surface) { throw NotModeled("Pulling a curve onto a surface"); }
@@ -200,32 +191,6 @@ namespace GeometryKernel
 
         /// <summary>The box around the curve: the ends and, for arcs, the turning points along each axis.</summary>
         internal abstract IEnumerable<VectorEntity> ExtremePoints();
-    }
-
-    public sealed class LineEntity : CurveEntity, ILineEntity
-    {
-        internal LineEntity(VectorEntity start, VectorEntity end)
-        {
-            if (end.Minus(start).IsZero) throw new ArgumentException("A line needs two different points.");
-            S = start;
-            E = end;
-        }
-        internal VectorEntity S { get; }
-        internal VectorEntity E { get; }
-        internal override VectorEntity At(double t) { return S.Plus(E.Minus(S).Times(t)); }
-        internal override VectorEntity Direction(double t) { return E.Minus(S).Normalized(); }
-        internal override CurveEntity Part(double t0, double t1) { return new LineEntity(At(t0), At(t1)); }
-        internal override double ChordToParameter(double chord) { return chord / Length; }
-        internal override double ClosestParameter(VectorEntity p) { return Math.Max(0, Math.Min(1, p.Minus(S).Dot(E.Minus(S)) / Math.Pow(Length, 2))); }
-        internal override VectorEntity PlaneNormal { get { return null; } }
-        internal override CurveEntity Extended(double atStart, double atEnd)
-        {
-            VectorEntity d = Direction(0);
-            return new LineEntity(S.Minus(d.Times(atStart)), E.Plus(d.Times(atEnd)));
-        }
-        public override double Length { get { return E.Minus(S).Length; } }
-        public override ICurveEntity Reverse() { return new LineEntity(E, S); }
-        internal override IEnumerable<VectorEntity> ExtremePoints() { return new[] { S, E }; }
     }
 
     /// <summary>A piece of a circle: centre, radius, the plane's axes (U at angle 0, W at 90 degrees, N the

@@ -11,8 +11,7 @@ namespace GeometryKernel
     {
         public object Owner { get; private set; }
         public void SetOwner(object owner) { Owner = owner; }
-        public bool IsDisposed { get; private set; }
-        public void Dispose() { IsDisposed = true; Owner = null; }
+        public void Dispose() { Owner = null; }
 
         internal static NotSupportedException NotModeled(string what)
         {
