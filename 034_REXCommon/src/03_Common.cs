@@ -2,7 +2,6 @@ using System;
 using Autodesk.REX.Framework;
 using System.Globalization;
 using System.Threading;
-using Autodesk.AECC.Interop.UiLand;
 using System.Windows.Controls;
 using System.Windows;
 

@@ -1,6 +1,6 @@
 namespace REX.Common
 {
-    static class REXEnums
+    public static class REXEnums
     {
         public enum ProcessArchitecture { 
             /// <summary>

@@ -27,26 +27,4 @@ namespace REX.Common
       return IntPtr.Size == 8 ? "x64" : IntPtr.Size == 4 ? "x86" : "";
     }
   }
-
-  /// <summary>
-  /// Attribute readers the extension settings reader calls: a missing attribute gives "" / false.
-  /// </summary>
-  internal static class REXXMLHelper
-  {
-    public static bool IsAttribute(XmlNode Node, string Name)
-    {
-      return Node.Attributes != null && Node.Attributes[Name] != null;
-    }
-
-    public static string GetAttributeAsString(XmlNode Node, string Name)
-    {
-      return IsAttribute(Node, Name) ? Node.Attributes[Name].Value : "";
-    }
-
-    public static bool GetAttributeAsBool(XmlNode Node, string Name)
-    {
-      string value = GetAttributeAsString(Node, Name).ToLower();
-      return value == "true" || value == "yes" || value == "1";
-    }
-  }
 }

@@ -10,7 +10,7 @@ namespace Autodesk.Revit.UI
 {
     public partial class UIDocument
     {
-        internal UIDocument(Document document) { Document = document; }
+        public UIDocument(Document document) { Document = document; }
         public Document Document { get; }
         public UIApplication Application => HostContext.Current.UIApplication;
     }

@@ -23,7 +23,7 @@ namespace Autodesk.Revit.UI
     public partial class ExternalCommandData
     {
         internal ExternalCommandData(UIApplication application) { Application = application; }
-        public UIApplication Application { get; }
+        public UIApplication Application { get; set; }
     }
 
     /// <summary>

@@ -1,0 +1,27 @@
+// The common library's XML attribute readers (REX.Common), missing from its sources: a missing attribute gives "" / false.
+using System.Xml;
+
+namespace REX.Common
+{
+  /// <summary>
+  /// Attribute readers the extension settings reader calls: a missing attribute gives "" / false.
+  /// </summary>
+  public class REXXMLHelper
+  {
+    public static bool IsAttribute(XmlNode Node, string Name)
+    {
+      return Node.Attributes != null && Node.Attributes[Name] != null;
+    }
+
+    public static string GetAttributeAsString(XmlNode Node, string Name)
+    {
+      return IsAttribute(Node, Name) ? Node.Attributes[Name].Value : "";
+    }
+
+    public static bool GetAttributeAsBool(XmlNode Node, string Name)
+    {
+      string value = GetAttributeAsString(Node, Name).ToLower();
+      return value == "true" || value == "yes" || value == "1";
+    }
+  }
+}
