@@ -184,7 +184,7 @@ namespace REX.Common
                 // The product's language setting, when present, replaces the culture name before
                 // resources are loaded for it.
                 if(ThisContext.Product.Data.ContainsKey("REX_Language"))
-                    ThisContext.Control.CultureInfoName = ThisContext.Product.Data["REX_Language"];
+                    ThisContext.Control.CultureInfoName = (string)ThisContext.Product.Data["REX_Language"];
 
                 AResourcesControlCultureManager.CurrentThreadCultureSet(ThisContext.Control.CultureInfoName);
                 AResourcesControlCultureManager.ReGet(ThisContext.Control.CultureInfoName);

@@ -1,6 +1,8 @@
 // The common library's base of a module's data and results (REX.Common), missing from its sources:
 // defaults, and the binary save/load the system object calls with the operation and data mode.
+using System;
 using System.IO;
+using REX.Common.Revit.Storage;
 
 namespace REX.Common
 {
@@ -31,6 +33,25 @@ namespace REX.Common
 
         /// <summary>Sets the default values; called when the module is created.</summary>
         public virtual void SetDefaults() { }
+
+        /// <summary>
+        /// Fills the storage header the module keeps on a host element: its name, GUID, product, run context,
+        /// save time (and creation time on the first save), data version.
+        /// </summary>
+        public virtual void SaveHeader(REXStorageExtensionHeader Header)
+        {
+            REXExtension Ext = ThisExtension;
+            Header.Name = Ext.Context.Extension.Name;
+            Header.Guid = Ext.ThisApplication.GetUniqueId().ToString();
+            Header.InterfaceType = (int)Ext.Context.Product.Type;
+            Header.StandardRunContext = (int)Ext.ExtensionContext.Control.StandardRunContext;
+            Header.RunContext = Ext.ExtensionContext.Control.RunContext;
+            Header.DateTimeSave = DateTime.Now.ToOADate();
+            if (Header.DateTimeCreation == 0) Header.DateTimeCreation = Header.DateTimeSave;
+        }
+
+        /// <summary>Reads what the module needs from a loaded storage header; the base reads nothing.</summary>
+        public virtual void LoadHeader(REXStorageExtensionHeader Header) { }
 
         /// <summary>Writes the object; the base writes nothing.</summary>
         public virtual bool OnSave(ref BinaryWriter Data, REXSystem.DataOperationType Operation, DataMode DataModeSet)

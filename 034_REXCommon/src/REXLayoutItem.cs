@@ -39,7 +39,7 @@ namespace REX.Common
         }
 
         public REXLayoutItem(LayoutType Type, string Name, string GroupName, string Description)
-            : this(Type, Name, GroupName, Description, 0, null, null)
+            : this(Type, Name, GroupName, Description, 0L, null, null)
         {
         }
 

@@ -36,7 +36,7 @@ namespace REX.Common
         {
             get
             {
-                IREXPreferences Preferences = ThisExtension.Context.Engine.Preferences;
+                IREXPreferences2 Preferences = ThisExtension.Context.Engine.Preferences as IREXPreferences2;
                 return Preferences == null ? null : Preferences.RegionalSettings;
             }
         }

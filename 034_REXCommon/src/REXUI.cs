@@ -211,6 +211,15 @@ namespace REX.Common
             /// Item "About" on main window Menu.
             /// </summary>
             MenuHelpAbout = 33554432,
+            // Names the module base class hides in API mode: the toolbar's calculate and help buttons under
+            // their control names, and items this window has no control for (hiding them does nothing).
+            ToolStripCalculate = ToolBarCalculate,
+            ToolStripHelp = ToolBarHelp,
+            ToolStripRun = 67108864,
+            ToolStripAbout = 134217728,
+            ToolStripPreferences = 268435456,
+            ToolMenuHelpFeedback = 536870912,
+            MenuHelpFeedback = 1073741824,
         }
         #endregion
         #region Class fields, properities, enums, etc...

@@ -70,3 +70,136 @@ namespace Autodesk.REX.Framework
     /// </summary>
     public enum EUnitType { None, Length, UC_Length, UC_Number, UC_Text, UC_Coefficient }
 }
+
+namespace Autodesk.REX.Framework
+{
+    // Members of the engine's interfaces that the common library calls; the engine's own classes
+    // (099's progress, 065's units and regional settings) implement them already.
+    public partial interface IREXUnits
+    {
+        double Base(double DisplayValue, string CategoryName, double Power);
+        double Base(double InterfaceValue, string CategoryName, REXInterfaceType Interface);
+        double Base(double InterfaceValue, string CategoryName, double Power, string InterfaceName);
+        double Base(double InterfaceValue, string CategoryName, double Power, REXInterfaceType Interface);
+        double Display(double BaseValue, string CategoryName, double Power);
+        double Interface(double BaseValue, string CategoryName, REXInterfaceType InterfaceType);
+        double Interface(double BaseValue, string CategoryName, double Power, REXInterfaceType InterfaceType);
+        double Interface(double BaseValue, string CategoryName, double Power, string InterfaceName);
+        double CalculateFromBase(double Value, double Power, string ToDefinition);
+        double CalculateToBase(double Value, double Power, string FromDefinition);
+        string DisplayName(string CategoryName, double Power);
+        string FormatDisplayValue(string CategoryName, double Value, double Power);
+        double Precision(string CategoryName, double Power);
+        bool Exponential(string CategoryName);
+        REXUnitsDisplayTypes DisplayType(string CategoryName);
+        string DecimalSeparatorDisplay { get; }
+    }
+
+    public partial interface IREXUnits2
+    {
+        string DisplayName(string CategoryName, bool ForceReturn);
+        string DisplayName(string CategoryName, double Power, bool ForceReturn);
+        REXUnitsSystemType DisplayUnitSystem(string CategoryName);
+        bool SetCategories(REXInterfaceType InterfaceType);
+    }
+
+    public partial interface IREXProgress
+    {
+        /// <summary>Shows the progress in the given bar and labels instead of its own window.</summary>
+        void ConnectExternal(object ProgressBar, object HeaderLabel, object Label);
+    }
+
+    public partial interface IREXRegionalSettings
+    {
+        /// <summary>A named value of the regional settings (command description, image, ...).</summary>
+        object GetData(string Name);
+    }
+
+    public static class REXSystemResourcesExtensions
+    {
+        /// <summary>The engine's icon of that name (the resources' icon table).</summary>
+        public static object EngineIcon(this IREXSystemResources Resources, string IconName)
+        {
+            return Resources.Icon(IconName);
+        }
+    }
+
+    public partial class REXContextControl
+    {
+        /// <summary>The engine version the caller asks for ("" for any).</summary>
+        public string EngineVersion = "";
+        /// <summary>The interface language (engine language code).</summary>
+        public long Language;
+    }
+
+    public partial class REXContextEngine
+    {
+        /// <summary>The engine's units service as the preferences give it.</summary>
+        public IREXUnits2 Units;
+    }
+
+    public partial class REXCommand
+    {
+        public REXCommandType Command { get { return Type; } set { Type = value; } }
+    }
+
+    public partial class REXEvent
+    {
+        public REXEventType Event { get { return Type; } set { Type = value; } }
+    }
+}
+
+namespace REX.Common
+{
+    using System.Collections.Generic;
+    using Autodesk.REX.Framework;
+
+    public static partial class REXController
+    {
+        /// <summary>Sets the run context the module is started with (extension reference "REX_RunContext").</summary>
+        public static void SetRunContext(ref REXContext Context, string RunContext)
+        {
+            Context.Extension.References["REX_RunContext"] = RunContext ?? "";
+        }
+    }
+
+    public static partial class REXAccessibility
+    {
+        /// <summary>
+        /// True when the context's engine is loaded (one engine version here). The engine's services are added
+        /// to the list. ShowMessage: a refusal is written to the engine's errors.
+        /// </summary>
+        public static bool VerifyEngineVersion(object Application, REXContext Context, ref List<string> Services, bool ShowMessage)
+        {
+            if (Services == null) Services = new List<string>();
+            bool ok = Context != null && Context.Engine.System != null;
+            if (ok)
+            {
+                if (Context.Engine.Preferences != null) Services.Add("Preferences");
+                if (Context.Engine.Manager != null) Services.Add("Manager");
+            }
+            else if (ShowMessage)
+                REXEnvironment.ShowLogDialog("The engine " + (Context == null ? "" : Context.Control.EngineVersion) + " is not loaded.");
+            return ok;
+        }
+
+        /// <summary>True when the context names the module and has its product's type and the engine.</summary>
+        public static bool VerifyMainContext(object Application, REXContext Context, bool ShowMessage)
+        {
+            return Context != null && Context.Engine.System != null && !string.IsNullOrEmpty(Context.Extension.Name);
+        }
+    }
+
+}
+
+namespace Autodesk.Common.AResourcesControl
+{
+    public partial class Manager
+    {
+        /// <summary>True when the assembly has resources for the manager's culture.</summary>
+        public bool Loaded()
+        {
+            return Check() != null;
+        }
+    }
+}

@@ -57,7 +57,7 @@ namespace Autodesk.REX.Framework
         public REXUnitsDisplayTypes DisplayType;
         public REXUnitsSystemType DisplaySystem;
         public string Definition;
-        public object Data = new Dictionary<string, object>();
+        public Dictionary<string, object> Data = new Dictionary<string, object>();
     }
 
     public partial interface IREXRegionalSettings

@@ -1,6 +1,6 @@
 // Stand-in for the host API's unit and spec identifiers (Autodesk.Revit.DB.ForgeTypeId, SpecTypeId,
-// UnitTypeId): the further identifiers the structural modules' common library (034/084) names, the empty
-// identifier and value equality of identifiers.
+// UnitTypeId, UnitFormatUtils): the further identifiers the structural modules' common library (034/084) names, the empty
+// identifier, value equality of identifiers, formatting and parsing with default options.
 namespace Autodesk.Revit.DB
 {
     public partial class ForgeTypeId
@@ -150,5 +150,16 @@ namespace Autodesk.Revit.DB
         public static ForgeTypeId TonneForceMetersPerMeter => new ForgeTypeId("unit:tonneForceMetersPerMeter");
         public static ForgeTypeId TonnesForce => new ForgeTypeId("unit:tonnesForce");
         public static ForgeTypeId TonnesForcePerMeter => new ForgeTypeId("unit:tonnesForcePerMeter");
+    }
+
+    public static partial class UnitFormatUtils
+    {
+        /// <summary>Formats with the default value options.</summary>
+        public static string Format(Units units, ForgeTypeId specTypeId, double value, bool forEditing)
+            => Format(units, specTypeId, value, forEditing, new FormatValueOptions());
+
+        /// <summary>Parses with the default parsing options.</summary>
+        public static bool TryParse(Units units, ForgeTypeId specTypeId, string stringToParse, out double value)
+            => TryParse(units, specTypeId, stringToParse, new ValueParsingOptions(), out value, out string _);
     }
 }
