@@ -13,8 +13,18 @@ namespace REX.Common
         public REXStatusType WindowStatus { get; set; }
     }
 
-    /// <summary>The main control of a module shown inside a host window.</summary>
-    public class REXExtensionControl : UserControl
+    /// <summary>The main control of a module shown inside a host window (or a control of the module).</summary>
+    public class REXExtensionControl : UserControl, IREXThisExtension
     {
+        public REXExtensionControl() { }
+
+        public REXExtensionControl(REXExtension Ext)
+        {
+            ThisExtension = Ext;
+        }
+
+        public REXExtension ThisExtension { get; set; }
+        public REXApplication ThisApplication { get { return ThisExtension == null ? null : ThisExtension.ThisApplication; } }
+        public REXContext ThisContext { get { return ThisApplication == null ? null : ThisApplication.Context2; } }
     }
 }

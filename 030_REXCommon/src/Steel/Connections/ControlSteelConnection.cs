@@ -1,11 +1,6 @@
 using System;
 using Autodesk.REX.Framework;
-using Autodesk.REX.Framework.Forms;
 using REX.API.Steel;
-using REX.Common.Framework;
-using REX.Common.Framework.Forms;
-using REX.Common.Mathematics;
-using REX.Foundation.Forms.HtmlHelpers;
 
 namespace REX.Common.Steel.Connections
 {

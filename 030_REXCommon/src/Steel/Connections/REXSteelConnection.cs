@@ -5,7 +5,6 @@ using Autodesk.REX.Framework;
 
 using REX.API;
 using REX.API.Steel;
-using REX.Common.Parameters;
 using REX.Common.Steel.Connections;
 
 namespace REX.Common.Steel.Connections
