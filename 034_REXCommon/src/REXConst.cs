@@ -3,7 +3,7 @@
 // keys of the parent windows.
 namespace REX.Common
 {
-    internal static class REXConst
+    public static class REXConst
     {
         /// <summary>The engine version the modules are built for.</summary>
         public static string ENG_DedicatedVersionName { get { return REXVersionControl.ENG_DedicatedVersionName; } }

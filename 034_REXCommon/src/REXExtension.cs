@@ -589,6 +589,10 @@ namespace REX.Common
 		{
 			return null;
 		}
+		public virtual REXExtensionWindow GetForm()
+		{
+			return GetWindow();
+		}
 		public virtual REXExtensionControl GetControl()
 		{
 			return null;

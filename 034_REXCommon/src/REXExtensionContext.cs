@@ -11,7 +11,7 @@ namespace REX.Common
     /// </summary>
     public class REXExtensionContext
     {
-        public enum REXStandardRunContext { None, RCad, Robot, ESOP, CBS, Revit, OperationClear, OperationUpdate, OperationEditTemplate, Other }
+        public enum REXStandardRunContext { None, RCad, Robot, ESOP, CBS, Revit, OperationClear, OperationUpdate, OperationEditTemplate, Other, REXStandardRunPreferences }
 
         public enum REXLevelType { Standard, RSA }
 

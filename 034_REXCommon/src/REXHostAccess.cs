@@ -64,9 +64,9 @@ namespace REX.Common
         public REXRevitAccess(REXApplication App) : base(App) { }
 
         /// <summary>The external command data the host passed (product object "CommandData").</summary>
-        public Autodesk.Revit.UI.ExternalCommandData CommandData
+        public Autodesk.Revit.UI.ExternalCommandData CommandData()
         {
-            get { return HostObject("CommandData") as Autodesk.Revit.UI.ExternalCommandData; }
+            return HostObject("CommandData") as Autodesk.Revit.UI.ExternalCommandData;
         }
 
         /// <summary>The document of the command data, else the product object "Document".</summary>
@@ -74,7 +74,7 @@ namespace REX.Common
         {
             get
             {
-                Autodesk.Revit.UI.ExternalCommandData data = CommandData;
+                Autodesk.Revit.UI.ExternalCommandData data = CommandData();
                 if (data != null && data.Application != null && data.Application.ActiveUIDocument != null)
                     return data.Application.ActiveUIDocument.Document;
                 return HostObject("Document") as Autodesk.Revit.DB.Document;
@@ -83,7 +83,7 @@ namespace REX.Common
 
         public override void Initialize()
         {
-            Active = CommandData != null || HostObject("Document") != null;
+            Active = CommandData() != null || HostObject("Document") != null;
         }
     }
 

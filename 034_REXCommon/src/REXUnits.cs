@@ -172,6 +172,10 @@ namespace REX.Common
         {
             return Interface(BaseValue, UnitType, 1, InterfaceType);
         }
+        public double Interface(double BaseValue, EUnitType UnitType)
+        {
+            return Interface(BaseValue, UnitType, ThisExtension.Context.Product.Type);
+        }
         public double Interface(double BaseValue, string UnitName, REXInterfaceType InterfaceType)
         {
             if (UnitsBaseRef == null) return BaseValue;

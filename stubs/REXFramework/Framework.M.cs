@@ -203,3 +203,22 @@ namespace Autodesk.Common.AResourcesControl
         }
     }
 }
+
+namespace Autodesk.REX.Framework
+{
+    public partial class REXDatabases
+    {
+        /// <summary>The database chosen for the region: its selected one, else its first (null when none is for the region).</summary>
+        public REXDatabase GetSelectedByRegionOne(REXRegional Region)
+        {
+            System.Collections.Generic.List<REXDatabase> forRegion = GetByRegion(Region == null ? null : Region.Name);
+            return forRegion.Find(db => db.Selected) ?? (forRegion.Count > 0 ? forRegion[0] : null);
+        }
+    }
+
+    public partial class REXApplicationContext
+    {
+        /// <summary>The module's name (the extension section's).</summary>
+        public string Name { get { return Extension.Name; } set { Extension.Name = value; } }
+    }
+}

@@ -193,7 +193,7 @@ namespace Autodesk.REX.Framework
 
     public partial class REXCatalogues : IEnumerable<REXCatalogue>
     {
-        public enum KnownNames { Regionals, Modules, Docs, Temp }
+        public enum KnownNames { Regionals, Modules, Docs, Temp, Sections, Materials, Holes, Welds, Raw }
 
         private readonly List<REXCatalogue> list = new List<REXCatalogue>();
 

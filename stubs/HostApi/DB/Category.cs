@@ -23,6 +23,10 @@ namespace Autodesk.Revit.DB
         OST_FabricReinforcement = -2009009,
         OST_Coupler = -2009030,
         OST_ProjectInformation = -2003101,
+        OST_StructuralColumns = -2001330,
+        OST_StructuralFraming = -2001320,
+        OST_StructuralFoundation = -2001300,
+        OST_Materials = -2000700,
     }
 
     public partial class Category

@@ -190,7 +190,7 @@ namespace Autodesk.Revit.DB
 
     public partial class Document
     {
-        /// <summary>Models of the stand-in are projects, never families.</summary>
-        public bool IsFamilyDocument => false;
+        /// <summary>Models of the stand-in are projects; a family document is one opened from a family file (OpenDocumentFile).</summary>
+        public bool IsFamilyDocument { get; internal set; }
     }
 }

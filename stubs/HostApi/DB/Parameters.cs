@@ -18,6 +18,14 @@ namespace Autodesk.Revit.DB
         ALL_MODEL_INSTANCE_COMMENTS = -1006,
         ALL_MODEL_MARK = -1007,
         ELEM_TYPE_PARAM = -1008,
+        START_EXTENSION = -1009,
+        END_EXTENSION = -1010,
+        START_JOIN_CUTBACK = -1011,
+        END_JOIN_CUTBACK = -1012,
+        FAMILY_BASE_LEVEL_PARAM = -1013,
+        FAMILY_TOP_LEVEL_PARAM = -1014,
+        FAMILY_BASE_LEVEL_OFFSET_PARAM = -1015,
+        FAMILY_TOP_LEVEL_OFFSET_PARAM = -1016,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -46,6 +54,14 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.LEVEL_ELEV, "Elevation" },
             { BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS, "Comments" },
             { BuiltInParameter.ALL_MODEL_MARK, "Mark" },
+            { BuiltInParameter.START_EXTENSION, "Start Extension" },
+            { BuiltInParameter.END_EXTENSION, "End Extension" },
+            { BuiltInParameter.START_JOIN_CUTBACK, "Start Join Cutback" },
+            { BuiltInParameter.END_JOIN_CUTBACK, "End Join Cutback" },
+            { BuiltInParameter.FAMILY_BASE_LEVEL_PARAM, "Base Level" },
+            { BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, "Top Level" },
+            { BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM, "Base Offset" },
+            { BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM, "Top Offset" },
         };
 
         private readonly Func<string> m_get;

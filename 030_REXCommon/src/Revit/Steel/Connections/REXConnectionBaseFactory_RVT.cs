@@ -89,7 +89,7 @@ namespace REX.Common.Revit.Steel.Connections
             }
             catch (ConnectionGenerationException e)
             {
-                MessageBox.Show(ThisExtension.GetWindowForParent(), e.Message, GetModuleDescription());
+                System.Windows.MessageBox.Show(ThisExtension.GetWindowForParent(), e.Message, GetModuleDescription());
                 // Records an error so the run is treated as failed, while the message box above
                 // has already informed the user, which is why the errors dialog is switched off.
                 ThisExtension.System.SystemBase.Errors.AddError("", "error", null);

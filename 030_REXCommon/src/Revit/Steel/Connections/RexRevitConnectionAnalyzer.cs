@@ -7,6 +7,7 @@ using REX.Common.Geometry;
 using REX.Common.Revit.Geometry;
 
 namespace REX.Common.Revit.Steel.Connections;
+using Math = System.Math;
 
 public partial class RexRevitConnectionAnalyzer
 {
