@@ -87,7 +87,7 @@ namespace REX.Common.Geometry
 
         /// <summary>
         /// Intersection of the lines p1-p2 and q1-q2 in space: they meet when their nearest points are closer than
-        /// EpsilonLength; with segments only on both segments.
+        /// the length tolerance (EpsilonLength, more for far-away points); with segments only on both segments.
         /// </summary>
         public static bool IsIntersectionLine3D(double[] p1, double[] p2, double[] q1, double[] q2, bool segments, out double[] result)
         {
@@ -101,9 +101,21 @@ namespace REX.Common.Geometry
             double[] ps = { p1[0] + s * d1[0], p1[1] + s * d1[1], p1[2] + s * d1[2] };
             double[] qt = { q1[0] + t * d2[0], q1[1] + t * d2[1], q1[2] + t * d2[2] };
             double[] gap = Sub(ps, qt);
-            if (System.Math.Sqrt(Dot(gap, gap)) > EpsilonLength) return false;
+            if (System.Math.Sqrt(Dot(gap, gap)) > Tolerance(EpsilonLength, p1, p2, q1, q2)) return false;
             result = ps;
             return true;
+        }
+
+        /// <summary>
+        /// The length tolerance for points of this size: EpsilonLength, or the rounding of doubles at the largest
+        /// coordinate (64 units in the last place) when that is larger (far-away points, e.g. lines extended far).
+        /// </summary>
+        private static double Tolerance(double epsilon, params double[][] points)
+        {
+            double scale = 0;
+            foreach (double[] p in points)
+                foreach (double v in p) scale = System.Math.Max(scale, System.Math.Abs(v));
+            return System.Math.Max(epsilon, 64 * 2.220446049250313e-16 * scale);
         }
 
         /// <summary>True when pt lies on the line st-end (with segment: between st and end).</summary>
