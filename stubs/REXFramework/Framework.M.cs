@@ -222,3 +222,40 @@ namespace Autodesk.REX.Framework
         public string Name { get { return Extension.Name; } set { Extension.Name = value; } }
     }
 }
+
+namespace Autodesk.REX.Framework
+{
+    public partial class REXContext
+    {
+        /// <summary>
+        /// Copies a context as Set does; without extensionReferences the target's extension section keeps none of
+        /// the source's references (a module started from it gets its own).
+        /// </summary>
+        public static void Set(ref REXContext target, ref REXContext source, bool extensionReferences)
+        {
+            Set(ref target, ref source);
+            if (!extensionReferences) target.Extension.References.Clear();
+        }
+    }
+}
+
+namespace REX.Common
+{
+    using Autodesk.REX.Framework;
+
+    public static partial class REXAccessibility
+    {
+        /// <summary>
+        /// Loads an engine module: REX.&lt;Module&gt;.Application from &lt;module folder&gt;/&lt;Module&gt;.dll of the current
+        /// environment (null when it is not there or is no module).
+        /// </summary>
+        public static REXApplicationInstance LoadStandardExtension(string Module)
+        {
+            REXEnvironment env = REXEnvironment.Current ?? new REXEnvironment("");
+            REXApplicationInstance instance = new REXApplicationInstance();
+            string file = GetStandardExtensionFullPath(env, Module);
+            if (!System.IO.File.Exists(file)) return null;
+            return instance.LoadExtension(file, "REX." + Module + ".Application") ? instance : null;
+        }
+    }
+}

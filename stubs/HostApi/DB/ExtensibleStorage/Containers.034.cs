@@ -1,6 +1,6 @@
 // Stand-in for the host API's extensible storage (Autodesk.Revit.DB.ExtensibleStorage): array and map
 // fields, a field's spec, values set and read through a Field (with or without a display unit), and
-// entities kept on elements (Element.GetEntity/SetEntity/DeleteEntity).
+// entities kept on elements (Element.GetEntity/SetEntity/DeleteEntity, GetEntitySchemaGuids).
 using System;
 using System.Collections.Generic;
 
@@ -101,6 +101,9 @@ namespace Autodesk.Revit.DB
         {
             return schema != null && m_entities.Remove(schema.GUID);
         }
+
+        /// <summary>The GUIDs of the schemas the element has entities of.</summary>
+        public IList<Guid> GetEntitySchemaGuids() => new List<Guid>(m_entities.Keys);
     }
 
     public partial class Document
