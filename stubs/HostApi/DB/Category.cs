@@ -39,6 +39,10 @@ namespace Autodesk.Revit.DB
         OST_LinePatterns = -2000839,
         OST_FillPatterns = -2000838,
         OST_Coordination_Model = -2001280,
+        OST_StructuralColumns = -2001330,
+        OST_StructuralFraming = -2001320,
+        OST_StructuralFoundation = -2001300,
+        OST_Materials = -2000700,
     }
 
     public partial class Category

@@ -1,7 +1,7 @@
 // Stand-in for the host API members that the coordination model UI add-in (part 032) uses besides
 // those of part 074: transforms made from a translation or a rotation and their product (real
 // maths), the document's active project location and its position (the stand-in's documents sit at
-// the survey origin), schema access levels and vendor, entity values read by field, task dialog
+// the survey origin), schema access levels and vendor, task dialog
 // cancellation, and the refresh of a document's open views.
 using System;
 using Autodesk.Revit.DB.ExtensibleStorage;
@@ -68,11 +68,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public SchemaBuilder SetReadAccessLevel(AccessLevel level) { m_readAccess = level; return this; }
         public SchemaBuilder SetWriteAccessLevel(AccessLevel level) { m_writeAccess = level; return this; }
         public SchemaBuilder SetVendorId(string vendorId) { m_vendorId = vendorId; return this; }
-    }
-
-    public partial class Entity
-    {
-        public FieldType Get<FieldType>(Field field) => Get<FieldType>(field.FieldName);
     }
 }
 

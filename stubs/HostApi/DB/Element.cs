@@ -89,6 +89,10 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Floors: return new Floor(document, id, category);
                 case BuiltInCategory.OST_RvtLinks: return new RevitLinkInstance(document, id, category);
                 case BuiltInCategory.OST_RouteAnalysisSettings: return new Analysis.RouteAnalysisSettings(document, id, category);
+                case BuiltInCategory.OST_StructuralColumns:
+                case BuiltInCategory.OST_StructuralFraming:
+                case BuiltInCategory.OST_StructuralFoundation: return new FamilyInstance(document, id, category);
+                case BuiltInCategory.OST_Materials: return new Material(document, id, category);
                 default: return new Element(document, id, category);
             }
         }

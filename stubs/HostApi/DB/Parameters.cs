@@ -21,6 +21,14 @@ namespace Autodesk.Revit.DB
         VIEW_PHASE = -1012000,
         VIEW_ASSOCIATED_LEVEL = -1012001,
         INVALID_PROGRESS_PARAM = -1074,
+        START_EXTENSION = -1009,
+        END_EXTENSION = -1010,
+        START_JOIN_CUTBACK = -1011,
+        END_JOIN_CUTBACK = -1012,
+        FAMILY_BASE_LEVEL_PARAM = -1013,
+        FAMILY_TOP_LEVEL_PARAM = -1014,
+        FAMILY_BASE_LEVEL_OFFSET_PARAM = -1015,
+        FAMILY_TOP_LEVEL_OFFSET_PARAM = -1016,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -51,6 +59,14 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.ALL_MODEL_MARK, "Mark" },
             { BuiltInParameter.INVALID_PROGRESS_PARAM, "Path" },
             { BuiltInParameter.ELEM_TYPE_PARAM, "Type" },
+            { BuiltInParameter.START_EXTENSION, "Start Extension" },
+            { BuiltInParameter.END_EXTENSION, "End Extension" },
+            { BuiltInParameter.START_JOIN_CUTBACK, "Start Join Cutback" },
+            { BuiltInParameter.END_JOIN_CUTBACK, "End Join Cutback" },
+            { BuiltInParameter.FAMILY_BASE_LEVEL_PARAM, "Base Level" },
+            { BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, "Top Level" },
+            { BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM, "Base Offset" },
+            { BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM, "Top Offset" },
         };
 
         private readonly Func<string> m_get;
