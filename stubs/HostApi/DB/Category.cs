@@ -23,6 +23,7 @@ namespace Autodesk.Revit.DB
         OST_FabricReinforcement = -2009009,
         OST_Coupler = -2009030,
         OST_ProjectInformation = -2003101,
+        OST_Coordination_Model = -2001280,
     }
 
     public partial class Category

@@ -18,6 +18,7 @@ namespace Autodesk.Revit.DB
         ALL_MODEL_INSTANCE_COMMENTS = -1006,
         ALL_MODEL_MARK = -1007,
         ELEM_TYPE_PARAM = -1008,
+        INVALID_PROGRESS_PARAM = -1017001,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -46,6 +47,7 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.LEVEL_ELEV, "Elevation" },
             { BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS, "Comments" },
             { BuiltInParameter.ALL_MODEL_MARK, "Mark" },
+            { BuiltInParameter.INVALID_PROGRESS_PARAM, "Path" },
         };
 
         private readonly Func<string> m_get;
