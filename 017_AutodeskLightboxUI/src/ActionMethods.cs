@@ -752,7 +752,7 @@ namespace Autodesk.LightboxUI
                     ciChanges = ciChanges + "Id : " + ci.ExternalId + " \n";
                     // Deleted elements are listed with their id only. Their property and geometry
                     // changes are not printed.
-                    if (ci.ChangeType == ChangeTypeEnum.Deleted)
+                    if (ci.ChangeType == ChangeTypeEnum.ElementDeleted)
                     {
                         ciChanges += "Element deleted\n";
                     }

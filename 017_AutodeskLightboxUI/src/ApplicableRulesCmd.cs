@@ -68,7 +68,7 @@ namespace Autodesk.LightboxUI
                                 int externalStoreId = -1;
                                 string externalData = null;
                                 int externalId = 0;
-                                Utils.GetDataFor_Reference_ToExternalElement(uidoc.Document, firstreference, out externalStoreId, out externalData, out externalId);
+                                Utils.GetDataFor_Reference_ToExternalElement(uidoc.Document, firstreference, ref externalStoreId, ref externalData, ref externalId);
                                 // Only a reference into external data (store id above -1 and
                                 // non-blank data) is looked up on the external side.
                                 if (externalStoreId > -1 && !string.IsNullOrWhiteSpace(externalData))

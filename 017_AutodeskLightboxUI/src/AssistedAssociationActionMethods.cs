@@ -6,6 +6,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.LightboxDB;
 using Autodesk.LightboxUI.AssistedAssociation;
+using Reference = Autodesk.Revit.DB.Reference;
 
 namespace Autodesk.LightboxUI
 {

@@ -336,11 +336,11 @@ namespace Autodesk.LightboxUI
                                                 // TryGetValue leaves the out string null when a
                                                 // property is missing; modelName and modelViewName
                                                 // are then shown as null.
-                                                properties.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.DocTitle.ToString(),
+                                                properties.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.ModelName.ToString(),
                                                     out modelName);
                                                 properties.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.ViewName.ToString(),
                                                     out modelViewName);
-                                                properties.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.ModelVersion.ToString(),
+                                                properties.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.Version.ToString(),
                                                     out modelVer);
                                                 CurrentDocData.CurrentCloudModelName = modelName;
                                                 CurrentDocData.CurrentCloudModelViewName = modelViewName;
@@ -815,7 +815,7 @@ namespace Autodesk.LightboxUI
             {
                 IDictionary<string, string> properties = edi.GetPropertiesInformation();
                 string extProjectId;
-                properties.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.ProjectIDouid.ToString(), out extProjectId);
+                properties.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.ProjectId.ToString(), out extProjectId);
                 string extItemId;
                 properties.TryGetValue(BIM360ExternalDataTypeServer.LinkProperties.ItemId.ToString(), out extItemId);
                 // Missing link properties leave extProjectId or extItemId null, and that null is

@@ -11,6 +11,7 @@ using LightboxCore.Model;
 using LightboxCore.Repository;
 using LightboxCore.Services;
 using LightboxUI;
+using Reference = Autodesk.Revit.DB.Reference;
 
 
 namespace Autodesk.LightboxUI

@@ -81,8 +81,8 @@ namespace Autodesk.LightboxUI
 
                 // TryGetValue leaves the name null when the key is missing, so the JSON then
                 // carries null.
-                edProps.TryGetValue(LinkProperties.Link_Model_Name.ToString(), out modelName);
-                edProps.TryGetValue(LinkProperties.Link_Model_View_Name.ToString(), out viewName);
+                edProps.TryGetValue(LinkProperties.ModelName.ToString(), out modelName);
+                edProps.TryGetValue(LinkProperties.ViewName.ToString(), out viewName);
 
                 externalModelData.CloudModelName = modelName;
                 externalModelData.CloudModelViewName = viewName;

@@ -6,6 +6,7 @@ using Autodesk.Revit.DB;
 using Autodesk.CoordinationModelDB;
 
 using Autodesk.LightboxDB;
+using LightboxClientManager = Autodesk.Revit.DB.LightboxClientManager;
 
 namespace Autodesk.LightboxUI
 {

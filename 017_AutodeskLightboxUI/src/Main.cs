@@ -4,6 +4,7 @@ using Autodesk.Revit.UI;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.UI.Events;
 using Autodesk.LightboxDB;
+using LightboxClientManager = Autodesk.LightboxDB.LightboxClientManager;
 using Autodesk.CoordinationModelDB;
 using CEFRevitUtils.APIHandlers;
 using System;

@@ -43,7 +43,7 @@ namespace Autodesk.LightboxUI
                         {
                             // Enabled only when at least one selected reference has an
                             // association; the out list keeps only those references.
-                            bEnable = Utils.KeepRvtReferencesWithAssociations(doc.Document, refs, out _selectedReferencesToRemoveAssoc);
+                            bEnable = Utils.KeepRvtReferencesWithAssociations(doc.Document, refs, ref _selectedReferencesToRemoveAssoc);
                         }
                     }
                 }

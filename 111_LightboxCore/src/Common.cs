@@ -6,5 +6,5 @@ namespace LightboxCore
     /// <summary>
     /// Succeded is zero, so default(ErrorCode) means success.
     /// </summary>
-    public enum ErrorCode { Succeded = 0, Failed }
+    public enum ErrorCode { Succeded = 0, Failed, UnknownError, EXTERNAL_ERROR, Success = Succeded, SUCCESS = Succeded, OK = Succeded }
 }

@@ -62,7 +62,7 @@ namespace CefSharp
     }
 
     /// <summary>A function of the page's script that .NET code may call back.</summary>
-    public interface IJavascriptCallback
+    public interface IJavascriptCallback : System.IDisposable
     {
         Task<JavascriptResponse> ExecuteAsync(params object[] parms);
     }

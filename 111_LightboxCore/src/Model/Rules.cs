@@ -11,7 +11,9 @@ namespace LightboxCore.Model
         NotDefined = 0,
         ElementModified,
         ElementAdded,
-        ElementDeleted
+        ElementDeleted,
+        OnChange,
+        RevitElementCreated
     }
 
     public static class RuleTrigger
@@ -19,6 +21,8 @@ namespace LightboxCore.Model
         public const string ElementModifiedStr = "ElementModified";
         public const string ElementAddedStr = "ElementAdded";
         public const string ElementDeletedStr = "ElementDeleted";
+        public const string OnChangeStr = "OnChange";
+        public const string RevitElementCreatedStr = "RevitElementCreated";
 
         public static string GetString(RuleTriggerEnum ruleTrigger)
         {
@@ -35,6 +39,12 @@ namespace LightboxCore.Model
                     break;
                 case RuleTriggerEnum.ElementDeleted:
                     retVal = ElementDeletedStr;
+                    break;
+                case RuleTriggerEnum.OnChange:
+                    retVal = OnChangeStr;
+                    break;
+                case RuleTriggerEnum.RevitElementCreated:
+                    retVal = RevitElementCreatedStr;
                     break;
                 default:
                     retVal = string.Empty;
@@ -59,6 +69,12 @@ namespace LightboxCore.Model
                     break;
                 case ElementDeletedStr:
                     retVal = RuleTriggerEnum.ElementDeleted;
+                    break;
+                case OnChangeStr:
+                    retVal = RuleTriggerEnum.OnChange;
+                    break;
+                case RevitElementCreatedStr:
+                    retVal = RuleTriggerEnum.RevitElementCreated;
                     break;
                 default:
                     retVal = RuleTriggerEnum.NotDefined;

@@ -18,7 +18,7 @@ namespace Autodesk.Revit.ApplicationServices
         }
 
         /// <summary>A warning meant for the host's own developers: written to the console.</summary>
-        public static void PostInHouseDbgWarn(string message, string author, string date, int line)
+        public static void PostInHouseDbgWarn(string message, string author, string date, int line = 0, string file = null)
         {
             Console.WriteLine("[Debug warning] " + message);
         }

@@ -24,6 +24,12 @@ namespace Autodesk.Revit.DB
         OST_Coupler = -2009030,
         OST_ProjectInformation = -2003101,
         OST_Coordination_Model = -2001280,
+        OST_Materials = -2000700,
+        OST_Phases = -2000300,
+        OST_StructuralFraming = -2001320,
+        OST_StructuralColumns = -2001330,
+        OST_AnalyticalMember = -2009657,
+        OST_AnalyticalPanel = -2009661,
     }
 
     public partial class Category

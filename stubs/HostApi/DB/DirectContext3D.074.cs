@@ -1,7 +1,23 @@
 // Stand-in for the host API's direct-drawing namespace (Autodesk.Revit.DB.DirectContext3D): the draw
-// context of the view being drawn (its camera, clip rectangle and clip planes). The stand-in host draws
+// context of the view being drawn (its camera, clip rectangle and clip planes), and the pixel rectangle. The stand-in host draws
 // nothing: the context is that of no view (a camera at the origin, an empty clip rectangle, no planes).
 using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    /// <summary>A rectangle in pixels (window extents, clip rectangles).</summary>
+    public partial class Rectangle
+    {
+        public Rectangle(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
+
+        public Rectangle(Rectangle other) : this(other.Left, other.Top, other.Right, other.Bottom) { }
+
+        public int Left { get; }
+        public int Top { get; }
+        public int Right { get; }
+        public int Bottom { get; }
+    }
+}
 
 namespace Autodesk.Revit.DB.DirectContext3D
 {
@@ -17,18 +33,6 @@ namespace Autodesk.Revit.DB.DirectContext3D
         public XYZ Origin { get; set; } = XYZ.Zero;
         public XYZ ViewDirection { get; set; } = XYZ.BasisZ.Negate();
         public XYZ UpDirection { get; set; } = XYZ.BasisY;
-    }
-
-    public partial class Rectangle
-    {
-        public Rectangle(int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
-
-        public Rectangle(Rectangle other) : this(other.Left, other.Top, other.Right, other.Bottom) { }
-
-        public int Left { get; }
-        public int Top { get; }
-        public int Right { get; }
-        public int Bottom { get; }
     }
 
     public partial class ClipPlane

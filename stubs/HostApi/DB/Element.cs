@@ -83,6 +83,12 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Revisions: return new Revision(document, id, category);
                 case BuiltInCategory.OST_RevisionClouds: return new RevisionCloud(document, id, category);
                 case BuiltInCategory.OST_Rebar: return new Structure.Rebar(document, id, category);
+                case BuiltInCategory.OST_Materials: return new Material(document, id, category);
+                case BuiltInCategory.OST_Phases: return new Phase(document, id, category);
+                case BuiltInCategory.OST_Walls: return new Wall(document, id, category);
+                case BuiltInCategory.OST_StructuralFraming: case BuiltInCategory.OST_StructuralColumns: return new FamilyInstance(document, id, category);
+                case BuiltInCategory.OST_AnalyticalMember: return new Structure.AnalyticalMember(document, id, category);
+                case BuiltInCategory.OST_AnalyticalPanel: return new Structure.AnalyticalPanel(document, id, category);
                 default: return new Element(document, id, category);
             }
         }

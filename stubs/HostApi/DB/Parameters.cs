@@ -19,6 +19,8 @@ namespace Autodesk.Revit.DB
         ALL_MODEL_MARK = -1007,
         ELEM_TYPE_PARAM = -1008,
         INVALID_PROGRESS_PARAM = -1017001,
+        STRUCTURAL_MATERIAL_PARAM = -1001316,
+        STRUCTURAL_BEND_DIR_ANGLE = -1013451,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -48,6 +50,8 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS, "Comments" },
             { BuiltInParameter.ALL_MODEL_MARK, "Mark" },
             { BuiltInParameter.INVALID_PROGRESS_PARAM, "Path" },
+            { BuiltInParameter.STRUCTURAL_MATERIAL_PARAM, "Material" },
+            { BuiltInParameter.STRUCTURAL_BEND_DIR_ANGLE, "Cross-Section Rotation" },
         };
 
         private readonly Func<string> m_get;

@@ -48,6 +48,12 @@ namespace Autodesk.Revit.UI
             "ID_TWINMOTION_MESSAGES",
             "ID_TWINMOTION_SETTINGS",
             "ID_NUMBERING_REINF_PARTITIONS",
+            "ID_COORDINATION_ADD_LOCAL_ASSOCIATION",
+            "ID_COORDINATION_REMOVE_ASSOCIATION",
+            "ID_COORDINATION_HIGHLIGHT_ASSOCIATIONS",
+            "ID_COORDINATION_ADD_ASSOCIATION",
+            "ID_COORDINATION_CHECK_CHANGES",
+            "ID_COORDINATION_APPLICABLE_RULES",
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.LightboxDB;
+using Autodesk.Revit;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI.Selection;
+using Xunit;
+
+namespace LightboxUI.Tests
+{
+    /// <summary>
+    /// Starts the host stand-in with the lightbox DB add-in and the lightbox UI add-in (manifests naming their
+    /// assemblies in this folder) on a model with a beam and two analytical members, then runs the bound
+    /// association commands with a selection and the user's picks.
+    /// </summary>
+    [Collection("host")]
+    public class LightboxTests : IDisposable
+    {
+        const string Model =
+            "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n" +
+            "10 | OST_StructuralFraming | Beam B1 | 1 | Structural Type=Beam | line 0,0,10 20,0,10\n" +
+            "11 | OST_AnalyticalMember | Member M1 | 1 | | line 0,0,10 20,0,10\n" +
+            "12 | OST_AnalyticalMember | Member M2 | 1 | | line 0,5,10 20,5,10\n";
+
+        readonly string m_dir = Path.Combine(Path.GetTempPath(), "lightbox017-" + Guid.NewGuid().ToString("N"));
+        readonly TextWriter m_out = Console.Out;
+        readonly StringWriter m_console = new StringWriter();
+        readonly Host.Session m_session;
+
+        public LightboxTests()
+        {
+            WpfTypeShim.Resolver.Install();
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string addins = Path.Combine(m_dir, "addins");
+            Directory.CreateDirectory(addins);
+            Manifest(addins, "LightboxDB.addin", bin, "000_LightboxDB.addin");
+            Manifest(addins, "017_AutodeskLightboxUI.addin", bin, "017_AutodeskLightboxUI.addin");
+            // an association rule of the assisted association: new analytical members go to the rule's method
+            File.WriteAllText(Path.Combine(bin, LightboxDBApplication.RulesFileName),
+                "<Rules><Rule><Id>5d1f3c2a-1111-4c9e-9a55-0a1b2c3d4e5f</Id><Name>Assisted association</Name><Type>Addin</Type>" +
+                "<Trigger>RevitElementCreated</Trigger><Filters><Filter Name=\"RevitCategory\"><Value>OST_AnalyticalMember</Value></Filter></Filters>" +
+                "<Action>AddAssociationAccordingToRules</Action><ActionParameters /><Context><Assembly>Autodesk.LightboxUI</Assembly>" +
+                "<FullClassName>Autodesk.LightboxUI.AssistedAssociationActionMethods</FullClassName></Context></Rule></Rules>");
+            File.WriteAllText(Path.Combine(m_dir, "model.txt"), Model);
+            Console.SetOut(m_console);
+            m_session = new Host.Session(Host.Options.Parse(new[]
+            {
+                "--addins", addins, "--user-addins", Path.Combine(m_dir, "user"), "--journal", Path.Combine(m_dir, "journal.txt")
+            }));
+            m_session.Start();
+            m_session.OpenModel(Path.Combine(m_dir, "model.txt"));
+        }
+
+        static void Manifest(string addins, string name, string bin, string target)
+        {
+            // the add-ins run from this folder, so the test sees the same lightbox repositories
+            string text = File.ReadAllText(Path.Combine(bin, name));
+            string assembly = text.Split(new[] { "<Assembly>" }, StringSplitOptions.None)[1].Split('<')[0];
+            File.WriteAllText(Path.Combine(addins, target), text.Replace("<Assembly>" + assembly, "<Assembly>" + Path.Combine(bin, assembly)));
+        }
+
+        public void Dispose()
+        {
+            m_session.CloseModel();
+            m_session.Shutdown();
+            Console.SetOut(m_out);
+            Directory.Delete(m_dir, true);
+        }
+
+        void Select(params long[] ids) =>
+            new Selection().SetReferences(ids.Select(i => new Reference(m_session.Document.GetElement(new ElementId(i)))).ToList());
+
+        void Pick(params string[] picks)
+        {
+            foreach (string p in picks) HostContext.Current.Picks.Enqueue(p);
+        }
+
+        IList<LightboxCore.Model.Association> Associations() =>
+            LightboxCore.Engine.GetAssociationsRepository(RevitRepoStorageHelper.GetOrCreateLightboxProjectId(m_session.Document)).ToList();
+
+        [Fact]
+        public void Start_BindsTheRelationCommands_AndRegistersTheRuleUpdater()
+        {
+            string console = m_console.ToString();
+            Assert.Contains("LightboxUI (Autodesk.LightboxUI.Main) Application: OnStartup -> Succeeded", console);
+            Assert.Contains("[Binding] ID_COORDINATION_ADD_LOCAL_ASSOCIATION", console);
+            Assert.Contains("[Binding] ID_COORDINATION_REMOVE_ASSOCIATION", console);
+            Assert.Contains("[Binding] ID_COORDINATION_HIGHLIGHT_ASSOCIATIONS", console);
+            Assert.Contains("[Updater] registered Assisted Association Updater", console);
+            Assert.DoesNotContain("[Binding] ID_COORDINATION_CHECK_CHANGES", console);   // debug-mode command
+        }
+
+        [Fact]
+        public void AddLocalAssociation_PhysicalPickedForTheSelectedAnalyticalMember()
+        {
+            Select(11);
+            Pick("#12", "#10");   // the other analytical member is no physical element: refused
+
+            Assert.True(m_session.RunCommand("ID_COORDINATION_ADD_LOCAL_ASSOCIATION"));
+
+            var a = Assert.Single(Associations());
+            Assert.Equal("10", a.LocalId);
+            Assert.Equal("11", a.ExternalId);
+            Assert.Contains("[Pick]   #12 refused", m_console.ToString());
+            // an associated analytical member can't be associated again
+            Select(11);
+            Assert.False(m_session.RunCommand("ID_COORDINATION_ADD_LOCAL_ASSOCIATION"));
+        }
+
+        [Fact]
+        public void HighlightCounterparts_HighlightsTheAnalyticalMember_ClearingTheSelectionResetsIt()
+        {
+            Select(11);
+            Pick("#10");
+            m_session.RunCommand("ID_COORDINATION_ADD_LOCAL_ASSOCIATION");
+
+            Select(10);
+            Assert.True(m_session.RunCommand("ID_COORDINATION_HIGHLIGHT_ASSOCIATIONS"));
+            Assert.Contains("[Highlight] 11", m_console.ToString());
+            Assert.Contains("[Lightbox] highlighted 1 reference(s)", m_console.ToString());
+
+            Select();
+            Assert.Contains("[Lightbox] highlighted 0 reference(s)", m_console.ToString());
+            Assert.False(TemporaryElementGraphicsOverrides.HasAnyTemporaryGraphicsOverridesWithSelectionColor(m_session.Document));
+        }
+
+        [Fact]
+        public void RemoveAssociation_RemovesIt_ThenTheCommandIsDisabled()
+        {
+            Select(11);
+            Pick("#10");
+            m_session.RunCommand("ID_COORDINATION_ADD_LOCAL_ASSOCIATION");
+
+            Select(10, 12);
+            Assert.True(m_session.RunCommand("ID_COORDINATION_REMOVE_ASSOCIATION"));
+            Assert.Empty(Associations());
+            Assert.Equal(new long[] { 10 }, new Selection().GetElementIds().Select(i => i.Value));   // only elements that had one stay selected
+
+            Assert.False(m_session.RunCommand("ID_COORDINATION_REMOVE_ASSOCIATION"));
+        }
+    }
+}
