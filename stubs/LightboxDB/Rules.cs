@@ -172,7 +172,7 @@ namespace Autodesk.LightboxDB
         public ErrorCode Execute(Rule rule, object[] parametersArray)
         {
             if (rule?.Context == null || RuleType.GetEnum(rule.Type) != RuleTypeEnum.Addin) return ErrorCode.Failed;
-            Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == rule.Context.Assembly || a.Location.EndsWith(rule.Context.Assembly ?? "\0"));
+            Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == rule.Context.Assembly);
             Type type = assembly?.GetType(rule.Context.FullClassName);
             MethodInfo method = type?.GetMethod(rule.Action);
             if (method == null) return ErrorCode.Failed;

@@ -1,8 +1,8 @@
 // Stands in for the lightbox DB add-in's element helpers (Autodesk.LightboxDB.Utils, RevitAssociationsHelper):
 // the lightbox ids of local elements (the element id as text) and of objects in cloud model links (the
 // link's reference row and the object's original external id), and the association rules between
-// analytical and physical elements of the document (the physical element is the local side, the
-// analytical one the external side under the local project's reference).
+// analytical and physical elements of the document (an association made here has the physical element on
+// the local side and the analytical one on the external side, under the local project's reference).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -102,8 +102,8 @@ namespace Autodesk.LightboxDB
         }
 
         /// <summary>
-        /// True when every element on the local side is a physical element and every element on the
-        /// external side an analytical element of the document.
+        /// True when the association joins physical elements (every element of one side) with analytical
+        /// elements (every element of the other side) of the document.
         /// </summary>
         public static bool CanAddPhysicalAnalyticalAssociation(Document doc, Association association)
         {
@@ -111,8 +111,9 @@ namespace Autodesk.LightboxDB
             string proj = RevitRepoStorageHelper.GetOrCreateLightboxProjectId(doc);
             AssociationsRepoHelper.GetLocalAndExternalElementIdsFromAssociation(proj, association, out HashSet<string> localIds, out HashSet<string> externalIds);
             if (localIds.Count == 0 || externalIds.Count == 0) return false;
-            return localIds.All(id => long.TryParse(id, out long v) && AnalyticalToPhysicalAssociationManager.IsPhysicalElement(doc, new ElementId(v)))
-                && externalIds.All(id => long.TryParse(id, out long v) && AnalyticalToPhysicalAssociationManager.IsAnalyticalElement(doc, new ElementId(v)));
+            bool All(HashSet<string> ids, Func<Document, ElementId, bool> test) => ids.All(id => long.TryParse(id, out long v) && test(doc, new ElementId(v)));
+            return (All(localIds, AnalyticalToPhysicalAssociationManager.IsPhysicalElement) && All(externalIds, AnalyticalToPhysicalAssociationManager.IsAnalyticalElement))
+                || (All(localIds, AnalyticalToPhysicalAssociationManager.IsAnalyticalElement) && All(externalIds, AnalyticalToPhysicalAssociationManager.IsPhysicalElement));
         }
 
         /// <summary>

@@ -89,7 +89,8 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_StructuralFraming: case BuiltInCategory.OST_StructuralColumns: return new FamilyInstance(document, id, category);
                 case BuiltInCategory.OST_AnalyticalMember: return new Structure.AnalyticalMember(document, id, category);
                 case BuiltInCategory.OST_AnalyticalPanel: return new Structure.AnalyticalPanel(document, id, category);
-                default: return new Element(document, id, category);
+                // an external data instance (029) is held by a direct shape element
+                default: return category.Name == "ExternalData" ? new DirectShape(document, id, category) : new Element(document, id, category);
             }
         }
 

@@ -1,8 +1,9 @@
 // Stand-in for host API UI members the lightbox add-in (017) uses (Autodesk.Revit.UI, .UI.Events, .UI.Selection):
 // the selection as references and the user's picks, dockable panes, selection-changed and pane-visibility
 // events, contextual help of a button, the main window's extents, and the manager that grants modeless
-// windows access to the API. The user's picks are queued in HostContext.Picks ("#id" an element, taken in
-// order); when none is left the user has pressed Esc: the pick throws OperationCanceledException.
+// windows access to the API. The user's picks are queued in HostContext.Picks ("#id" an element, "finish" the
+// Finish button of a multiple pick, taken in order); when none is left the user has pressed Esc: the pick
+// throws OperationCanceledException.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -71,14 +72,28 @@ namespace Autodesk.Revit.UI.Selection
         public Reference PickObject(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt) =>
             new Reference(NextPick(statusPrompt, selectionFilter));
 
-        /// <summary>The picks up to the end of the queue (Finish) that the filter allows.</summary>
+        /// <summary>
+        /// The elements picked up to "finish" (the Finish button) or the end of the picks that the filter
+        /// allows; with no pick at all the user has pressed Esc.
+        /// </summary>
         public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt)
         {
-            var picked = new List<Reference> { PickObject(objectType, selectionFilter, statusPrompt) };
-            while (HostContext.Current.Picks.Count > 0)
+            Queue<string> picks = HostContext.Current?.Picks;
+            Console.WriteLine("[Pick] " + statusPrompt);
+            if (picks == null || picks.Count == 0) throw new Exceptions.OperationCanceledException("The user cancelled the pick.");
+            var picked = new List<Reference>();
+            while (picks.Count > 0)
             {
-                try { picked.Add(PickObject(objectType, selectionFilter, statusPrompt)); }
-                catch (Exceptions.OperationCanceledException) { break; }
+                string pick = picks.Dequeue();
+                if (pick == "finish") break;
+                Element e = pick.StartsWith("#") && long.TryParse(pick.Substring(1), out long id) ? HostContext.Current.ActiveDocument?.GetElement(new ElementId(id)) : null;
+                if (e == null || (selectionFilter != null && !selectionFilter.AllowElement(e)))
+                {
+                    Console.WriteLine("[Pick]   " + pick + " refused");
+                    continue;
+                }
+                Console.WriteLine("[Pick]   " + pick);
+                picked.Add(new Reference(e));
             }
             return picked;
         }
