@@ -43,6 +43,9 @@ namespace Autodesk.Revit.DB
         OST_StructuralFraming = -2001320,
         OST_StructuralFoundation = -2001300,
         OST_Materials = -2000700,
+        OST_Phases = -2000300,
+        OST_AnalyticalMember = -2009657,
+        OST_AnalyticalPanel = -2009661,
     }
 
     public partial class Category

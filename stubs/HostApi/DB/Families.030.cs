@@ -82,10 +82,12 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<ElementId> m_copings = new List<ElementId>();
 
+        /// <summary>The value "Structural Type" when given, else by the category.</summary>
         public StructuralType StructuralType
         {
             get
             {
+                if (Enum.TryParse(GetValue("Structural Type"), out StructuralType given)) return given;
                 switch (Category?.BuiltInCategory)
                 {
                     case BuiltInCategory.OST_StructuralColumns: return StructuralType.Column;

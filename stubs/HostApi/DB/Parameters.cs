@@ -29,6 +29,8 @@ namespace Autodesk.Revit.DB
         FAMILY_TOP_LEVEL_PARAM = -1014,
         FAMILY_BASE_LEVEL_OFFSET_PARAM = -1015,
         FAMILY_TOP_LEVEL_OFFSET_PARAM = -1016,
+        STRUCTURAL_MATERIAL_PARAM = -1001316,
+        STRUCTURAL_BEND_DIR_ANGLE = -1013451,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -67,6 +69,8 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.FAMILY_TOP_LEVEL_PARAM, "Top Level" },
             { BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM, "Base Offset" },
             { BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM, "Top Offset" },
+            { BuiltInParameter.STRUCTURAL_MATERIAL_PARAM, "Material" },
+            { BuiltInParameter.STRUCTURAL_BEND_DIR_ANGLE, "Cross-Section Rotation" },
         };
 
         private readonly Func<string> m_get;

@@ -167,9 +167,7 @@ namespace Autodesk.Revit.DB
         /// <summary>The view that owns a view-specific element (parameter "Owner View" of the model file); invalid otherwise.</summary>
         public ElementId OwnerViewId => long.TryParse(GetValue("Owner View"), out long id) ? new ElementId(id) : ElementId.InvalidElementId;
         public bool ViewSpecific => OwnerViewId != ElementId.InvalidElementId;
-        public ElementId CreatedPhaseId => ElementId.InvalidElementId;
-        /// <summary>The phase that demolished the element (parameter "Phase Demolished"); invalid when none.</summary>
-        public ElementId DemolishedPhaseId => long.TryParse(GetValue("Phase Demolished"), out long id) ? new ElementId(id) : ElementId.InvalidElementId;
+        // CreatedPhaseId, DemolishedPhaseId (parameters "Phase Created", "Phase Demolished"): Lightbox.017.cs.
 
         public virtual ElementId GetTypeId() => long.TryParse(GetValue("Type"), out long id) ? new ElementId(id) : ElementId.InvalidElementId;
 
@@ -499,7 +497,7 @@ namespace Autodesk.Revit.DB
         internal Family(Document document, ElementId id, Category category) : base(document, id, category) { }
     }
 
-    public partial class Floor : Element
+    public partial class Floor : HostObject
     {
         internal Floor(Document document, ElementId id, Category category) : base(document, id, category) { }
         public SlabShapeEditor SlabShapeEditor => null;

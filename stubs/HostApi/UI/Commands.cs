@@ -51,6 +51,12 @@ namespace Autodesk.Revit.UI
             "ID_MULTIPLE_PATHS", "ID_ONE_WAY_INDICATOR", "ID_PEOPLE_CONTENT", "ID_SPATIAL_GRID",
             "ID_ROUTE_ANALYSIS_SETTINGS", "ID_DEBUG_PATH_OF_TRAVEL_DISTANCE_MAP_MODE",
             "ID_COORDINATION_MODEL",
+            "ID_COORDINATION_ADD_LOCAL_ASSOCIATION",
+            "ID_COORDINATION_REMOVE_ASSOCIATION",
+            "ID_COORDINATION_HIGHLIGHT_ASSOCIATIONS",
+            "ID_COORDINATION_ADD_ASSOCIATION",
+            "ID_COORDINATION_CHECK_CHANGES",
+            "ID_COORDINATION_APPLICABLE_RULES",
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);
