@@ -416,18 +416,6 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public static partial class ElementTransformUtils
-    {
-        /// <summary>Moves an element placed at a point by a vector.</summary>
-        public static void MoveElement(Document document, ElementId elementId, XYZ translation)
-        {
-            document.EnsureModifiable();
-            Element element = document.GetElement(elementId);
-            if (!(element?.Location is LocationPoint point)) throw new Exceptions.ArgumentException("The element can not be moved.");
-            point.Point = point.Point + translation;
-        }
-    }
-
     public partial class AXMImportOptions
     {
         public bool ImportLevels { get; set; } = true;

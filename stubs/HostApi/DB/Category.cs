@@ -41,6 +41,13 @@ namespace Autodesk.Revit.DB
         OST_Coordination_Model = -2001280,
         OST_ImportObjectStyles = -2000300, OST_Mass = -2003400, OST_Dimensions = -2000260, OST_Lines = -2000051,  // 033
         OST_Casework = -2001000, OST_Entourage = -2001370, OST_FurnitureSystems = -2000082, OST_Parking = -2001180, OST_Site = -2001260, OST_SpecialityEquipment = -2001350,  // 033
+        OST_StructuralColumns = -2001330,
+        OST_StructuralFraming = -2001320,
+        OST_StructuralFoundation = -2001300,
+        OST_Materials = -2000700,
+        OST_Phases = -2000290,
+        OST_AnalyticalMember = -2009657,
+        OST_AnalyticalPanel = -2009661,
     }
 
     public partial class Category

@@ -89,7 +89,16 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Floors: return new Floor(document, id, category);
                 case BuiltInCategory.OST_RvtLinks: return new RevitLinkInstance(document, id, category);
                 case BuiltInCategory.OST_RouteAnalysisSettings: return new Analysis.RouteAnalysisSettings(document, id, category);
-                default: return new Element(document, id, category);
+                case BuiltInCategory.OST_StructuralColumns:
+                case BuiltInCategory.OST_StructuralFraming:
+                case BuiltInCategory.OST_StructuralFoundation: return new FamilyInstance(document, id, category);
+                case BuiltInCategory.OST_Materials: return new Material(document, id, category);
+                case BuiltInCategory.OST_Phases: return new Phase(document, id, category);
+                case BuiltInCategory.OST_Walls: return new Wall(document, id, category);
+                case BuiltInCategory.OST_AnalyticalMember: return new Structure.AnalyticalMember(document, id, category);
+                case BuiltInCategory.OST_AnalyticalPanel: return new Structure.AnalyticalPanel(document, id, category);
+                // an external data instance (029) is held by a direct shape element
+                default: return category.Name == "ExternalData" ? new DirectShape(document, id, category) : new Element(document, id, category);
             }
         }
 

@@ -45,6 +45,13 @@ namespace Autodesk.Revit.DB
             m_messages.Remove(failure.Message);
             m_document.PostedFailures.Remove(failure.Message);
         }
+
+        /// <summary>Removes every warning (the stand-in's failures are all warnings).</summary>
+        public void DeleteAllWarnings()
+        {
+            foreach (FailureMessage m in m_messages) m_document.PostedFailures.Remove(m);
+            m_messages.Clear();
+        }
     }
 
     public partial class Transaction

@@ -72,7 +72,10 @@ namespace Autodesk.Revit.UI.Selection
             return new Reference(e.Id, point);
         }
 
-        /// <summary>The elements picked up to the first point or the end of the picks that the filter allows (Finish).</summary>
+        /// <summary>
+        /// The elements picked up to the first point, "finish" (the Finish button, taken) or the end of the picks
+        /// that the filter allows.
+        /// </summary>
         public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt)
         {
             Queue<string> picks = HostContext.Current?.Picks;
@@ -91,6 +94,7 @@ namespace Autodesk.Revit.UI.Selection
                 Console.WriteLine("[Pick]   " + pick);
                 picked.Add(new Reference(e.Id, (e.Location as LocationPoint)?.Point));
             }
+            if (picks.Count > 0 && picks.Peek() == "finish") picks.Dequeue();
             return picked;
         }
     }
