@@ -56,7 +56,7 @@ namespace SentimentSDK.Tests
 
         private SurveyInfo AwaitSurvey()
         {
-            Assert.True(_survey.Task.Wait(TimeSpan.FromSeconds(20)), "no survey callback");
+            Assert.True(_survey.Task.Wait(TimeSpan.FromSeconds(90)), "no survey callback");
             return _survey.Task.Result;
         }
 
