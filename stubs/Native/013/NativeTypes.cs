@@ -53,10 +53,6 @@ internal struct StdBlockN { }
 internal struct StdBlockP { }
 internal struct StdBlockQ { }
 internal struct StdBlockR { }
-namespace Support
-{
-  internal struct LanguageSupport { }
-}
 internal struct Vector2d { }
 internal struct Vector3d { }
 internal struct _Container_base0 { }

@@ -1,64 +1,8 @@
-// Stands in for the C++ runtime pieces that the compiler puts into a mixed-mode assembly and that
-// part 013's Module1 names in its holder `Support`: the module start progress, the load exceptions, the
-// unload handlers and the type that marks this module.
-using System;
-using System.Collections.Generic;
+// Stands in for the holder `Support` under which part 013's Module1 names the C++ runtime pieces of
+// a mixed-mode assembly (they are in stubs/Native/Crt/ModuleRuntime.cs), and for the standard
+// library's namespace, which the file imports (its types are in NativeTypes.cs).
+global using Support = NativeModuleRuntime;
 
-namespace Support
-{
-  internal enum Progress
-  {
-    NotStarted,
-    Started,
-    Finished
-  }
-
-  internal class ModuleLoadException : Exception
-  {
-    internal ModuleLoadException(string message) : base(message) { }
-    internal ModuleLoadException(string message, Exception inner) : base(message, inner) { }
-  }
-
-  internal class ModuleLoadExceptionHandlerException : ModuleLoadException
-  {
-    internal Exception NestedException { get; }
-    internal ModuleLoadExceptionHandlerException(string message, Exception inner, Exception nested) : base(message, inner) { NestedException = nested; }
-  }
-
-  /// <summary>Runs the registered handlers, last first, when the application domain unloads or the process exits.</summary>
-  internal class ModuleUninitializer
-  {
-    internal static readonly ModuleUninitializer _ModuleUninitializer = new ModuleUninitializer();
-    readonly List<EventHandler> _handlers = new List<EventHandler>();
-
-    ModuleUninitializer()
-    {
-      AppDomain.CurrentDomain.DomainUnload += Run;
-      AppDomain.CurrentDomain.ProcessExit += Run;
-    }
-
-    internal void AddHandler(EventHandler handler) { lock (_handlers) _handlers.Add(handler); }
-
-    void Run(object sender, EventArgs e)
-    {
-      EventHandler[] handlers;
-      lock (_handlers) { handlers = _handlers.ToArray(); _handlers.Clear(); }
-      for (int i = handlers.Length - 1; i >= 0; i--) handlers[i](sender, e);
-    }
-  }
-
-  internal static class ThisModule { }
-}
-
-/// <summary>The native start state of the module (the CRT's startup states).</summary>
-internal enum __scrt_native_startup_state
-{
-  uninitialized,
-  initializing,
-  initialized
-}
-
-/// <summary>The standard library's namespace, which the file imports; its types are in NativeTypes.cs.</summary>
 namespace std
 {
 }

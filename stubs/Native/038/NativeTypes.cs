@@ -36,10 +36,6 @@ internal struct _EXCEPTION_POINTERS { }
 internal struct _Mbstatet { }
 internal struct __std_exception_data { }
 internal struct _s__ThrowInfo { }
-namespace b
-{
-  internal struct LanguageSupport { }
-}
 namespace d
 {
   internal struct __clr_placement_new_t { }
