@@ -284,7 +284,7 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 			listView.UnselectAll();
 		}
 
-		private void ListViewOption_SelectionChanged(object sender, SelectionChangedEventArgs e)
+		private void ListViewOption_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
 		{
 			foreach (ViewEntity viewEntity in e.AddedItems.OfType<ViewEntity>())
 			{
@@ -771,6 +771,12 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 			}
 		}
 
+		// Help link: the dialog's contextual help, as F1 gives it.
+		private void OnHelpClick(object sender, RoutedEventArgs e)
+		{
+			OnContextHelp();
+		}
+
 		protected override bool OnContextHelp()
 		{
 			ContextualHelp contextualHelp = new ContextualHelp(ContextualHelpType.ContextId, "HID_CREATE_SHEET_SET");
@@ -788,7 +794,7 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 			this._viewSheetSetViewModel.AllVisibleIncluded = new bool?(false);
 		}
 
-		private void ViewSheetSetList_SelectionChanged(object sender, SelectionChangedEventArgs e)
+		private void ViewSheetSetList_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
 		{
 			this.NotifyModifiedChanged();
 		}

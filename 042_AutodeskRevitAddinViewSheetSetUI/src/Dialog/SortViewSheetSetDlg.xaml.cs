@@ -186,6 +186,12 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI.Dialog
 			SchemaComboBoxesVisibility = ((SelectedOrderByMode == OrderByMode.Schema) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden);
 		}
 
+		// Help link: the dialog's contextual help, as F1 gives it.
+		private void OnHelpClick(object sender, RoutedEventArgs e)
+		{
+			OnContextHelp();
+		}
+
 		// Token: 0x06000142 RID: 322 RVA: 0x0000D8BC File Offset: 0x0000BABC
 		protected override bool OnContextHelp()
 		{

@@ -98,7 +98,7 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_AnalyticalMember: return new Structure.AnalyticalMember(document, id, category);
                 case BuiltInCategory.OST_AnalyticalPanel: return new Structure.AnalyticalPanel(document, id, category);
                 // an external data instance (029) is held by a direct shape element
-                default: return category.Name == "ExternalData" ? new DirectShape(document, id, category) : new Element(document, id, category);
+                default: return category.Name == "ExternalData" ? new DirectShape(document, id, category) : CreatePrintSetElement(document, id, category) ?? new Element(document, id, category);
             }
         }
 

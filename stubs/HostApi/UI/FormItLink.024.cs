@@ -77,7 +77,7 @@ namespace Autodesk.Revit.DB
     {
         private IEnumerable<long> HiddenIds => (GetValue("HiddenElements") ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(long.Parse);
 
-        public bool CanBePrinted => ViewType != ViewType.Undefined && ViewType != ViewType.DrawingSheet;
+        public bool CanBePrinted => ViewType != ViewType.Undefined;
 
         public void HideElements(ICollection<ElementId> elementIds)
         {
