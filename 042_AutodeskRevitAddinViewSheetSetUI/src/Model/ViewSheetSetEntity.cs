@@ -187,7 +187,7 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI.Model
         {
             get
             {
-                // Read fresh from the model on each call. With auto sort, both schema ids are
+                // Read fresh from the model on each call. A new name counts as a change. With auto sort, both schema ids are
                 // checked and the ids are compared as sets. With manual sort, order counts. For
                 // example, model [A, B] against local [B, A] matches under auto sort but not under
                 // manual sort.
@@ -195,8 +195,8 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI.Model
 
                 //if AutoSort, test schema and viewIds
                 //if Manual, test viewIds
-                return _name == ViewSheetSet.Name 
-                    && ((IsAutoSort && (ViewSchemaId != ViewSheetSet.ViewOrganizationId ||
+                return _name != ViewSheetSet.Name 
+                    || ((IsAutoSort && (ViewSchemaId != ViewSheetSet.ViewOrganizationId ||
                                       SheetSchemaId != ViewSheetSet.SheetOrganizationId ||
                                       ViewIds.Except(viewIdsInModel).Count() != 0 ||
                                       viewIdsInModel.Except(ViewIds).Count() != 0))
