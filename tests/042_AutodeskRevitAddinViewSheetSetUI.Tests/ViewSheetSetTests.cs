@@ -17,6 +17,7 @@ namespace ViewSheetSetUI.Tests
     /// application is initialized), opens a model with views, sheets, a saved set and two sheet organizations,
     /// and runs what the WPF dialog drives (its view model and the save) on the host's document.
     /// </summary>
+    [Collection("Console")]
     public class ViewSheetSetTests : IDisposable
     {
         private const string Model =
