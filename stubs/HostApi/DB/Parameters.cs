@@ -20,6 +20,7 @@ namespace Autodesk.Revit.DB
         ELEM_TYPE_PARAM = -1008,
         VIEW_PHASE = -1012000,
         VIEW_ASSOCIATED_LEVEL = -1012001,
+        VIEW_PHASE_FILTER = -1012002,
         INVALID_PROGRESS_PARAM = -1074,
     }
 
@@ -51,6 +52,7 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.ALL_MODEL_MARK, "Mark" },
             { BuiltInParameter.INVALID_PROGRESS_PARAM, "Path" },
             { BuiltInParameter.ELEM_TYPE_PARAM, "Type" },
+            { BuiltInParameter.VIEW_PHASE_FILTER, "Phase Filter" },
         };
 
         private readonly Func<string> m_get;

@@ -15,7 +15,7 @@ using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.DB
 {
-    public enum ViewType { Undefined = 0, FloorPlan = 1, CeilingPlan = 2, Elevation = 3, ThreeD = 4, Section = 117, DrawingSheet = 6, AreaPlan = 116, EngineeringPlan = 115 }
+    public enum ViewType { Undefined = 0, FloorPlan = 1, CeilingPlan = 2, Elevation = 3, ThreeD = 4, Section = 117, DrawingSheet = 6, AreaPlan = 116, EngineeringPlan = 115, Walkthrough = 125 }
 
     public enum DisplayUnit { IMPERIAL = 1, METRIC = 2 }
 
@@ -212,7 +212,7 @@ namespace Autodesk.Revit.DB
         private TemporaryViewModes m_temporaryViewModes;
         private ElementId m_temporaryViewPropertiesId = ElementId.InvalidElementId;
 
-        public ViewType ViewType => Enum.TryParse(GetValue("ViewType"), out ViewType t) ? t : ViewType.FloorPlan;
+        public ViewType ViewType => Enum.TryParse(GetValue("ViewType"), out ViewType t) ? t : this is View3D ? ViewType.ThreeD : ViewType.FloorPlan;
         public Level GenLevel => Document.GetElement(LevelId) as Level;
         public int Scale => int.TryParse(GetValue("Scale"), out int s) && s > 0 ? s : 100;
         public XYZ ViewDirection => XYZ.BasisZ;
@@ -633,9 +633,11 @@ namespace Autodesk.Revit.ApplicationServices
         /// <summary>Curves shorter than this (feet) are too short for the host.</summary>
         public double ShortCurveTolerance => 1.0 / 256.0;
 
-        /// <summary>Debug modes named in the environment variable HOST_DEBUG_MODES (comma separated); none by default.</summary>
+        /// <summary>Debug modes named in the environment variable HOST_DEBUG_MODES (comma separated); none by default.
+        /// The mode that skips the add-ins' subscription check is never set: that check stays in force.</summary>
         public static bool IsDebugModeSet(string name)
-            => (Environment.GetEnvironmentVariable("HOST_DEBUG_MODES") ?? "").Split(',').Any(m => m.Trim() == name);
+            => name != "SkipSubscriptionCheckInAddins" &&
+               (Environment.GetEnvironmentVariable("HOST_DEBUG_MODES") ?? "").Split(',').Any(m => m.Trim() == name);
 
         /// <summary>The debug warning window of in-house builds: written to the journal and the console.</summary>
         public static void PostInHouseDbgWarn(string message, string user, string date, int line, string file)

@@ -61,7 +61,7 @@ namespace Autodesk.Revit.DB.Visual
     public partial class AssetPropertyUInt64 : AssetProperty { public AssetPropertyUInt64(string n, ulong v) : base(n, AssetPropertyType.ULonglong) { Value = v; } public ulong Value { get; set; } }
     public partial class AssetPropertyString : AssetProperty { public AssetPropertyString(string n, string v) : base(n, AssetPropertyType.String) { Value = v; } public string Value { get; set; } }
 
-    public partial class AssetPropertyDoubleArray2d : AssetProperty { public AssetPropertyDoubleArray2d(string n, UV v) : base(n, AssetPropertyType.Double2) { Value = v; } public UV Value { get; set; } }
+    public partial class AssetPropertyDoubleArray2d : AssetProperty { public AssetPropertyDoubleArray2d(string n, double u, double v) : base(n, AssetPropertyType.Double2) { Value = new DoubleArray(new[] { u, v }); } public DoubleArray Value { get; } }
 
     public partial class AssetPropertyDoubleArray3d : AssetProperty
     {
@@ -79,8 +79,8 @@ namespace Autodesk.Revit.DB.Visual
 
     public partial class AssetPropertyDoubleMatrix44 : AssetProperty
     {
-        public AssetPropertyDoubleMatrix44(string n, Transform v) : base(n, AssetPropertyType.Double44) { Value = v; }
-        public Transform Value { get; set; }
+        public AssetPropertyDoubleMatrix44(string n, IEnumerable<double> rowMajor16) : base(n, AssetPropertyType.Double44) { Value = new DoubleArray(rowMajor16); }
+        public DoubleArray Value { get; }
     }
 
     public partial class AssetPropertyDistance : AssetProperty

@@ -530,7 +530,7 @@ namespace Autodesk.Revit.DB.SPD
             m_table = new Dictionary<string, IDictionary<string, string>>();
 
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.LoadXml(global::Rule.MAPPING_TABLE);
+            xmlDoc.LoadXml(global::Autodesk.Revit.CloudRendering.SPD.Exporter.Rule.MAPPING_TABLE);
             XmlElement xmlRoot = xmlDoc.DocumentElement;
 
             foreach (XmlNode category in xmlRoot.ChildNodes)
@@ -710,10 +710,11 @@ namespace Autodesk.Revit.DB.SPD
             //general folder structure
             //*\Autodesk\Revit\Autodesk Revit 201{year}\{config}\Revit.ini
             var dirInfo = new DirectoryInfo(Path.GetDirectoryName(fileName));
-            while (!dirInfo.Name.ToLower().Contains("revit"))
+            while (dirInfo != null && !dirInfo.Name.ToLower().Contains("revit"))
             {
                 dirInfo = dirInfo.Parent; // back to Revit folder.
             }
+            if (dirInfo == null) return; // no program folder above the process (e.g. a runtime's own)
             var year = dirInfo.Name; // get the year of Revit version
 
             iniFileName = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + "Autodesk" + Path.DirectorySeparatorChar + "Revit" + Path.DirectorySeparatorChar + "Autodesk " + year + Path.DirectorySeparatorChar + IniShortName;

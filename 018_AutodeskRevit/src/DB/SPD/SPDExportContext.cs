@@ -289,7 +289,7 @@ namespace Autodesk.Revit.DB.SPD
             if (0 == m_prefix4LinkedModel.Count)
             {
                 //The light is not in link document
-                ExporterUtility.GetViewSpecificLightStatus(m_doc, m_currentViewId, m_currentElementId, out onoff, out intensity);
+                ExporterUtility.GetViewSpecificLightStatus(m_doc, m_currentViewId, m_currentElementId, ref onoff, ref intensity);
             }
             // The cached light properties may already hold "on" and "dimmer" copied from an
             // earlier view, so they are removed before being added again. Adding without removing
