@@ -1,0 +1,31 @@
+// Stand-in for the native halves of the release hooks of part 073's wrapper classes (the C++ destructor calls
+// their Dispose runs). The stand-in engine makes no native object, so there is nothing to free: each hook
+// forgets the pointer it held.
+namespace Gardenia.AlignmentCLR
+{
+    public unsafe partial class Alignment3d { private void DisposeNative() { NativePtr = null; } }
+    public unsafe partial class HAlignment { private void DisposeNative() { } }
+    public unsafe partial class VAlignment { private void DisposeNative() { } }
+    public unsafe partial class HCurve { private void cyp() { } }
+    public unsafe partial class VCurve { private void cyt() { } }
+    public unsafe partial class HSolver { private void day() { } }
+    public unsafe partial class VPI { private void dbx() { } }
+}
+
+namespace Gardenia.AlignmentCLR.ChangeInfo
+{
+    public unsafe partial class ChangeInfo3d { private void DisposeNative() { } }
+    public unsafe partial class GeomLoc { private void DeleteNative() { } }
+    public unsafe partial class SourceChangeRegionInfo { private void cyn() { } }
+}
+
+namespace Gardenia.AlignmentCLR.PrivateCurve
+{
+    public unsafe partial class HCurveConcept { private void cyr() { } }
+    public unsafe partial class VCurveConcept { private void cyv() { } }
+}
+
+namespace msclr.interop
+{
+    internal unsafe partial class NativeObjectHolder { private void Release() { toPtr = null; } }
+}
