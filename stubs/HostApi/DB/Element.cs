@@ -86,6 +86,9 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Views: return new ViewPlan(document, id, category);
                 case BuiltInCategory.OST_Cameras: return new View3D(document, id, category);
                 case BuiltInCategory.OST_Materials: return new Material(document, id, category);
+                case BuiltInCategory.OST_Alignments: return new DirectShape(document, id, category);
+                case BuiltInCategory.OST_SpotElevAlignmentTags: case BuiltInCategory.OST_SpotSlopeAlignmentTags: return new SpotDimension(document, id, category);
+                case BuiltInCategory.OST_SpotElevations: return new SpotDimensionType(document, id, category);
                 case BuiltInCategory.OST_Doors: case BuiltInCategory.OST_Windows: case BuiltInCategory.OST_GenericModel:
                 case BuiltInCategory.OST_Furniture: case BuiltInCategory.OST_Columns: return new FamilyInstance(document, id, category);
                 case BuiltInCategory.OST_Floors: return new Floor(document, id, category);

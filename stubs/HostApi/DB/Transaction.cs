@@ -51,6 +51,7 @@ namespace Autodesk.Revit.DB
         public TransactionStatus Commit()
         {
             EnsureStarted();
+            RunUpdaters();
             PreprocessFailures();
             m_document.OpenTransaction = null;
             m_document.RaiseDocumentChanged(m_snapshot, Name);
@@ -58,6 +59,9 @@ namespace Autodesk.Revit.DB
             m_status = TransactionStatus.Committed;
             return m_status;
         }
+
+        /// <summary>Runs the updaters whose triggers match the changes (stubs/HostApi/DB/Alignments.058.cs).</summary>
+        partial void RunUpdaters();
 
         public TransactionStatus RollBack()
         {

@@ -71,6 +71,7 @@ namespace Autodesk.Revit.DB
             m_options[SpecTypeId.Length] = new FormatOptions(metric ? UnitTypeId.Millimeters : UnitTypeId.Feet) { Accuracy = metric ? 1 : 0.01 };
             m_options[SpecTypeId.Area] = new FormatOptions(metric ? UnitTypeId.SquareMeters : UnitTypeId.SquareFeet);
             m_options[SpecTypeId.Angle] = new FormatOptions(UnitTypeId.Degrees);
+            m_options[SpecTypeId.Stationing] = new FormatOptions(metric ? UnitTypeId.Meters : UnitTypeId.Feet);
         }
 
         public DigitGroupingSymbol DigitGroupingSymbol { get; set; } = DigitGroupingSymbol.Comma;

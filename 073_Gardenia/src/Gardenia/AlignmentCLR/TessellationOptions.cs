@@ -7,7 +7,7 @@ namespace Gardenia.AlignmentCLR
     /// Wrappers built by the managed constructors own a native block of 24 bytes and free it on
     /// Dispose.
     /// </summary>
-    unsafe public class TessellationOptions : ICppInstance, IDisposable
+    unsafe public partial class TessellationOptions : ICppInstance, IDisposable
     {
         public Gardenia.Alignment.TessellationOptions* NativePtr { get; set; }
 
