@@ -189,8 +189,6 @@ namespace Autodesk.Revit.DB
         public void SetProjectPosition(XYZ point, ProjectPosition position) { }
     }
 
-    public enum Visibility { Visible = 0, Invisible = 1 }
-
     /// <summary>A point shown as a marker of a size.</summary>
     public partial class Point : GeometryObject
     {
@@ -198,7 +196,7 @@ namespace Autodesk.Revit.DB
         public XYZ Coord { get; }
         public int Size { get; }
         public static Point Create(XYZ coord) => new Point(coord, 1);
-        public static Point Create(XYZ coord, ElementId graphicsStyleId, Visibility visibility, int size) => new Point(coord, size);
+        public static Point Create(XYZ coord, ElementId graphicsStyleId, Infrastructure.Visibility visibility, int size) => new Point(coord, size);
     }
 
     public enum DirectShapeTargetViewType { Default = 0 }
@@ -440,6 +438,10 @@ namespace Autodesk.Revit.DB.ExternalService
 
 namespace Autodesk.Revit.DB.Infrastructure
 {
+    /// <summary>Whether a point marker shows. (Kept out of Autodesk.Revit.DB, where the name would clash with
+    /// the WPF Visibility that parts importing both namespaces use.)</summary>
+    public enum Visibility { Visible = 0, Invisible = 1 }
+
     public enum AlignmentServiceStatus { NotPerformed = 0, Succeeded = 1, Success = Succeeded, DistanceOutOfRange = 2 }
 
     /// <summary>A query of the alignment service and its answer.</summary>
