@@ -113,19 +113,6 @@ namespace Autodesk.Revit.DB
         /// Runs, in the order of their change priority, the updaters whose triggers match the elements added or
         /// changed since the transaction started; an updater runs once with the ids its triggers matched.
         /// </summary>
-        private static bool SameState(object[] a, object[] b)
-        {
-            for (int i = 0; i < a.Length; i++)
-            {
-                if (a[i] is Dictionary<string, string> da && b[i] is Dictionary<string, string> db)
-                {
-                    if (da.Count != db.Count || da.Any(kv => !db.TryGetValue(kv.Key, out string v) || v != kv.Value)) return false;
-                }
-                else if (!Equals(a[i], b[i])) return false;
-            }
-            return true;
-        }
-
         internal static void Run(Document document, Dictionary<long, KeyValuePair<Element, object[]>> before)
         {
             if (before == null || Registered.Count == 0) return;
@@ -133,7 +120,7 @@ namespace Autodesk.Revit.DB
             foreach (Element e in document.AllElements)
             {
                 if (!before.TryGetValue(e.Id.Value, out KeyValuePair<Element, object[]> old)) added.Add(e);
-                else if (!SameState(old.Value, e.CaptureState())) modified.Add(e);
+                else if (!Document.SameState(old.Value, e.CaptureState())) modified.Add(e);
             }
             foreach (Registration r in Registered.Values.OrderBy(x => x.Updater.GetChangePriority()).ToList())
             {

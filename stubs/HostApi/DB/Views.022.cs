@@ -411,7 +411,7 @@ namespace Autodesk.Revit.DB
             context.DocumentChanged(context.ControlledApplication, new DocumentChangedEventArgs(this, added, modified, deleted, transactionName));
         }
 
-        private static bool SameState(object[] a, object[] b)
+        internal static bool SameState(object[] a, object[] b)
         {
             for (int i = 0; i < a.Length; i++)
             {
