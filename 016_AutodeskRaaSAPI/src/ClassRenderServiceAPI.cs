@@ -133,6 +133,11 @@ namespace Autodesk.RaaS.API
         InProgress,
         Complete,
         Canceled,
-        Error
+        Error,
+        // The job states as the render service's query answers them (JobInfo.JobStatus); None: no job found.
+        None,
+        FINISHED,
+        ERROR,
+        CANCELLED
     }
 }
