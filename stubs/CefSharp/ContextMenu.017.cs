@@ -12,12 +12,12 @@ namespace CefSharp
         void CloseDevTools();
     }
 
-    public interface IBrowser
+    public partial interface IBrowser
     {
         IBrowserHost GetHost();
     }
 
-    public interface IFrame
+    public partial interface IFrame
     {
     }
 
@@ -52,7 +52,7 @@ namespace CefSharp
         Disabled
     }
 
-    public class BrowserSettings
+    public partial class BrowserSettings
     {
         public CefState UniversalAccessFromFileUrls { get; set; }
 

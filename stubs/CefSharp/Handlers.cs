@@ -71,7 +71,7 @@ namespace CefSharp
         public bool AddSeparator() => true;
     }
 
-    public class LoadingStateChangedEventArgs
+    public partial class LoadingStateChangedEventArgs
     {
         public LoadingStateChangedEventArgs(bool isLoading)
         {
@@ -104,7 +104,7 @@ namespace CefSharp
         public int HttpStatusCode { get; }
     }
 
-    public class LoadErrorEventArgs
+    public partial class LoadErrorEventArgs
     {
         public LoadErrorEventArgs(string failedUrl, string errorText)
         {

@@ -633,9 +633,11 @@ namespace Autodesk.Revit.ApplicationServices
         /// <summary>Curves shorter than this (feet) are too short for the host.</summary>
         public double ShortCurveTolerance => 1.0 / 256.0;
 
-        /// <summary>Debug modes named in the environment variable HOST_DEBUG_MODES (comma separated); none by default.</summary>
+        /// <summary>Debug modes named in the environment variable HOST_DEBUG_MODES (comma separated); none by default.
+        /// The mode that skips the add-ins' subscription check is never set: that check stays in force.</summary>
         public static bool IsDebugModeSet(string name)
-            => (Environment.GetEnvironmentVariable("HOST_DEBUG_MODES") ?? "").Split(',').Any(m => m.Trim() == name);
+            => name != "SkipSubscriptionCheckInAddins" &&
+               (Environment.GetEnvironmentVariable("HOST_DEBUG_MODES") ?? "").Split(',').Any(m => m.Trim() == name);
 
         /// <summary>The debug warning window of in-house builds: written to the journal and the console.</summary>
         public static void PostInHouseDbgWarn(string message, string user, string date, int line, string file)

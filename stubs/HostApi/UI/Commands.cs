@@ -51,6 +51,7 @@ namespace Autodesk.Revit.UI
             "ID_MULTIPLE_PATHS", "ID_ONE_WAY_INDICATOR", "ID_PEOPLE_CONTENT", "ID_SPATIAL_GRID",
             "ID_ROUTE_ANALYSIS_SETTINGS", "ID_DEBUG_PATH_OF_TRAVEL_DISTANCE_MAP_MODE",
             "ID_COORDINATION_MODEL",
+            "ID_FAMILY_LOAD_CLOUD", "ID_PHOTO_RENDER_IN_CLOUD", "ID_PHOTO_RENDER_GALLERY",
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);
@@ -151,6 +152,7 @@ namespace Autodesk.Revit.UI
 
         internal void RaiseExecuted(UIApplication sender, Document activeDocument)
         {
+            RaiseBeforeExecuted(sender, activeDocument);
             Executed?.Invoke(sender, new ExecutedEventArgs(FiredCommandId, activeDocument));
         }
     }
