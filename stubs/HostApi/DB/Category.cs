@@ -16,6 +16,7 @@ namespace Autodesk.Revit.DB
         OST_Floors = -2000032,
         OST_GenericModel = -2000151,
         OST_Views = -2000279,
+        OST_Cameras = -2000500,
         OST_Sheets = -2003100,
         OST_Revisions = -2008173,
         OST_RevisionClouds = -2000340,

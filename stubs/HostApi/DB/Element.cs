@@ -84,6 +84,7 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_RevisionClouds: return new RevisionCloud(document, id, category);
                 case BuiltInCategory.OST_Rebar: return new Structure.Rebar(document, id, category);
                 case BuiltInCategory.OST_Views: return new ViewPlan(document, id, category);
+                case BuiltInCategory.OST_Cameras: return new View3D(document, id, category);
                 case BuiltInCategory.OST_Doors: case BuiltInCategory.OST_Windows: case BuiltInCategory.OST_GenericModel:
                 case BuiltInCategory.OST_Furniture: case BuiltInCategory.OST_Columns: return new FamilyInstance(document, id, category);
                 case BuiltInCategory.OST_Floors: return new Floor(document, id, category);

@@ -6,7 +6,7 @@ using System;
 
 namespace Autodesk.Revit
 {
-  public class AdWebServicesBaseUI
+  public partial class AdWebServicesBaseUI
   {
     private AdWebServicesBaseUI() { }
 
