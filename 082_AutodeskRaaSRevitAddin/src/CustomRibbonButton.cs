@@ -7,7 +7,7 @@ using UIFrameworkServices;
 
 namespace Autodesk.RaaS.RevitAddin
 {
-    public class CustomRibbonButton : RibbonButton
+    public class CustomRibbonButton : Autodesk.Windows.RibbonButton
     {
         private string _commandId;
 

@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Collections;
+using HttpMethod = Autodesk.RaaS.API.Constant.HttpMethod;
 
 namespace Autodesk.RaaS.RevitAddin
 {

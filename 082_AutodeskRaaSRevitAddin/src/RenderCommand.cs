@@ -174,7 +174,7 @@ namespace Autodesk.RaaS.RevitAddin
             try
             {
                 string messageFromSPDApi = string.Empty;
-                ret = (int)Autodesk.Revit.DB.SPD.SPDExporter.Export3dViews(tempPath, ids, out texturePaths ,out messageFromSPDApi );
+                ret = (int)Autodesk.Revit.DB.SPD.SPDExporter.Export3dViews(tempPath, ids, ref texturePaths ,ref messageFromSPDApi );
                 application.Application.WriteJournalComment("Raas: Finish exporting the views which needs to be rendered.", true);
 
                 // A zero result with a message means missing textures; the user may still go on or

@@ -188,7 +188,7 @@ namespace Autodesk.RaaS.RevitAddin
                 + jobId));
             var url = Config.ServiceUrl + "/query/renderings";
             // Status and progress are filled in by QueryStatus through the out parameters.
-            RaaSServiceEntry.QueryStatus(url, HttpMethod.Get, configs, out status, out progress);
+            RaaSServiceEntry.QueryStatus(url, API.Constant.HttpMethod.GET, configs, out status, out progress);
         }
     }
 }
