@@ -3,7 +3,7 @@
 // so registering makes the manager ready and keeps the choice it was given.
 namespace CEFRevitUtils.APIHandlers
 {
-    public class ExternalEventsManager
+    public partial class ExternalEventsManager
     {
         public static ExternalEventsManager Instance { get; } = new ExternalEventsManager();
 

@@ -25,7 +25,7 @@ namespace System.Windows.Media.Imaging
 
 namespace System.Windows.Interop
 {
-    public static class Imaging
+    public static partial class Imaging
     {
         public static System.Windows.Media.Imaging.BitmapSource CreateBitmapSourceFromHIcon(IntPtr icon, Int32Rect sourceRect, System.Windows.Media.Imaging.BitmapSizeOptions sizeOptions)
         {

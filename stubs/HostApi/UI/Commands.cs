@@ -58,6 +58,7 @@ namespace Autodesk.Revit.UI
             "ID_COORDINATION_ADD_ASSOCIATION",
             "ID_COORDINATION_CHECK_CHANGES",
             "ID_COORDINATION_APPLICABLE_RULES",
+            "ID_FAMILY_LOAD_CLOUD", "ID_PHOTO_RENDER_IN_CLOUD", "ID_PHOTO_RENDER_GALLERY",
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);
@@ -158,6 +159,7 @@ namespace Autodesk.Revit.UI
 
         internal void RaiseExecuted(UIApplication sender, Document activeDocument)
         {
+            RaiseBeforeExecuted(sender, activeDocument);
             Executed?.Invoke(sender, new ExecutedEventArgs(FiredCommandId, activeDocument));
         }
     }

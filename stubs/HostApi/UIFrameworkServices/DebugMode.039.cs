@@ -1,7 +1,7 @@
 // Stand-in for the host's UI framework services that the sketch program link (parts 039 and 024) uses:
 // DebugModeService (the host's debug modes: those named in the environment variable HOST_DEBUG_MODES,
 // separated by ';' or ',') and VisibleFilterService (named conditions that show or hide ribbon items; the
-// stand-in keeps their values).
+// stand-in keeps their values; the entitlement check of 047 always refuses).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,5 +30,9 @@ namespace UIFrameworkServices
         {
             lock (s_conditions) return s_conditions.TryGetValue(condition, out bool v) && v;
         }
+
+        /// <summary>The entitlement check that the add-ins' subscription gate asks (047): the stand-in host has no
+        /// such entitlement, so it always refuses.</summary>
+        public static bool usingSkedpk39x2JDkngdnfll() => false;
     }
 }
