@@ -56,7 +56,7 @@ namespace SharedViews
         private bool HasInvalidCharacters(String srcStr)
         {
             //The characters unsupported in Shared View
-            var unsupportedStr = Resources.IlegalNameCharacter;
+            var unsupportedStr = Properties.Resources.IlegalNameCharacter;
 
             // Stops at the first unsupported character found in srcStr.
             foreach (char ch in unsupportedStr)
@@ -82,20 +82,20 @@ namespace SharedViews
             // Text equal to the hint string counts as empty, so an untouched placeholder cannot be
             // shared. Rules are checked in order and only the first failure is reported. A
             // 300-character name with an illegal character reports the character, not the length.
-            if (userInputStr == "" || userInputStr == Resources.DefaultHintStr)
+            if (userInputStr == "" || userInputStr == Properties.Resources.DefaultHintStr)
             {
                 //empty
-                errorMessage = Resources.NameErrEmpty;
+                errorMessage = Properties.Resources.NameErrEmpty;
             }
             else if (HasInvalidCharacters(userInputStr))
             {
                 //contains illegal character(s)
-                errorMessage = Resources.NameErrIlegalCharacter + Resources.IlegalNameCharacter + ".";
+                errorMessage = Properties.Resources.NameErrIlegalCharacter + Properties.Resources.IlegalNameCharacter + ".";
             }
             else if (userInputStr.Length > MAX_NAME_LENGTH)
             {
                 //too long
-                errorMessage = Resources.NameErrTooLong;
+                errorMessage = Properties.Resources.NameErrTooLong;
             }
 
             return errorMessage;

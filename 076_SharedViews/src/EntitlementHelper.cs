@@ -33,7 +33,7 @@ namespace SharedViews
                 Utility.LogJournal("User is NOT entitled to shared views.");
                 // A user without entitlement is told apart by subscription: not on subscription
                 // means a maintenance user.
-                bool isSubscription = Application.IsOnSubscription();
+                bool isSubscription = Autodesk.Revit.ApplicationServices.Application.IsOnSubscription();
                 if (!isSubscription)
                     return EntitlementStatus.MaintenanceUser;
                 else

@@ -85,15 +85,15 @@ namespace SharedViews
         /// <summary>
         /// A null link shows the error with no links at all, not with an empty entry.
         /// </summary>
-        public void NotifyError(string description, string head,  HyperLinkData link)
+        public void NotifyError(string description, string head,  HyperLinkData cancelLink)
         {
-            if(link == null)
+            if(cancelLink == null)
             {
                 NotifyError(description, head);
             }
             else
             {
-                List<HyperLinkData> linkDataList = new List<HyperLinkData>(new HyperLinkData[] { link });
+                List<HyperLinkData> linkDataList = new List<HyperLinkData>(new HyperLinkData[] { cancelLink });
                 NotifyError(description, head, linkDataList);
             }
         }

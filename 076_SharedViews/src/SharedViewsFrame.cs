@@ -76,7 +76,7 @@ namespace SharedViews
                 AddInJournalClient.JournalWriter.WriteAsyncEvent("Browser loading completed", () => { });
                 // Asks a journal playback to wait 6000 ms after loading finishes, giving the
                 // page's scripts time to run before the next recorded step.
-                AddInJournalClient.JournalWriter.WriteAddInEvent("AddInJournaling.Sleep(6000)");
+                AddInJournalClient.JournalWriter.WriteAddInEvent("AddInJournaling.Sleep(6000)", false);
             }
         }
 

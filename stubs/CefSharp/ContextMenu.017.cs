@@ -17,7 +17,7 @@ namespace CefSharp
         IBrowserHost GetHost();
     }
 
-    public interface IFrame
+    public partial interface IFrame
     {
     }
 
@@ -52,7 +52,7 @@ namespace CefSharp
         Disabled
     }
 
-    public class BrowserSettings
+    public partial class BrowserSettings
     {
         public CefState UniversalAccessFromFileUrls { get; set; }
 

@@ -81,7 +81,7 @@ namespace CefSharp
         public bool IsLoading { get; }
     }
 
-    public class FrameLoadStartEventArgs
+    public partial class FrameLoadStartEventArgs
     {
         public FrameLoadStartEventArgs(string url)
         {
@@ -104,7 +104,7 @@ namespace CefSharp
         public int HttpStatusCode { get; }
     }
 
-    public class LoadErrorEventArgs
+    public partial class LoadErrorEventArgs
     {
         public LoadErrorEventArgs(string failedUrl, string errorText)
         {

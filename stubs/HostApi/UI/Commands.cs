@@ -52,6 +52,8 @@ namespace Autodesk.Revit.UI
             "ID_MULTIPLE_PATHS", "ID_ONE_WAY_INDICATOR", "ID_PEOPLE_CONTENT", "ID_SPATIAL_GRID",
             "ID_ROUTE_ANALYSIS_SETTINGS", "ID_DEBUG_PATH_OF_TRAVEL_DISTANCE_MAP_MODE",
             "ID_COORDINATION_MODEL",
+            "ID_SHARED_VIEWS",  // 076
+            "ID_CEA_OPTIMIZE", "ID_RUN_SYSTEMS_ANALYSIS", "ID_SYSTEMS_ANALYSIS_INSIGHT", "ID_SYSTEMS_ANALYSIS_RESULTS_INSIGHT",  // 078
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);
