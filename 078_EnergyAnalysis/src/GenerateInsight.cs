@@ -59,7 +59,7 @@ namespace EnergyAnalysis
             var message = new HttpRequestMessage
             {
                 RequestUri = new Uri(url),
-                Method = HttpMethod.Post,
+                Method = System.Net.Http.HttpMethod.Post,
                 Content = form
             };
 

@@ -190,7 +190,7 @@ namespace EnergyAnalysis
             }
 
             //Select the project location
-            ProjectLocation projLocationDialog = new ProjectLocation(doc);
+            Dialogs.ProjectLocation projLocationDialog = new Dialogs.ProjectLocation(doc);
             bool? projLocationDialogResult = projLocationDialog.ShowDialog();
             // As above, only an explicit false cancels; null goes ahead.
             if (projLocationDialogResult == false)

@@ -33,6 +33,11 @@ namespace EnergyAnalysis.Dialogs
             imageSteps[2] = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "insightX_step_view.png");
         }
 
+        private void OnHelpClick(object sender, RoutedEventArgs e)
+        {
+            OnContextHelp();
+        }
+
         protected override bool OnContextHelp()
         {
             Autodesk.Revit.UI.ContextualHelp help = new Autodesk.Revit.UI.ContextualHelp(Autodesk.Revit.UI.ContextualHelpType.ChmFile, "HDialog_InsightXTechPreview");

@@ -66,6 +66,11 @@ namespace EnergyAnalysis.Dialogs
             refreshReportsFolderPath();
         }
 
+        private void OnHelpClick(object sender, RoutedEventArgs e)
+        {
+            OnContextHelp();
+        }
+
         protected override bool OnContextHelp()
         {
             Autodesk.Revit.UI.ContextualHelp help = new Autodesk.Revit.UI.ContextualHelp(Autodesk.Revit.UI.ContextualHelpType.ChmFile, "HDialog_SystemAnalysis");
@@ -379,14 +384,14 @@ namespace EnergyAnalysis.Dialogs
                 if (ret == TransactionStatus.RolledBack && viewElementId != ElementId.InvalidElementId)
                     Autodesk.Revit.DB.Analysis.ViewSystemsAnalysisReport.CancelSystemsAnalysis(m_doc, viewElementId);
             }
-            catch (Autodesk.Revit.Exceptions.ArgumentException e)
+            catch (Autodesk.Revit.Exceptions.ArgumentException ex)
             {
-                displayError(EnergyAnalysis.Properties.Resources.StringAnalysisCancelled, e.Message, null);
+                displayError(EnergyAnalysis.Properties.Resources.StringAnalysisCancelled, ex.Message, null);
                 return;
             }
-            catch (Autodesk.Revit.Exceptions.InvalidOperationException e)
+            catch (Autodesk.Revit.Exceptions.InvalidOperationException ex)
             {
-                displayError(EnergyAnalysis.Properties.Resources.StringAnalysisCancelled, e.Message, null);
+                displayError(EnergyAnalysis.Properties.Resources.StringAnalysisCancelled, ex.Message, null);
                 return;
             }
         }

@@ -7,7 +7,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB.Analysis;
 using Autodesk.Revit.UI;
-using static EnergyAnalysis.Helpers.Constants;
+using static EnergyAnalysis.Constants;
 
 namespace EnergyAnalysis.Helpers
 {
