@@ -60,11 +60,14 @@ namespace EnergyAnalysis.Helpers
             }
 
             DirectoryInfo execDir = new DirectoryInfo(Path.GetDirectoryName(executableLoc));
-            // If no ancestor name contains "revit", Parent reaches null at the root and the loop
-            // throws.
-            while (!execDir.Name.ToLower().Contains("revit"))
+            // Without an ancestor whose name contains "revit" there is no per-user ini to look for.
+            while (execDir != null && !execDir.Name.ToLower().Contains("revit"))
             {
                 execDir = execDir.Parent;
+            }
+            if (execDir == null)
+            {
+                return;
             }
 
             string revitVersion = execDir.Name;
