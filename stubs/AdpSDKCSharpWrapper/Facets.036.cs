@@ -39,7 +39,8 @@ namespace Autodesk.ADPDesktopSDK.Facets
             Content = 2,
             Access = 4,
             click = 8,
-            usage = 16
+            usage = 16,
+            Use = 32
         }
 
         [Flags]
@@ -54,7 +55,10 @@ namespace Autodesk.ADPDesktopSDK.Facets
             App = 64,
             core = 128,
             discovery = 256,
-            execution = 512
+            execution = 512,
+            Saas = 1024,
+            Revit = 2048,
+            Rest = 4096
         }
 
         readonly Dictionary<Type, object> facets = new Dictionary<Type, object>();

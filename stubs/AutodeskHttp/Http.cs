@@ -12,7 +12,7 @@ using Microsoft.Extensions.Logging;
 
 namespace Autodesk.Http
 {
-    public class RestClientOptions
+    public partial class RestClientOptions
     {
         /// <summary>The service's base address; relative paths of requests are added to it.</summary>
         public Uri BaseAddress { get; set; }

@@ -27,7 +27,10 @@ namespace CefSharp
     {
         None = 0,
         Failed = -2,
-        Aborted = -3
+        Aborted = -3,
+        ConnectionRefused = -102,
+        NameNotResolved = -105,
+        InternetDisconnected = -106
     }
 
     public partial interface IBrowser

@@ -81,7 +81,7 @@ namespace CefSharp
         public bool IsLoading { get; }
     }
 
-    public class FrameLoadStartEventArgs
+    public partial class FrameLoadStartEventArgs
     {
         public FrameLoadStartEventArgs(string url)
         {

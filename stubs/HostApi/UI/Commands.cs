@@ -59,6 +59,8 @@ namespace Autodesk.Revit.UI
             "ID_COORDINATION_CHECK_CHANGES",
             "ID_COORDINATION_APPLICABLE_RULES",
             "ID_FAMILY_LOAD_CLOUD", "ID_PHOTO_RENDER_IN_CLOUD", "ID_PHOTO_RENDER_GALLERY",
+            "ID_SHARED_VIEWS",  // 076
+            "ID_CEA_OPTIMIZE", "ID_RUN_SYSTEMS_ANALYSIS", "ID_SYSTEMS_ANALYSIS_INSIGHT", "ID_SYSTEMS_ANALYSIS_RESULTS_INSIGHT",  // 078
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);
