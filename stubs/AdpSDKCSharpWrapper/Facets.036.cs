@@ -37,7 +37,10 @@ namespace Autodesk.ADPDesktopSDK.Facets
         {
             Waypoint = 1,
             Content = 2,
-            Access = 4
+            Access = 4,
+            click = 8,
+            usage = 16,
+            Use = 32
         }
 
         [Flags]
@@ -49,7 +52,13 @@ namespace Autodesk.ADPDesktopSDK.Facets
             Interactive = 8,
             Write = 16,
             Tool = 32,
-            App = 64
+            App = 64,
+            core = 128,
+            discovery = 256,
+            execution = 512,
+            Saas = 1024,
+            Revit = 2048,
+            Rest = 4096
         }
 
         readonly Dictionary<Type, object> facets = new Dictionary<Type, object>();

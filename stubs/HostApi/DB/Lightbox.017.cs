@@ -291,12 +291,14 @@ namespace Autodesk.Revit.DB
         public static ICollection<ElementId> GetTempGraphicsOverridesWithSelectionColor(Document doc) => new List<ElementId>(Of(doc));
     }
 
-    // Updaters: an updater's triggers (a filter and a change type) are kept; the stand-in host calls no updater.
-    public enum ChangePriority { Annotations = 0, Views, GridsLevelsReferencePlanes, FloorsRoofsStructuralWalls, InteriorWalls, DoorsOpeningsWindows, Structure, MEPAccessoriesFittingsSegmentsWires, MEPFixtures, MEPSystems, RoomsSpacesZones, FreeFlowing, Rebar }
+    // Updaters: an updater's triggers (a filter and a change type) are kept per host; a committing transaction runs
+    // the updaters whose triggers match (UpdaterRegistry.Run, stubs/HostApi/DB/Alignments.058.cs).
+    public enum ChangePriority { Annotations = 0, Views, GridsLevelsReferencePlanes, FloorsRoofsStructuralWalls, InteriorWalls, DoorsOpeningsWindows, Structure, MEPAccessoriesFittingsSegmentsWires, MEPFixtures, MEPSystems, RoomsSpacesZones, FreeFlowing, Rebar, SitePropertyAliases, AlignmentTags }
 
     public partial class ChangeType
     {
         internal static readonly ChangeType Addition = new ChangeType("Addition");
+        internal static readonly ChangeType Geometry = new ChangeType("Geometry");
         internal static readonly ChangeType Any = new ChangeType("Any");
         private readonly string m_name;
         private ChangeType(string name) { m_name = name; }
@@ -331,7 +333,12 @@ namespace Autodesk.Revit.DB
             internal readonly List<KeyValuePair<ElementFilter, ChangeType>> Triggers = new List<KeyValuePair<ElementFilter, ChangeType>>();
         }
 
-        internal static readonly Dictionary<UpdaterId, Registration> Registered = new Dictionary<UpdaterId, Registration>();
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, Dictionary<UpdaterId, Registration>> s_registered =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<object, Dictionary<UpdaterId, Registration>>();
+        private static readonly object s_noHost = new object();
+
+        /// <summary>The updaters of this host run.</summary>
+        internal static Dictionary<UpdaterId, Registration> Registered => s_registered.GetOrCreateValue((object)HostContext.Current ?? s_noHost);
 
         public static void RegisterUpdater(IUpdater updater)
         {

@@ -58,6 +58,9 @@ namespace Autodesk.Revit.UI
             "ID_COORDINATION_ADD_ASSOCIATION",
             "ID_COORDINATION_CHECK_CHANGES",
             "ID_COORDINATION_APPLICABLE_RULES",
+            "ID_FAMILY_LOAD_CLOUD", "ID_PHOTO_RENDER_IN_CLOUD", "ID_PHOTO_RENDER_GALLERY",
+            "ID_SHARED_VIEWS",  // 076
+            "ID_CEA_OPTIMIZE", "ID_RUN_SYSTEMS_ANALYSIS", "ID_SYSTEMS_ANALYSIS_INSIGHT", "ID_SYSTEMS_ANALYSIS_RESULTS_INSIGHT",  // 078
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);
@@ -158,6 +161,7 @@ namespace Autodesk.Revit.UI
 
         internal void RaiseExecuted(UIApplication sender, Document activeDocument)
         {
+            RaiseBeforeExecuted(sender, activeDocument);
             Executed?.Invoke(sender, new ExecutedEventArgs(FiredCommandId, activeDocument));
         }
     }

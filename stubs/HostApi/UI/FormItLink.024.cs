@@ -77,7 +77,7 @@ namespace Autodesk.Revit.DB
     {
         private IEnumerable<long> HiddenIds => (GetValue("HiddenElements") ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(long.Parse);
 
-        public bool CanBePrinted => ViewType != ViewType.Undefined;
+        public bool CanBePrinted => ViewType != ViewType.Undefined && GetValue("CanBePrinted") != "0";
 
         public void HideElements(ICollection<ElementId> elementIds)
         {
