@@ -9,7 +9,7 @@ using System.Windows.Controls;
 
 namespace CefSharp.Wpf
 {
-    public class ChromiumWebBrowser : Control, IWebBrowser
+    public partial class ChromiumWebBrowser : Control, IWebBrowser
     {
         public static readonly DependencyProperty IsBrowserInitializedProperty = DependencyProperty.Register(
             nameof(IsBrowserInitialized), typeof(bool), typeof(ChromiumWebBrowser),
@@ -35,7 +35,7 @@ namespace CefSharp.Wpf
 
         public bool IsBrowserInitialized => (bool)GetValue(IsBrowserInitializedProperty);
 
-        public string Address { get; private set; }
+        public string Address { get; set; }
 
         private static void OnIsBrowserInitializedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -70,7 +70,7 @@ namespace CefSharp.Wpf
         {
             var model = new MenuModel();
             model.Items.AddRange(new[] { "Back", "Forward", "Reload", "View source" });
-            MenuHandler?.OnBeforeContextMenu(this, model);
+            MenuHandler?.OnBeforeContextMenu(this, null, null, null, model);
             if (model.Count == 0)
             {
                 e.Handled = true;

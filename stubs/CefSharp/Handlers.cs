@@ -23,7 +23,13 @@ namespace CefSharp
     /// <summary>Asked before the browser shows its context menu; items left in the model are shown.</summary>
     public interface IContextMenuHandler
     {
-        void OnBeforeContextMenu(IWebBrowser chromiumWebBrowser, IMenuModel model);
+        void OnBeforeContextMenu(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IContextMenuParams parameters, IMenuModel model);
+
+        bool OnContextMenuCommand(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IContextMenuParams parameters, CefMenuCommand commandId, CefEventFlags eventFlags);
+
+        void OnContextMenuDismissed(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame);
+
+        bool RunContextMenu(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IContextMenuParams parameters, IMenuModel model, IRunContextMenuCallback callback);
     }
 
     /// <summary>Asked before the page opens a new window (a link with a target, window.open).</summary>
@@ -38,6 +44,10 @@ namespace CefSharp
         int Count { get; }
 
         bool Clear();
+
+        bool AddItem(CefMenuCommand commandId, string label);
+
+        bool AddSeparator();
     }
 
     internal class MenuModel : IMenuModel
@@ -51,6 +61,14 @@ namespace CefSharp
             Items.Clear();
             return true;
         }
+
+        public bool AddItem(CefMenuCommand commandId, string label)
+        {
+            Items.Add(label);
+            return true;
+        }
+
+        public bool AddSeparator() => true;
     }
 
     public class LoadingStateChangedEventArgs

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace CefSharp
 {
-    public interface IJavascriptObjectRepository
+    public partial interface IJavascriptObjectRepository
     {
         event EventHandler<JavascriptBindingEventArgs> ResolveObject;
 
@@ -25,7 +25,7 @@ namespace CefSharp
         public string ObjectName { get; }
     }
 
-    internal class JavascriptObjectRepository : IJavascriptObjectRepository
+    internal partial class JavascriptObjectRepository : IJavascriptObjectRepository
     {
         private readonly Dictionary<string, object> _objects = new Dictionary<string, object>();
 
