@@ -25,7 +25,7 @@ namespace SiteLinker
         /// </summary>
         /// <param name="unitTypeId">The ForgeTypeId</param>
         /// <param name="unitFactor">Conversion factor, only used for special cases</param>
-        public void setUnitTypeId(ForgeTypeId unitTypeId, double unitFactor)
+        public void setUnitTypeId(ForgeTypeId unitTypeId, double unitFactor = 1.0)
         {
             // Overrides both fields; setting LinearUnit later replaces the type id again.
             m_unitTypeId = unitTypeId;

@@ -1,5 +1,4 @@
 using System;
-using Autodesk.LinkTopography.Parser.LMVTKInterop;
 using Autodesk.Revit.DB;
 
 namespace SiteLinker

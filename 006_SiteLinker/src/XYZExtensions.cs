@@ -51,7 +51,7 @@ namespace SiteLinker
         /// <param name="step"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        public static bool TryParseSSV(string text, int step, out IList<XYZ> list)
+        public static bool TryParseSSV(this string text, int step, out IList<XYZ> list)
         {
             NumberFormatInfo format = GetFormatProvider();
             string[] tokens = text.CleanAndSplitSpace();
@@ -81,7 +81,7 @@ namespace SiteLinker
             return true;
         }
 
-        public static bool TryParseSSV(string text, out XYZ point)
+        public static bool TryParseSSV(this string text, out XYZ point)
         {
             NumberFormatInfo format = GetFormatProvider();
             var tokens = text.CleanAndSplitSpace();

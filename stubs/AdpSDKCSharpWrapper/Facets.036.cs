@@ -37,7 +37,9 @@ namespace Autodesk.ADPDesktopSDK.Facets
         {
             Waypoint = 1,
             Content = 2,
-            Access = 4
+            Access = 4,
+            STATUS_CODE = 8,
+            DIALOG_ERROR = 16
         }
 
         [Flags]
@@ -49,7 +51,10 @@ namespace Autodesk.ADPDesktopSDK.Facets
             Interactive = 8,
             Write = 16,
             Tool = 32,
-            App = 64
+            App = 64,
+            ADP = 128,
+            BIM360 = 256,
+            AIP = 512
         }
 
         readonly Dictionary<Type, object> facets = new Dictionary<Type, object>();

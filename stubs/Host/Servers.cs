@@ -47,7 +47,7 @@ namespace Host
                 case "HOST_RELOAD_RESOURCES": ok = LoadExternalResources(LoadOperationType.Explicit); return true;
                 case "HOST_PRESSURE_DROP": ok = CalculatePressureDrops(); return true;
                 case "HOST_OPEN_CLOUD_MODEL": ok = OpenCloudModel(); return true;
-                default: return TryExternalDataCommand(name, out ok) || TryPathOfTravelCommand(name, out ok);
+                default: return TryExternalDataCommand(name, out ok) || TryPathOfTravelCommand(name, out ok) || TrySiteLinkCommand(name, out ok);
             }
         }
 

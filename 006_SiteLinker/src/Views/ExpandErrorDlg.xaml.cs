@@ -43,19 +43,19 @@ namespace SiteLinker.Views
             SetParent(System.Diagnostics.Process.GetCurrentProcess().MainWindowHandle);
             Title = title;
             // The header starts in the collapsed wording to match the expander's initial state.
-            Expander.Header = Expander.Header = Properties.SiteLinkerResources.InvalidSurfaceShowExpand;
+            Expander.Header = Expander.Header = SiteLinkerResources.InvalidSurfaceShowExpand;
             CloseBtn.Focus();
         }
 
         private void Expander_Expanded(object sender, RoutedEventArgs e)
         {
-            Expander.Header = Properties.SiteLinkerResources.InvalidSurfaceHideExpand;
+            Expander.Header = SiteLinkerResources.InvalidSurfaceHideExpand;
             UpdateExpandedContent();
         }
 
         private void Expander_Collapsed(object sender, RoutedEventArgs e)
         {
-            Expander.Header = Properties.SiteLinkerResources.InvalidSurfaceShowExpand;
+            Expander.Header = SiteLinkerResources.InvalidSurfaceShowExpand;
             UpdateExpandedContent();
         }
 

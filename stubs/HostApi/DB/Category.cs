@@ -28,6 +28,7 @@ namespace Autodesk.Revit.DB
         OST_RasterImages = -2000560,
         OST_AreaSchemeLines = -2000079,
         OST_RvtLinks = -2001352,
+        OST_Site = -2001260,
         OST_Furniture = -2000080,
         OST_Columns = -2000100,
         OST_Stairs = -2000120,

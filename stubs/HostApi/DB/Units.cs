@@ -33,6 +33,12 @@ namespace Autodesk.Revit.DB
         {
             { "unit:feet", 1.0 },
             { "unit:inches", 1.0 / 12.0 },
+            { "unit:decimeters", 1.0 / 3.048 },
+            { "unit:feetFractionalInches", 1.0 },
+            { "unit:fractionalInches", 1.0 / 12.0 },
+            { "unit:metersCentimeters", 1.0 / 0.3048 },
+            { "unit:cubicFeet", 1.0 },
+            { "unit:cubicMeters", 1.0 / (0.3048 * 0.3048 * 0.3048) },
             { "unit:meters", 1.0 / 0.3048 },
             { "unit:centimeters", 1.0 / 30.48 },
             { "unit:millimeters", 1.0 / 304.8 },

@@ -50,6 +50,7 @@ namespace Autodesk.Revit.UI
             "ID_NUMBERING_REINF_PARTITIONS",
             "ID_MULTIPLE_PATHS", "ID_ONE_WAY_INDICATOR", "ID_PEOPLE_CONTENT", "ID_SPATIAL_GRID",
             "ID_ROUTE_ANALYSIS_SETTINGS", "ID_DEBUG_PATH_OF_TRAVEL_DISTANCE_MAP_MODE",
+            "ID_FILE_TOPOSURFACE_CONVERT_TO_LINK", "ID_INFRASTRUCTURE_CREATE_ALIGNMENT", "ID_INFRASTRUCTURE_UPDATE_ALIGNMENT",
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);
