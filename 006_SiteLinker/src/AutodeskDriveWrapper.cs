@@ -126,7 +126,9 @@ namespace SiteLinker
             CanCreate,
             CanDelete,
             CanRename,
-            CanMove
+            CanMove,
+            AUTODESK_CORE_CREATED_BY,
+            AUTODESK_CORE_VERSION
         }
 
         public object GetProperty(string path, PropertyString property)

@@ -5,7 +5,6 @@ using System.Windows.Input;
 using Autodesk.Revit.UI;
 using Autodesk.UI.Windows;
 using CefSharp;
-using CefSharp.Event;
 using CefSharp.Wpf;
 
 namespace SiteLinkerUI

@@ -12,7 +12,7 @@ namespace CefSharp
         void CloseDevTools();
     }
 
-    public interface IBrowser
+    public partial interface IBrowser
     {
         IBrowserHost GetHost();
     }
@@ -52,7 +52,7 @@ namespace CefSharp
         Disabled
     }
 
-    public class BrowserSettings
+    public partial class BrowserSettings
     {
         public CefState UniversalAccessFromFileUrls { get; set; }
 

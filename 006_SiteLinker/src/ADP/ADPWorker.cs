@@ -41,7 +41,8 @@ namespace SiteLinker.ADP
             ERR_NATIVE,
             ERR_GENERIC,
             ERR_GENERICX,
-            ERR_GENERIC_ITEM
+            ERR_GENERIC_ITEM,
+            NoHub
         }
 
         /// <summary>

@@ -76,3 +76,32 @@ namespace Autodesk.Revit.UI
         public static UIView For(ElementId viewId) => new UIView(viewId);
     }
 }
+
+namespace Autodesk.Revit.DB
+{
+    public partial class ElementId
+    {
+        /// <summary>Reads an id from its text (an integer); false for other text.</summary>
+        public static bool TryParse(string text, out ElementId id)
+        {
+            id = long.TryParse(text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out long value) ? new ElementId(value) : null;
+            return id != null;
+        }
+    }
+
+    /// <summary>A toposolid type (category "ToposolidType"; parameter FamilyName).</summary>
+    public partial class ToposolidType : ElementType
+    {
+        internal ToposolidType(Document document, ElementId id, Category category) : base(document, id, category) { }
+        public string FamilyName => GetValue("FamilyName") ?? "Toposolid";
+    }
+}
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public partial class Application
+    {
+        /// <summary>The language of the host's user interface.</summary>
+        public LanguageType Language => LanguageType.English_USA;
+    }
+}
