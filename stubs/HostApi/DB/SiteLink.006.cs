@@ -301,7 +301,11 @@ namespace Autodesk.Revit.DB
     /// <summary>A failure the add-in defines once per session; a second definition of an id throws.</summary>
     public partial class FailureDefinition
     {
-        internal static readonly Dictionary<FailureDefinitionId, FailureDefinition> Registered = new Dictionary<FailureDefinitionId, FailureDefinition>();
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, Dictionary<FailureDefinitionId, FailureDefinition>> s_registered =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<object, Dictionary<FailureDefinitionId, FailureDefinition>>();
+
+        /// <summary>The definitions of this host run.</summary>
+        internal static Dictionary<FailureDefinitionId, FailureDefinition> Registered => s_registered.GetOrCreateValue((object)HostContext.Current ?? s_registered);
 
         private FailureDefinition(FailureDefinitionId id, FailureSeverity severity, string message)
         {
@@ -376,7 +380,11 @@ namespace Autodesk.Revit.DB
             internal readonly List<KeyValuePair<ElementFilter, ChangeType>> Triggers = new List<KeyValuePair<ElementFilter, ChangeType>>();
         }
 
-        internal static readonly Dictionary<UpdaterId, Registration> Registered = new Dictionary<UpdaterId, Registration>();
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, Dictionary<UpdaterId, Registration>> s_registered =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<object, Dictionary<UpdaterId, Registration>>();
+
+        /// <summary>The updaters of this host run.</summary>
+        internal static Dictionary<UpdaterId, Registration> Registered => s_registered.GetOrCreateValue((object)HostContext.Current ?? s_registered);
 
         public static void RegisterUpdater(IUpdater updater)
         {
