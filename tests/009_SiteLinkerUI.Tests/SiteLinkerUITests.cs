@@ -9,7 +9,7 @@ namespace SiteLinkerUI.Tests
     /// <summary>
     /// Runs the host stand-in's start with the part's manifest and the site linker's (006), then the
     /// host's link topography command, which asks the part's server for the link dialog. The dialog is
-    /// WPF and does not run here; the errors it hands its page are checked directly.
+    /// WPF and does not run here; the page interop behind it is driven directly (WPF base types from the shim).
     /// </summary>
     public class SiteLinkerUITests : IDisposable
     {
@@ -19,6 +19,7 @@ namespace SiteLinkerUI.Tests
 
         public SiteLinkerUITests()
         {
+            WpfTypeShim.Resolver.Install();
             string addins = Path.Combine(m_dir, "addins");
             Directory.CreateDirectory(addins);
             string bin = AppDomain.CurrentDomain.BaseDirectory;
@@ -62,6 +63,29 @@ namespace SiteLinkerUI.Tests
             Assert.True((bool)mismatch["AutoClose"]);
             Assert.Equal("Desktop Connector Error", (string)other["Error"]);
             Assert.False((bool)other["AutoClose"]);
+        }
+
+        [Fact]
+        public void ConnectorNotRunning_PageGetsTheNotAvailableHelp_AndDriveCallsAnError()
+        {
+            Host.Session session = new Host.Session(Host.Options.Parse(Args()));
+            session.Start();
+            session.OpenModel(Path.Combine(m_dir, "model.txt"));
+            try
+            {
+                // Signed out, but with the connector failing the sign-in is not asked for.
+                SiteLinkerUIInterop interop = new SiteLinkerUIInterop(null, session.Document, false, "de");
+
+                JObject status = JObject.Parse(interop.GetDCStatus());
+                Assert.Equal("Desktop Connector Not Available Title", (string)status["Title"]);
+                Assert.Equal(new[] { "https://www.downloads.example/desktop-connector", "HID_PrepareDC" },
+                    status["Helps"].Select(h => (string)h["Path"]).ToArray());
+                Assert.Equal("Desktop Connector Error", (string)JObject.Parse(interop.ListDCHubs())["Error"]);
+            }
+            finally
+            {
+                session.Shutdown();
+            }
         }
     }
 }
