@@ -242,19 +242,16 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    /// <summary>The project's site: angles in radians, time zone in hours (document parameters SiteLatitude, SiteLongitude, SiteTimeZone, SitePlaceName).</summary>
+    /// <summary>The project's site: angles in radians, time zone in hours (document parameters SiteLatitude, SiteLongitude, SiteTimeZone, SitePlaceName); a site is an element (stubs/HostApi/DB/SiteLink.006.cs).</summary>
     public partial class SiteLocation
     {
-        private readonly Document m_document;
-        internal SiteLocation(Document document) { m_document = document; }
-
-        private double Get(string name) => m_document.SiteValues.TryGetValue(name, out double v) ? v : 0;
-        private void Set(string name, double value) { m_document.EnsureModifiable(); m_document.SiteValues[name] = value; }
+        private double Get(string name) => Document.SiteValues.TryGetValue(name, out double v) ? v : 0;
+        private void Set(string name, double value) { Document.EnsureModifiable(); Document.SiteValues[name] = value; }
 
         public double Latitude { get => Get("Latitude"); set => Set("Latitude", value); }
         public double Longitude { get => Get("Longitude"); set => Set("Longitude", value); }
         public double TimeZone { get => Get("TimeZone"); set => Set("TimeZone", value); }
-        public string PlaceName { get => m_document.SitePlaceName; set { m_document.EnsureModifiable(); m_document.SitePlaceName = value; } }
+        public string PlaceName { get => Document.SitePlaceName; set { Document.EnsureModifiable(); Document.SitePlaceName = value; } }
     }
 
     public enum SunAndShadowType { StillImage = 0, OneDayStudy = 1, MultiDayStudy = 2, Lighting = 3 }
@@ -295,7 +292,7 @@ namespace Autodesk.Revit.DB
         internal string SitePlaceName = "";
         internal string TemplatePath;
 
-        public SiteLocation SiteLocation => new SiteLocation(this);
+        public SiteLocation SiteLocation => DefaultSite();
 
         /// <summary>Imports an .atfx: one direct shape per body; the ids of the shapes made.</summary>
         public IList<ElementId> Import(string file, ATFXMLImportOptions options)
@@ -340,9 +337,11 @@ namespace Autodesk.Revit.DB
 
     public static partial class ExternalFileUtils
     {
-        /// <summary>A temp folder for the files made from one file (created when missing).</summary>
+        /// <summary>A temp folder for the files made from one file (created when missing); a full path gets a folder of its own.</summary>
         public static string GetFileBasedTempFolder(string fileName)
         {
+            if (Path.IsPathRooted(fileName))
+                fileName = Path.Combine("ExternalFiles", Path.GetFileNameWithoutExtension(fileName) + "-" + ((uint)fileName.ToLowerInvariant().GetHashCode()).ToString("x8"));
             string folder = Path.Combine(Path.GetTempPath(), "HostStandIn", fileName);
             Directory.CreateDirectory(folder);
             return folder;

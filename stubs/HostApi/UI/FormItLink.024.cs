@@ -146,14 +146,6 @@ namespace Autodesk.Revit.DB
         public XYZ ReferencePoint { get; set; } = XYZ.Zero;
     }
 
-    public enum LinkLoadResultType { LinkLoaded = 0, LinkNotFound = 1, LinkOpenFailed = 2 }
-
-    public partial class LinkLoadResult
-    {
-        internal LinkLoadResult(LinkLoadResultType result) { LoadResult = result; }
-        public LinkLoadResultType LoadResult { get; }
-    }
-
     public partial class CADLinkType
     {
         /// <summary>Reads the linked file again through the importer service; its instances keep their ids.</summary>
