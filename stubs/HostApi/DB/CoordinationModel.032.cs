@@ -1,9 +1,10 @@
 // Stand-in for the host API members that the coordination model UI add-in (part 032) uses besides
 // those of part 074: transforms made from a translation or a rotation and their product (real
-// maths), the document's active project location and its position (the stand-in's documents sit at
-// the survey origin), schema access levels and vendor, task dialog
+// maths), the position of a project location (the document's active one: stubs/HostApi/DB/SiteLink.006.cs;
+// without a position set, the survey origin), schema access levels and vendor, entity values read by field, task dialog
 // cancellation, and the refresh of a document's open views.
 using System;
+using System.Linq;
 using Autodesk.Revit.DB.ExtensibleStorage;
 
 namespace Autodesk.Revit.DB
@@ -40,17 +41,12 @@ namespace Autodesk.Revit.DB
 
     public partial class ProjectLocation
     {
-        private readonly ProjectPosition m_position = new ProjectPosition(0, 0, 0, 0);
-
-        /// <summary>The shared coordinates of a project point: the stand-in's projects sit at the survey origin.</summary>
-        public ProjectPosition GetProjectPosition(XYZ point) =>
-            new ProjectPosition(m_position.EastWest + point.X, m_position.NorthSouth + point.Y, m_position.Elevation + point.Z, m_position.Angle);
-    }
-
-    public partial class Document
-    {
-        private ProjectLocation m_activeProjectLocation;
-        public ProjectLocation ActiveProjectLocation => m_activeProjectLocation ?? (m_activeProjectLocation = new ProjectLocation());
+        /// <summary>The shared coordinates of a project point: the location's position (parameter "Position"), else the survey origin.</summary>
+        public ProjectPosition GetProjectPosition(XYZ point)
+        {
+            double[] p = (GetValue("Position") ?? "0,0,0,0").Split(',').Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            return new ProjectPosition(p[0] + point.X, p[1] + point.Y, p[2] + point.Z, p[3]);
+        }
     }
 }
 
