@@ -7,7 +7,7 @@ using System.Linq;
 namespace Autodesk.AdvanceSteel.Geometry
 {
     /// <summary>What the segment starting at a polyline vertex is: straight, or an arc about a centre.</summary>
-    public class VertexInfo
+    public partial class VertexInfo
     {
         public enum VertexInfoType { Line, Arc }
 
@@ -28,7 +28,7 @@ namespace Autodesk.AdvanceSteel.Geometry
     /// A polyline: vertices, each with the data of the segment that starts at it (null or a line
     /// entry for a straight segment, an arc entry for an arc). One vertex with an arc entry is a full circle.
     /// </summary>
-    public class Polyline3d
+    public partial class Polyline3d
     {
         private const double Eps = 1e-9;
         private readonly List<Point3d> m_vertices = new List<Point3d>();
@@ -185,7 +185,7 @@ namespace Autodesk.AdvanceSteel.Geometry
     }
 
     /// <summary>An unbounded line through a point along a direction.</summary>
-    public class Line3d
+    public partial class Line3d
     {
         public Line3d(Point3d point, Vector3d direction) { Origin = point; Direction = direction.Normalize(); }
 
@@ -195,7 +195,7 @@ namespace Autodesk.AdvanceSteel.Geometry
         public Point3d GetClosestPointTo(Point3d point) => Origin + Direction * point.Subtract(Origin).DotProduct(Direction);
     }
 
-    public class LineSeg3d
+    public partial class LineSeg3d
     {
         public LineSeg3d() : this(new Point3d(), new Point3d()) { }
         public LineSeg3d(Point3d start, Point3d end) { Set(start, end); }
@@ -218,7 +218,7 @@ namespace Autodesk.AdvanceSteel.Geometry
     }
 
     /// <summary>A bounded circular arc given by its start, a point on it and its end.</summary>
-    public class CircArc3d
+    public partial class CircArc3d
     {
         public CircArc3d(Point3d start, Point3d pointOnArc, Point3d end) { StartPoint = start; MidPoint = pointOnArc; EndPoint = end; }
 
@@ -228,7 +228,7 @@ namespace Autodesk.AdvanceSteel.Geometry
     }
 
     /// <summary>Axis-aligned extents of points.</summary>
-    public class Extents
+    public partial class Extents
     {
         public Point3d MinPoint { get; private set; }
         public Point3d MaxPoint { get; private set; }

@@ -6,7 +6,7 @@ using System.Globalization;
 namespace Autodesk.AdvanceSteel.Geometry
 {
     /// <summary>Tolerances: for points (distance) and for vectors (angle in radians).</summary>
-    public class Tol
+    public partial class Tol
     {
         public Tol() : this(1e-6, 1e-6) { }
         public Tol(double equalPoint, double equalVector) { EqualPoint = equalPoint; EqualVector = equalVector; }
@@ -14,7 +14,7 @@ namespace Autodesk.AdvanceSteel.Geometry
         public double EqualVector { get; set; }
     }
 
-    public class Point3d
+    public partial class Point3d
     {
         public Point3d() : this(0, 0, 0) { }
         public Point3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
@@ -40,7 +40,7 @@ namespace Autodesk.AdvanceSteel.Geometry
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", x, y, z);
     }
 
-    public class Vector3d
+    public partial class Vector3d
     {
         public Vector3d() : this(0, 0, 0) { }
         public Vector3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
@@ -113,7 +113,7 @@ namespace Autodesk.AdvanceSteel.Geometry
     }
 
     /// <summary>A 4x4 affine matrix; columns 0..2 are the basis vectors, column 3 the origin.</summary>
-    public class Matrix3d
+    public partial class Matrix3d
     {
         private readonly double[,] m_m = new double[4, 4];
 
@@ -157,7 +157,7 @@ namespace Autodesk.AdvanceSteel.Geometry
                  m_m[2, 0] * x + m_m[2, 1] * y + m_m[2, 2] * z + m_m[2, 3] * w);
     }
 
-    public class Plane
+    public partial class Plane
     {
         public Plane() : this(new Point3d(), Vector3d.kZAxis) { }
         public Plane(Point3d origin, Vector3d normal) { Origin = origin; Normal = normal.Normalize(); }

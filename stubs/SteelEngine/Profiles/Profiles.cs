@@ -3,7 +3,7 @@
 namespace Autodesk.AdvanceSteel.Profiles
 {
     /// <summary>Design values used in calculations.</summary>
-    public class ProfileCalcValues
+    public partial class ProfileCalcValues
     {
         public double A { get; set; }
         public double Iy { get; set; }
@@ -15,7 +15,7 @@ namespace Autodesk.AdvanceSteel.Profiles
     }
 
     /// <summary>Static (tabulated) values of a profile.</summary>
-    public class ProfileStaticValues
+    public partial class ProfileStaticValues
     {
         public double A { get; set; }
         public double Ey { get; set; }
@@ -24,7 +24,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         public double U { get; set; }
     }
 
-    public abstract class ProfileType
+    public abstract partial class ProfileType
     {
         public enum eProfType
         {
@@ -70,7 +70,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected virtual double Diameter => 0;
     }
 
-    public class ProfileTypeI : ProfileType
+    public partial class ProfileTypeI : ProfileType
     {
         public ProfileTypeI() : base(eProfType.kIBeam) { }
         public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
@@ -80,7 +80,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R1;
     }
 
-    public class ProfileTypeIAsym : ProfileType
+    public partial class ProfileTypeIAsym : ProfileType
     {
         public ProfileTypeIAsym() : base(eProfType.kIAsym) { }
         public double H { get; set; } public double Tw { get; set; } public double B1 { get; set; } public double B2 { get; set; }
@@ -89,7 +89,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw;
     }
 
-    public class ProfileTypeT : ProfileType
+    public partial class ProfileTypeT : ProfileType
     {
         public ProfileTypeT() : base(eProfType.kTbeam) { }
         public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
@@ -99,7 +99,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R1;
     }
 
-    public class ProfileTypeU : ProfileType
+    public partial class ProfileTypeU : ProfileType
     {
         public ProfileTypeU() : base(eProfType.kUChannel) { }
         public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
@@ -109,7 +109,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R1;
     }
 
-    public class ProfileTypeW : ProfileType
+    public partial class ProfileTypeW : ProfileType
     {
         public ProfileTypeW() : base(eProfType.kWAsymmetrique) { }
         public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
@@ -120,7 +120,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R1;
     }
 
-    public class ProfileTypeLA : ProfileType
+    public partial class ProfileTypeLA : ProfileType
     {
         public ProfileTypeLA() : base(eProfType.kLAngle) { }
         public double H { get; set; } public double B { get; set; } public double Tf { get; set; } public double Tw { get; set; }
@@ -130,7 +130,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R;
     }
 
-    public class ProfileTypeH : ProfileType
+    public partial class ProfileTypeH : ProfileType
     {
         public ProfileTypeH() : base(eProfType.kHollowRect) { }
         public double H { get; set; } public double B { get; set; } public double R1 { get; set; } public double R2 { get; set; }
@@ -139,21 +139,21 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => S; protected override double Radius => R1;
     }
 
-    public class ProfileTypeR : ProfileType
+    public partial class ProfileTypeR : ProfileType
     {
         public ProfileTypeR() : base(eProfType.kTube) { }
         public double D { get; set; } public double T { get; set; }
         protected override double Diameter => D; protected override double WebThickness => T;
     }
 
-    public class ProfileTypeF : ProfileType
+    public partial class ProfileTypeF : ProfileType
     {
         public ProfileTypeF() : base(eProfType.kFlat) { }
         public double H { get; set; } public double B { get; set; }
         protected override double Height => H; protected override double Width => B;
     }
 
-    public class ProfileTypeC : ProfileType
+    public partial class ProfileTypeC : ProfileType
     {
         public ProfileTypeC() : base(eProfType.kCChannel) { }
         public double H { get; set; } public double B { get; set; } public double Tf { get; set; } public double Tw { get; set; }
@@ -162,7 +162,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R;
     }
 
-    public class ProfileTypeCEx : ProfileType
+    public partial class ProfileTypeCEx : ProfileType
     {
         public ProfileTypeCEx() : base(eProfType.kCEx) { }
         public double H { get; set; } public double B { get; set; } public double Tf { get; set; } public double Tw { get; set; }
@@ -172,7 +172,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R1;
     }
 
-    public class ProfileTypeLZ : ProfileType
+    public partial class ProfileTypeLZ : ProfileType
     {
         public ProfileTypeLZ() : base(eProfType.kZProfile) { }
         public double H { get; set; } public double Tf { get; set; } public double Tw { get; set; } public double R { get; set; }
@@ -182,7 +182,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R;
     }
 
-    public class ProfileTypeSigma : ProfileType
+    public partial class ProfileTypeSigma : ProfileType
     {
         public ProfileTypeSigma() : base(eProfType.kSigma) { }
         public double H { get; set; } public double Tf { get; set; } public double Tw { get; set; }
@@ -191,7 +191,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw;
     }
 
-    public class ProfileTypeS : ProfileType
+    public partial class ProfileTypeS : ProfileType
     {
         public ProfileTypeS() : base(eProfType.kRound) { }
         public double H { get; set; }
