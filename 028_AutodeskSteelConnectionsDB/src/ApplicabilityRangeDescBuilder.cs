@@ -2,6 +2,7 @@ using Autodesk.AdvanceSteel.ApplicabilityRanges;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.AdvanceSteel.DocumentManagement;
+using Document = Autodesk.Revit.DB.Document;
 using Autodesk.AdvanceSteel.DotNetRoots.Units;
 using Autodesk.AdvanceSteel.StructuralAnalysis;
 using Autodesk.Revit.DB;

@@ -4,7 +4,6 @@ using System.Linq;
 using Autodesk.AdvanceSteel.ApplicabilityRanges;
 using  Autodesk.Revit.DB;
 using  Autodesk.Revit.DB.Structure.StructuralSections;
-using  ASTransUtility = Autodesk.SteelConnections.ASRvtGeomConversions.ASTransUtility;
 using Autodesk.AdvanceSteel.DotNetRoots.Units;
 
 namespace Autodesk.SteelConnectionsDB

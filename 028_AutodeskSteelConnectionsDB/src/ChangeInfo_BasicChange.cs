@@ -7,11 +7,7 @@ using Autodesk.Revit.DB;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.Geometry;
-using Autodesk.AdvanceSteel.ConnectionsDB;
-using Autodesk.AdvanceSteel.ConstructionTypes.Framing;
 using Autodesk.AdvanceSteel.Connection;
-using Autodesk.AdvanceSteel.AutoConnection;
-using Autodesk.AdvanceSteel.DatabaseAccess;
 using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.SteelConnectionsDB.Properties;
 using Autodesk.SteelConnectionsDB.Worksharing;
@@ -42,6 +38,7 @@ namespace Autodesk.SteelConnectionsDB
             _changeType = changeType;
             _targetSteelElementIds = targetSteelElementIds;
         }
+        public ChangeInfo_BasicChange(SteelElementChangeType changeType) : this(changeType, new HashSet<Guid>()) { }
 
         public SteelElementChangeType ChangeType { get { return _changeType; } }
         public HashSet<Guid> TargetSteelElementIds { get { return _targetSteelElementIds; } }

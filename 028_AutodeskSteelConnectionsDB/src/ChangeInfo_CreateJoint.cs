@@ -7,12 +7,10 @@ using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
-using Autodesk.Revit.DB.Steel.Geometry;
 
 using Autodesk.SteelConnectionsDB.Utils;
 using Autodesk.SteelConnectionsDB.Worksharing;
 
-using WorksharingMgd;
 
 namespace Autodesk.SteelConnectionsDB
 {

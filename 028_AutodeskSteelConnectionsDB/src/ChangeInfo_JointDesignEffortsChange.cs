@@ -5,7 +5,6 @@ using System.Linq;
 
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Geometry;
-using Autodesk.AdvanceSteel.JointDesign;
 using Autodesk.AdvanceSteel.StructuralAnalysis;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.Revit.DB;
@@ -13,7 +12,6 @@ using Autodesk.Revit.DB;
 using Autodesk.SteelConnectionsDB.Utils;
 using Autodesk.SteelConnectionsDB.Worksharing;
 
-using WorksharingMgd;
 
 namespace Autodesk.SteelConnectionsDB
 {

@@ -5,14 +5,12 @@ using System.Linq;
 
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Geometry;
-using Autodesk.AdvanceSteel.JointDesign;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.Revit.DB;
 
 using Autodesk.SteelConnectionsDB.Utils;
 using Autodesk.SteelConnectionsDB.Worksharing;
 
-using WorksharingMgd;
 
 namespace Autodesk.SteelConnectionsDB
 {

@@ -1,8 +1,6 @@
 using Autodesk.AdvanceSteel.ConstructionTypes;
-using Autodesk.AdvanceSteel.ConstructionTypes.UserAutoConstructionObject;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
-using Autodesk.SteelConnectionsDB.Extensions;
 using Autodesk.SteelConnectionsDB.Utils;
 using System.Collections.Generic;
 

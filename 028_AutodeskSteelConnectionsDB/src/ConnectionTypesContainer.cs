@@ -1,6 +1,7 @@
 using Autodesk.AdvanceSteel.ASSettings;
 using Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess;
 using Autodesk.SteelConnectionsDB.Utils;
+using BuiltInCategory = Autodesk.Revit.DB.BuiltInCategory;
 using System;
 using System.Collections.Generic;
 using System.Data;

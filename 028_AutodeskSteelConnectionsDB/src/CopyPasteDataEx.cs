@@ -2,16 +2,13 @@ using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Runtime;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Steel;
 using DocumentManager = Autodesk.AdvanceSteel.DocumentManagement.DocumentManager;
 using Document = Autodesk.Revit.DB.Document;
-using Autodesk.AdvanceSteel.SCAssert;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Revit.SDK.Samples.CopyPaste.CS;
 
 namespace Autodesk.SteelConnectionsDB
 {

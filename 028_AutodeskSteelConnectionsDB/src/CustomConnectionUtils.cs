@@ -3,13 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using ASCADINTEROPLib;
-using ASObjects;
-using AsRealDWGLoaderMgd;
-using ASRvtApplicationMgd.Applications;
-using ASRvtModelerMgd;
-using ASSettings.AppConfigManager;
-using ASGTCMappingLib;
 
 using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.Geometry;
@@ -18,24 +11,17 @@ using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.CADLink;
 using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.AdvanceSteel.DocumentManagement;
-using Autodesk.AdvanceSteel.DotNetRoots.Settings;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.UI;
 using ARDB = Autodesk.Revit.DB;
 using ASDB = Autodesk.AdvanceSteel.CADLink.Database;
 using ASGeometry = Autodesk.AdvanceSteel.Geometry;
-using JointDesignControl;
-using JointDataTypeInterface;
-using ConnectionsExplorer.src.Core.Communication;
 using Autodesk.SteelConnections.ASRvtGeomConversions;
-using AcSmComponents;
 using Autodesk.SteelConnectionsDB.Utils;
 using Debug = System.Diagnostics.Debug;
 using Autodesk.Revit.DB.Steel;
-using Autodesk.AdvanceSteel.Serialization;
 using System.IO;
 using RevitAPISteel = Autodesk.Revit.DB.Steel;
-using CommonHelpers.BimRvtHelpers;
 
 namespace Autodesk.SteelConnectionsDB
 {

@@ -125,7 +125,7 @@ namespace Autodesk.SteelConnectionsDB
                                 continue;
                             // Only the object's type is tested, so a plate is added without being
                             // cast or inspected further.
-                            if ((ConstructionTypes.eConstructionElementType.kPlate == fOj.Type()))
+                            if (((int)ConstructionTypes.eConstructionElementType.kPlate == (int)fOj.Type()))
                             {
                                 PlateObjects.Add(clObjId); //don't keep the obj as open
                             }

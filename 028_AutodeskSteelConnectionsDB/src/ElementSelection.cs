@@ -4,6 +4,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB.Steel;
 using Autodesk.AdvanceSteel.Modelling;
+using Wall = Autodesk.Revit.DB.Wall;
 using System;
 
 namespace Autodesk.SteelConnectionsDB

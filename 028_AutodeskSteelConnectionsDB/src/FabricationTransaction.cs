@@ -80,7 +80,7 @@ namespace Autodesk.SteelConnectionsDB
                     _rvtTrans.RollBack();
                     //the Rollback method removes the objects created in Revit and also the generated shapes one may need, so
                     //just clean the undo-redo stack in steel
-                    SteelModelManager.GetInstance().ClearRedoStack(_doc);
+                    Autodesk.Revit.DB.Steel.SteelModelManager.GetInstance().ClearRedoStack(_doc);
                 }
 
                 IsFinished = true;

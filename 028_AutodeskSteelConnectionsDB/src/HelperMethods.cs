@@ -13,6 +13,7 @@ using Autodesk.Revit.DB.Structure.StructuralSections;
 using RevitAPISteel = Autodesk.Revit.DB.Steel;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Modelling;
+using Wall = Autodesk.Revit.DB.Wall;
 
 using Autodesk.SteelConnections.ASRvtGeomConversions;
 
@@ -507,7 +508,7 @@ namespace Autodesk.SteelConnectionsDB
     /// Returns the rotation for the specified column (for T and WF we need progressive rotation along element creation)
     /// </summary>
     /// <param name="element"></param>
-    static internal double GetAngle(FamilyInstance element)
+    static internal double GetAngle(this FamilyInstance element)
     {
       // Non-columns return 0. For columns, tee-like shapes and Tapered_I return 90 and every other
       // section returns -90.
@@ -572,7 +573,7 @@ namespace Autodesk.SteelConnectionsDB
     /// <param name="doc"></param>
     /// <param name="bRegisterIfNotFound"></param>
     /// <returns>material guid in string or empty is no material</returns>
-    internal static string GetMaterialForASElement(ElementId rvtMaterialId, Document doc, bool bRegisterIfNotFound)
+    internal static string GetMaterialForASElement(ElementId rvtMaterialId, Document doc, bool bRegisterIfNotFound = false)
     {
       // The result is an empty string for an invalid id, for a missing material, or when the
       // material is unregistered and registration is not requested.

@@ -10,7 +10,6 @@ using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB.Steel;
 using Autodesk.SteelConnectionsDB.Utils;
-using RevitForceProvider;
 using static Autodesk.SteelConnectionsDB.SteelDwgServices;
 
 

@@ -4,7 +4,6 @@ using System.IO;
 using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.DotNetRoots.Units;
-using Autodesk.AdvanceSteel.Objects;
 using Autodesk.AdvanceSteel.StructuralAnalysis;
 using Autodesk.Revit.DB;
 using System.Linq;

@@ -1,10 +1,7 @@
 using Autodesk.AdvanceSteel.ConstructionTypes;
-using Autodesk.AdvanceSteel.CSharpAdapter;
-using Autodesk.AdvanceSteel.Drawing.View;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Profiles;
 using Autodesk.AdvanceSteel.Modelling;
-using Autodesk.AdvanceSteel.Nodes;
 using Autodesk.AdvanceSteel.StructuralAnalysis;
 using Autodesk.SteelConnectionsDB.Utils;
 using System;

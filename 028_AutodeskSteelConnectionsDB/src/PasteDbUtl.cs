@@ -5,14 +5,10 @@ using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.AdvanceSteel.Connection;
-using Autodesk.RevitAddIns;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Steel;
 using Autodesk.Revit.DB.Structure;
-using Autodesk.SteelConnectionsDB.Dialogs;
-using Autodesk.SteelConnectionsDB.Interfaces;
-using Autodesk.SteelConnectionsDB.Models;
 using Autodesk.SteelConnectionsDB.Utils;
 using Connector = Autodesk.AdvanceSteel.Modelling.Connector;
 

@@ -24,7 +24,7 @@ namespace Autodesk.SteelConnectionsDB
         public RevitHistoryHandler(Document doc, bool fine, GraphicsGenerationDataHistory gdh)
         {
             _fineDetailLevel = fine;
-            SteelModelManager.GetInstance().StartSteelGeometryGenerationHistory();
+            Autodesk.Revit.DB.Steel.SteelModelManager.GetInstance().StartSteelGeometryGenerationHistory();
             initData(doc, gdh);
         }
 
@@ -51,7 +51,7 @@ namespace Autodesk.SteelConnectionsDB
             {
                 using (MarshalBufferManager mgr = new MarshalBufferManager(data))
                 {
-                    SteelModelManager.GetInstance().SetHistory(mgr.Buffer, mgr.BufferSize);
+                    Autodesk.Revit.DB.Steel.SteelModelManager.GetInstance().SetHistory(mgr.Buffer, mgr.BufferSize);
                 }
             }
         }
@@ -80,7 +80,7 @@ namespace Autodesk.SteelConnectionsDB
 
             // The history is read in two steps: first its size, then a buffer of that size. A size
             // or returned length of zero or less leaves gdh unchanged.
-            int bufferSize = SteelModelManager.GetInstance().GetHistoryBufferSize();
+            int bufferSize = Autodesk.Revit.DB.Steel.SteelModelManager.GetInstance().GetHistoryBufferSize();
             if (bufferSize <= 0)
             {
                 return;
@@ -88,7 +88,7 @@ namespace Autodesk.SteelConnectionsDB
 
             using (MarshalBufferManager mgr = new MarshalBufferManager(bufferSize))
             {
-                int len = SteelModelManager.GetInstance().GetHistory(mgr.Buffer, mgr.BufferSize);
+                int len = Autodesk.Revit.DB.Steel.SteelModelManager.GetInstance().GetHistory(mgr.Buffer, mgr.BufferSize);
                 if (len <= 0)
                 {
                         return;
@@ -177,7 +177,7 @@ namespace Autodesk.SteelConnectionsDB
                     {
                         // Registration starts only after both collections succeed, so an earlier
                         // exception registers nothing.
-                        SteelModelManager.GetInstance().ReferenceAndAddGeometryObjectToHistory(kvp.Key, kvp.Value);
+                        Autodesk.Revit.DB.Steel.SteelModelManager.GetInstance().ReferenceAndAddGeometryObjectToHistory(kvp.Key, kvp.Value);
                     }
                 }
             }
@@ -271,7 +271,7 @@ namespace Autodesk.SteelConnectionsDB
         {
             if (!_disposedValue)
             {
-                SteelModelManager.GetInstance().EndSteelGeometryGenerationHistory();
+                Autodesk.Revit.DB.Steel.SteelModelManager.GetInstance().EndSteelGeometryGenerationHistory();
 
                 _disposedValue = true;
             }

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.Modelling;
-using Revit = Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Steel;
 
 namespace Autodesk.SteelConnectionsDB
 {
+    using Revit = Autodesk.Revit.DB;
     #region RvtDeleteClosure
     /// <summary>
     /// Only the document-aware overloads add ids; the per-type overloads intentionally leave the

@@ -4,11 +4,6 @@ using Autodesk.SteelConnectionsDB.Utils;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.Revit.DB;
 
-using Autodesk.Revit.DB.IFC;
-using Autodesk.SteelConnectionsDB.Commands;
-using Autodesk.SteelConnectionsDB.Tasks.EventWindowProcessing;
-using Autodesk.SteelConnectionsDB.Utils.IronPython;
-using Autodesk.SteelConnectionsDB.Utils.Parameterization;
 
 namespace Autodesk.SteelConnectionsDB
 {

@@ -1,6 +1,3 @@
-using ASBuilders.Adapter;
-using DotNetRoots.Convenience;
-using Autodesk.CADLink.Utilities;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System;

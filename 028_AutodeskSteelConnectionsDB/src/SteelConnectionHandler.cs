@@ -4,14 +4,10 @@ using Autodesk.Revit.DB.Steel;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.Modelling;
-using Autodesk.Internal;
 using Autodesk.SteelConnectionsDB.Utils;
 using Autodesk.SteelConnectionsDB.Materials;
 using System.Linq;
 
-using Autodesk.SteelConnectionsDB.UI;
-using Autodesk.SteelConnectionsDB.Commands;
-using Autodesk.SteelConnectionsDB.UI.DialogModels;
 
 namespace Autodesk.SteelConnectionsDB
 {

@@ -6,8 +6,6 @@ using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AdvanceSteel.Modeler;
 using Autodesk.AdvanceSteel.Modelling;
-using Autodesk.AdvanceSteel.Services;
-using Autodesk.AdvanceSteel.SqlLocalDB;
 using Autodesk.AdvanceSteel.Utils;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Steel;

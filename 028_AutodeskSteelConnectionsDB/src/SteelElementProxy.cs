@@ -994,7 +994,7 @@ namespace Autodesk.SteelConnectionsDB
                             {
                                 AnchorPattern anchorPtr = ace as AnchorPattern;
                                 arrType = anchorPtr.ArrangerType;
-                                arrSide = anchorPtr.BoundedSide;
+                                arrSide = (Arranger.eBoundedSide)anchorPtr.BoundedSide;
                             }
                             else
                                 bValidType = true;

@@ -15,18 +15,15 @@ using Autodesk.Revit.DB.Steel;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.SteelConnections.ASRvtGeomConversions;
 using Autodesk.AdvanceSteel.ConstructionTypes;
-using Autodesk.AdvanceSteel.ConstructionHelper;
 using Autodesk.AdvanceSteel.Arrangement;
 using Autodesk.AdvanceSteel.Contours;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.AdvanceSteel.Connection;
-using Autodesk.AdvanceSteel.Extension;
 using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.DotNetRoots.DatabaseAccess;
 using Autodesk.AdvanceSteel.StructuralAnalysis;
-using Autodesk.AdvanceSteel.Symbols;
 using Autodesk.SteelConnectionsDB.Utils;
 using AcadDb = Autodesk.AutoCAD.DatabaseServices;
 using Plane = Autodesk.AdvanceSteel.Geometry.Plane;
@@ -2578,7 +2575,7 @@ namespace Autodesk.SteelConnectionsDB
             {
                 SteelAttDocument? pModelConf = SteelModelManager.Instance.GetAttachments(document);
                 if (null != pModelConf) {
-                    pModelConf.GetUndoInfo().PerformUndoRedoStepOnDwg(document, uid, isRedo: false);
+                    pModelConf.GetUndoInfo().PerformUndoRedoStepOnDwg(document, uid, bRedo: false);
                 } 
             } // end-method: OnUndo
 
@@ -2593,7 +2590,7 @@ namespace Autodesk.SteelConnectionsDB
                 }
 
                 if (null != pModelConf) {
-                    pModelConf.GetUndoInfo().PerformUndoRedoStepOnDwg(document, uid, isRedo: true);
+                    pModelConf.GetUndoInfo().PerformUndoRedoStepOnDwg(document, uid, bRedo: true);
                 } 
             } // end-method: OnRedo
 

@@ -6,6 +6,7 @@ using System.Text;
 
 using Autodesk.Revit.DB;
 using Autodesk.AdvanceSteel.DocumentManagement;
+using Document = Autodesk.Revit.DB.Document;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.ExternalDb;
 using Autodesk.AdvanceSteel.Modelling;

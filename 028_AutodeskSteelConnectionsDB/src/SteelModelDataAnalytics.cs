@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Modelling;
-using Autodesk.AdvanceSteel.Utility;
 using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.Revit.DB.Steel;

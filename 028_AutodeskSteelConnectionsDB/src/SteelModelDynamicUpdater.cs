@@ -4,7 +4,6 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Steel;
 using Addin = Autodesk.SteelConnectionsDB.SteelModelManager;
-using Addinmsg = Autodesk.SteelConnectionsDB.Messages;
 
 namespace Autodesk.SteelConnectionsDB
 {

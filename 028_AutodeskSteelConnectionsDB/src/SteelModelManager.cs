@@ -11,7 +11,6 @@ using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.DocumentManagement;
 using Autodesk.AdvanceSteel.Connection;
 using Autodesk.AdvanceSteel.DotNetRoots;
-using Autodesk.AdvanceSteel.DotNetRoots.Settings;
 using Autodesk.AdvanceSteel.Modelling;
 
 using Plate = Autodesk.AdvanceSteel.Modelling.Plate;
@@ -30,12 +29,10 @@ using Autodesk.SteelConnectionsDB.FamilyProfile;
 using Autodesk.SteelConnectionsDB.Materials;
 using Autodesk.SteelConnectionsDB.Tasks;
 using Autodesk.SteelConnectionsDB.Transactions;
-using Autodesk.SteelConnectionsDB.UserInfoStorage;
 using Autodesk.SteelConnectionsDB.Utils;
 
 using MessageBox = System.Windows.Forms.MessageBox;
 
-using Autodesk.SteelConnectionsDB.Components;
 
 namespace Autodesk.SteelConnectionsDB
 {
@@ -1759,7 +1756,7 @@ namespace Autodesk.SteelConnectionsDB
         /// Loads and registers the attachment unless one exists. An existing attachment with a
         /// different model id is asserted and left in place.
         /// </summary>
-        internal void LoadAttachedModel(Document doc, SteelModelFlavour flavour, int nNumLastSTCChanges, SteelModelChangesIncrement extraChangesToApply)
+        internal void LoadAttachedModel(Document doc, SteelModelFlavour flavour, int nNumLastSTCChanges = 0, SteelModelChangesIncrement extraChangesToApply = null)
         {
             if (GetAttachmentFileInfo(doc, out string strExtModelId, out string strFullFilePath))
             {

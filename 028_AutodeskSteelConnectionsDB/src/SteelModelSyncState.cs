@@ -5,12 +5,8 @@ using System.Runtime.CompilerServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB.Steel;
-using Autodesk.SteelConnections.ASRvtConstants;
-using Autodesk.SteelConnections.ASRvtElements;
-using Autodesk.SteelConnections.ASRvtFamilyMapping;
-using Autodesk.SteelConnections.ASRvtGeomConversions.ProxyModels;
 using Autodesk.SteelConnections.ASRvtModeler;
-using Autodesk.SteelConnections.ASRvtUtilities;
+using Autodesk.SteelConnections.ASRvtFamilyMapping;
 
 namespace Autodesk.SteelConnectionsDB {
   internal class SteelModelSyncState {
@@ -125,7 +121,7 @@ namespace Autodesk.SteelConnectionsDB {
     internal static void DocumentOpened(Document doc) {
       // We only save the states for opened docs. We don't save for "detached" or "close" operations
       // because after these operations we remove the state.
-      if (SteelModelManager.GetInstance().IsPrimaryProcess() && doc.IsLinked) {
+      if (Autodesk.Revit.DB.Steel.SteelModelManager.GetInstance().IsPrimaryProcess() && doc.IsLinked) {
         if (_stateForLinkedDocBeingOpened != null) {
           _stateForLinkedDocBeingOpened.RvtDoc = doc;
           // Add on the dictionary throws if the document already has a state, so this relies on

@@ -4,11 +4,9 @@ using System.Linq;
 using System.Reflection;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.ConstructionTypes;
-using Autodesk.AdvanceSteel.Media;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.Revit.DB;
 using Autodesk.SteelConnections.ASRvtGeomConversions;
-using Autodesk.SteelConnections.ASRvtModeler.Telemetry;
 
 namespace Autodesk.SteelConnectionsDB
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Autodesk.AdvanceSteel.CADAccess;
-using Autodesk.AdvanceSteel.CADAccess.Graphics;
-using Autodesk.AdvanceSteel.CADAccess.SteelConnectionsExtension;
 using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.Geometry;

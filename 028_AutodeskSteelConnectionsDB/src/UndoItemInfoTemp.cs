@@ -5,16 +5,15 @@ using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Steel;
 using Autodesk.SteelConnections.ASDynamicProfiles;
-using Autodesk.SteelConnections.ASRvtFamilyMapping;
 using Autodesk.SteelConnections.ASRvtGeomConversions;
 using Autodesk.SteelConnections.ASRvtModeler;
-using Autodesk.SteelConnectionsDB.Joints.AtomicElementFactories;
 using Autodesk.SteelConnectionsDB.Utils;
 using System;
 using System.Collections.Generic;
 using System.IO.Compression;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Autodesk.SteelConnections.ASRvtFamilyMapping;
 
 namespace Autodesk.SteelConnectionsDB
 {

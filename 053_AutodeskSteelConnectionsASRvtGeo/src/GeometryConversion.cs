@@ -589,7 +589,7 @@ namespace Autodesk.SteelConnections.ASRvtGeomConversions
         /// <param name="vec"></param>
         /// <param name="tol">Tolerance of angle between vectors</param>
         /// <returns></returns>
-        public static bool IsParallelTo(this Autodesk.Revit.DB.XYZ thisVect, Autodesk.Revit.DB.XYZ vec, double tol)
+        public static bool IsParallelTo(this Autodesk.Revit.DB.XYZ thisVect, Autodesk.Revit.DB.XYZ vec, double tol = 1e-4)
         {
             if (thisVect.IsZeroLength() || vec.IsZeroLength())
             {

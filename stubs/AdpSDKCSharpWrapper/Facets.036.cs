@@ -37,7 +37,8 @@ namespace Autodesk.ADPDesktopSDK.Facets
         {
             Waypoint = 1,
             Content = 2,
-            Access = 4
+            Access = 4,
+            EVENT = 5
         }
 
         [Flags]
@@ -49,7 +50,10 @@ namespace Autodesk.ADPDesktopSDK.Facets
             Interactive = 8,
             Write = 16,
             Tool = 32,
-            App = 64
+            App = 64,
+            APPLICATION = 65,
+            DOCUMENT = 66,
+            VIEW = 67
         }
 
         readonly Dictionary<Type, object> facets = new Dictionary<Type, object>();

@@ -6,7 +6,6 @@ namespace Autodesk.SteelConnectionsDB.AutoConnection;
 using Autodesk.AdvanceSteel.Profiles;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.CADAccess;
-using Autodesk.AdvanceSteel.AutoConnection;
 
 using Document = Autodesk.Revit.DB.Document;
 

@@ -2,19 +2,16 @@ using System;
 using System.Linq;
 using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.CADAccess;
-using Autodesk.AdvanceSteel.CADLink.Application;
 using Autodesk.AdvanceSteel.CADLink.Database;
-using Autodesk.AdvanceSteel.CADLink.DwgEntities;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Profiles;
-using Autodesk.AdvanceSteel.DSTV;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.SteelConnections.ASDynamicProfiles;
-using Autodesk.SteelConnections.ASRvtFamilyMapping;
 
 using Autodesk.Revit.DB;
 using Autodesk.SteelConnections.ASRvtModeler;
 using Autodesk.Revit.DB.Structure.StructuralSections;
+using Autodesk.SteelConnections.ASRvtFamilyMapping;
 
 namespace Autodesk.SteelConnectionsDB.FamilyProfile
 {

@@ -2,6 +2,7 @@ using System;
 using Autodesk.Revit.DB;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.Modelling;
+using Wall = Autodesk.Revit.DB.Wall;
 using SCSteelCSWrapper = Autodesk.SteelConnections.Wrapper.SCSteelCSWrapper;
 using RevitSteelElement = Autodesk.Revit.DB.Steel.SteelProxyElement;
 using RevitSteelElementProperties = Autodesk.Revit.DB.Steel.SteelElementProperties;

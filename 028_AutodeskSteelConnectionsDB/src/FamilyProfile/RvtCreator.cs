@@ -6,12 +6,11 @@ using Autodesk.Revit.DB.Steel;
 using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.Geometry;
+using Plane = Autodesk.Revit.DB.Plane;
 using Autodesk.AdvanceSteel.Modelling;
-using Autodesk.SteelConnections.RvtModeler;
 using Autodesk.SteelConnections.ASRvtGeomConversions;
 using Autodesk.AdvanceSteel.Profiles;
 using System.Linq;
-using Autodesk.AdvanceSteel.Nodes;
 
 namespace Autodesk.SteelConnectionsDB.FamilyProfile
 {
@@ -125,7 +124,7 @@ namespace Autodesk.SteelConnectionsDB.FamilyProfile
 
             // Justification has to be derived after the column flip, because it depends on the
             // final mirror flag.
-            HelperMethods.ConvertRefAxis2Justification(mirrored, beam.RefAxis, out var yRefAxi, out var zRefAxi);
+            HelperMethods.ConvertRefAxis2Justification(mirrored, (GeomRefAxis)beam.RefAxis, out var yRefAxi, out var zRefAxi);
 
             Curve curve = null;
             if (beam is BentBeam || beam is ConcreteBentBeam)
@@ -253,7 +252,7 @@ namespace Autodesk.SteelConnectionsDB.FamilyProfile
             var rvtStartPoint = startPoint.ScaleToFeet().ToXYZ();
             var rvtEndPoint = endPoint.ScaleToFeet().ToXYZ();
 
-            HelperMethods.ConvertRefAxis2Justification(mirrored, beam.RefAxis, out var yRefAxi, out var zRefAxi);
+            HelperMethods.ConvertRefAxis2Justification(mirrored, (GeomRefAxis)beam.RefAxis, out var yRefAxi, out var zRefAxi);
 
             Curve curve = null;
             if (beam is BentBeam || beam is ConcreteBentBeam)

@@ -10,8 +10,8 @@ using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure;
-using Autodesk.SteelConnections.ASRvtFamilyMapping;
 using Autodesk.SteelConnections.ASRvtGeomConversions;
+using Autodesk.SteelConnections.ASRvtFamilyMapping;
 using Autodesk.AdvanceSteel.ASSettings;
 using Autodesk.SteelConnectionsDB.Utils;
 

@@ -2,7 +2,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Steel;
 using System;
 using System.Collections.Generic;
-using JointDesignUtils;
 namespace Autodesk.SteelConnectionsDB.Materials
 {
     /// <summary>

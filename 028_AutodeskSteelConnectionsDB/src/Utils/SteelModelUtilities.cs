@@ -10,9 +10,9 @@ using System.Runtime.Serialization;
 
 using Autodesk.Revit.DB;
 using Autodesk.AdvanceSteel.CADAccess;
-using Autodesk.AdvanceSteel.DotNetRoots.Filer;
 using Autodesk.AdvanceSteel.DotNetRoots.Units;
 using Autodesk.AdvanceSteel.DocumentManagement;
+using Document = Autodesk.Revit.DB.Document;
 using Autodesk.AdvanceSteel.CADLink.Database;
 using Autodesk.AdvanceSteel.Geometry;
 using Autodesk.AdvanceSteel.StructuralAnalysis;
@@ -1268,7 +1268,7 @@ namespace Autodesk.SteelConnectionsDB.Utils
         /// Keeps only solids that have faces and positive volume, and recurses into geometry
         /// instances using their transformed instance geometry.
         /// </summary>
-        internal static IEnumerable<Solid> GetSolidsFromGeometryElem(GeometryElement geometryElem)
+        internal static IEnumerable<Solid> GetSolidsFromGeometryElem(this GeometryElement geometryElem)
         {
             List<Solid> lst = new List<Solid>();
             if (geometryElem == null)

@@ -23,6 +23,13 @@ namespace Autodesk.Revit.DB
         OST_FabricReinforcement = -2009009,
         OST_Coupler = -2009030,
         OST_ProjectInformation = -2003101,
+        OST_StructConnectionPlates = -2009031,
+        OST_StructuralFraming = -2009032,
+        OST_StructuralColumns = -2009033,
+        OST_StructConnections = -2009034,
+        OST_StructConnectionProfiles = -2009035,
+        OST_StructuralFoundation = -2009036,
+        OST_StructConnectionHandlerTypes = -2009100,
     }
 
     public partial class Category

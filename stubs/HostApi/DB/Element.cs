@@ -83,6 +83,12 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Revisions: return new Revision(document, id, category);
                 case BuiltInCategory.OST_RevisionClouds: return new RevisionCloud(document, id, category);
                 case BuiltInCategory.OST_Rebar: return new Structure.Rebar(document, id, category);
+                case BuiltInCategory.OST_StructuralFraming:
+                case BuiltInCategory.OST_StructuralColumns:
+                case BuiltInCategory.OST_StructuralFoundation: return new FamilyInstance(document, id, category);
+                case BuiltInCategory.OST_StructConnections: return new Structure.StructuralConnectionHandler(document, id, category);
+                case BuiltInCategory.OST_StructConnectionHandlerTypes: return new Structure.StructuralConnectionHandlerType(document, id, category);
+                case BuiltInCategory.OST_StructConnectionPlates: return new Steel.SteelProxyElement(document, id, category);
                 default: return new Element(document, id, category);
             }
         }

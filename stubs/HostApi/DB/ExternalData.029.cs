@@ -27,6 +27,7 @@ namespace Autodesk.Revit.DB
         REFERENCE_TYPE_INSTANCE = 4,
         REFERENCE_TYPE_CUT_EDGE = 5,
         REFERENCE_TYPE_MESH = 6,
+        REFERENCE_TYPE_SUBELEMENT = 7,
     }
 
     public partial class APIObject

@@ -15,6 +15,6 @@ namespace Autodesk.Revit.DB
     public partial class LocationCurve : Location
     {
         internal LocationCurve(Curve curve) { Curve = curve; }
-        public Curve Curve { get; internal set; }
+        public Curve Curve { get; set; }
     }
 }

@@ -76,7 +76,9 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<EdgeArray> m_items = new List<EdgeArray>();
         public int Size => m_items.Count;
+        [System.Runtime.CompilerServices.IndexerName("Items")]
         public EdgeArray this[int index] => m_items[index];
+        public EdgeArray get_Item(int index) => m_items[index];
         public void Append(EdgeArray loop) => m_items.Add(loop);
         public IEnumerator GetEnumerator() => m_items.GetEnumerator();
     }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
-    public enum TransactionStatus { Uninitialized, Started, RolledBack, Committed, Pending, Error }
+    public enum TransactionStatus { Uninitialized, Started, RolledBack, Committed, Pending, Error, Proceed }
 
     public partial class Transaction : IDisposable
     {

@@ -9,7 +9,7 @@ namespace Autodesk.AdvanceSteel.Geometry
     /// <summary>What the segment starting at a polyline vertex is: straight, or an arc about a centre.</summary>
     public partial class VertexInfo
     {
-        public enum VertexInfoType { Line, Arc }
+        public enum VertexInfoType { Line, Arc, iInvalid, iArc, Point, FILLET_VERTEX }
 
         public VertexInfo() { Type = VertexInfoType.Line; Center = new Point3d(); Normal = Vector3d.kZAxis; }
 

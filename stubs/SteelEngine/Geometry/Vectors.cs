@@ -45,9 +45,9 @@ namespace Autodesk.AdvanceSteel.Geometry
         public Vector3d() : this(0, 0, 0) { }
         public Vector3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
 
-        public double x { get; }
-        public double y { get; }
-        public double z { get; }
+        public double x { get; set; }
+        public double y { get; set; }
+        public double z { get; set; }
 
         /// <summary>The unit X vector (a default direction).</summary>
         public static Vector3d kIdentity => new Vector3d(1, 0, 0);
@@ -162,8 +162,8 @@ namespace Autodesk.AdvanceSteel.Geometry
         public Plane() : this(new Point3d(), Vector3d.kZAxis) { }
         public Plane(Point3d origin, Vector3d normal) { Origin = origin; Normal = normal.Normalize(); }
 
-        public Point3d Origin { get; }
-        public Vector3d Normal { get; }
+        public Point3d Origin { get; private set; }
+        public Vector3d Normal { get; private set; }
 
         internal double SignedDistanceTo(Point3d p) => p.Subtract(Origin).DotProduct(Normal);
         public double DistanceTo(Point3d p) => Math.Abs(SignedDistanceTo(p));

@@ -10,6 +10,15 @@ namespace Autodesk.Revit.DB.Structure.StructuralSections
     {
         NotDefined, IWideFlange, IWelded, IParallelFlange, ISlopedFlange, CParallelFlange, CSlopedFlange,
         ISplitParallelFlange, ISplitSlopedFlange, StructuralTees, LAngle, SigmaProfile,
+        Tapered_I,
+        Tee,
+        Double_Tee,
+        CProfile,
+        RectangularBar,
+        RoundBar,
+        PipeStandard,
+        RectangleHSS,
+        RoundHSS,
     }
 
     public enum StructuralSectionGeneralShape
