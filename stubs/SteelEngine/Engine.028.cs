@@ -211,19 +211,6 @@ namespace Autodesk.AdvanceSteel.ASRealDWGLoader
 
 namespace Autodesk.AdvanceSteel.ASSettings
 {
-    public partial class ASSettingsHandler
-    {
-        public static global::Autodesk.AdvanceSteel.ASSettings.ASSettingsHandler Instance { get; set; }
-        public object GetValue(object aSSettingsPath_MachineEnvironment, string arg1, string arg2) { return default; }
-        public void SetValue(object aSSettingsPath_MachineEnvironment, string arg1, string newPathXmlData) { }
-    }
-
-    public partial class ASSettingsUtils
-    {
-        public static object ASSettingsPath_MachineEnvironment { get; set; }
-        public static string DefaultSQLServerLocalDbInstanceName { get; set; }
-    }
-
     public partial class AstorJointsCalculation
     {
         public static global::Autodesk.AdvanceSteel.ASSettings.AstorJointsCalculation Instance { get; set; }
