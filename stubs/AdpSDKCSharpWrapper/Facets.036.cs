@@ -39,7 +39,8 @@ namespace Autodesk.ADPDesktopSDK.Facets
             Content = 2,
             Access = 4,
             STATUS_CODE = 8,
-            DIALOG_ERROR = 16
+            DIALOG_ERROR = 16,
+            EVENT = 5
         }
 
         [Flags]
@@ -54,7 +55,10 @@ namespace Autodesk.ADPDesktopSDK.Facets
             App = 64,
             ADP = 128,
             BIM360 = 256,
-            AIP = 512
+            AIP = 512,
+            APPLICATION = 65,
+            DOCUMENT = 66,
+            VIEW = 67
         }
 
         readonly Dictionary<Type, object> facets = new Dictionary<Type, object>();

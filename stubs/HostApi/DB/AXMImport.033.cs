@@ -302,7 +302,7 @@ namespace Autodesk.Revit.DB
             if (!File.Exists(file)) throw new Exceptions.ArgumentException("The file " + file + " does not exist.");
             foreach (XElement body in XDocument.Load(file).Root.Elements("Body"))
             {
-                DirectShape shape = Create(BuiltInCategory.OST_GenericModel, (string)body.Attribute("name") ?? "", (d, id, c) => new DirectShape(d, id, c));
+                DirectShape shape = CreateElement(BuiltInCategory.OST_GenericModel, (string)body.Attribute("name") ?? "", (d, id, c) => new DirectShape(d, id, c));
                 shape.Values["Layer"] = (string)body.Attribute("layer") ?? "";
                 shape.Values["Material"] = options.MaterialClassName ?? "";
                 ids.Add(shape.Id);
@@ -324,8 +324,8 @@ namespace Autodesk.Revit.DB
             AXMImporterServiceData data = new AXMImporterServiceData(this, file, options);
             if (!server.ImportAXM(data) || string.IsNullOrEmpty(data.OutputPath) || !File.Exists(data.OutputPath)) return null;
 
-            CADLinkType type = Create(BuiltInCategory.OST_ImportObjectStyles, Path.GetFileName(file), (d, id, c) => new CADLinkType(d, id, c));
-            ImportInstance instance = Create(BuiltInCategory.OST_ImportObjectStyles, Path.GetFileName(file), (d, id, c) => new ImportInstance(d, id, c));
+            CADLinkType type = CreateElement(BuiltInCategory.OST_ImportObjectStyles, Path.GetFileName(file), (d, id, c) => new CADLinkType(d, id, c));
+            ImportInstance instance = CreateElement(BuiltInCategory.OST_ImportObjectStyles, Path.GetFileName(file), (d, id, c) => new ImportInstance(d, id, c));
             instance.Values["Type"] = type.Id.Value.ToString();
             int bodies = Import(data.OutputPath, new ATFXMLImportOptions()).Count;
             instance.Values["Bodies"] = bodies.ToString();
@@ -364,8 +364,8 @@ namespace Autodesk.Revit.DB
         /// <summary>Loads this family document into a project: one family with one type, named after the document.</summary>
         public Family LoadFamily(Document targetDocument)
         {
-            Family family = targetDocument.Create(BuiltInCategory.OST_Mass, Title, (d, id, c) => new Family(d, id, c), false);
-            FamilySymbol symbol = targetDocument.Create(BuiltInCategory.OST_Mass, Title, (d, id, c) => new FamilySymbol(d, id, c), false);
+            Family family = targetDocument.CreateElement(BuiltInCategory.OST_Mass, Title, (d, id, c) => new Family(d, id, c), false);
+            FamilySymbol symbol = targetDocument.CreateElement(BuiltInCategory.OST_Mass, Title, (d, id, c) => new FamilySymbol(d, id, c), false);
             symbol.Values["Family"] = family.Id.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return family;
         }
@@ -390,7 +390,7 @@ namespace Autodesk.Revit.DB
         public static Level Create(Document document, double elevation)
         {
             int n = document.AllElements.OfType<Level>().Count() + 1;
-            Level level = document.Create(BuiltInCategory.OST_Levels, "Level " + n, (d, id, c) => new Level(d, id, c));
+            Level level = document.CreateElement(BuiltInCategory.OST_Levels, "Level " + n, (d, id, c) => new Level(d, id, c));
             level.Values["Elevation"] = elevation.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
             return level;
         }
@@ -408,7 +408,7 @@ namespace Autodesk.Revit.DB
         public static FamilyInstance CreateAdaptiveComponentInstance(Document document, FamilySymbol familySymbol)
         {
             if (!familySymbol.IsActive) throw new Exceptions.ArgumentException("The family symbol is not active.");
-            FamilyInstance instance = document.Create(BuiltInCategory.OST_Mass, familySymbol.Name, (d, id, c) => new FamilyInstance(d, id, c));
+            FamilyInstance instance = document.CreateElement(BuiltInCategory.OST_Mass, familySymbol.Name, (d, id, c) => new FamilyInstance(d, id, c));
             instance.Values["Type"] = familySymbol.Id.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             instance.Location = new LocationPoint(XYZ.Zero);
             return instance;
@@ -456,7 +456,7 @@ namespace Autodesk.Revit.DB
 
         public static DirectShape CreateElement(Document document, ElementId categoryId)
         {
-            return document.Create((BuiltInCategory)categoryId.Value, "", (d, id, c) => new DirectShape(d, id, c));
+            return document.CreateElement((BuiltInCategory)categoryId.Value, "", (d, id, c) => new DirectShape(d, id, c));
         }
 
         public void SetShape(IList<GeometryObject> shape)

@@ -138,7 +138,7 @@ namespace Autodesk.Revit.DB.Analysis
             IList<IList<XYZ>> paths = data.GetPathOfTravelPoints();
             if (status.Count == 0 || paths.Count == 0 || paths[0].Count < 2) return null;
             if (status[0] != PathOfTravelCalculationStatus.Succeeded && status[0] != PathOfTravelCalculationStatus.SucceededButViewCropAffectedPath) return null;
-            PathOfTravel path = derivedViewPlan.Document.Create(BuiltInCategory.OST_PathOfTravelLines, "Path of Travel",
+            PathOfTravel path = derivedViewPlan.Document.CreateElement(BuiltInCategory.OST_PathOfTravelLines, "Path of Travel",
                 (d, id, c) => new PathOfTravel(d, id, c));
             path.m_points = new List<XYZ>(paths[0]);
             path.Status = status[0];
@@ -193,7 +193,7 @@ namespace Autodesk.Revit.DB.Analysis
             RouteAnalysisSettings settings = document.AllElements.OfType<RouteAnalysisSettings>().FirstOrDefault();
             if (settings != null) return settings;
             // The host keeps one from the document's creation on; the stand-in makes it when first asked.
-            return document.Create(BuiltInCategory.OST_RouteAnalysisSettings, "Route Analysis Settings", (d, id, c) => new RouteAnalysisSettings(d, id, c), false);
+            return document.CreateElement(BuiltInCategory.OST_RouteAnalysisSettings, "Route Analysis Settings", (d, id, c) => new RouteAnalysisSettings(d, id, c), false);
         }
 
         /// <summary>Bottom of the analysis zone above the view's level, feet (parameter "Analysis Zone Bottom Offset").</summary>
@@ -276,7 +276,7 @@ namespace Autodesk.Revit.DB.Analysis
         public static SpatialFieldManager CreateSpatialFieldManager(View view, int numberOfMeasurements)
         {
             if (GetSpatialFieldManager(view) != null) throw new Exceptions.InvalidOperationException("The view has a spatial field manager already.");
-            SpatialFieldManager sfm = view.Document.Create(BuiltInCategory.OST_AnalysisResults, "Spatial Field Manager", (d, id, c) => new SpatialFieldManager(d, id, c));
+            SpatialFieldManager sfm = view.Document.CreateElement(BuiltInCategory.OST_AnalysisResults, "Spatial Field Manager", (d, id, c) => new SpatialFieldManager(d, id, c));
             sfm.Values["Owner View"] = view.Id.Value.ToString(CultureInfo.InvariantCulture);
             sfm.NumberOfMeasurements = numberOfMeasurements;
             return sfm;
@@ -376,7 +376,7 @@ namespace Autodesk.Revit.DB.Analysis
         {
             if (document.AllElements.OfType<AnalysisDisplayStyle>().Any(s => s.Name == name))
                 throw new Exceptions.ArgumentException("A display style named " + name + " exists already.");
-            AnalysisDisplayStyle ads = document.Create(BuiltInCategory.OST_AnalysisDisplayStyle, name, (d, id, c) => new AnalysisDisplayStyle(d, id, c));
+            AnalysisDisplayStyle ads = document.CreateElement(BuiltInCategory.OST_AnalysisDisplayStyle, name, (d, id, c) => new AnalysisDisplayStyle(d, id, c));
             ads.Style = style;
             ads.m_colors = colors;
             return ads;

@@ -97,6 +97,9 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Walls: return new Wall(document, id, category);
                 case BuiltInCategory.OST_AnalyticalMember: return new Structure.AnalyticalMember(document, id, category);
                 case BuiltInCategory.OST_AnalyticalPanel: return new Structure.AnalyticalPanel(document, id, category);
+                case BuiltInCategory.OST_StructConnections: return new Structure.StructuralConnectionHandler(document, id, category);
+                case BuiltInCategory.OST_StructConnectionHandlerTypes: return new Structure.StructuralConnectionHandlerType(document, id, category);
+                case BuiltInCategory.OST_StructConnectionPlates: return new Steel.SteelProxyElement(document, id, category);
                 // an external data instance (029) is held by a direct shape element
                 default: return category.Name == "ExternalData" ? new DirectShape(document, id, category) : new Element(document, id, category);
             }

@@ -60,7 +60,7 @@ namespace Autodesk.Revit.DB
         {
             if (GetFillPatternElementByName(document, fillPattern.Target, fillPattern.Name) != null)
                 throw new Exceptions.ArgumentException("A fill pattern named " + fillPattern.Name + " exists already.");
-            FillPatternElement e = document.Create(BuiltInCategory.OST_FillPatterns, fillPattern.Name, (d, id, c) => new FillPatternElement(d, id, c));
+            FillPatternElement e = document.CreateElement(BuiltInCategory.OST_FillPatterns, fillPattern.Name, (d, id, c) => new FillPatternElement(d, id, c));
             e.m_pattern = fillPattern;
             return e;
         }
@@ -76,7 +76,7 @@ namespace Autodesk.Revit.DB
         {
             if (Document.AllElements.OfType<ElementType>().Any(t => t.GetType() == GetType() && t.Name == name))
                 throw new Exceptions.ArgumentException("A type named " + name + " exists already.");
-            ElementType copy = Document.Create(Category.BuiltInCategory, name, MakeCopy);
+            ElementType copy = Document.CreateElement(Category.BuiltInCategory, name, MakeCopy);
             foreach (KeyValuePair<string, string> v in Values) copy.Values[v.Key] = v.Value;
             return copy;
         }
@@ -111,7 +111,7 @@ namespace Autodesk.Revit.DB
             if (!(document.GetElement(viewId) is View)) throw new Exceptions.ArgumentException("The id is no view.");
             if (boundaries == null || boundaries.Count == 0 || boundaries.Any(l => l.NumberOfCurves() == 0))
                 throw new Exceptions.ArgumentException("The boundaries are empty.");
-            FilledRegion region = document.Create(BuiltInCategory.OST_DetailComponents, "Filled region", (d, id, c) => new FilledRegion(d, id, c));
+            FilledRegion region = document.CreateElement(BuiltInCategory.OST_DetailComponents, "Filled region", (d, id, c) => new FilledRegion(d, id, c));
             region.m_boundaries = new List<CurveLoop>(boundaries);
             region.Values["Owner View"] = viewId.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             region.Values["Type"] = typeId.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
@@ -125,7 +125,7 @@ namespace Autodesk.Revit.DB
         public ElementId GetDefaultElementTypeId(ElementTypeGroup defaultTypeId)
         {
             FilledRegionType type = AllElements.OfType<FilledRegionType>().FirstOrDefault()
-                ?? Create(BuiltInCategory.OST_DetailComponents, "Solid fill", (d, id, c) => new FilledRegionType(d, id, c), false);
+                ?? CreateElement(BuiltInCategory.OST_DetailComponents, "Solid fill", (d, id, c) => new FilledRegionType(d, id, c), false);
             return type.Id;
         }
     }

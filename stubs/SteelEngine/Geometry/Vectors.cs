@@ -6,7 +6,7 @@ using System.Globalization;
 namespace Autodesk.AdvanceSteel.Geometry
 {
     /// <summary>Tolerances: for points (distance) and for vectors (angle in radians).</summary>
-    public class Tol
+    public partial class Tol
     {
         public Tol() : this(1e-6, 1e-6) { }
         public Tol(double equalPoint, double equalVector) { EqualPoint = equalPoint; EqualVector = equalVector; }
@@ -14,7 +14,7 @@ namespace Autodesk.AdvanceSteel.Geometry
         public double EqualVector { get; set; }
     }
 
-    public class Point3d
+    public partial class Point3d
     {
         public Point3d() : this(0, 0, 0) { }
         public Point3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
@@ -40,14 +40,14 @@ namespace Autodesk.AdvanceSteel.Geometry
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", x, y, z);
     }
 
-    public class Vector3d
+    public partial class Vector3d
     {
         public Vector3d() : this(0, 0, 0) { }
         public Vector3d(double x, double y, double z) { this.x = x; this.y = y; this.z = z; }
 
-        public double x { get; }
-        public double y { get; }
-        public double z { get; }
+        public double x { get; set; }
+        public double y { get; set; }
+        public double z { get; set; }
 
         /// <summary>The unit X vector (a default direction).</summary>
         public static Vector3d kIdentity => new Vector3d(1, 0, 0);
@@ -113,7 +113,7 @@ namespace Autodesk.AdvanceSteel.Geometry
     }
 
     /// <summary>A 4x4 affine matrix; columns 0..2 are the basis vectors, column 3 the origin.</summary>
-    public class Matrix3d
+    public partial class Matrix3d
     {
         private readonly double[,] m_m = new double[4, 4];
 
@@ -157,13 +157,13 @@ namespace Autodesk.AdvanceSteel.Geometry
                  m_m[2, 0] * x + m_m[2, 1] * y + m_m[2, 2] * z + m_m[2, 3] * w);
     }
 
-    public class Plane
+    public partial class Plane
     {
         public Plane() : this(new Point3d(), Vector3d.kZAxis) { }
         public Plane(Point3d origin, Vector3d normal) { Origin = origin; Normal = normal.Normalize(); }
 
-        public Point3d Origin { get; }
-        public Vector3d Normal { get; }
+        public Point3d Origin { get; private set; }
+        public Vector3d Normal { get; private set; }
 
         internal double SignedDistanceTo(Point3d p) => p.Subtract(Origin).DotProduct(Normal);
         public double DistanceTo(Point3d p) => Math.Abs(SignedDistanceTo(p));
