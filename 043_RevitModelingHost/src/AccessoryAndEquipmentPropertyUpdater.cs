@@ -1,7 +1,6 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System.Linq;
-using RevitModelingHost.ServerServices;
 using RevitModelingHost.ViewModels;
 using System;
 

@@ -1,5 +1,4 @@
 using System.Windows;
-using Autodesk.ProcessPower.ProjectManager.PnIDObject;
 
 
 namespace RevitModelingHost

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows;
 
 
-using RSCloudClient;
 
 namespace RevitModelingHost
 {

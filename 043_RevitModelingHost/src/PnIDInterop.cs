@@ -1,5 +1,4 @@
 using Autodesk.Revit;
-using Autodesk.ProcessPower.ProjectManagerUI;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Interop;
@@ -7,11 +6,11 @@ using System;
 using System.Drawing;
 using System.Windows.Controls;
 using PnIDModeler;
+using Autodesk.ProcessPower.ProjectManagerUI;
 using PnIDModeler.Models;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI.Events;
 using Core = Autodesk.Revit;
-using Autodesk.ProcessPower.P360Client;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.UI;

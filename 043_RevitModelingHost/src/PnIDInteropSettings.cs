@@ -1,5 +1,3 @@
-using Autodesk.ProcessPower.P360Client;
-using Autodesk.ProcessPower.ProjectManagerUI;
 using System.Diagnostics;
 using System.Windows.Interop;
 using System;

@@ -4,15 +4,12 @@ using Autodesk.Revit.UI;
 using System;
 using System.Linq;
 using System.Collections.ObjectModel;
-using RevitModelingHost.Data;
 using PnIDModeler;
 using PnIDModeler.ViewModels;
 using PnIDModeler.Models;
 using RevitModelingHost.ViewModels;
 using System.Collections.Generic;
 using Dijkstra;
-using revit_client;
-using PnIDModeler.Utils;
 using RevitModelingHost.RevitHelpers;
 
 namespace RevitModelingHost

@@ -1,3 +1,2 @@
-using Autodesk.PnIDModeler.Client.RevitUI;
 using RevitModelingHost.RevitHelpers;
 using System.Windows;

@@ -11,7 +11,6 @@ using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
 using Autodesk.ProcessPower.P360.Data;
-using Autodesk.ProcessPower.P360.Database;
 
 namespace RevitModelingHost
 {

@@ -8,12 +8,10 @@ using Autodesk.Revit.DB.Events;
 using RevitModelingHost.Resources;
 using Autodesk.Revit.SSONET;
 using System.Windows.Controls;
-using static PnIDModeler.GeometryApiWrapper;
 using System.Reflection;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI.Selection;
 using System.IO;
-using RevitModelingHost.RSCloud.UI;
 using RevitModelingHost.ViewModels;
 using RevitModelingHost.RevitHelpers;
 

@@ -9,24 +9,14 @@ namespace RevitModelingHost.RevitHelpers
     using Autodesk.Revit;
     using Autodesk.Revit.DB.Plumbing;
     using Autodesk.Revit.UI;
-    using Autodesk.Revit.External;
-    using Autodesk.Revit.Utility;
-    using Autodesk.ProcessPower.PnIDUtilities.Geometry;
-    using Autodesk.ProcessPower.PartsRepository;
-    using Autodesk.ProcessPower.PartsRepository.Specialized;
-    using Autodesk.ProcessPower.PartSpec;
     using Autodesk.ProcessPower.P360.Data;
-    using Autodesk.ProcessPower.PnIDObjects;
-    using Autodesk.ProcessPower.ProjectManager;
     using Autodesk.Revit.DB.Mechanical;
     using System.Windows.Controls;
     using PnIDModeler.Models;
-    using PnIDModeler.Renderers;
     using RevitModelingHost.Resources;
     using System.Windows.Forms;
     using Autodesk.Revit.DB.Electrical;
     using Newtonsoft.Json;
-    using Autodesk.ProcessPower.DataLinking;
 
     #endregion
 

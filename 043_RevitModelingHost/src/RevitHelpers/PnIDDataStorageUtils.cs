@@ -4,7 +4,7 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB.Plumbing;
 using Newtonsoft.Json;
 using PnIDModeler;
-using PnIDModeler.ClientApp;
+using static PnIDModeler.ClientApp;
 using PnIDModeler.Models;
 using PnIDModeler.ViewModels;
 using RevitModelingHost.Resources;

@@ -3,7 +3,6 @@ using Autodesk.Revit;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
-using Autodesk.Windows;
 using RevitModelingHost.RevitHelpers;
 
 namespace RevitModelingHost.RevitHelpers

@@ -1,9 +1,6 @@
-using Autodesk.PnIDModeler.Client;
 using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.UI;
 using System.Windows;
-using Autodesk.ProcessPower.DataObjects;
-using Autodesk.PnIDModeler.Client.RevitUI;
 using Autodesk.Revit.Exceptions;
 
 namespace RevitModelingHost.RevitHelpers

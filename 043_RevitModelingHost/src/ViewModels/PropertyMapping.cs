@@ -15,22 +15,6 @@ using System.Windows.Forms;
 namespace RevitModelingHost.ViewModels
 {
     /// <summary>
-    /// Serializable pair of a shared parameter GUID and a PnID property name, used when mappings
-    /// are written as JSON.
-    /// </summary>
-    public class PropertyMappingForJson
-    {
-        public PropertyMappingForJson(Guid sharedParamGUID, string pnIDPropertyName)
-        {
-            this.SharedParamGUID = sharedParamGUID;
-            this.PnIDPropertyName = pnIDPropertyName;
-        }
-
-        public Guid SharedParamGUID { get; set; }
-        public string PnIDPropertyName { get; set; }
-    }
-
-    /// <summary>
     /// One row mapping a Revit shared text parameter to a PnID property. Two rows are equal when
     /// mapping type, PnID name and parameter GUID all match.
     /// </summary>
@@ -177,7 +161,7 @@ namespace RevitModelingHost.ViewModels
 
                 if (foundBinding != null)
                 {
-                    Category matchedCategory = GlobalInfo.getActiveDocument().Settings.Categories.get_Item(categoryId);
+                    Category matchedCategory = GlobalInfo.getActiveDocument().Settings.Categories[categoryId];
 
                     // Keeps parameters bound to the requested category whose data type is plain
                     // text, since PnID properties are filled from text values.

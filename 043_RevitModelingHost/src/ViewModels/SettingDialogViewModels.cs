@@ -8,7 +8,6 @@ using Autodesk.Revit;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using PnIDModeler.ViewModels;
-using PnIDModeler.Renderers;
 using Newtonsoft.Json;
 using RevitModelingHost.RevitHelpers;
 using PnIDModeler.Models;

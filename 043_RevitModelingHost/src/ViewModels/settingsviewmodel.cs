@@ -55,7 +55,7 @@ namespace RevitModelingHost.ViewModels
                             return Visibility.Collapsed;
                         // The "not mapped" filter hides rows that have a valid family id, whatever
                         // their class path is.
-                        if (ft == TabbedObjectMappingViewModel.FilterType.NoneMapped && RevitFamilyID != null && RevitFamilyID != ElementId.InvalidElementId)
+                        if (ft == TabbedObjectMappingViewModel.FilterType.NotMapped && RevitFamilyID != null && RevitFamilyID != ElementId.InvalidElementId)
                             return Visibility.Collapsed;
                     }
                 }

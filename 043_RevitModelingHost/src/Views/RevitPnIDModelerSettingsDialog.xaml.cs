@@ -110,5 +110,13 @@ namespace RevitModelingHost.Views
             Utils.LaunchRevitHelp("HID_MEP_PNID_SETTINGS");
             return true;
         }
+
+        /// <summary>
+        /// The dialog's Help link opens the same help topic as the context help key.
+        /// </summary>
+        private void OnHelpClick(object sender, RoutedEventArgs e)
+        {
+            OnContextHelp();
+        }
     }
 }

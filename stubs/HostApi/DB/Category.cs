@@ -39,6 +39,12 @@ namespace Autodesk.Revit.DB
         OST_LinePatterns = -2000839,
         OST_FillPatterns = -2000838,
         OST_Coordination_Model = -2001280,
+        OST_PipeCurves = -2008044,
+        OST_PipeAccessory = -2008055,
+        OST_PipeFitting = -2008049,
+        OST_MechanicalEquipment = -2001140,
+        OST_PlumbingFixtures = -2001160,
+        OST_PipingSystem = -2008043,
     }
 
     public partial class Category

@@ -89,6 +89,10 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Floors: return new Floor(document, id, category);
                 case BuiltInCategory.OST_RvtLinks: return new RevitLinkInstance(document, id, category);
                 case BuiltInCategory.OST_RouteAnalysisSettings: return new Analysis.RouteAnalysisSettings(document, id, category);
+                case BuiltInCategory.OST_PipeCurves: return new Plumbing.Pipe(document, id, category);
+                case BuiltInCategory.OST_PipeAccessory: case BuiltInCategory.OST_PipeFitting: case BuiltInCategory.OST_MechanicalEquipment:
+                case BuiltInCategory.OST_PlumbingFixtures: return new FamilyInstance(document, id, category);
+                case BuiltInCategory.OST_PipingSystem: return new Plumbing.PipingSystem(document, id, category);
                 default: return new Element(document, id, category);
             }
         }

@@ -21,6 +21,11 @@ namespace Autodesk.Revit.DB
         VIEW_PHASE = -1012000,
         VIEW_ASSOCIATED_LEVEL = -1012001,
         INVALID_PROGRESS_PARAM = -1074,
+        RBS_PIPE_DIAMETER_PARAM = -1140236,
+        SYMBOL_NAME_PARAM = -1002001,
+        SYMBOL_FAMILY_NAME_PARAM = -1002002,
+        ALL_MODEL_FAMILY_NAME = -1002003,
+        ALL_MODEL_TYPE_NAME = -1002052,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -51,6 +56,11 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.ALL_MODEL_MARK, "Mark" },
             { BuiltInParameter.INVALID_PROGRESS_PARAM, "Path" },
             { BuiltInParameter.ELEM_TYPE_PARAM, "Type" },
+            { BuiltInParameter.RBS_PIPE_DIAMETER_PARAM, "Diameter" },
+            { BuiltInParameter.SYMBOL_NAME_PARAM, "Type Name" },
+            { BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM, "Family Name" },
+            { BuiltInParameter.ALL_MODEL_FAMILY_NAME, "Family Name" },
+            { BuiltInParameter.ALL_MODEL_TYPE_NAME, "Type Name" },
         };
 
         private readonly Func<string> m_get;

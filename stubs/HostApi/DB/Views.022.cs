@@ -15,7 +15,7 @@ using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.DB
 {
-    public enum ViewType { Undefined = 0, FloorPlan = 1, CeilingPlan = 2, Elevation = 3, ThreeD = 4, Section = 117, DrawingSheet = 6, AreaPlan = 116, EngineeringPlan = 115 }
+    public enum ViewType { Undefined = 0, FloorPlan = 1, CeilingPlan = 2, Elevation = 3, ThreeD = 4, Section = 117, DrawingSheet = 6, AreaPlan = 116, EngineeringPlan = 115, ProjectBrowser = 7, Detail = 118 }
 
     public enum DisplayUnit { IMPERIAL = 1, METRIC = 2 }
 

@@ -15,6 +15,7 @@ namespace Autodesk.Revit.DB.Collaborate.Interface
         None = 0,
         CloudCollaborationBuild = 1,
         CloudSynchronizationBuild = 2,
+        eHasBIM360IntegratePnID = 4,
     }
 
     public interface IEntitlementExternalServer : IExternalServer

@@ -117,7 +117,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             if (Schema == null) throw new Exceptions.InvalidOperationException("The entity is not valid.");
             Field field = Schema.GetField(fieldName);
             if (field == null) throw new Exceptions.ArgumentException("The schema " + Schema.SchemaName + " has no field " + fieldName + ".");
-            if (field.ValueType != type) throw new Exceptions.ArgumentException("The field " + fieldName + " holds " + field.ValueType.Name + ", not " + type.Name + ".");
+            if (field.StoredType() != type) throw new Exceptions.ArgumentException("The field " + fieldName + " holds " + field.StoredType().Name + ", not " + type.Name + ".");
             return field;
         }
     }

@@ -1,0 +1,358 @@
+// Stand-in for the host API UI members the P&ID modeling add-in (043) uses (Autodesk.Revit.UI, .UI.Events):
+// a command's availability class, dockable panes (the block from DockablePaneId to GetDockablePane is the
+// same text as branch wO's UI/Lightbox.017.cs), pane-visibility and project-standards transfer events,
+// postable commands. Panes are recorded, not drawn.
+using System;
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Events;
+using Autodesk.Revit.UI.Events;
+
+namespace Autodesk.Revit.UI
+{
+    public interface IExternalCommandAvailability
+    {
+        bool IsCommandAvailable(UIApplication applicationData, CategorySet selectedCategories);
+    }
+
+    public partial class DockablePaneId
+    {
+        public DockablePaneId(Guid value) { Guid = value; }
+        public Guid Guid { get; }
+        public override bool Equals(object obj) => obj is DockablePaneId o && o.Guid == Guid;
+        public override int GetHashCode() => Guid.GetHashCode();
+        public static bool operator ==(DockablePaneId a, DockablePaneId b) => a is null ? b is null : a.Equals(b);
+        public static bool operator !=(DockablePaneId a, DockablePaneId b) => !(a == b);
+    }
+
+    public enum DockPosition { Top = 56, Left = 59, Right = 60, Bottom = 57, Floating = 64, Tabbed = 65 }
+
+    public partial class DockablePaneState
+    {
+        public DockPosition DockPosition { get; set; } = DockPosition.Tabbed;
+        public int MinimumWidth { get; set; }
+        public int MinimumHeight { get; set; }
+    }
+
+    public partial class DockablePaneProviderData
+    {
+        /// <summary>The WPF element the pane shows (a System.Windows.FrameworkElement; the stand-in keeps it without WPF).</summary>
+        public object FrameworkElement { get; set; }
+        public DockablePaneState InitialState { get; set; }
+        public bool VisibleByDefault { get; set; } = true;
+    }
+
+    public interface IDockablePaneProvider
+    {
+        void SetupDockablePane(DockablePaneProviderData data);
+    }
+
+    /// <summary>A registered pane: shown or hidden (the stand-in draws no pane; showing raises the visibility event).</summary>
+    public partial class DockablePane
+    {
+        internal DockablePane(DockablePaneId id, string title, bool shown) { Id = id; Title = title; m_shown = shown; }
+        private bool m_shown;
+        public DockablePaneId Id { get; }
+        public string Title { get; }
+        public bool IsShown() => m_shown;
+        public void Show() => SetShown(true);
+        public void Hide() => SetShown(false);
+
+        private void SetShown(bool shown)
+        {
+            if (m_shown == shown) return;
+            m_shown = shown;
+            HostContext context = HostContext.Current;
+            context?.DockableFrameVisibilityChanged?.Invoke(context.UIApplication, new DockableFrameVisibilityChangedEventArgs(Id, shown));
+        }
+    }
+
+    public partial class UIControlledApplication
+    {
+        public event EventHandler<DockableFrameVisibilityChangedEventArgs> DockableFrameVisibilityChanged { add { Context.DockableFrameVisibilityChanged += value; } remove { Context.DockableFrameVisibilityChanged -= value; } }
+
+        /// <summary>Registers a pane; its provider sets it up at once (the WPF page is not shown here).</summary>
+        public void RegisterDockablePane(DockablePaneId id, string title, IDockablePaneProvider provider)
+        {
+            if (Context.DockablePanes.ContainsKey(id)) throw new Exceptions.ArgumentException("A pane with this id is registered already.");
+            var data = new DockablePaneProviderData();
+            provider?.SetupDockablePane(data);
+            Context.DockablePanes[id] = new DockablePane(id, title, data.VisibleByDefault);
+            Console.WriteLine("[Pane] " + title);
+        }
+
+        public DockablePane GetDockablePane(DockablePaneId id) =>
+            Context.DockablePanes.TryGetValue(id, out DockablePane pane) ? pane : throw new Exceptions.InvalidOperationException("No pane with this id is registered.");
+    }
+}
+
+namespace Autodesk.Revit.UI.Events
+{
+    public partial class DockableFrameVisibilityChangedEventArgs : EventArgs
+    {
+        internal DockableFrameVisibilityChangedEventArgs(DockablePaneId paneId, bool shown) { PaneId = paneId; DockableFrameShown = shown; }
+        public DockablePaneId PaneId { get; }
+        public bool DockableFrameShown { get; }
+    }
+}
+
+namespace Autodesk.Revit
+{
+    using Autodesk.Revit.UI;
+
+    internal partial class HostContext
+    {
+        internal EventHandler<DockableFrameVisibilityChangedEventArgs> DockableFrameVisibilityChanged;
+        internal readonly Dictionary<DockablePaneId, DockablePane> DockablePanes = new Dictionary<DockablePaneId, DockablePane>();
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    /// <summary>The host's commands that an add-in can post, by number.</summary>
+    public enum PostableCommand { }
+}
+
+namespace Autodesk.Revit.UI.Events
+{
+    /// <summary>Project standards are about to be copied: add-ins offer their own items.</summary>
+    public partial class TransferringProjectStandardsEventArgs : RevitAPIEventArgs
+    {
+        private IDictionary<Guid, string> m_externalItems = new Dictionary<Guid, string>();
+        internal TransferringProjectStandardsEventArgs(Document source, Document target) { SourceDocument = source; TargetDocument = target; }
+        public Document SourceDocument { get; }
+        public Document TargetDocument { get; }
+        public IDictionary<Guid, string> GetExternalItems() => new Dictionary<Guid, string>(m_externalItems);
+        public void SetExternalItems(IDictionary<Guid, string> items) => m_externalItems = new Dictionary<Guid, string>(items);
+    }
+
+    /// <summary>Project standards were copied: the items the user chose.</summary>
+    public partial class TransferredProjectStandardsEventArgs : RevitAPIEventArgs
+    {
+        private readonly IDictionary<Guid, string> m_selected;
+        internal TransferredProjectStandardsEventArgs(Document source, Document target, IDictionary<Guid, string> selected) { SourceDocument = source; TargetDocument = target; m_selected = selected; }
+        public Document SourceDocument { get; }
+        public Document TargetDocument { get; }
+        public IDictionary<Guid, string> GetSelectedExternalItems() => new Dictionary<Guid, string>(m_selected);
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    public enum EditorInteractionType { KeepAlive = 0, Dismiss = 1 }
+
+    public partial class EditorInteraction
+    {
+        public EditorInteractionType InteractionType { get; set; } = EditorInteractionType.KeepAlive;
+    }
+
+    public partial class DockablePaneProviderData
+    {
+        public EditorInteraction EditorInteraction { get; set; } = new EditorInteraction();
+    }
+
+    public partial class DockablePane
+    {
+        /// <summary>Whether a pane with this id is registered with the host.</summary>
+        public static bool PaneIsRegistered(DockablePaneId id) => HostContext.Current != null && HostContext.Current.DockablePanes.ContainsKey(id);
+    }
+
+    public partial class UIApplication
+    {
+        public DockablePane GetDockablePane(DockablePaneId id) =>
+            Context.DockablePanes.TryGetValue(id, out DockablePane pane) ? pane : throw new Exceptions.InvalidOperationException("No pane with this id is registered.");
+    }
+
+    public partial class UIControlledApplication
+    {
+        public event EventHandler<TransferringProjectStandardsEventArgs> TransferringProjectStandards { add { Context.TransferringProjectStandards += value; } remove { Context.TransferringProjectStandards -= value; } }
+        public event EventHandler<TransferredProjectStandardsEventArgs> TransferredProjectStandards { add { Context.TransferredProjectStandards += value; } remove { Context.TransferredProjectStandards -= value; } }
+    }
+
+    public partial class UIDocument
+    {
+        /// <summary>Zooms the view to the elements; the stand-in records them (it draws nothing).</summary>
+        public void ShowElements(ICollection<ElementId> elementIds)
+        {
+            HostContext.Current.ShownElements = new List<ElementId>(elementIds);
+            Console.WriteLine("[Show] " + string.Join(", ", elementIds));
+        }
+
+        /// <summary>Asks the user to place instances of a type; the stand-in host has no user to place them.</summary>
+        public void PromptForFamilyInstancePlacement(FamilySymbol familySymbol)
+        {
+            Console.WriteLine("[Place] " + familySymbol?.Name);
+            throw new Exceptions.OperationCanceledException("No instance placed: the placement was cancelled.");
+        }
+    }
+
+    /// <summary>The host's state checks for browser panes.</summary>
+    public static partial class BrowserUtility
+    {
+        public static bool DocumentAllowChange(Document document) => document != null && !document.IsReadOnly && !document.IsLinked;
+        public static bool IsInSketchMode(Document document) => false;
+        public static bool IsInEditMode(Document document) => false;
+        public static bool IsInGroupEditMode(Document document) => false;
+        public static bool IsInAssemblyEditMode(Document document) => false;
+        /// <summary>True while the host replays a journal (option --playback).</summary>
+        public static bool IsJournalReplaying() => HostContext.Current?.IsJournalReplaying ?? false;
+    }
+
+    public partial class RevitCommandId
+    {
+        /// <summary>The id of a postable built-in command (its name in BuiltInNames is "ID_POSTABLE_" and its number).</summary>
+        public static RevitCommandId LookupPostableCommandId(PostableCommand postableCommand) => LookupCommandId("ID_POSTABLE_" + (int)postableCommand);
+    }
+
+    public partial class ExternalEvent
+    {
+        /// <summary>An external event whose runs are written to the journal (the stand-in journals no event).</summary>
+        public static ExternalEvent CreateJournalable(IExternalEventHandler handler) => Create(handler);
+    }
+
+    public partial class TaskDialog : IDisposable
+    {
+        public void Dispose() { }
+    }
+
+    public static partial class UIPlumbingUtils
+    {
+        /// <summary>Presets the pipe editor's type, system type and size for the next pipe the user draws.</summary>
+        public static void PrepareDataForPipeEditor(Document document, ElementId pipeTypeId, ElementId systemTypeId, double diameter)
+        {
+            HostContext.Current.PipeEditorData = new object[] { pipeTypeId, systemTypeId, diameter };
+        }
+    }
+}
+
+namespace Autodesk.Revit.UI.Events
+{
+    public partial class ViewActivatedEventArgs
+    {
+        public Document Document => CurrentActiveView?.Document;
+    }
+}
+
+namespace Autodesk.Revit.UI.Selection
+{
+    public partial class Selection
+    {
+        public Reference PickObject(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt)
+        {
+            IList<Reference> picked = PickObjects(objectType, selectionFilter, statusPrompt);
+            if (picked.Count == 0) throw new Exceptions.OperationCanceledException("The pick was cancelled.");
+            return picked[0];
+        }
+    }
+}
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public enum ProductType { Unknown = 0, Revit, MEP, Architecture, Structure, LT, MEPSystemDesign }
+
+    public partial class ControlledApplication
+    {
+        public ProductType Product => ProductType.Revit;
+
+        public event EventHandler<FamilyLoadingIntoDocumentEventArgs> FamilyLoadingIntoDocument { add { Context.FamilyLoadingIntoDocument += value; } remove { Context.FamilyLoadingIntoDocument -= value; } }
+        public event EventHandler<FamilyLoadedIntoDocumentEventArgs> FamilyLoadedIntoDocument { add { Context.FamilyLoadedIntoDocument += value; } remove { Context.FamilyLoadedIntoDocument -= value; } }
+    }
+
+    public partial class Application
+    {
+        public string VersionNumber => "2025";
+
+        /// <summary>The folder of family templates (beside the user's add-ins folder).</summary>
+        public string FamilyTemplatePath => System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Context.CurrentUserAddinsLocation ?? "") ?? "", "Family Templates");
+
+        /// <summary>The open documents (the stand-in host opens one model at a time).</summary>
+        public DocumentSet Documents
+        {
+            get
+            {
+                var set = new DocumentSet();
+                if (Context.ActiveDocument != null) set.Insert(Context.ActiveDocument);
+                return set;
+            }
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB
+{
+    public partial class DocumentSet : IEnumerable<Document>
+    {
+        private readonly List<Document> m_documents = new List<Document>();
+        public int Size => m_documents.Count;
+        public bool IsEmpty => m_documents.Count == 0;
+        public bool Insert(Document document)
+        {
+            if (m_documents.Contains(document)) return false;
+            m_documents.Add(document);
+            return true;
+        }
+        public IEnumerator<Document> GetEnumerator() => m_documents.GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public partial class FailureDefinition
+    {
+        private static readonly Dictionary<FailureDefinitionId, FailureDefinition> s_definitions = new Dictionary<FailureDefinitionId, FailureDefinition>();
+
+        private FailureDefinition(FailureDefinitionId id, FailureSeverity severity, string description) { Id = id; Severity = severity; Description = description; }
+
+        internal FailureDefinitionId Id { get; }
+        internal FailureSeverity Severity { get; }
+        internal string Description { get; }
+
+        /// <summary>Defines a failure; a second definition with the same id is refused.</summary>
+        public static FailureDefinition CreateFailureDefinition(FailureDefinitionId id, FailureSeverity severity, string messageString)
+        {
+            lock (s_definitions)
+            {
+                if (s_definitions.ContainsKey(id)) throw new Exceptions.ArgumentException("A failure with this id is defined already.");
+                return s_definitions[id] = new FailureDefinition(id, severity, messageString);
+            }
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB.Events
+{
+    public partial class DocumentSynchronizingWithCentralEventArgs
+    {
+        public bool IsCancelled { get; private set; }
+        public void Cancel() => IsCancelled = true;
+    }
+}
+
+namespace Autodesk.Revit
+{
+    using Autodesk.Revit.DB.Events;
+
+    internal partial class HostContext
+    {
+        internal EventHandler<TransferringProjectStandardsEventArgs> TransferringProjectStandards;
+        internal EventHandler<TransferredProjectStandardsEventArgs> TransferredProjectStandards;
+        internal EventHandler<FamilyLoadingIntoDocumentEventArgs> FamilyLoadingIntoDocument;
+        internal EventHandler<FamilyLoadedIntoDocumentEventArgs> FamilyLoadedIntoDocument;
+        internal List<ElementId> ShownElements;
+        internal object[] PipeEditorData;
+        internal bool IsJournalReplaying;
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    public static partial class BrowserUtility
+    {
+        /// <summary>True while the host is showing failures to the user (never in the stand-in host).</summary>
+        public static bool IsInFailureMode(Document document) => false;
+
+        /// <summary>Starts the flow arrow editor of the document's view; the stand-in records the request.</summary>
+        public static void StartArrowEditor(UIDocument uiDocument)
+        {
+            Console.WriteLine("[ArrowEditor] " + uiDocument?.Document?.Title);
+        }
+    }
+}
