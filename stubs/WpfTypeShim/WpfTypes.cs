@@ -5,7 +5,7 @@
 // A test hooks it with WpfTypeShim.Resolver.Install(); the programs themselves build against real WPF.
 namespace System.Windows
 {
-    public class Application : System.Windows.Threading.DispatcherObject { }
+    public partial class Application : System.Windows.Threading.DispatcherObject { }
     public class Visual : DependencyObject { }
     public partial class UIElement : Visual { }
     public partial class FrameworkElement : UIElement { }

@@ -7,6 +7,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("043_RevitModelingHost.Tests")]
 
 namespace Autodesk.Revit.DB
 {

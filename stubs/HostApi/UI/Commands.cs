@@ -36,6 +36,8 @@ namespace Autodesk.Revit.UI
         internal static readonly string[] BuiltInNames =
         {
             "ID_MEP_SPACE_NAMING_UTILITY",
+            "ID_MEP_PNID_MODELER",
+            "ID_MEP_PNID_SETTINGS",
             "ID_PLAYLIST_DYNAMO",
             "ID_STEEL_PLAYLIST_DYNAMO",
             "ID_ANALYTICAL_AUTOMATION_PLAYLIST_DYNAMO",

@@ -1,0 +1,20 @@
+// Stands in for WPF's PresentationFramework and PresentationCore under Mono, for tests only (see WpfTypes.cs):
+// the page base class of the P&ID modeling add-in's dockable pane (part 043), loading a component's XAML
+// (nothing is loaded: no XAML runs here) and an element's enabled state, which the add-in sets.
+namespace System.Windows
+{
+    public partial class Application
+    {
+        public static void LoadComponent(object component, Uri resourceLocator) { }
+    }
+
+    public partial class UIElement
+    {
+        public bool IsEnabled { get; set; } = true;
+    }
+}
+
+namespace System.Windows.Controls
+{
+    public class Page : FrameworkElement { }
+}
