@@ -171,6 +171,7 @@ namespace Host
             Console.WriteLine("[Model] opened " + path + " (" + doc.AllElements.Count() + " elements)");
             LoadExternalResources(LoadOperationType.Automatic);
             m_context.RaiseDocumentOpened(doc);
+            if (doc.ActiveView != null) m_context.UIControlledApplication.RaiseViewActivated(null, doc.ActiveView);
         }
 
         public void SaveModel(string path)

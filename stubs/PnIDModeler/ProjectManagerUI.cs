@@ -1,6 +1,7 @@
 // Stands in for the plant project manager's project picker (namespace Autodesk.ProcessPower.ProjectManagerUI):
 // the dialog (a WPF window) and its view model, and opening a cloud P&ID project by region and id through
-// the cloud document service's stand-in.
+// the cloud document service's stand-in. No window opens: the user's choice is the host's next pick
+// (host option --pick PROJECT_ID); with no pick left the user has cancelled.
 using System;
 using System.Windows;
 using PnIDModeler.Models;
@@ -11,6 +12,21 @@ namespace Autodesk.ProcessPower.ProjectManagerUI
     /// <summary>The project picker window.</summary>
     public class P360OpenProjectDialog : Window
     {
+        /// <summary>Takes the host's next pick as the chosen project id; true when that project opens.</summary>
+        public new bool? ShowDialog()
+        {
+            var model = DataContext as P360OpenProjectDialogViewModel;
+            var picks = Autodesk.Revit.HostContext.Current?.Picks;
+            string projectId = picks != null && picks.Count > 0 ? picks.Dequeue() : null;
+            CloudDocProject project = projectId == null ? null : P360OpenProjectDialogViewModel.OpenPnIdProject(null, projectId);
+            if (model != null)
+            {
+                model.SelectedProject = project;
+                model.DialogResult = project != null;
+            }
+            model?.CloseAction?.Invoke();
+            return project != null;
+        }
     }
 
     public class P360OpenProjectDialogViewModel

@@ -23,7 +23,7 @@ namespace PnIDModeler.ViewModels
     }
 
     /// <summary>The panel: one current page out of its pages, picked by index.</summary>
-    public class ESWViewModel : PageViewModel
+    public class ESWViewModel : ModelingViewModel
     {
         public string ProjectName { get; set; }
 
@@ -56,7 +56,7 @@ namespace PnIDModeler.ViewModels
     }
 
     /// <summary>The panel while a project is open.</summary>
-    public class ModelingViewModel : ESWViewModel
+    public class ModelingViewModel : PageViewModel
     {
         public CloudDocProject SelectedProject { get; set; }
     }

@@ -53,6 +53,35 @@ namespace RevitModelingHost.Tests
             return path;
         }
 
+        private const string Plan =
+            "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n" +
+            "2 | OST_Views | Plan 1 | 1 | |\n";
+
+        /// <summary>A cloud data folder with the P&amp;ID project p1: one drawing, one line, a valve on it.</summary>
+        private string Cloud()
+        {
+            string dir = Path.Combine(m_dir, "cloud");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "p1.json"),
+                "{ 'Id': 'p1', 'Name': 'Plant', 'Region': 'US', 'Items': [ { 'Id': 'i1', 'Name': 'D01', 'Sequence': 3 } ]," +
+                "  'Classes': [ { 'Id': 'GateValve', 'DisplayName': 'Gate Valve', 'Path': 'HandValves.GateValve', 'MappingType': 'eAccessory' } ]," +
+                "  'Drawings': [ { 'DrawingId': 'd1', 'DrawingName': 'D01', 'Lines': [ { 'LineId': 'l1', 'LineTag': 'L100', 'Parts': [" +
+                "    { 'PartId': 'r1', 'RowType': 'eLine', 'PartTag': 'L100', 'EndType': 'Line' }," +
+                "    { 'PartId': 'r2', 'RowType': 'ePartRowPA', 'PartTag': 'V-1', 'EndType': 'Start', 'Properties': { 'PnPClassName': 'GateValve', 'Tag': 'V-1' } } ] } ] } ]," +
+                "  'LineEnds': [ { 'Id': 'e1', 'Properties': { 'ConnectedPart': 2, 'PipeLineGroup': 1 } } ] }");
+            return dir;
+        }
+
+        /// <summary>Lets the host idle until the condition holds (background work of the add-in), at most 10 s.</summary>
+        private static void IdleUntil(Host.Session session, Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+            {
+                session.Idle();
+                System.Threading.Thread.Sleep(100);
+            }
+        }
+
         [Fact]
         public void StartRegistersPaneBindingsAndUpdaters_ShutdownRemovesThem()
         {
@@ -68,6 +97,30 @@ namespace RevitModelingHost.Tests
             session.Shutdown();
             Assert.Contains("OnShutdown -> Succeeded", m_console.ToString());
             Assert.Empty(UpdaterRegistry.Registered);
+        }
+    
+        [Fact]
+        public void ProjectCommand_SignedIn_LinksThePickedProjectAndFetchesIt()
+        {
+            Environment.SetEnvironmentVariable("PNID_CLOUD_DATA", Cloud());
+            Host.Session session = Start("--sign-in", "ann:token", "--pick", "p1");
+            session.OpenModel(Model(Plan));
+            Document doc = session.Document;
+
+            Assert.True(session.RunCommand("PnIDInterop"), m_console.ToString());
+            var host = (RevitHostApp)PnIDModeler.ClientApp.HostApp;
+            var context = PnIDModeler.Models.PnIdModelerContext.getPnIDModelerContext(doc.GetHashCode());
+            var projectKey = PnIDModeler.Models.PnIDKey.NewProjectIdKey("p1");
+            IdleUntil(session, () => context.getAllPartsByProject(projectKey)?.Count == 2);
+
+            Assert.Equal("p1", host.GetAssociatedPnIdProjectId());
+            Assert.Equal("Plant", host.GetAssociatedProjectName());
+            Assert.Equal("US", host.GetAssociatedPnIdProjectRegion());
+            Assert.Equal("D01", context.getDrawingInfoList(projectKey).Single().DrawingName);
+            Assert.Equal(2, context.getAllPartsByProject(projectKey).Count);
+            Assert.True(DockableWindowUtils.IsDockableWindowVisible(GlobalInfo.s_UIApplication));
+            session.CloseModel();
+            session.Shutdown();
         }
     }
 }

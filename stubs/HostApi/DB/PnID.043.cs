@@ -10,6 +10,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("043_RevitModelingHost.Tests")]
+[assembly: InternalsVisibleTo("PnIDModeler")]
 
 namespace Autodesk.Revit.DB
 {
@@ -555,7 +556,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
     public partial class DataStorage
     {
-        public static DataStorage Create(Document document) => document.AddElement(id => new DataStorage(document, id, null));
+        public static DataStorage Create(Document document) => document.AddElement(id => new DataStorage(document, id, Category.FromText("DataStorage")));
     }
 
     /// <summary>Passes elements that hold an entity of the schema.</summary>
@@ -593,7 +594,7 @@ namespace Autodesk.Revit.DB.Plumbing
         {
             PipeSettings settings = document.AllElements.OfType<PipeSettings>().FirstOrDefault();
             if (settings != null) return settings;
-            return document.IsModifiable ? document.AddElement(id => new PipeSettings(document, id, null)) : null;
+            return document.IsModifiable ? document.AddElement(id => new PipeSettings(document, id, Category.FromText("PipeSettings"))) : null;
         }
     }
 }

@@ -297,21 +297,20 @@ namespace Autodesk.Revit.DB
 
     public partial class FailureDefinition
     {
-        private static readonly Dictionary<FailureDefinitionId, FailureDefinition> s_definitions = new Dictionary<FailureDefinitionId, FailureDefinition>();
-
         private FailureDefinition(FailureDefinitionId id, FailureSeverity severity, string description) { Id = id; Severity = severity; Description = description; }
 
         internal FailureDefinitionId Id { get; }
         internal FailureSeverity Severity { get; }
         internal string Description { get; }
 
-        /// <summary>Defines a failure; a second definition with the same id is refused.</summary>
+        /// <summary>Defines a failure for this run of the host; a second definition with the same id is refused.</summary>
         public static FailureDefinition CreateFailureDefinition(FailureDefinitionId id, FailureSeverity severity, string messageString)
         {
-            lock (s_definitions)
+            Dictionary<FailureDefinitionId, FailureDefinition> definitions = HostContext.Current.FailureDefinitions;
+            lock (definitions)
             {
-                if (s_definitions.ContainsKey(id)) throw new Exceptions.ArgumentException("A failure with this id is defined already.");
-                return s_definitions[id] = new FailureDefinition(id, severity, messageString);
+                if (definitions.ContainsKey(id)) throw new Exceptions.ArgumentException("A failure with this id is defined already.");
+                return definitions[id] = new FailureDefinition(id, severity, messageString);
             }
         }
     }
@@ -339,6 +338,7 @@ namespace Autodesk.Revit
         internal List<ElementId> ShownElements;
         internal object[] PipeEditorData;
         internal bool IsJournalReplaying;
+        internal readonly Dictionary<FailureDefinitionId, FailureDefinition> FailureDefinitions = new Dictionary<FailureDefinitionId, FailureDefinition>();
     }
 }
 
@@ -354,5 +354,14 @@ namespace Autodesk.Revit.UI
         {
             Console.WriteLine("[ArrowEditor] " + uiDocument?.Document?.Title);
         }
+    }
+}
+
+namespace Autodesk.Revit.UI
+{
+    public partial class UIControlledApplication
+    {
+        /// <summary>The host activates a view (the active view of a model it opens).</summary>
+        internal void RaiseViewActivated(View previous, View current) => ViewActivated?.Invoke(Context.UIApplication, new ViewActivatedEventArgs(previous, current));
     }
 }
