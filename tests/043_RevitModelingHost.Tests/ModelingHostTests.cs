@@ -65,10 +65,10 @@ namespace RevitModelingHost.Tests
             File.WriteAllText(Path.Combine(dir, "p1.json"),
                 "{ 'Id': 'p1', 'Name': 'Plant', 'Region': 'US', 'Items': [ { 'Id': 'i1', 'Name': 'D01', 'Sequence': 3 } ]," +
                 "  'Classes': [ { 'Id': 'GateValve', 'DisplayName': 'Gate Valve', 'Path': 'HandValves.GateValve', 'MappingType': 'eAccessory' } ]," +
-                "  'Drawings': [ { 'DrawingId': 'd1', 'DrawingName': 'D01', 'Lines': [ { 'LineId': 'l1', 'LineTag': 'L100', 'Parts': [" +
-                "    { 'PartId': 'r1', 'RowType': 'eLine', 'PartTag': 'L100', 'EndType': 'Line' }," +
-                "    { 'PartId': 'r2', 'RowType': 'ePartRowPA', 'PartTag': 'V-1', 'EndType': 'Start', 'Properties': { 'PnPClassName': 'GateValve', 'Tag': 'V-1' } } ] } ] } ]," +
-                "  'LineEnds': [ { 'Id': 'e1', 'Properties': { 'ConnectedPart': 2, 'PipeLineGroup': 1 } } ] }");
+                "  'Drawings': [ { 'DrawingId': 'd1', 'DrawingName': 'D01', 'Lines': [ { 'LineId': '7', 'LineTag': 'L100', 'Parts': [" +
+                "    { 'PartId': '7', 'RowType': 'eLine', 'PartTag': 'L100', 'EndType': 'Line' }," +
+                "    { 'PartId': '12', 'RowType': 'ePartRowPA', 'PartTag': 'V-1', 'EndType': 'Start', 'Properties': { 'PnPClassName': 'GateValve', 'Tag': 'V-1' } } ] } ] } ]," +
+                "  'LineEnds': [ { 'Id': 'e1', 'Properties': { 'ConnectedPart': 12, 'PipeLineGroup': 7 } } ] }");
             return dir;
         }
 
@@ -99,19 +99,25 @@ namespace RevitModelingHost.Tests
             Assert.Empty(UpdaterRegistry.Registered);
         }
     
-        [Fact]
-        public void ProjectCommand_SignedIn_LinksThePickedProjectAndFetchesIt()
+        /// <summary>Starts signed in, opens the plan model and links the cloud project p1 through the project command.</summary>
+        private Host.Session LinkProject(out PnIDModeler.Models.PnIdModelerContext context)
         {
             Environment.SetEnvironmentVariable("PNID_CLOUD_DATA", Cloud());
             Host.Session session = Start("--sign-in", "ann:token", "--pick", "p1");
             session.OpenModel(Model(Plan));
-            Document doc = session.Document;
-
             Assert.True(session.RunCommand("PnIDInterop"), m_console.ToString());
+            var found = PnIDModeler.Models.PnIdModelerContext.getPnIDModelerContext(session.Document.GetHashCode());
+            IdleUntil(session, () => found.getAllPartsByProject(PnIDModeler.Models.PnIDKey.NewProjectIdKey("p1"))?.Count == 2);
+            context = found;
+            return session;
+        }
+
+        [Fact]
+        public void ProjectCommand_SignedIn_LinksThePickedProjectAndFetchesIt()
+        {
+            Host.Session session = LinkProject(out var context);
             var host = (RevitHostApp)PnIDModeler.ClientApp.HostApp;
-            var context = PnIDModeler.Models.PnIdModelerContext.getPnIDModelerContext(doc.GetHashCode());
             var projectKey = PnIDModeler.Models.PnIDKey.NewProjectIdKey("p1");
-            IdleUntil(session, () => context.getAllPartsByProject(projectKey)?.Count == 2);
 
             Assert.Equal("p1", host.GetAssociatedPnIdProjectId());
             Assert.Equal("Plant", host.GetAssociatedProjectName());
@@ -119,6 +125,27 @@ namespace RevitModelingHost.Tests
             Assert.Equal("D01", context.getDrawingInfoList(projectKey).Single().DrawingName);
             Assert.Equal(2, context.getAllPartsByProject(projectKey).Count);
             Assert.True(DockableWindowUtils.IsDockableWindowVisible(GlobalInfo.s_UIApplication));
+            session.CloseModel();
+            session.Shutdown();
+        }
+    
+        [Fact]
+        public void BrowserIgnoresPart_OnIdling_PartReportsIgnoredAndCannotBePlaced()
+        {
+            Host.Session session = LinkProject(out var context);
+            var host = PnIDModeler.ClientApp.HostApp as RevitHostApp;
+            var valve = context.getAllPartsByProject(PnIDModeler.Models.PnIDKey.NewProjectIdKey("p1")).Single(p => p.PartId == "12");
+            Assert.Equal(PnIDModeler.PartStatus.eNone, host.GetPartStatus(valve));
+
+            host.IgnorePart(valve, true);
+            session.Idle();
+
+            Assert.Equal(PnIDModeler.PartStatus.eIgnored, host.GetPartStatus(valve));
+            Assert.Contains(PnIDModeler.Models.PnIDWaypoint.Instance.Collected, d => d.ContainsKey(PnIDModeler.Models.PnIDWaypoint.att_ignorePartCommand));
+
+            host.IgnorePart(valve, false);
+            session.Idle();
+            Assert.Equal(PnIDModeler.PartStatus.eNone, host.GetPartStatus(valve));
             session.CloseModel();
             session.Shutdown();
         }

@@ -104,11 +104,13 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public void Set<FieldType>(string fieldName, FieldType value) => m_values[FieldOf(fieldName, typeof(FieldType)).FieldName] = value;
 
-        /// <summary>The field's value; a field never set gives the type's default (a string field: "").</summary>
+        /// <summary>The field's value; a field never set gives the type's default (a string field: "", an array or map field: an empty one).</summary>
         public FieldType Get<FieldType>(string fieldName)
         {
             Field field = FieldOf(fieldName, typeof(FieldType));
             if (m_values.TryGetValue(field.FieldName, out object v)) return (FieldType)v;
+            if (field.ContainerType == ContainerType.Array) return (FieldType)Activator.CreateInstance(typeof(List<>).MakeGenericType(field.ValueType));
+            if (field.ContainerType == ContainerType.Map) return (FieldType)Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(field.KeyType, field.ValueType));
             return typeof(FieldType) == typeof(string) ? (FieldType)(object)"" : default(FieldType);
         }
 
