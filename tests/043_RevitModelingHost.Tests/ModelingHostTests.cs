@@ -32,8 +32,12 @@ namespace RevitModelingHost.Tests
             Console.SetOut(m_console);
         }
 
+        private Host.Session m_session;
+
         public void Dispose()
         {
+            if (m_session != null && m_session.Document != null) m_session.CloseModel();
+            m_session?.Shutdown();
             Console.SetOut(m_out);
             Directory.Delete(m_dir, true);
         }
@@ -43,7 +47,7 @@ namespace RevitModelingHost.Tests
             var args = new[] { "--addins", Path.Combine(m_dir, "addins"), "--user-addins", Path.Combine(m_dir, "user"), "--journal", Path.Combine(m_dir, "journal.txt") };
             var session = new Host.Session(Host.Options.Parse(args.Concat(options).ToArray()));
             session.Start();
-            return session;
+            return m_session = session;
         }
 
         private string Model(string text)
@@ -67,7 +71,7 @@ namespace RevitModelingHost.Tests
                 "  'Classes': [ { 'Id': 'GateValve', 'DisplayName': 'Gate Valve', 'Path': 'HandValves.GateValve', 'MappingType': 'eAccessory' } ]," +
                 "  'Drawings': [ { 'DrawingId': 'd1', 'DrawingName': 'D01', 'Lines': [ { 'LineId': '7', 'LineTag': 'L100', 'Parts': [" +
                 "    { 'PartId': '7', 'RowType': 'eLine', 'PartTag': 'L100', 'EndType': 'Line' }," +
-                "    { 'PartId': '12', 'RowType': 'ePartRowPA', 'PartTag': 'V-1', 'EndType': 'Start', 'Properties': { 'PnPClassName': 'GateValve', 'Tag': 'V-1' } } ] } ] } ]," +
+                "    { 'PartId': '12', 'RowType': 'ePipeAccessory', 'PartTag': 'V-1', 'EndType': 'Start', 'Properties': { 'PnPClassName': 'GateValve', 'Tag': 'V-1' } } ] } ] } ]," +
                 "  'LineEnds': [ { 'Id': 'e1', 'Properties': { 'ConnectedPart': 12, 'PipeLineGroup': 7 } } ] }");
             return dir;
         }
@@ -100,11 +104,11 @@ namespace RevitModelingHost.Tests
         }
     
         /// <summary>Starts signed in, opens the plan model and links the cloud project p1 through the project command.</summary>
-        private Host.Session LinkProject(out PnIDModeler.Models.PnIdModelerContext context)
+        private Host.Session LinkProject(out PnIDModeler.Models.PnIdModelerContext context, string model = Plan, params string[] picks)
         {
             Environment.SetEnvironmentVariable("PNID_CLOUD_DATA", Cloud());
-            Host.Session session = Start("--sign-in", "ann:token", "--pick", "p1");
-            session.OpenModel(Model(Plan));
+            Host.Session session = Start(new[] { "--sign-in", "ann:token", "--pick", "p1" }.Concat(picks.SelectMany(p => new[] { "--pick", p })).ToArray());
+            session.OpenModel(Model(model));
             Assert.True(session.RunCommand("PnIDInterop"), m_console.ToString());
             var found = PnIDModeler.Models.PnIdModelerContext.getPnIDModelerContext(session.Document.GetHashCode());
             IdleUntil(session, () => found.getAllPartsByProject(PnIDModeler.Models.PnIDKey.NewProjectIdKey("p1"))?.Count == 2);
@@ -130,7 +134,7 @@ namespace RevitModelingHost.Tests
         }
     
         [Fact]
-        public void BrowserIgnoresPart_OnIdling_PartReportsIgnoredAndCannotBePlaced()
+        public void BrowserIgnoresPart_OnIdling_PartReportsIgnored()
         {
             Host.Session session = LinkProject(out var context);
             var host = PnIDModeler.ClientApp.HostApp as RevitHostApp;
@@ -147,6 +151,67 @@ namespace RevitModelingHost.Tests
             session.Idle();
             Assert.Equal(PnIDModeler.PartStatus.eNone, host.GetPartStatus(valve));
             session.CloseModel();
+            session.Shutdown();
+        }
+    
+        [Fact]
+        public void BrowserMapsPartToPickedElement_PartReportsMapped()
+        {
+            Host.Session session = LinkProject(out var context, Plan + "5 | OST_PipeAccessory | Gate Valve | 1 | | pt 1,2,0\n", "#5");
+            var host = PnIDModeler.ClientApp.HostApp as RevitHostApp;
+            var valve = context.getAllPartsByProject(PnIDModeler.Models.PnIDKey.NewProjectIdKey("p1")).Single(p => p.PartId == "12");
+
+            host.MapPart(valve);
+            session.Idle();
+
+            Assert.Equal(PnIDModeler.PartStatus.eMapped, host.GetPartStatus(valve));
+            Assert.Contains(PnIDModeler.Models.PnIDWaypoint.Instance.Collected, d => d.ContainsKey(PnIDModeler.Models.PnIDWaypoint.att_mapToExistingCommand));
+            session.CloseModel();
+            session.Shutdown();
+        }
+
+        [Fact]
+        public void ProjectCommand_SignedOut_IsCancelled()
+        {
+            Autodesk.Revit.AdWebServicesBase.SignOut();
+            Host.Session session = Start();
+            session.OpenModel(Model(Plan));
+            Assert.False(session.RunCommand("PnIDInterop"));
+            Assert.Contains("RevitModelingHost.PnIDInterop: Cancelled", m_console.ToString());
+            session.Shutdown();
+        }
+
+        [Fact]
+        public void Entitlement_IsRefusedEvenWhenSignedIn()
+        {
+            Host.Session session = Start("--sign-in", "ann:token");
+            var host = (RevitHostApp)PnIDModeler.ClientApp.HostApp;
+            Assert.False(host.HasEntitlement());
+            host.ResetEntitlement();
+            Assert.False(host.HasEntitlement());
+            session.Shutdown();
+        }
+
+        [Fact]
+        public void ModelerCommand_CannotExecuteWithoutABrowserView()
+        {
+            Host.Session session = Start();
+            session.OpenModel(Model("1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n"));
+            Assert.False(session.RunCommand("ID_MEP_PNID_MODELER"));
+            Assert.Contains("ID_MEP_PNID_MODELER cannot execute now", m_console.ToString());
+            session.Shutdown();
+        }
+
+        [Fact]
+        public void AvailabilityNoOpenDocument_OnlyWithoutADocument()
+        {
+            Host.Session session = Start();
+            var availability = new AvailabilityNoOpenDocument();
+            var uiApp = Autodesk.Revit.HostContext.Current.UIApplication;
+            Assert.True(availability.IsCommandAvailable(uiApp, new CategorySet()));
+            Assert.Same(uiApp, GlobalInfo.s_UIApplication);
+            session.OpenModel(Model(Plan));
+            Assert.False(availability.IsCommandAvailable(uiApp, new CategorySet()));
             session.Shutdown();
         }
     }
