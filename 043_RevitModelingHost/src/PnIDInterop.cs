@@ -1,4 +1,5 @@
 using Autodesk.Revit;
+using Autodesk.ProcessPower.ProjectManagerUI;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Interop;
@@ -6,7 +7,6 @@ using System;
 using System.Drawing;
 using System.Windows.Controls;
 using PnIDModeler;
-using Autodesk.ProcessPower.ProjectManagerUI;
 using PnIDModeler.Models;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI.Events;

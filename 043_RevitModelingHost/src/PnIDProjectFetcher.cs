@@ -9,8 +9,8 @@ using Autodesk.Revit.UI;
 
 using Autodesk.ProcessPower.P360.Data;
 using PnIDModeler.Models;
-using PnIDModeler.Web;
 using PnIDModeler.ViewModels;
+using PnIDModeler.Web;
 using RevitModelingHost.ViewModels;
 using RevitModelingHost.RevitHelpers;
 using PnIDModeler;
