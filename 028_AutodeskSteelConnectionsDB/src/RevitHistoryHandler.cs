@@ -4,6 +4,7 @@ using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.Connection;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.Revit.DB;
+using Connector = Autodesk.AdvanceSteel.Modelling.Connector;
 using Autodesk.Revit.DB.Steel;
 using Autodesk.SteelConnections.ASRvtModeler;
 using System;

@@ -6,6 +6,7 @@ using Autodesk.AdvanceSteel.CADAccess;
 using Autodesk.AdvanceSteel.ConstructionTypes;
 using Autodesk.AdvanceSteel.Modelling;
 using Autodesk.Revit.DB;
+using Connector = Autodesk.AdvanceSteel.Modelling.Connector;
 using Autodesk.SteelConnections.ASRvtGeomConversions;
 
 namespace Autodesk.SteelConnectionsDB

@@ -100,6 +100,10 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_StructConnections: return new Structure.StructuralConnectionHandler(document, id, category);
                 case BuiltInCategory.OST_StructConnectionHandlerTypes: return new Structure.StructuralConnectionHandlerType(document, id, category);
                 case BuiltInCategory.OST_StructConnectionPlates: return new Steel.SteelProxyElement(document, id, category);
+                case BuiltInCategory.OST_PipeCurves: return new Plumbing.Pipe(document, id, category);
+                case BuiltInCategory.OST_PipeAccessory: case BuiltInCategory.OST_PipeFitting: case BuiltInCategory.OST_MechanicalEquipment:
+                case BuiltInCategory.OST_PlumbingFixtures: return new FamilyInstance(document, id, category);
+                case BuiltInCategory.OST_PipingSystem: return new Plumbing.PipingSystem(document, id, category);
                 // an external data instance (029) is held by a direct shape element
                 default: return category.Name == "ExternalData" ? new DirectShape(document, id, category) : new Element(document, id, category);
             }

@@ -237,6 +237,10 @@ namespace Autodesk.Revit.DB
         POINT_STEEL_ELEMENT_SELECTED_ELEMENTONESIDEWELDGROUPID = -101213,
         POINT_STEEL_ELEMENT_SELECTED_LENGTH2 = -101214,
         CODEMIX_CUST_CONNECTION_SPARK = -101215,
+        RBS_PIPE_DIAMETER_PARAM = -1140236,
+        SYMBOL_NAME_PARAM = -1002001,
+        SYMBOL_FAMILY_NAME_PARAM = -1102002,
+        ALL_MODEL_FAMILY_NAME = -1002003,
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
@@ -277,6 +281,11 @@ namespace Autodesk.Revit.DB
             { BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM, "Top Offset" },
             { BuiltInParameter.STRUCTURAL_MATERIAL_PARAM, "Material" },
             { BuiltInParameter.STRUCTURAL_BEND_DIR_ANGLE, "Cross-Section Rotation" },
+            { BuiltInParameter.RBS_PIPE_DIAMETER_PARAM, "Diameter" },
+            { BuiltInParameter.SYMBOL_NAME_PARAM, "Type Name" },
+            { BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM, "Family Name" },
+            { BuiltInParameter.ALL_MODEL_FAMILY_NAME, "Family Name" },
+            { BuiltInParameter.ALL_MODEL_TYPE_NAME, "Type Name" },
         };
 
         private readonly Func<string> m_get;

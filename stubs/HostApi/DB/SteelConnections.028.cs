@@ -108,7 +108,6 @@ namespace Autodesk.Revit.DB
 
     partial class ElementId
     {
-        public ElementId(global::Autodesk.Revit.DB.BuiltInParameter boltGradeParam) { }
         public ElementId() { }
     }
 
@@ -146,7 +145,6 @@ namespace Autodesk.Revit.DB
 
     partial class FailureMessage
     {
-        public void SetFailingElement(global::Autodesk.Revit.DB.ElementId id) { }
     }
 
     public partial class FailuresAccessor
@@ -180,7 +178,6 @@ namespace Autodesk.Revit.DB
     public partial class FamilySymbol : global::Autodesk.Revit.DB.ElementType
     {
         public bool CanHaveStructuralSection() { return default; }
-        public string FamilyName { get; set; }
     }
 
     partial class FilteredElementCollector
@@ -301,7 +298,6 @@ namespace Autodesk.Revit.DB
 
     public partial class SharedParameterElement : global::Autodesk.Revit.DB.Element
     {
-        public global::Autodesk.Revit.DB.BuiltInParameter GuidValue { get; set; }
     }
 
     public enum ShellLayerType

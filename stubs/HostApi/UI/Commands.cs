@@ -37,6 +37,8 @@ namespace Autodesk.Revit.UI
         {
             "ID_MEP_SPACE_NAMING_UTILITY",
             "ID_LAUNCH_FORMIT", "ID_EDIT_IN_FORMIT",  // 024 (bound by 039)
+            "ID_MEP_PNID_MODELER",
+            "ID_MEP_PNID_SETTINGS",
             "ID_PLAYLIST_DYNAMO",
             "ID_STEEL_PLAYLIST_DYNAMO",
             "ID_ANALYTICAL_AUTOMATION_PLAYLIST_DYNAMO",
