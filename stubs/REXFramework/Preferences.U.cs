@@ -57,7 +57,7 @@ namespace Autodesk.REX.Framework
         public REXUnitsDisplayTypes DisplayType;
         public REXUnitsSystemType DisplaySystem;
         public string Definition;
-        public object Data = new Dictionary<string, object>();
+        public Dictionary<string, object> Data = new Dictionary<string, object>();
     }
 
     public partial interface IREXRegionalSettings
@@ -193,7 +193,7 @@ namespace Autodesk.REX.Framework
 
     public partial class REXCatalogues : IEnumerable<REXCatalogue>
     {
-        public enum KnownNames { Regionals, Modules, Docs, Temp }
+        public enum KnownNames { Regionals, Modules, Docs, Temp, Sections, Materials, Holes, Welds, Raw }
 
         private readonly List<REXCatalogue> list = new List<REXCatalogue>();
 

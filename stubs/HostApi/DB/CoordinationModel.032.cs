@@ -69,10 +69,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         public SchemaBuilder SetVendorId(string vendorId) { m_vendorId = vendorId; return this; }
     }
 
-    public partial class Entity
-    {
-        public FieldType Get<FieldType>(Field field) => Get<FieldType>(field.FieldName);
-    }
 }
 
 namespace Autodesk.Revit.UI

@@ -29,7 +29,7 @@ namespace Autodesk.Revit.DB
 
     public partial class Document
     {
-        /// <summary>Loads a family file (one type name a line); false when a family of that name is loaded already.</summary>
+        /// <summary>Loads a family file (one type name a line, or a saved family document's types); false when a family of that name is loaded already.</summary>
         public bool LoadFamily(string filename, out Family family)
         {
             EnsureModifiable();
@@ -38,7 +38,12 @@ namespace Autodesk.Revit.DB
             if (AllElements.OfType<Family>().Any(f => f.Name == name)) return false;
             if (!File.Exists(filename)) throw new Exceptions.ArgumentException("The family file " + filename + " does not exist.");
             Family made = Create(BuiltInCategory.OST_GenericModel, name, (d, id, c) => new Family(d, id, c));
-            foreach (string typeName in File.ReadAllLines(filename).Select(l => l.Trim()).Where(l => l.Length > 0))
+            string[] lines = File.ReadAllLines(filename);
+            // A family file saved from a family document (Document.SaveAs): "# family", then its types as "TYPE name".
+            IEnumerable<string> typeNames = lines.Length > 0 && lines[0] == "# family"
+                ? lines.Where(l => l.StartsWith("TYPE ", StringComparison.Ordinal)).Select(l => l.Substring(5))
+                : lines.Select(l => l.Trim()).Where(l => l.Length > 0);
+            foreach (string typeName in typeNames)
             {
                 FamilySymbol symbol = Create(BuiltInCategory.OST_GenericModel, typeName, (d, id, c) => new FamilySymbol(d, id, c));
                 symbol.Values["Family"] = made.Id.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
@@ -46,9 +51,6 @@ namespace Autodesk.Revit.DB
             family = made;
             return true;
         }
-
-        /// <summary>The document's units: metric or imperial as the document shows.</summary>
-        public Units GetUnits() => new Units(DisplayUnitSystem == DisplayUnit.METRIC ? UnitSystem.Metric : UnitSystem.Imperial);
     }
 
     public enum AllowedValues { All = 0, Positive = 1, NonNegative = 2 }
