@@ -9,7 +9,7 @@ using REX.Common.Parameters;
 
 namespace REX.Common.Revit.Storage
 {
-    public class REXStorage
+    public partial class REXStorage
     {
         public Application App { get; private set; }
         public DelegateGetExtensionName GetExtensionName { get; private set; }
