@@ -1,7 +1,7 @@
 // Stands in for WPF's PresentationFramework and PresentationCore under Mono (see WpfTypes.cs): the types
 // the modules' common library (034) holds in its module classes' fields and signatures (a style
 // dictionary, an image source, message box answers, a window handle), the message box, the icon
-// conversion and the wait cursor its module creation uses. They keep the values set on them; nothing is shown.
+// conversion (WpfTypes.039.cs) and the wait cursor its module creation uses. They keep the values set on them; nothing is shown.
 namespace System.Windows
 {
     public class ResourceDictionary { }
