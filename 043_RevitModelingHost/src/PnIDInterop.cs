@@ -11,7 +11,6 @@ using PnIDModeler.Models;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.UI.Events;
 using Core = Autodesk.Revit;
-using Autodesk.ProcessPower.P360Client;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.UI;

@@ -9,7 +9,6 @@ using Autodesk.Revit.UI;
 using Autodesk.ProcessPower.P360.Data;
 using PnIDModeler.Models;
 using PnIDModeler.ViewModels;
-using PnIDModeler.Utilities;
 using PnIDModeler.Web;
 using RevitModelingHost.ViewModels;
 using RevitModelingHost.RevitHelpers;

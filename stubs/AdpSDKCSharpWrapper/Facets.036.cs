@@ -40,7 +40,10 @@ namespace Autodesk.ADPDesktopSDK.Facets
             Access = 4,
             click = 8,
             usage = 16,
-            Use = 32
+            Use = 32,
+            STATUS_CODE = 64,
+            DIALOG_ERROR = 128,
+            EVENT = 256
         }
 
         [Flags]
@@ -58,7 +61,13 @@ namespace Autodesk.ADPDesktopSDK.Facets
             execution = 512,
             Saas = 1024,
             Revit = 2048,
-            Rest = 4096
+            Rest = 4096,
+            ADP = 8192,
+            BIM360 = 16384,
+            AIP = 32768,
+            APPLICATION = 65536,
+            DOCUMENT = 131072,
+            VIEW = 262144
         }
 
         readonly Dictionary<Type, object> facets = new Dictionary<Type, object>();

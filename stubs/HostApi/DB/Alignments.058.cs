@@ -71,18 +71,6 @@ namespace Autodesk.Revit.DB
     {
         public bool IsIdentity => Origin.IsAlmostEqualTo(XYZ.Zero) && BasisX.IsAlmostEqualTo(XYZ.BasisX) && BasisY.IsAlmostEqualTo(XYZ.BasisY) && BasisZ.IsAlmostEqualTo(XYZ.BasisZ);
 
-        /// <summary>The inverse of this rigid (orthonormal) transform.</summary>
-        public Transform Inverse
-        {
-            get
-            {
-                XYZ x = new XYZ(BasisX.X, BasisY.X, BasisZ.X), y = new XYZ(BasisX.Y, BasisY.Y, BasisZ.Y), z = new XYZ(BasisX.Z, BasisY.Z, BasisZ.Z);
-                Transform t = new Transform { BasisX = x, BasisY = y, BasisZ = z };
-                XYZ o = t.OfVector(Origin);
-                t.Origin = new XYZ(-o.X, -o.Y, -o.Z);
-                return t;
-            }
-        }
     }
 
     public partial class ProjectLocation
@@ -90,7 +78,6 @@ namespace Autodesk.Revit.DB
         /// <summary>Shared coordinates of the project: the stand-in's projects sit at the survey origin.</summary>
         public Transform GetTotalTransform() => Transform.Identity;
 
-        public void SetProjectPosition(XYZ point, ProjectPosition position) { }
     }
 
     /// <summary>A point shown as a marker of a size.</summary>
@@ -145,7 +132,7 @@ namespace Autodesk.Revit.DB
             string unique = name;
             if (!options.AllowDuplicateNames)
                 for (int i = 2; document.AllElements.OfType<DirectShapeType>().Any(t => t.Name == unique); i++) unique = name + " " + i;
-            return document.Create(BuiltInCategory.OST_GenericModel, unique, (d, id, c) => new DirectShapeType(d, id, Category.FromText(((BuiltInCategory)categoryId.Value).ToString())));
+            return document.CreateElement(BuiltInCategory.OST_GenericModel, unique, (d, id, c) => new DirectShapeType(d, id, Category.FromText(((BuiltInCategory)categoryId.Value).ToString())));
         }
 
         public void AppendShape(IList<GeometryObject> shape, DirectShapeTargetViewType viewType)
@@ -184,7 +171,7 @@ namespace Autodesk.Revit.DB
         public static DirectShape CreateElementInstance(Document document, ElementId typeId, ElementId categoryId, string definitionId, Transform transform)
         {
             document.EnsureModifiable();
-            DirectShape shape = document.Create(BuiltInCategory.OST_GenericModel, definitionId, (d, id, c) => new DirectShape(d, id, Category.FromText(((BuiltInCategory)categoryId.Value).ToString())));
+            DirectShape shape = document.CreateElement(BuiltInCategory.OST_GenericModel, definitionId, (d, id, c) => new DirectShape(d, id, Category.FromText(((BuiltInCategory)categoryId.Value).ToString())));
             shape.Values["TypeId"] = typeId.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return shape;
         }
@@ -207,7 +194,7 @@ namespace Autodesk.Revit.DB
         /// <summary>The survey point, made on first use.</summary>
         public static BasePoint GetSurveyPoint(Document document) =>
             document.AllElements.OfType<BasePoint>().FirstOrDefault()
-            ?? document.Create(BuiltInCategory.OST_GenericModel, "Survey Point", (d, id, c) => new BasePoint(d, id, c), false);
+            ?? document.CreateElement(BuiltInCategory.OST_GenericModel, "Survey Point", (d, id, c) => new BasePoint(d, id, c), false);
     }
 
     public enum DimensionStyleType { Linear = 0, Angular = 1, Radial = 2, SpotElevation = 5, SpotCoordinate = 6, SpotSlope = 8, AlignmentStation = 14 }
@@ -247,7 +234,7 @@ namespace Autodesk.Revit.DB
         public static SpotDimension CreateAlignmentStationLabel(Element alignment, View view, XYZ point, bool hasLeader, XYZ leaderEnd, XYZ leaderShoulder)
         {
             alignment.Document.EnsureModifiable();
-            SpotDimension label = alignment.Document.Create(BuiltInCategory.OST_SpotElevAlignmentTags, "Station Label", (d, id, c) => new SpotDimension(d, id, c));
+            SpotDimension label = alignment.Document.CreateElement(BuiltInCategory.OST_SpotElevAlignmentTags, "Station Label", (d, id, c) => new SpotDimension(d, id, c));
             label.Values["Host"] = alignment.Id.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             label.Location = new LocationPoint(point);
             return label;
@@ -401,7 +388,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
     public partial class SchemaBuilder
     {
-        public SchemaBuilder SetDocumentation(string documentation) => this;
     }
 }
 

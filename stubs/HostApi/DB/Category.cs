@@ -53,6 +53,16 @@ namespace Autodesk.Revit.DB
         OST_Phases = -2000290,
         OST_AnalyticalMember = -2009657,
         OST_AnalyticalPanel = -2009661,
+        OST_StructConnectionPlates = -2009031,
+        OST_StructConnections = -2009034,
+        OST_StructConnectionProfiles = -2009035,
+        OST_StructConnectionHandlerTypes = -2009100,
+        OST_PipeCurves = -2008044,
+        OST_PipeAccessory = -2008055,
+        OST_PipeFitting = -2008049,
+        OST_MechanicalEquipment = -2001140,
+        OST_PlumbingFixtures = -2001160,
+        OST_PipingSystem = -2008043,
     }
 
     public partial class Category

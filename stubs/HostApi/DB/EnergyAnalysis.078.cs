@@ -169,7 +169,7 @@ namespace Autodesk.Revit.DB
     public partial class SiteLocation
     {
         /// <summary>The site's weather station (parameter "WeatherStationName" of the project information).</summary>
-        public string WeatherStationName => m_document.ProjectInformation.GetValue("WeatherStationName") ?? "";
+        public string WeatherStationName => Document.ProjectInformation.GetValue("WeatherStationName") ?? "";
 
         public void DownloadWeatherFile(string folder)
             => throw new Exceptions.InvalidOperationException("The weather service is not available.");

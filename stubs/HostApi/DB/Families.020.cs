@@ -37,7 +37,7 @@ namespace Autodesk.Revit.DB
             string name = Path.GetFileNameWithoutExtension(filename);
             if (AllElements.OfType<Family>().Any(f => f.Name == name)) return false;
             if (!File.Exists(filename)) throw new Exceptions.ArgumentException("The family file " + filename + " does not exist.");
-            Family made = Create(BuiltInCategory.OST_GenericModel, name, (d, id, c) => new Family(d, id, c));
+            Family made = CreateElement(BuiltInCategory.OST_GenericModel, name, (d, id, c) => new Family(d, id, c));
             string[] lines = File.ReadAllLines(filename);
             // A family document's SaveAs (Families.030.cs) writes "# family" and one "TYPE name" line a type.
             IEnumerable<string> typeNames = lines.Length > 0 && lines[0] == "# family"
@@ -45,7 +45,7 @@ namespace Autodesk.Revit.DB
                 : lines.Select(l => l.Trim()).Where(l => l.Length > 0);
             foreach (string typeName in typeNames)
             {
-                FamilySymbol symbol = Create(BuiltInCategory.OST_GenericModel, typeName, (d, id, c) => new FamilySymbol(d, id, c));
+                FamilySymbol symbol = CreateElement(BuiltInCategory.OST_GenericModel, typeName, (d, id, c) => new FamilySymbol(d, id, c));
                 symbol.Values["Family"] = made.Id.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             family = made;

@@ -26,7 +26,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    public static class GroupTypeId
+    public static partial class GroupTypeId
     {
         public static ForgeTypeId Materials => new ForgeTypeId("group:materials");
     }
@@ -141,13 +141,13 @@ namespace Autodesk.Revit.DB
     {
         internal Extrusion(Document d, ElementId id, bool isSolid, SketchPlane sp, CurveArrArray profile, double end) : base(d, id, isSolid, sp)
         {
-            Sketch = profile;
+            Sketch = new Sketch { SketchPlane = sp, Profile = profile };
             EndOffset = end;
         }
 
-        public CurveArrArray Sketch { get; }
-        public double StartOffset => 0;
-        public double EndOffset { get; }
+        public Sketch Sketch { get; }
+        public double StartOffset { get; set; }
+        public double EndOffset { get; set; }
     }
 
     public partial class Sweep : GenericForm

@@ -1,7 +1,7 @@
 // Stand-in for the host API's view/sheet sets and project browser organizations (Autodesk.Revit.DB.ViewSheetSet,
 // IViewSheetSet, BrowserOrganization, BrowserOrganizationType, FilteredElementIterator, NamingUtils, View.Title,
 // ViewSheet.SheetNumber) and the view/sheet set UI service (Autodesk.Revit.UI.IViewSheetSetUIServer,
-// ViewSheetSetUIData, PreviewControl).
+// ViewSheetSetUIData; the preview control is in stubs/HostApiWpf).
 // Model file:
 //   a view/sheet set:  30 | ViewSheetSet | Set A | | Views=11,12;Automatic=0 |
 //                      (Automatic=1 with "Sheet Organization"/"View Organization" = organization ids: auto sorted)
@@ -267,14 +267,4 @@ namespace Autodesk.Revit.UI
             => m_document.AllElements.OfType<ViewSheetSet>().Any(s => s.Id != except && string.Equals(s.Name, name, StringComparison.OrdinalIgnoreCase));
     }
 
-    /// <summary>The WPF element that previews a view; the stand-in draws nothing.</summary>
-    public partial class PreviewControl : System.Windows.UIElement, IDisposable
-    {
-        public PreviewControl(Document document, ElementId viewId)
-        {
-            if (!(document.GetElement(viewId) is View)) throw new Exceptions.ArgumentException("The id is no view of the document.");
-        }
-
-        public void Dispose() { }
-    }
 }

@@ -72,6 +72,7 @@ namespace Autodesk.Revit.DB
             m_options[SpecTypeId.Area] = new FormatOptions(metric ? UnitTypeId.SquareMeters : UnitTypeId.SquareFeet);
             m_options[SpecTypeId.Angle] = new FormatOptions(UnitTypeId.Degrees);
             m_options[SpecTypeId.Stationing] = new FormatOptions(metric ? UnitTypeId.Meters : UnitTypeId.Feet);
+            m_options[SpecTypeId.Volume] = new FormatOptions(metric ? UnitTypeId.CubicMeters : UnitTypeId.CubicFeet);
         }
 
         public DigitGroupingSymbol DigitGroupingSymbol { get; set; } = DigitGroupingSymbol.Comma;

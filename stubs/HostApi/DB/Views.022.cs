@@ -16,7 +16,8 @@ using Autodesk.Revit.DB.Events;
 namespace Autodesk.Revit.DB
 {
     public enum ViewType { Undefined = 0, FloorPlan = 1, CeilingPlan = 2, Elevation = 3, ThreeD = 4, Section = 117, DrawingSheet = 6, AreaPlan = 116, EngineeringPlan = 115,
-        DraftingView = 10, Legend = 11, Detail = 118, ColumnSchedule = 122, Walkthrough = 124, Rendering = 125 }
+        DraftingView = 10, Legend = 11, Detail = 118, ColumnSchedule = 122, Walkthrough = 124, Rendering = 125,
+        ProjectBrowser = 7 }
 
     public enum DisplayUnit { IMPERIAL = 1, METRIC = 2 }
 
@@ -383,7 +384,7 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>Adds an element made by an API call (the document must be modifiable).</summary>
-        internal T Create<T>(BuiltInCategory category, string name, Func<Document, ElementId, Category, T> make, bool inTransaction = true) where T : Element
+        internal T CreateElement<T>(BuiltInCategory category, string name, Func<Document, ElementId, Category, T> make, bool inTransaction = true) where T : Element
         {
             if (inTransaction) EnsureModifiable();
             ElementId id = new ElementId(m_nextId);

@@ -37,6 +37,8 @@ namespace Autodesk.Revit.UI
         {
             "ID_MEP_SPACE_NAMING_UTILITY",
             "ID_LAUNCH_FORMIT", "ID_EDIT_IN_FORMIT",  // 024 (bound by 039)
+            "ID_MEP_PNID_MODELER",
+            "ID_MEP_PNID_SETTINGS",
             "ID_PLAYLIST_DYNAMO",
             "ID_STEEL_PLAYLIST_DYNAMO",
             "ID_ANALYTICAL_AUTOMATION_PLAYLIST_DYNAMO",
@@ -61,6 +63,7 @@ namespace Autodesk.Revit.UI
             "ID_FAMILY_LOAD_CLOUD", "ID_PHOTO_RENDER_IN_CLOUD", "ID_PHOTO_RENDER_GALLERY",
             "ID_SHARED_VIEWS",  // 076
             "ID_CEA_OPTIMIZE", "ID_RUN_SYSTEMS_ANALYSIS", "ID_SYSTEMS_ANALYSIS_INSIGHT", "ID_SYSTEMS_ANALYSIS_RESULTS_INSIGHT",  // 078
+            "ID_FILE_TOPOSURFACE_CONVERT_TO_LINK", "ID_INFRASTRUCTURE_CREATE_ALIGNMENT", "ID_INFRASTRUCTURE_UPDATE_ALIGNMENT",
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);

@@ -25,7 +25,6 @@ namespace Autodesk.Revit.DB
 
 namespace Autodesk.Revit.ApplicationServices
 {
-    public enum ProductType { Unknown = 0, Revit, MEP, Architecture, Structure, LT }
 
     public partial class Application
     {
