@@ -242,19 +242,16 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    /// <summary>The project's site: angles in radians, time zone in hours (document parameters SiteLatitude, SiteLongitude, SiteTimeZone, SitePlaceName).</summary>
+    /// <summary>The project's site: angles in radians, time zone in hours (document parameters SiteLatitude, SiteLongitude, SiteTimeZone, SitePlaceName); a site is an element (stubs/HostApi/DB/SiteLink.006.cs).</summary>
     public partial class SiteLocation
     {
-        private readonly Document m_document;
-        internal SiteLocation(Document document) { m_document = document; }
-
-        private double Get(string name) => m_document.SiteValues.TryGetValue(name, out double v) ? v : 0;
-        private void Set(string name, double value) { m_document.EnsureModifiable(); m_document.SiteValues[name] = value; }
+        private double Get(string name) => Document.SiteValues.TryGetValue(name, out double v) ? v : 0;
+        private void Set(string name, double value) { Document.EnsureModifiable(); Document.SiteValues[name] = value; }
 
         public double Latitude { get => Get("Latitude"); set => Set("Latitude", value); }
         public double Longitude { get => Get("Longitude"); set => Set("Longitude", value); }
         public double TimeZone { get => Get("TimeZone"); set => Set("TimeZone", value); }
-        public string PlaceName { get => m_document.SitePlaceName; set { m_document.EnsureModifiable(); m_document.SitePlaceName = value; } }
+        public string PlaceName { get => Document.SitePlaceName; set { Document.EnsureModifiable(); Document.SitePlaceName = value; } }
     }
 
     public enum SunAndShadowType { StillImage = 0, OneDayStudy = 1, MultiDayStudy = 2, Lighting = 3 }
@@ -295,7 +292,7 @@ namespace Autodesk.Revit.DB
         internal string SitePlaceName = "";
         internal string TemplatePath;
 
-        public SiteLocation SiteLocation => new SiteLocation(this);
+        public SiteLocation SiteLocation => DefaultSite();
 
         /// <summary>Imports an .atfx: one direct shape per body; the ids of the shapes made.</summary>
         public IList<ElementId> Import(string file, ATFXMLImportOptions options)
@@ -305,7 +302,7 @@ namespace Autodesk.Revit.DB
             if (!File.Exists(file)) throw new Exceptions.ArgumentException("The file " + file + " does not exist.");
             foreach (XElement body in XDocument.Load(file).Root.Elements("Body"))
             {
-                DirectShape shape = Create(BuiltInCategory.OST_GenericModel, (string)body.Attribute("name") ?? "", (d, id, c) => new DirectShape(d, id, c));
+                DirectShape shape = CreateElement(BuiltInCategory.OST_GenericModel, (string)body.Attribute("name") ?? "", (d, id, c) => new DirectShape(d, id, c));
                 shape.Values["Layer"] = (string)body.Attribute("layer") ?? "";
                 shape.Values["Material"] = options.MaterialClassName ?? "";
                 ids.Add(shape.Id);
@@ -327,8 +324,8 @@ namespace Autodesk.Revit.DB
             AXMImporterServiceData data = new AXMImporterServiceData(this, file, options);
             if (!server.ImportAXM(data) || string.IsNullOrEmpty(data.OutputPath) || !File.Exists(data.OutputPath)) return null;
 
-            CADLinkType type = Create(BuiltInCategory.OST_ImportObjectStyles, Path.GetFileName(file), (d, id, c) => new CADLinkType(d, id, c));
-            ImportInstance instance = Create(BuiltInCategory.OST_ImportObjectStyles, Path.GetFileName(file), (d, id, c) => new ImportInstance(d, id, c));
+            CADLinkType type = CreateElement(BuiltInCategory.OST_ImportObjectStyles, Path.GetFileName(file), (d, id, c) => new CADLinkType(d, id, c));
+            ImportInstance instance = CreateElement(BuiltInCategory.OST_ImportObjectStyles, Path.GetFileName(file), (d, id, c) => new ImportInstance(d, id, c));
             instance.Values["Type"] = type.Id.Value.ToString();
             int bodies = Import(data.OutputPath, new ATFXMLImportOptions()).Count;
             instance.Values["Bodies"] = bodies.ToString();
@@ -340,9 +337,11 @@ namespace Autodesk.Revit.DB
 
     public static partial class ExternalFileUtils
     {
-        /// <summary>A temp folder for the files made from one file (created when missing).</summary>
+        /// <summary>A temp folder for the files made from one file (created when missing); a full path gets a folder of its own.</summary>
         public static string GetFileBasedTempFolder(string fileName)
         {
+            if (Path.IsPathRooted(fileName))
+                fileName = Path.Combine("ExternalFiles", Path.GetFileNameWithoutExtension(fileName) + "-" + ((uint)fileName.ToLowerInvariant().GetHashCode()).ToString("x8"));
             string folder = Path.Combine(Path.GetTempPath(), "HostStandIn", fileName);
             Directory.CreateDirectory(folder);
             return folder;
@@ -365,8 +364,8 @@ namespace Autodesk.Revit.DB
         /// <summary>Loads this family document into a project: one family with one type, named after the document.</summary>
         public Family LoadFamily(Document targetDocument)
         {
-            Family family = targetDocument.Create(BuiltInCategory.OST_Mass, Title, (d, id, c) => new Family(d, id, c), false);
-            FamilySymbol symbol = targetDocument.Create(BuiltInCategory.OST_Mass, Title, (d, id, c) => new FamilySymbol(d, id, c), false);
+            Family family = targetDocument.CreateElement(BuiltInCategory.OST_Mass, Title, (d, id, c) => new Family(d, id, c), false);
+            FamilySymbol symbol = targetDocument.CreateElement(BuiltInCategory.OST_Mass, Title, (d, id, c) => new FamilySymbol(d, id, c), false);
             symbol.Values["Family"] = family.Id.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return family;
         }
@@ -391,7 +390,7 @@ namespace Autodesk.Revit.DB
         public static Level Create(Document document, double elevation)
         {
             int n = document.AllElements.OfType<Level>().Count() + 1;
-            Level level = document.Create(BuiltInCategory.OST_Levels, "Level " + n, (d, id, c) => new Level(d, id, c));
+            Level level = document.CreateElement(BuiltInCategory.OST_Levels, "Level " + n, (d, id, c) => new Level(d, id, c));
             level.Values["Elevation"] = elevation.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
             return level;
         }
@@ -409,7 +408,7 @@ namespace Autodesk.Revit.DB
         public static FamilyInstance CreateAdaptiveComponentInstance(Document document, FamilySymbol familySymbol)
         {
             if (!familySymbol.IsActive) throw new Exceptions.ArgumentException("The family symbol is not active.");
-            FamilyInstance instance = document.Create(BuiltInCategory.OST_Mass, familySymbol.Name, (d, id, c) => new FamilyInstance(d, id, c));
+            FamilyInstance instance = document.CreateElement(BuiltInCategory.OST_Mass, familySymbol.Name, (d, id, c) => new FamilyInstance(d, id, c));
             instance.Values["Type"] = familySymbol.Id.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             instance.Location = new LocationPoint(XYZ.Zero);
             return instance;
@@ -457,7 +456,7 @@ namespace Autodesk.Revit.DB
 
         public static DirectShape CreateElement(Document document, ElementId categoryId)
         {
-            return document.Create((BuiltInCategory)categoryId.Value, "", (d, id, c) => new DirectShape(d, id, c));
+            return document.CreateElement((BuiltInCategory)categoryId.Value, "", (d, id, c) => new DirectShape(d, id, c));
         }
 
         public void SetShape(IList<GeometryObject> shape)

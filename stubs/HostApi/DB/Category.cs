@@ -48,6 +48,10 @@ namespace Autodesk.Revit.DB
         OST_Phases = -2000290,
         OST_AnalyticalMember = -2009657,
         OST_AnalyticalPanel = -2009661,
+        OST_StructConnectionPlates = -2009031,
+        OST_StructConnections = -2009034,
+        OST_StructConnectionProfiles = -2009035,
+        OST_StructConnectionHandlerTypes = -2009100,
     }
 
     public partial class Category

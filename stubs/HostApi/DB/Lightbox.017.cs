@@ -331,7 +331,11 @@ namespace Autodesk.Revit.DB
             internal readonly List<KeyValuePair<ElementFilter, ChangeType>> Triggers = new List<KeyValuePair<ElementFilter, ChangeType>>();
         }
 
-        internal static readonly Dictionary<UpdaterId, Registration> Registered = new Dictionary<UpdaterId, Registration>();
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, Dictionary<UpdaterId, Registration>> s_registered =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<object, Dictionary<UpdaterId, Registration>>();
+
+        /// <summary>The updaters of this host run.</summary>
+        internal static Dictionary<UpdaterId, Registration> Registered => s_registered.GetOrCreateValue((object)HostContext.Current ?? s_registered);
 
         public static void RegisterUpdater(IUpdater updater)
         {

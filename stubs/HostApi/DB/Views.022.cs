@@ -383,7 +383,7 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>Adds an element made by an API call (the document must be modifiable).</summary>
-        internal T Create<T>(BuiltInCategory category, string name, Func<Document, ElementId, Category, T> make, bool inTransaction = true) where T : Element
+        internal T CreateElement<T>(BuiltInCategory category, string name, Func<Document, ElementId, Category, T> make, bool inTransaction = true) where T : Element
         {
             if (inTransaction) EnsureModifiable();
             ElementId id = new ElementId(m_nextId);

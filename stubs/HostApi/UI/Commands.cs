@@ -58,6 +58,7 @@ namespace Autodesk.Revit.UI
             "ID_COORDINATION_ADD_ASSOCIATION",
             "ID_COORDINATION_CHECK_CHANGES",
             "ID_COORDINATION_APPLICABLE_RULES",
+            "ID_FILE_TOPOSURFACE_CONVERT_TO_LINK", "ID_INFRASTRUCTURE_CREATE_ALIGNMENT", "ID_INFRASTRUCTURE_UPDATE_ALIGNMENT",
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);

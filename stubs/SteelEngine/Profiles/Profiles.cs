@@ -3,7 +3,7 @@
 namespace Autodesk.AdvanceSteel.Profiles
 {
     /// <summary>Design values used in calculations.</summary>
-    public class ProfileCalcValues
+    public partial class ProfileCalcValues
     {
         public double A { get; set; }
         public double Iy { get; set; }
@@ -15,7 +15,7 @@ namespace Autodesk.AdvanceSteel.Profiles
     }
 
     /// <summary>Static (tabulated) values of a profile.</summary>
-    public class ProfileStaticValues
+    public partial class ProfileStaticValues
     {
         public double A { get; set; }
         public double Ey { get; set; }
@@ -24,16 +24,108 @@ namespace Autodesk.AdvanceSteel.Profiles
         public double U { get; set; }
     }
 
-    public abstract class ProfileType
+    public abstract partial class ProfileType
     {
         public enum eProfType
         {
             kIBeam, kIAsym, kTbeam, kUChannel, kWAsymmetrique, kLAngle, kHollowRect, kTube, kFlat, kCChannel,
             kCEx, kZProfile, kSigma, kRound,
+        kUnsupported,
+        kC,
+        kF,
+        kH,
+        kI,
+        kLA,
+        kLZ,
+        kO,
+        kS,
+        kT,
+        kU,
+        kW,
+        kCircHSS,
+        kRectHSS,
+        kGrating,
+        kJoistLH,
+        kJoistLHQ,
+        kJoistLJSeries,
+        kJoist30KSeries,
+        kJoist20KSeries,
+        kJoistKCS_Series,
+        kJoistKD_Series,
+        kJoistKSP_Series,
+        kJoistK_Series,
+        kJoistMSP_Series,
+        kJoistMS_Series,
+        kJoistMT_Series,
+        kJoistKNB_Series,
+        kJoistKND_Series,
+        kJoistKNL_Series,
+        kRefined,
+        kPipe16plus,
+        kCircleCP,
+        kConcreteGeom,
+        kConPolyline,
+        kCC,
+        kDCT,
+        kDCT_C,
+        kDCT_CT,
+        kDCT_T,
+        kL,
+        kL_C,
+        kL_CT,
+        kL_T,
+        kQT,
+        kQT_C,
+        kQT_CT,
+        kQT_T,
+        kRC,
+        kRCS,
+        kRCT,
+        kRCT_C,
+        kRCT_CT,
+        kRCT_T,
+        kPCPlateI,
+        kPCPlateI_C,
+        kPCPlateI_CT,
+        kPCPlateI_T,
+        kPCPlateL,
+        kPCPlateL_C,
+        kPCPlateL_CT,
+        kPCPlateL_T,
+        kPCPlateQT,
+        kPCPlateQT_C,
+        kPCPlateQT_CT,
+        kPCPlateQT_T,
+        kPCPlateT,
+        kPCPlateT_C,
+        kPCPlateT_CT,
+        kPCPlateT_T,
+        kPCPrecastDT,
+        kPCPrecastDT_C,
+        kPCPrecastDT_CT,
+        kPCPrecastDT_T,
+        kPCPrecastHR,
+        kPCPrecastHR_C,
+        kPCPrecastHR_CT,
+        kPCPrecastHR_T,
+        kPCPrecastL,
+        kPCPrecastL_C,
+        kPCPrecastL_CT,
+        kPCPrecastL_T,
+        kPCPrecastQT,
+        kPCPrecastQT_C,
+        kPCPrecastQT_CT,
+        kPCPrecastQT_T,
+        kPCPrecastT,
+        kPCPrecastT_C,
+        kPCPrecastT_CT,
+        kPCPrecastT_T,
+        kPCPrestressedColumn,
+        kPCPrestressedGirder,
         }
 
         /// <summary>Dimensions that every kind of profile can answer (0 where a kind has none).</summary>
-        public enum eCommonData { H1, H2, T1, WEB_T, R1, DIA_1, D1, D2, D3 }
+        public enum eCommonData { H1, H2, T1, WEB_T, R1, DIA_1, D1, D2, D3, kMaxDistanceFromCenter, cdfHeight }
 
         private ProfileCalcValues m_calc = new ProfileCalcValues();
         private ProfileStaticValues m_static = new ProfileStaticValues();
@@ -70,7 +162,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected virtual double Diameter => 0;
     }
 
-    public class ProfileTypeI : ProfileType
+    public partial class ProfileTypeI : ProfileType
     {
         public ProfileTypeI() : base(eProfType.kIBeam) { }
         public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
@@ -80,7 +172,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R1;
     }
 
-    public class ProfileTypeIAsym : ProfileType
+    public partial class ProfileTypeIAsym : ProfileType
     {
         public ProfileTypeIAsym() : base(eProfType.kIAsym) { }
         public double H { get; set; } public double Tw { get; set; } public double B1 { get; set; } public double B2 { get; set; }
@@ -89,7 +181,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw;
     }
 
-    public class ProfileTypeT : ProfileType
+    public partial class ProfileTypeT : ProfileType
     {
         public ProfileTypeT() : base(eProfType.kTbeam) { }
         public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
@@ -99,7 +191,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R1;
     }
 
-    public class ProfileTypeU : ProfileType
+    public partial class ProfileTypeU : ProfileType
     {
         public ProfileTypeU() : base(eProfType.kUChannel) { }
         public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
@@ -109,7 +201,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R1;
     }
 
-    public class ProfileTypeW : ProfileType
+    public partial class ProfileTypeW : ProfileType
     {
         public ProfileTypeW() : base(eProfType.kWAsymmetrique) { }
         public double H { get; set; } public double B { get; set; } public double Tw { get; set; } public double Tf { get; set; }
@@ -120,7 +212,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R1;
     }
 
-    public class ProfileTypeLA : ProfileType
+    public partial class ProfileTypeLA : ProfileType
     {
         public ProfileTypeLA() : base(eProfType.kLAngle) { }
         public double H { get; set; } public double B { get; set; } public double Tf { get; set; } public double Tw { get; set; }
@@ -130,7 +222,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R;
     }
 
-    public class ProfileTypeH : ProfileType
+    public partial class ProfileTypeH : ProfileType
     {
         public ProfileTypeH() : base(eProfType.kHollowRect) { }
         public double H { get; set; } public double B { get; set; } public double R1 { get; set; } public double R2 { get; set; }
@@ -139,21 +231,21 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => S; protected override double Radius => R1;
     }
 
-    public class ProfileTypeR : ProfileType
+    public partial class ProfileTypeR : ProfileType
     {
         public ProfileTypeR() : base(eProfType.kTube) { }
         public double D { get; set; } public double T { get; set; }
         protected override double Diameter => D; protected override double WebThickness => T;
     }
 
-    public class ProfileTypeF : ProfileType
+    public partial class ProfileTypeF : ProfileType
     {
         public ProfileTypeF() : base(eProfType.kFlat) { }
         public double H { get; set; } public double B { get; set; }
         protected override double Height => H; protected override double Width => B;
     }
 
-    public class ProfileTypeC : ProfileType
+    public partial class ProfileTypeC : ProfileType
     {
         public ProfileTypeC() : base(eProfType.kCChannel) { }
         public double H { get; set; } public double B { get; set; } public double Tf { get; set; } public double Tw { get; set; }
@@ -162,7 +254,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R;
     }
 
-    public class ProfileTypeCEx : ProfileType
+    public partial class ProfileTypeCEx : ProfileType
     {
         public ProfileTypeCEx() : base(eProfType.kCEx) { }
         public double H { get; set; } public double B { get; set; } public double Tf { get; set; } public double Tw { get; set; }
@@ -172,7 +264,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R1;
     }
 
-    public class ProfileTypeLZ : ProfileType
+    public partial class ProfileTypeLZ : ProfileType
     {
         public ProfileTypeLZ() : base(eProfType.kZProfile) { }
         public double H { get; set; } public double Tf { get; set; } public double Tw { get; set; } public double R { get; set; }
@@ -182,7 +274,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw; protected override double Radius => R;
     }
 
-    public class ProfileTypeSigma : ProfileType
+    public partial class ProfileTypeSigma : ProfileType
     {
         public ProfileTypeSigma() : base(eProfType.kSigma) { }
         public double H { get; set; } public double Tf { get; set; } public double Tw { get; set; }
@@ -191,7 +283,7 @@ namespace Autodesk.AdvanceSteel.Profiles
         protected override double WebThickness => Tw;
     }
 
-    public class ProfileTypeS : ProfileType
+    public partial class ProfileTypeS : ProfileType
     {
         public ProfileTypeS() : base(eProfType.kRound) { }
         public double H { get; set; }
