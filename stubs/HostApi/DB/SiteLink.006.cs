@@ -351,21 +351,7 @@ namespace Autodesk.Revit.DB
         public static bool IsAlmostZero(double value) => Math.Abs(value) <= Eps;
     }
 
-    public partial class FilteredElementIterator : IEnumerator<Element>
-    {
-        private readonly IEnumerator<Element> m_inner;
-        internal FilteredElementIterator(IEnumerator<Element> inner) { m_inner = inner; }
-        public Element Current => m_inner.Current;
-        object System.Collections.IEnumerator.Current => m_inner.Current;
-        public bool MoveNext() => m_inner.MoveNext();
-        public void Reset() => m_inner.Reset();
-        public void Dispose() => m_inner.Dispose();
-    }
-
-    public partial class FilteredElementCollector
-    {
-        public FilteredElementIterator GetElementIterator() => new FilteredElementIterator(GetEnumerator());
-    }
+    // FilteredElementIterator and FilteredElementCollector.GetElementIterator: one copy, in PrintSets.042.cs
 
     public enum ViewFamily { Invalid = 0, ThreeDimensional = 102, FloorPlan = 109 }
 
