@@ -26,7 +26,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
                 return handle;
 
             // Init the handle
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcDateAndTime);
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcDateAndTime);
             if (date.DateComponent != null)
             {
                 // Both components are optional; each is set only when present and its converted
@@ -61,7 +61,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
             // Hour, minute and second are copied as raw values with no range check; any absent
             // component is simply left unset.
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcLocalTime); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcLocalTime); // create the entity we are going to map
             if (time.HourComponent != null)
                 IFCAnyHandleUtil.SetAttribute(handle, "HourComponent", time.HourComponent.Value);
             if (time.MinuteComponent != null)
@@ -98,7 +98,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
             // Offsets are copied as given; Sense is converted through the reflected enumeration
             // label.
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcCoordinatedUniversalTimeOffset); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcCoordinatedUniversalTimeOffset); // create the entity we are going to map
             if (zone.HourOffset != null)
                 IFCAnyHandleUtil.SetAttribute(handle, "HourOffset", zone.HourOffset.Value);
             if (zone.MinuteOffset != null)
@@ -133,7 +133,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
             // Fallback for a series of neither known subtype; only the shared time series
             // attributes are written.
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcTimeSeries); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcTimeSeries); // create the entity we are going to map
             SetTimeSeries(time, handle);
 
             ASExporter.RegisterToCache(time.EIN, handle);
@@ -152,7 +152,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
             if (handle != null)
                 return handle;
 
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcRegularTimeSeries); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcRegularTimeSeries); // create the entity we are going to map
 
             if (time.TimeStep != null)
                 IFCAnyHandleUtil.SetAttribute(handle, "TimeStep", time.TimeStep.Value);
@@ -194,7 +194,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
             if (handle != null)
                 return handle;
 
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcIrregularTimeSeries); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcIrregularTimeSeries); // create the entity we are going to map
 
             // Same empty-list rule as for regular series: Values is set only if at least one item
             // converts to a handle with a value.
@@ -228,7 +228,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
             if (handle != null)
                 return handle;
 
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcTimeSeriesValue); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcTimeSeriesValue); // create the entity we are going to map
             // ListValues are passed without a null check and left to the helper to handle.
             Utils.SetMultipleIfcValue(handle, "ListValues", value.ListValues);
 
@@ -248,7 +248,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
             if (handle != null)
                 return handle;
 
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcIrregularTimeSeriesValue); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcIrregularTimeSeriesValue); // create the entity we are going to map
             // TimeStamp is a select value; an empty converted handle leaves the attribute unset.
             var tmpHandle = SelectConverter.ToIFCAnyHandle(value.TimeStamp);
             if (!IFCAnyHandleUtil.IsNullOrHasNoValue(tmpHandle))

@@ -44,7 +44,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
             // Fallback for a reference of no listed subtype; it carries only the shared Location,
             // ItemReference and Name attributes.
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcExternalReference); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcExternalReference); // create the entity we are going to map
             SetExternalReference(reference, handle);
 
             ASExporter.RegisterToCache(reference.EIN, handle);
@@ -66,7 +66,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
             // A library reference adds nothing beyond the shared attributes, so it only differs
             // from the generic case by entity type.
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcLibraryReference); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcLibraryReference); // create the entity we are going to map
             SetExternalReference(reference, handle);
 
             ASExporter.RegisterToCache(reference.EIN, handle);
@@ -86,7 +86,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
             if (handle != null)
                 return handle;
 
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcClassificationReference); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcClassificationReference); // create the entity we are going to map
 
             // Unlike the other converters, the converted source is set without an
             // IsNullOrHasNoValue check, so whatever the converter returns is written.
@@ -118,7 +118,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
                 return handle;
 
             // Document references carry only the shared attributes here.
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcDocumentReference); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcDocumentReference); // create the entity we are going to map
             SetExternalReference(doc, handle);
 
             ASExporter.RegisterToCache(doc.EIN, handle);
@@ -140,7 +140,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
             // Surface styles are handled as external references and get only the shared
             // attributes.
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcExternallyDefinedSurfaceStyle); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcExternallyDefinedSurfaceStyle); // create the entity we are going to map
             SetExternalReference(style, handle);
 
             ASExporter.RegisterToCache(style.EIN, handle);
@@ -161,7 +161,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
                 return handle;
 
             // Symbols are handled as external references and get only the shared attributes.
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcExternallyDefinedSymbol); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcExternallyDefinedSymbol); // create the entity we are going to map
             SetExternalReference(symbol, handle);
 
             ASExporter.RegisterToCache(symbol.EIN, handle);

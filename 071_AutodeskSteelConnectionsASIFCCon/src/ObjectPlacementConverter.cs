@@ -37,7 +37,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
             // Reached only for a placement that is neither grid nor local; it becomes a bare
             // IfcObjectPlacement with no attributes copied.
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcObjectPlacement); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcObjectPlacement); // create the entity we are going to map
             ASExporter.RegisterToCache(placement.EIN, handle);
 
             return handle;
@@ -52,7 +52,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
             // Both attributes are optional: a null source or a converted handle with no value
             // leaves the attribute unset rather than failing.
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcGridPlacement); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcGridPlacement); // create the entity we are going to map
             if (placement.PlacementLocation != null)
             {
                 var tmp = Converters.OtherConverters.ToIFCAnyHandle(placement.PlacementLocation);
@@ -77,7 +77,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
             if (handle != null)
                 return handle;
 
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, Revit.IFC.Common.Enums.IFCEntityType.IfcLocalPlacement); // create the entity we are going to map
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, global::Revit.IFC.Common.Enums.IFCEntityType.IfcLocalPlacement); // create the entity we are going to map
 
             // The parent placement is converted first, recursively through the dispatching
             // overload, so a chain of nested placements is built root-first and each link is

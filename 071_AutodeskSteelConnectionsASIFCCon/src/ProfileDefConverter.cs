@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using EbInstanceModel;
-using ASObjectsMgd;
 using IFC2X3;
 using Revit.IFC.Common.Enums;
 using Revit.IFC.Common.Utility;

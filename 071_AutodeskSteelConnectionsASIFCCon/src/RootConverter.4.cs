@@ -3,7 +3,6 @@ using EbInstanceModel;
 using IFC2X3;
 using Revit.IFC.Common.Enums;
 using Revit.IFC.Common.Utility;
-using Revit.IFC.Export.Exporter.PropertySet;
 using System.Collections.Generic;
 using System.Linq;
 

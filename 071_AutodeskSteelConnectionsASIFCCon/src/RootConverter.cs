@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB.IFC;
-using Autodesk.SteelConnections.ASIFC.DataManager;
 using EbInstanceModel;
 using IFC2X3;
 using Revit.IFC.Common.Enums;

@@ -10,7 +10,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
     /// null or holds a type it does not list, so callers must treat null as "nothing to write"
     /// rather than an error.
     /// </summary>
-    public static class SelectConverter
+    public static partial class SelectConverter
     {
         public static IFCAnyHandle ToIFCAnyHandle(this IFC2X3.IfcCurveStyleFontSelect fontSelect)
         {

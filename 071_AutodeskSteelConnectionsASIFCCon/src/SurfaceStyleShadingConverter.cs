@@ -1,5 +1,3 @@
-using ASObjectsMgd;
-using ASCADLinkMgd;
 using IFC2X3;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.IFC;
@@ -8,7 +6,6 @@ using Revit.IFC.Export.Utility;
 using Revit.IFC.Export.Toolkit;
 using Revit.IFC.Common.Utility;
 using Revit.IFC.Common.Enums;
-using Revit.IFC.Common.Extensions;
 using Revit.IFC.Export.Exporter;
 using EbInstanceModel;
 namespace Autodesk.SteelConnections.ASIFC.Converters

@@ -12,6 +12,8 @@ namespace EbInstanceModel
     {
         protected P21Instance() { EIN = EarlyBindingInstanceModel.Add(this); }
         public uint EIN { get; }
+        /// <summary>The instance stands for a derived attribute value (written as * in the file).</summary>
+        public bool IsDerived { get; set; }
     }
 
     /// <summary>A value of a select type: one of the types the select lists.</summary>
@@ -22,13 +24,27 @@ namespace EbInstanceModel
         public object Value { get; set; }
     }
 
-    public class STRING : BaseType { public STRING() { } public STRING(string value) { Value = value; } public string Value { get; set; } }
+    public class STRING : BaseType
+    {
+        public STRING() { }
+        public STRING(string value) { Value = value; }
+        public string Value { get; set; }
+        public static explicit operator string(STRING value) => value?.Value;
+        /// <summary>The value as a STEP physical file writes it: quoted, inner quotes doubled.</summary>
+        public string GetP21String() => Value == null ? "$" : "'" + Value.Replace("'", "''") + "'";
+    }
     public class BINARY : BaseType { public BINARY() { } public BINARY(byte[] value) { Value = value; } public byte[] Value { get; set; } }
     public class BOOLEAN : BaseType { public BOOLEAN() { } public BOOLEAN(bool value) { Value = value; } public bool Value { get; set; } }
     /// <summary>0 false, 1 true, anything else unknown.</summary>
     public class LOGICAL : BaseType { public LOGICAL() { } public LOGICAL(int value) { Value = value; } public int Value { get; set; } }
     public abstract class NUMBER : BaseType { }
-    public class REAL : NUMBER { public REAL() { } public REAL(double value) { Value = value; } public double Value { get; set; } }
+    public class REAL : NUMBER
+    {
+        public REAL() { }
+        public REAL(double value) { Value = value; }
+        public double Value { get; set; }
+        public static explicit operator double(REAL value) => value.Value;
+    }
     public class INTEGER : NUMBER { public INTEGER() { } public INTEGER(int value) { Value = value; } public int Value { get; set; } }
 
     /// <summary>The instances of the current run, numbered Interval, 2*Interval, ... up to Index.</summary>

@@ -7,6 +7,7 @@ using EbInstanceModel;
 
 namespace IFC2X3
 {
+    public partial class Ifc2DCompositeCurve : IfcCompositeCurve { }
     public partial class IfcActor : IfcObject
     {
         public IfcActorSelect TheActor { get; set; }

@@ -391,7 +391,34 @@ namespace Autodesk.AdvanceSteel.CADAccess
             kFeatureHole,
             kFeatureHoleBeam,
             kConnector,
-            kUserAutoConnectObj
+            kUserAutoConnectObj,
+            // base classes the IFC converters (071) filter by
+            kConstructionElement,
+            kConnection,
+            kFeatureBase,
+            kDimensionLinear,
+            kDimension,
+            kGeomElement,
+            kDrawingBase,
+            kDrawingPartsListProperties,
+            kDrawingPartsList,
+            kDrawingEntity,
+            kParameterFile,
+            kSectionManager,
+            kViewsManager,
+            kGeometryManager,
+            kDrawingManager,
+            kSymbolLibrary,
+            kAssemblyManager,
+            kAssembly,
+            kXYPosition,
+            kText,
+            kDataSetPointUcs,
+            kDataSetPoint,
+            kAdvSteelEntity,
+            kAdvSteelDataSet,
+            kBoltGroup,
+            kWeld
         }
         
     }

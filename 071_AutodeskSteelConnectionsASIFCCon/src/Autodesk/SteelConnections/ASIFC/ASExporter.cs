@@ -50,7 +50,7 @@ namespace Autodesk.SteelConnections.ASIFC
             {
                 // The Advance Steel document and database attached to the Revit model are made
                 // current first, because the elements are read from whatever document is current.
-                var attDoc = SteelModelManager.Instance.GetAttachments(rvtDocument);
+                var attDoc = Autodesk.SteelConnectionsDB.SteelModelManager.Instance.GetAttachments(rvtDocument);
                 if (attDoc != null && attDoc.ASDoc != null && attDoc.Db != null)
                 {
                     DocumentManager.SetCurrentDocument(attDoc.ASDoc);

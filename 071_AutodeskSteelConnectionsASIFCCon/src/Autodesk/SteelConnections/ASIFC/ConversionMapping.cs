@@ -5,7 +5,6 @@ using Autodesk.AdvanceSteel.ConstructionTypes;
 using Revit.IFC.Common.Enums;
 using Revit.IFC.Common.Utility;
 using Revit.IFC.Export.Exporter;
-using Revit.IFC.Export.Exporter.PropertySet;
 using Revit.IFC.Export.Utility;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.IFC;
