@@ -51,6 +51,7 @@ namespace Autodesk.Revit.UI
             "ID_MULTIPLE_PATHS", "ID_ONE_WAY_INDICATOR", "ID_PEOPLE_CONTENT", "ID_SPATIAL_GRID",
             "ID_ROUTE_ANALYSIS_SETTINGS", "ID_DEBUG_PATH_OF_TRAVEL_DISTANCE_MAP_MODE",
             "ID_COORDINATION_MODEL",
+            "ID_FILE_TOPOSURFACE_CONVERT_TO_LINK", "ID_INFRASTRUCTURE_CREATE_ALIGNMENT", "ID_INFRASTRUCTURE_UPDATE_ALIGNMENT",
         };
 
         private static readonly Dictionary<string, RevitCommandId> s_byName = new Dictionary<string, RevitCommandId>(StringComparer.Ordinal);
