@@ -1,5 +1,5 @@
 using Autodesk.ExtractorUtility;
-using Autodesk.ExtractorUtility.Log.AccumulativeLogTimer;
+using Autodesk.ExtractorUtility.Log;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using autodesk.cloudplatform.package;

@@ -3,7 +3,7 @@ using System;
 
 namespace RVT2LMV
 {
-  public class RevitIdUtils
+  public static class RevitIdUtils
   {
     delegate string IdGetterDelegate(Element e);
     static string GetUniqueId(Element e)
@@ -45,7 +45,7 @@ namespace RVT2LMV
     /// <summary>
     /// Uses the 32-bit integer value widened to Int64.
     /// </summary>
-    public static Int64 ElementIdToInt64(ElementId eId)
+    public static Int64 ElementIdToInt64(this ElementId eId)
     {
       if (eId == null)
       {

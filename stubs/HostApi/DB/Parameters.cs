@@ -32,6 +32,11 @@ namespace Autodesk.Revit.DB
         FAMILY_TOP_LEVEL_OFFSET_PARAM = -1016,
         STRUCTURAL_MATERIAL_PARAM = -1001316,
         STRUCTURAL_BEND_DIR_ANGLE = -1013451,
+        ROOM_PHASE = -1017,  // 106
+        ELEM_FAMILY_PARAM = -1018,  // 106
+        ELEM_CATEGORY_PARAM = -1019,  // 106
+        RBS_DUCT_FITTING_LOSS_METHOD_SERVER_PARAM = -1114146,  // 106
+        RBS_PIPE_FITTING_LOSS_METHOD_SERVER_PARAM = -1114147,  // 106
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

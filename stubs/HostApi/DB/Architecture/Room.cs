@@ -1,7 +1,7 @@
 // Stand-in for the host API's room (Autodesk.Revit.DB.Architecture.Room): an element with a number and a box-shaped extent.
 namespace Autodesk.Revit.DB.Architecture
 {
-    public partial class Room : Element
+    public partial class Room : SpatialElement
     {
         internal Room(Document document, ElementId id, Category category) : base(document, id, category) { }
 

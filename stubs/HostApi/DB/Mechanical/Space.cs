@@ -4,7 +4,7 @@ using Autodesk.Revit.DB.Architecture;
 
 namespace Autodesk.Revit.DB.Mechanical
 {
-    public partial class Space : Element
+    public partial class Space : SpatialElement
     {
         internal Space(Document document, ElementId id, Category category) : base(document, id, category) { }
 
