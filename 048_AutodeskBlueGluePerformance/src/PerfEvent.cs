@@ -8,7 +8,12 @@ namespace Autodesk.BlueGlue.Performance
     {
         completed,
         error,
-        canceled
+        canceled,
+        // failure states the extractor client (049) sets
+        FAILURE,
+        FAILED,
+        EVENT_FAILED,
+        Failed
     }
 
     /// <summary>

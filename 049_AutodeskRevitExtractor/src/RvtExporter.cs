@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.IFC;
+using ViewType = Autodesk.Revit.DB.ViewType;
 using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.DB.Structure;
 using Autodesk.Revit.DB.Mechanical;

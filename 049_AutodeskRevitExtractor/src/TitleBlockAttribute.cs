@@ -1,7 +1,6 @@
 using System.Collections.Concurrent;
 
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.IFC;
 
 using Autodesk.BlueGlue.Performance;
 using ExtractorToolkitInterop;

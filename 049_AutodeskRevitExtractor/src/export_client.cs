@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Autodesk.Revit.DB;
 using RVT2LMV;
-using NProfile;
 using log4net;
 using log4net.Appender;
 using log4net.Repository;
@@ -346,7 +345,7 @@ namespace Autodesk.RevitExtractor
             var uniqueKey = RevitIdUtils.GenerateGlobalUniqueId(linkInstance, elem);
             if (uniqueKey == null)
             {
-                _log.Error($"Cannot get element {elemId.Value()} (for link instance {linkInstanceId?.Value()}) in the document.");
+                _log.Error($"Cannot get element {elemId.Value} (for link instance {linkInstanceId?.Value}) in the document.");
                 return null;
             }
 
@@ -381,7 +380,7 @@ namespace Autodesk.RevitExtractor
                 return new PDFParameter(entityKey.ToString(), null);
             }
 
-            _log.Debug($"Can not find an entity with key {uniqueKey}, element:{elemId.Value()}, linkInstanceId:{linkInstanceId?.Value()}!");
+            _log.Debug($"Can not find an entity with key {uniqueKey}, element:{elemId.Value}, linkInstanceId:{linkInstanceId?.Value}!");
             // An empty key marks an element with no entity, as opposed to null, which is returned
             // for lookup failures.
             return new PDFParameter(string.Empty, null);

@@ -70,6 +70,7 @@ namespace Host
             Directory.CreateDirectory(Options.AddInsFolder);
             Directory.CreateDirectory(Options.UserAddInsFolder);
             m_context = new HostContext(Options.UserAddInsFolder, Options.AddInsFolder, Options.JournalPath, this);
+            Autodesk.Revit.ApplicationServices.Application.ModelReader = (app, path) => ModelFile.Read(app.Context, path);
             GivePicksAndLibraries();
             AddInJournaling.HostJournal.Start(Options.JournalPath, Options.PlaybackPath);
             Console.WriteLine("Host stand-in: add-ins from " + Options.AddInsFolder + " and " + Options.UserAddInsFolder);

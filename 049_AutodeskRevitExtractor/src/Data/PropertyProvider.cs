@@ -171,12 +171,12 @@ namespace Autodesk.RevitExtractor.Data
                             res[entry.Key] = new DoubleProperty(propertyDefinition, units, precision, doubleVal);
                             break;
                         case string stringVal:
-                            if (PARAMETER_ID_TO_EXTERNAL_SERVICE_ID_MAP.ContainsKey(entry.Key.Value()))
+                            if (PARAMETER_ID_TO_EXTERNAL_SERVICE_ID_MAP.ContainsKey(entry.Key.Value))
                             {
                                 // For the two pressure drop parameters the string holds a server
                                 // GUID, which is replaced by that server's name when the server
                                 // exists.
-                                var ps = ExternalServiceRegistry.GetService(PARAMETER_ID_TO_EXTERNAL_SERVICE_ID_MAP[entry.Key.Value()]).GetServer(Guid.Parse(stringVal));
+                                var ps = ExternalServiceRegistry.GetService(PARAMETER_ID_TO_EXTERNAL_SERVICE_ID_MAP[entry.Key.Value]).GetServer(Guid.Parse(stringVal));
                                 if (null != ps)
                                 {
                                     stringVal = ps.GetName();
@@ -190,7 +190,7 @@ namespace Autodesk.RevitExtractor.Data
                             // A category value also sets the type's family parameter to the
                             // category name; the category entry itself stays invalid so it is
                             // filled from value strings later.
-                            if (entry.Key.Value() == (long)BuiltInParameter.ELEM_CATEGORY_PARAM)
+                            if (entry.Key.Value == (long)BuiltInParameter.ELEM_CATEGORY_PARAM)
                             {
                                 var category = element.Document.GetElement(eidVal);
                                 if (null != category)

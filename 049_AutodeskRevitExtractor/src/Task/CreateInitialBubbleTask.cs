@@ -7,13 +7,13 @@ namespace Autodesk.RevitExtractor.Task
 {
     using Autodesk.Revit.Addin.ExportViewSelector;
     using Autodesk.Revit.DB;
-    using Autodesk.RVT2LMV;
+    using RVT2LMV;
     using Autodesk.ExtractorUtility;
     using Autodesk.BlueGlue.SystemRecovery;
     using ExtractorUtility;
 
 
-    internal class CreateInitialBubbleTask : AbstractTask
+    internal partial class CreateInitialBubbleTask : AbstractTask
     {
         private const string PreviewImageFileName = "preview.png";
 
@@ -400,7 +400,7 @@ namespace Autodesk.RevitExtractor.Task
             var guid = SVFTask.Get3DViewGuid(targetView.UniqueId, targetView.Id, isNewlyCreated, exportAsMaster);
 
             var phaseNames = phaseNameHelper.GetPhaseNames(targetView);
-            var vi = new ExtractorToolkitInterop.View3DInformation(name, title, targetView.DisplayStyle.ToString(), targetView.Id.Value(), guid, phaseNames, viewSets);
+            var vi = new ExtractorToolkitInterop.View3DInformation(name, title, targetView.DisplayStyle.ToString(), targetView.Id.Value, guid, phaseNames, viewSets);
             vi.IsMasterView = exportAsMaster;
             vi.IsSimplified = isSimplified;
 

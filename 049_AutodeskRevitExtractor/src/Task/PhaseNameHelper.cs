@@ -32,7 +32,7 @@ namespace Autodesk.RevitExtractor.Task
             // For a sheet, the phases come from the views placed on it, with duplicates and blank
             // names dropped; any other view gives its own phase, which may be null.
             return view.ViewType == ViewType.DrawingSheet ?
-                this.viewports.Value.Where(vp => vp != null && vp.SheetId.Value() == view.Id.Value())
+                this.viewports.Value.Where(vp => vp != null && vp.SheetId.Value == view.Id.Value)
                     .Select(vp => (View)document.GetElement(vp.ViewId))
                     .Select(GetViewPhaseName).Distinct().Where(name => !string.IsNullOrWhiteSpace(name)).ToList() :
                 new List<string>() { GetViewPhaseName(view) };

@@ -6,7 +6,6 @@ namespace Autodesk.RevitExtractor.Task
 {
     using Autodesk.ExtractorUtility;
     using Autodesk.ExtractorUtility.Progress;
-    using ExportViewSelectorAddin;
 
     class PropDbTask : AbstractTask
     {

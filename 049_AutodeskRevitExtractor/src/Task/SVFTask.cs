@@ -319,11 +319,11 @@ namespace Autodesk.RevitExtractor.Task
 
             if (isMasterView)
             {
-                return string.Format(SVFTask.MasterViewGuid, MasterViewCount++, viewId.Value()).ToLower();
+                return string.Format(SVFTask.MasterViewGuid, MasterViewCount++, viewId.Value).ToLower();
             }
             if (isNewlyCreated)
             {
-                return string.Format(SVFTask.Created3DViewGuid, viewId.Value()).ToLower();
+                return string.Format(SVFTask.Created3DViewGuid, viewId.Value).ToLower();
             }
 
             return viewGuid;

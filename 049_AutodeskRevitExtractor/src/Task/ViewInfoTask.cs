@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.DB;
+using ViewType = Autodesk.Revit.DB.ViewType;
 using ExtractorToolkitInterop;
 
 namespace Autodesk.RevitExtractor.Task
@@ -173,7 +174,7 @@ namespace Autodesk.RevitExtractor.Task
             // Find the level number through the level map
             // return -1 if not found
             return new KeyValuePair<int, string>(
-            LevelMap.Value.ContainsKey(lvl.Id.Value()) ? LevelMap.Value[lvl.Id.Value()] : -1,
+            LevelMap.Value.ContainsKey(lvl.Id.Value) ? LevelMap.Value[lvl.Id.Value] : -1,
             lvl.Name);
         }
 
@@ -335,7 +336,7 @@ namespace Autodesk.RevitExtractor.Task
             // get numbers 2, 3 and 1.
             var index = 0;
             // Orderby elevation and assign incremental id
-            return levels.OrderBy(level => level.Elevation).Select(level => level.Id.Value()).ToDictionary(id => (long)id, id => ++index);
+            return levels.OrderBy(level => level.Elevation).Select(level => level.Id.Value).ToDictionary(id => (long)id, id => ++index);
         }
 
         /// <summary>

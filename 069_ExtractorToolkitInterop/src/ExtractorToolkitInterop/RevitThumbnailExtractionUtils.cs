@@ -9,7 +9,7 @@ namespace ExtractorToolkitInterop
     /// <summary>
     /// Class for handling model thumbnail branching during job database creation
     /// </summary>
-    public class RevitThumbnailExtractionUtils
+    public partial class RevitThumbnailExtractionUtils
     {
     }
 }

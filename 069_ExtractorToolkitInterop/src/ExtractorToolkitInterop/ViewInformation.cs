@@ -55,13 +55,13 @@ namespace ExtractorToolkitInterop
         }
 
         public GeometryNodeMessage(GeometryNodeMessageType type,
-                                   ErrorCodes code,
-                                   string param1)
+                                   ErrorCodes errorCode,
+                                   string arg0)
         {
             Type = type;
-            Code = code;
+            Code = errorCode;
             Parameters = new List<string>();
-            Parameters.Add(param1);
+            Parameters.Add(arg0);
 
             GC.KeepAlive(this);
         }

@@ -1,6 +1,6 @@
 using Autodesk.ExtractorUtility.Log;
 
-namespace RVT2LMV
+namespace Autodesk.RevitExtractor.Data
 {
     /// <summary>
     /// The attribute a property is stored under in the property database: its name, category
@@ -78,6 +78,10 @@ namespace RVT2LMV
         public override object RawValue => null;
     }
 
+}
+
+namespace RVT2LMV
+{
     internal static class AccumulativeExtensions
     {
         /// <summary>Starts an accumulated timing of the named step (ends when disposed).</summary>

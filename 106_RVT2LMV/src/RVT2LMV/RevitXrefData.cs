@@ -5,7 +5,7 @@ namespace RVT2LMV
     /// <summary>
     /// The class is used to store the link xref path and its corresponding path in CompositeDesign.
     /// </summary>
-    public class RevitXrefData
+    public partial class RevitXrefData
     {
         // the revit info
         private System.ValueType m_rvtInfo;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace RVT2LMV
 {
-    public class RvtDesignDescription
+    public partial class RvtDesignDescription
     {
         string m_rvtPath;
         Dictionary<string, string> m_xrefMap;

@@ -94,6 +94,7 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_StructuralFoundation: return new FamilyInstance(document, id, category);
                 case BuiltInCategory.OST_Materials: return new Material(document, id, category);
                 case BuiltInCategory.OST_Phases: return new Phase(document, id, category);
+                case BuiltInCategory.OST_ProjectInformation: return new ProjectInfo(document, id, category);  // 049
                 case BuiltInCategory.OST_Walls: return new Wall(document, id, category);
                 case BuiltInCategory.OST_AnalyticalMember: return new Structure.AnalyticalMember(document, id, category);
                 case BuiltInCategory.OST_AnalyticalPanel: return new Structure.AnalyticalPanel(document, id, category);

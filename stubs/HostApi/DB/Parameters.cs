@@ -37,6 +37,8 @@ namespace Autodesk.Revit.DB
         ELEM_CATEGORY_PARAM = -1019,  // 106
         RBS_DUCT_FITTING_LOSS_METHOD_SERVER_PARAM = -1114146,  // 106
         RBS_PIPE_FITTING_LOSS_METHOD_SERVER_PARAM = -1114147,  // 106
+        VIEW_PHASE_FILTER = -1012004,  // 049
+        BASEPOINT_ELEVATION_PARAM = -1001368,  // 049
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class ViewSheet : Element
+    public partial class ViewSheet : View
     {
         internal ViewSheet(Document document, ElementId id, Category category) : base(document, id, category) { }
 

@@ -15,7 +15,7 @@ using Autodesk.Revit.DB.Events;
 
 namespace Autodesk.Revit.DB
 {
-    public enum ViewType { Undefined = 0, FloorPlan = 1, CeilingPlan = 2, Elevation = 3, ThreeD = 4, Section = 117, DrawingSheet = 6, AreaPlan = 116, EngineeringPlan = 115 }
+    public enum ViewType { Undefined = 0, FloorPlan = 1, CeilingPlan = 2, Elevation = 3, ThreeD = 4, Section = 117, DrawingSheet = 6, AreaPlan = 116, EngineeringPlan = 115, Schedule = 5, DraftingView = 10, Legend = 11 }
 
     public enum DisplayUnit { IMPERIAL = 1, METRIC = 2 }
 
@@ -210,11 +210,11 @@ namespace Autodesk.Revit.DB
         private TemporaryViewModes m_temporaryViewModes;
         private ElementId m_temporaryViewPropertiesId = ElementId.InvalidElementId;
 
-        public ViewType ViewType => Enum.TryParse(GetValue("ViewType"), out ViewType t) ? t : ViewType.FloorPlan;
+        public ViewType ViewType => Enum.TryParse(GetValue("ViewType"), out ViewType t) ? t : this is ViewSheet ? ViewType.DrawingSheet : this is View3D ? ViewType.ThreeD : ViewType.FloorPlan;
         public Level GenLevel => Document.GetElement(LevelId) as Level;
         public int Scale => int.TryParse(GetValue("Scale"), out int s) && s > 0 ? s : 100;
         public XYZ ViewDirection => XYZ.BasisZ;
-        public DisplayStyle DisplayStyle => Enum.TryParse(GetValue("DisplayStyle"), out DisplayStyle d) ? d : DisplayStyle.HLR;
+        public DisplayStyle DisplayStyle { get => Enum.TryParse(GetValue("DisplayStyle"), out DisplayStyle d) ? d : DisplayStyle.HLR; set => SetValue("DisplayStyle", value.ToString()); }
 
         /// <summary>The crop rectangle's corners (parameter "CropBox", "x,y x,y"); null when the view has none.</summary>
         private UV[] CropCorners

@@ -146,7 +146,7 @@ namespace Autodesk.Revit.DB
         public XYZ ReferencePoint { get; set; } = XYZ.Zero;
     }
 
-    public enum LinkLoadResultType { LinkLoaded = 0, LinkNotFound = 1, LinkOpenFailed = 2 }
+    public enum LinkLoadResultType { LinkLoaded = 0, LinkNotFound = 1, LinkOpenFailed = 2, LinkRootNotFound = 3 }
 
     public partial class LinkLoadResult
     {

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using Autodesk.RevitExtractor.Data;
 using System.Text;
 using System.Web.Script.Serialization;
 using Autodesk.ExtractorUtility;
