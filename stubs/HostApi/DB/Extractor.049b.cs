@@ -401,7 +401,7 @@ namespace Autodesk.Revit.DB
 
     public static partial class ExternalResourceUtils
     {
-        /// <summary>The link types that reference a resource of the given type (the stand-in's Revit links).</summary>
+        /// <summary>The link types that reference a resource of the given type (the stand-in's model links).</summary>
         public static ISet<ElementId> GetAllExternalResourceReferences(Document document, ExternalResourceType resourceType)
             => new HashSet<ElementId>(resourceType == ExternalResourceTypes.BuiltInExternalResourceTypes.RevitLink
                 ? document.AllElements.OfType<RevitLinkType>().Select(t => t.Id) : Enumerable.Empty<ElementId>());
