@@ -91,7 +91,7 @@ namespace Autodesk.Revit.DB
     {
         public static ForgeTypeId PipeSize => new ForgeTypeId("spec:pipeSize");
 
-        public static class String
+        public static partial class String
         {
             public static ForgeTypeId Text => new ForgeTypeId("spec:string.text");
         }

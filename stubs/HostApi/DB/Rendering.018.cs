@@ -134,7 +134,13 @@ namespace Autodesk.Revit.DB
         public XYZ RightDirection => UpDirection.CrossProduct(ViewDirection).Normalize();
         public ViewDetailLevel DetailLevel => Enum.TryParse(GetValue("DetailLevel"), out ViewDetailLevel d) ? d : ViewDetailLevel.Medium;
 
-        public BoundingBoxXYZ GetSectionBox() => new BoundingBoxXYZ { Enabled = GetValue("SectionBox") == "1" };
+        public BoundingBoxXYZ GetSectionBox()
+        {
+            string[] v = (GetValue("SectionBox") ?? "").Split(',');
+            if (v.Length != 6) return new BoundingBoxXYZ { Enabled = v[0] == "1" };
+            double At(int i) => double.Parse(v[i], CultureInfo.InvariantCulture);
+            return new BoundingBoxXYZ { Enabled = true, Min = new XYZ(At(0), At(1), At(2)), Max = new XYZ(At(3), At(4), At(5)) };
+        }
 
         public RenderingSettings GetRenderingSettings()
         {
@@ -244,7 +250,7 @@ namespace Autodesk.Revit.DB
 
     public partial class PolymeshFacet
     {
-        internal PolymeshFacet(int v1, int v2, int v3) { V1 = v1; V2 = v2; V3 = v3; }
+        public PolymeshFacet(int v1, int v2, int v3) { V1 = v1; V2 = v2; V3 = v3; }
         public int V1 { get; }
         public int V2 { get; }
         public int V3 { get; }

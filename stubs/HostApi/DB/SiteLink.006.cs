@@ -17,7 +17,7 @@ namespace Autodesk.Revit.DB
 {
     public enum ImportPlacement { Origin = 0, Centered = 1, Shared = 2, Site = 3 }
 
-    public enum LinkLoadResultType { LinkLoaded = 0, LinkNotFound = 1, LinkOpenFailed = 2, ImportPartialSuccess = 3, ImportFailed = 4 }
+    public enum LinkLoadResultType { LinkLoaded = 0, LinkNotFound = 1, LinkOpenFailed = 2, ImportPartialSuccess = 3, ImportFailed = 4, LinkRootNotFound = 5 }
 
     public partial class LinkLoadResult
     {
@@ -351,7 +351,7 @@ namespace Autodesk.Revit.DB
         public static bool IsAlmostZero(double value) => Math.Abs(value) <= Eps;
     }
 
-    public enum ViewFamily { Invalid = 0, ThreeDimensional = 102, FloorPlan = 109 }
+    public enum ViewFamily { Invalid = 0, ThreeDimensional = 102, FloorPlan = 109, Sheet = 113 }
 
     /// <summary>A view type (category "ViewFamilyType"; parameter ViewFamily).</summary>
     public partial class ViewFamilyType : ElementType

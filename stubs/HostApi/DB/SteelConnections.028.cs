@@ -253,7 +253,6 @@ namespace Autodesk.Revit.DB
 
     partial class Parameter
     {
-        public global::Autodesk.Revit.DB.ElementId Id { get; set; }
         public T0 GetParameterValue<T0>() { return default; }
         public void SetParameterValue(int arg0) { }
         public void SetParameterValue(object profileMaterial) { }

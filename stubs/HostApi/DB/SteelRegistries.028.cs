@@ -29,8 +29,11 @@ namespace Autodesk.Revit.DB
     public partial class ElementMulticategoryFilter : ElementFilter
     {
         private readonly HashSet<BuiltInCategory> m_categories;
-        public ElementMulticategoryFilter(ICollection<BuiltInCategory> categories) { m_categories = new HashSet<BuiltInCategory>(categories); }
-        internal override bool Passes(Element element) => element.Category != null && m_categories.Contains(element.Category.BuiltInCategory);
+        private readonly bool m_inverted;
+        public ElementMulticategoryFilter(ICollection<BuiltInCategory> categories) : this(categories, false) { }
+        public ElementMulticategoryFilter(ICollection<BuiltInCategory> categories, bool inverted) { m_categories = new HashSet<BuiltInCategory>(categories); m_inverted = inverted; }
+        public ElementMulticategoryFilter(ICollection<ElementId> categoryIds, bool inverted = false) : this(categoryIds.Select(c => (BuiltInCategory)c.Value).ToList(), inverted) { }
+        internal override bool Passes(Element element) => (element.Category != null && m_categories.Contains(element.Category.BuiltInCategory)) != m_inverted;
     }
 
     public partial class ElementMulticlassFilter : ElementFilter
@@ -48,16 +51,18 @@ namespace Autodesk.Revit.DB
         internal override bool Passes(Element element) => m_filters.All(f => f.PassesFilter(element));
     }
 
-    public partial class LogicalOrFilter : ElementFilter
+    public partial class LogicalOrFilter : ElementFilter, IDisposable
     {
+        public void Dispose() { }
         private readonly List<ElementFilter> m_filters;
         public LogicalOrFilter(ElementFilter first, ElementFilter second) { m_filters = new List<ElementFilter> { first, second }; }
         public LogicalOrFilter(IList<ElementFilter> filters) { m_filters = filters.ToList(); }
         internal override bool Passes(Element element) => m_filters.Any(f => f.PassesFilter(element));
     }
 
-    public partial class ElementIsElementTypeFilter : ElementFilter
+    public partial class ElementIsElementTypeFilter : ElementFilter, IDisposable
     {
+        public void Dispose() { }
         private readonly bool m_inverted;
         public ElementIsElementTypeFilter() : this(false) { }
         public ElementIsElementTypeFilter(bool inverted) { m_inverted = inverted; }
