@@ -270,6 +270,12 @@ namespace Autodesk.Revit.DB
         SYMBOL_NAME_PARAM = -1002001,
         SYMBOL_FAMILY_NAME_PARAM = -1102002,
         ALL_MODEL_FAMILY_NAME = -1002003,
+        ROOM_PHASE = -1017,  // 106
+        ELEM_FAMILY_PARAM = -1018,  // 106
+        ELEM_CATEGORY_PARAM = -1019,  // 106
+        RBS_DUCT_FITTING_LOSS_METHOD_SERVER_PARAM = -1114146,  // 106
+        RBS_PIPE_FITTING_LOSS_METHOD_SERVER_PARAM = -1114147,  // 106
+        BASEPOINT_ELEVATION_PARAM = -1001368,  // 049
     }
 
     public enum StorageType { None, Integer, Double, String, ElementId }
