@@ -37,20 +37,6 @@ internal struct BooleanHolder
   internal bool value;
 }
 
-internal enum Progress
-{
-  NotStarted,
-  Started,
-  Finished
-}
-
-internal enum __scrt_native_startup_state
-{
-  uninitialized,
-  initializing,
-  initialized
-}
-
 internal static class DecodeData
 {
   internal static unsafe int cmp_SigKey(int* x1, int* x2) { return Module1.compareIntValues(x1, x2); }
@@ -66,40 +52,6 @@ internal static class LockClass
   static readonly object s_gate = new object();
   internal static void @lock() { Monitor.Enter(s_gate); }
   internal static void unlock() { Monitor.Exit(s_gate); }
-}
-
-internal class ModuleLoadException : Exception
-{
-  internal ModuleLoadException(string message) : base(message) { }
-  internal ModuleLoadException(string message, Exception inner) : base(message, inner) { }
-}
-
-internal class ModuleLoadExceptionHandlerException : ModuleLoadException
-{
-  internal Exception NestedException { get; }
-  internal ModuleLoadExceptionHandlerException(string message, Exception inner, Exception nested) : base(message, inner) { NestedException = nested; }
-}
-
-/// <summary>Runs the registered handlers when the application domain unloads or the process exits.</summary>
-internal class ModuleUninitializer
-{
-  internal static readonly ModuleUninitializer _ModuleUninitializer = new ModuleUninitializer();
-  readonly System.Collections.Generic.List<EventHandler> _handlers = new System.Collections.Generic.List<EventHandler>();
-
-  ModuleUninitializer()
-  {
-    AppDomain.CurrentDomain.DomainUnload += Run;
-    AppDomain.CurrentDomain.ProcessExit += Run;
-  }
-
-  internal void AddHandler(EventHandler handler) { lock (_handlers) _handlers.Add(handler); }
-
-  void Run(object sender, EventArgs e)
-  {
-    EventHandler[] handlers;
-    lock (_handlers) { handlers = _handlers.ToArray(); _handlers.Clear(); }
-    for (int i = handlers.Length - 1; i >= 0; i--) handlers[i](sender, e);
-  }
 }
 
 internal unsafe partial class Module1

@@ -1,11 +1,15 @@
 // Stands in for the C++ runtime pieces that the compiler puts into a mixed-mode assembly and that
-// part 116's Module1 names: the placement-new tags, the module start/unload bookkeeping
-// (progress states, unload handlers, load exceptions, language support block), the error
-// administration states and the namespaces that the files import.
+// part 116's Module1 names: the placement-new tags, the error administration states and the namespaces
+// that the files import. The module start/unload bookkeeping (progress states, unload handlers, load
+// exceptions, language support block) is the runtime shared with 013 and 038 (stubs/Native/Crt),
+// named here as Module1 names it.
+global using Progress = NativeModuleRuntime.Progress;
+global using LanguageSupport = NativeModuleRuntime.LanguageSupport;
+global using ModuleLoadException = NativeModuleRuntime.ModuleLoadException;
+global using ModuleLoadExceptionHandlerException = NativeModuleRuntime.ModuleLoadExceptionHandlerException;
+global using ModuleUninitializer = NativeModuleRuntime.ModuleUninitializer;
 using System;
 using System.Collections;
-
-internal struct LanguageSupport { }
 
 internal enum Admin_ctrl
 {

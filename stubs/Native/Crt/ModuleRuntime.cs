@@ -1,6 +1,6 @@
 // Stands in for the C++ runtime pieces that the compiler puts into every mixed-mode assembly and that
-// the decompiled Module1 of parts 013 and 038 name (each in a holder of its own name, joined to this
-// namespace by the alias in stubs/Native/NNN/Runtime.cs): the module start progress, the language
+// the decompiled Module1 of parts 013, 038 and 116 name (joined to this namespace by the aliases in
+// stubs/Native/NNN/Runtime.cs): the module start progress, the language
 // support block, the load exceptions, the unload handlers, the type that marks the module, and the
 // native start states. Compiled into each of those parts, as each assembly has its own runtime.
 using System;
