@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Autodesk.ExtractorUtility;
 using Xunit;
 
@@ -41,8 +42,10 @@ namespace Autodesk.RevitExtractor.Tests
             TempRoot = m_dir,
         };
 
-        // Starts the client with the arguments; the messages it sends over its pipe are collected.
-        private static int Run(string arguments, ConcurrentQueue<string> messages)
+        // Starts the client with the arguments; the messages it sends over its pipe are collected
+        // until the awaited one has been read (the pipe is read on a background task, which a
+        // loaded machine may run after the client has exited).
+        private static int Run(string arguments, ConcurrentQueue<string> messages, Func<string, bool> awaited)
         {
             string exe = Path.Combine(Path.GetDirectoryName(typeof(FolderStructure).Assembly.Location), "RevitExtractor_Client.exe");
             using (var pipe = new IPCServer(string.Format(ConvertionOptions.IPC_PIPE_TEMPLATE, 0)))
@@ -53,6 +56,7 @@ namespace Autodesk.RevitExtractor.Tests
                 {
                     p.StandardOutput.ReadToEnd();
                     Assert.True(p.WaitForExit(120000));
+                    SpinWait.SpinUntil(() => messages.Any(awaited), 30000);
                     return p.ExitCode;
                 }
             }
@@ -64,7 +68,7 @@ namespace Autodesk.RevitExtractor.Tests
         public void TheEngineRefusesToStartForTheClientAndTheRefusalReachesTheMainProcess()
         {
             var messages = new ConcurrentQueue<string>();
-            int exit = Run(Job(m_dir).ToString(), messages);
+            int exit = Run(Job(m_dir).ToString(), messages, m => m.Contains("not authorized"));
 
             Assert.Equal(Exit(ErrorCodes.V2S_CONVERSION_UNKOWNERROR), exit);
             Assert.Contains(messages, m => m.Contains("not authorized"));
@@ -75,10 +79,11 @@ namespace Autodesk.RevitExtractor.Tests
         public void AMissingEngineFolderIsReportedWithoutStartingTheEngine()
         {
             var messages = new ConcurrentQueue<string>();
-            int exit = Run(Job(Path.Combine(m_dir, "no-engine")).ToString(), messages);
+            Func<string, bool> missingEngine = m => m.Contains(ErrorCodes.MissingRevitCoreEngineError.ToString()) || m.Contains(((int)ErrorCodes.MissingRevitCoreEngineError).ToString());
+            int exit = Run(Job(Path.Combine(m_dir, "no-engine")).ToString(), messages, missingEngine);
 
             Assert.Equal(-3 & 0xFF, exit);
-            Assert.Contains(messages, m => m.Contains(ErrorCodes.MissingRevitCoreEngineError.ToString()) || m.Contains(((int)ErrorCodes.MissingRevitCoreEngineError).ToString()));
+            Assert.Contains(messages, m => missingEngine(m));
             Assert.DoesNotContain(messages, m => m.Contains("not authorized"));
         }
 
