@@ -68,10 +68,11 @@ namespace Autodesk.RevitExtractor.Tests
         public void TheEngineRefusesToStartForTheClientAndTheRefusalReachesTheMainProcess()
         {
             var messages = new ConcurrentQueue<string>();
-            int exit = Run(Job(m_dir).ToString(), messages, m => m.Contains("not authorized"));
+            Func<string, bool> refused = m => m.Contains("not authorized");
+            int exit = Run(Job(m_dir).ToString(), messages, refused);
 
             Assert.Equal(Exit(ErrorCodes.V2S_CONVERSION_UNKOWNERROR), exit);
-            Assert.Contains(messages, m => m.Contains("not authorized"));
+            Assert.Contains(messages, m => refused(m));
             Assert.False(File.Exists(Path.Combine(m_dir, "output", "bubble.json")));
         }
 
