@@ -6,8 +6,8 @@ using Xunit;
 
 /// <summary>
 /// The alignments UI add-in from the host stand-in's start: its OnStartup binds the create and update alignment
-/// commands; running one asks for a JSON file and hands it to the alignments DB add-in, whose native alignment
-/// engine is not here, so the command ends in its error path and the model stays as it was.
+/// commands; running one asks for a JSON file and hands it to the alignments DB add-in, which reads it through the
+/// alignment engine's stand-in (an alignment of straight segments in plan through the file's points).
 /// </summary>
 public class AlignmentsUITests : IDisposable
 {
@@ -25,9 +25,15 @@ public class AlignmentsUITests : IDisposable
                                         "Autodesk.Revit.DB.Infrastructure.dll", "Gardenia.dll", "058_AutodeskRevitDBInfrastructure.addin" })
             File.Copy(Path.Combine(bin, file), Path.Combine(addins, file));
         File.WriteAllText(Path.Combine(m_dir, "model.txt"), "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n");
-        File.WriteAllText(Path.Combine(m_dir, "road.json"), "{ \"alignment\": \"Main Road\" }");
+        File.WriteAllText(Path.Combine(m_dir, "road.json"), Road(1000, "[0, 0], [300, 0], [300, 400, 12]"));
+        File.WriteAllText(Path.Combine(m_dir, "road2.json"), Road(500, "[50, 20], [350, 20], [350, 620, 12]"));
+        File.WriteAllText(Path.Combine(m_dir, "other.json"), "{ \"alignment\": \"Main Road\" }");
         Console.SetOut(m_console);
     }
+
+    private static string Road(double startStation, string points) =>
+        "{ \"name\": \"Main Road\", \"guid\": \"6f1c2a3e-0b1d-4e5f-8a9b-1c2d3e4f5a6b\", \"units\": \"meters\", \"startStation\": " +
+        startStation + ", \"points\": [" + points + "] }";
 
     private void Start(params string[] picks)
     {
@@ -46,12 +52,37 @@ public class AlignmentsUITests : IDisposable
     }
 
     [Fact]
-    public void Startup_BindsCommands_CreateAlignment_EndsWithoutEngine_ModelUnchanged()
+    public void Startup_BindsCommands_CreateFromThePoints_UpdateMovesIt()
     {
-        Start(Path.Combine(m_dir, "road.json"));
+        Start(Path.Combine(m_dir, "road.json"), Path.Combine(m_dir, "road2.json"));
         m_session.OpenModel(Path.Combine(m_dir, "model.txt"));
         Assert.Contains("[Binding] ID_INFRASTRUCTURE_CREATE_ALIGNMENT", m_console.ToString());
         Assert.Contains("[Binding] ID_INFRASTRUCTURE_UPDATE_ALIGNMENT", m_console.ToString());
+        const double ft = 1 / 0.3048;
+
+        Assert.True(m_session.RunCommand("ID_INFRASTRUCTURE_CREATE_ALIGNMENT"));
+        Autodesk.Revit.DB.Infrastructure.Alignment road = Autodesk.Revit.DB.Infrastructure.Alignment.GetAlignments(m_session.Document).Single();
+        Assert.Equal("Main Road", road.Name);
+        Assert.Equal(1000 * ft, road.DisplayedStartStation, 6);
+        Assert.Equal(1700 * ft, road.DisplayedEndStation, 6);             // 300 m east, then 400 m north
+        Assert.True(road.GetPointAtStation(1500 * ft).IsAlmostEqualTo(new XYZ(300 * ft, 200 * ft, 6 * ft)));
+
+        Assert.True(m_session.RunCommand("ID_INFRASTRUCTURE_UPDATE_ALIGNMENT"));
+        Assert.Equal(500 * ft, road.DisplayedStartStation, 6);
+        Assert.Equal(1400 * ft, road.DisplayedEndStation, 6);
+        Assert.True(road.GetPointAtStation(500 * ft).IsAlmostEqualTo(new XYZ(50 * ft, 20 * ft, 0)));
+        Assert.Single(Autodesk.Revit.DB.Infrastructure.Alignment.GetAlignments(m_session.Document));
+
+        m_session.SaveModel(Path.Combine(m_dir, "saved.txt"));
+        Assert.Contains("ALIGNMENT_NAME=Main Road;ALIGNMENT_DESCRIPTION=;ALIGNMENT_DISPLAYED_START_STATION=1640.41994750656",
+            File.ReadAllText(Path.Combine(m_dir, "saved.txt")));
+    }
+
+    [Fact]
+    public void CreateAlignment_FileNotSuchJson_IsRefused_ModelUnchanged()
+    {
+        Start(Path.Combine(m_dir, "other.json"));
+        m_session.OpenModel(Path.Combine(m_dir, "model.txt"));
 
         Assert.False(m_session.RunCommand("ID_INFRASTRUCTURE_CREATE_ALIGNMENT"));
 

@@ -1,5 +1,6 @@
 // Stand-in for the native helpers of the mixed-mode wrapper (part 073) that its Module1 and wrapper classes
-// call but that are native code not in this repository: the plainest bodies (nothing done, default results).
+// call but that are native code not in this repository: the plainest bodies (nothing done, default results);
+// a curve's type is a line for each segment of the stand-in's plain alignment (PlanAlignment.cs).
 
 internal partial class Module1
 {
@@ -65,7 +66,7 @@ internal partial class Module1
     internal static unsafe bool cot(void* p0) { return default; }
     internal static unsafe double cow(void* p0) { return default; }
     internal static unsafe int cox(void* p0) { return default; }
-    internal static unsafe Gardenia.AlignmentCLR.HCurveType coy(void* p0) { return default; }
+    internal static unsafe Gardenia.AlignmentCLR.HCurveType coy(void* p0) { return Gardenia.AlignmentCLR.PlanAlignment.OfCurve(p0, out _) != null ? Gardenia.AlignmentCLR.HCurveType.CURVE_TYPE_LINE : default; }
     internal static unsafe bool cpb(void* p0, double p1) { return default; }
     internal static unsafe bool cpc(void* p0, double p1, bool p2) { return default; }
     internal static unsafe void cpd(void* p0, void* p1) { }

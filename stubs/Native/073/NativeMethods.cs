@@ -1,15 +1,15 @@
 // Stand-in for the native entry points of the alignment engine that the wrapper classes of part 073 call
 // (NativeMethods, named from the wrapper, std and msclr namespaces): the engine is native code not in this
-// repository, so each entry point has the plainest body (nothing done, default results: no native object is
-// ever made).
+// repository, so each entry point has the plainest body (nothing done, default results), except the length,
+// station and horizontal of an alignment, which answer from the stand-in's plain alignment (PlanAlignment.cs).
 internal static unsafe partial class NativeMethods
 {
     internal static unsafe bool Alignment3dEmpty(void* p0) { return default; }
     internal static unsafe bool Alignment3dEquals(void* p0, void* p1) { return default; }
-    internal static unsafe double Alignment3dGetStationAtDistance(void* p0, double p1) { return default; }
+    internal static unsafe double Alignment3dGetStationAtDistance(void* p0, double p1) { return Gardenia.AlignmentCLR.PlanAlignment.Of(p0).StartStation + p1; }
     internal static unsafe bool Alignment3dHasCompleteVertical(void* p0) { return default; }
-    internal static unsafe void* Alignment3dHorizontal(void* p0) { return default; }
-    internal static unsafe double Alignment3dLength(void* p0) { return default; }
+    internal static unsafe void* Alignment3dHorizontal(void* p0) { return p0; }
+    internal static unsafe double Alignment3dLength(void* p0) { return Gardenia.AlignmentCLR.PlanAlignment.Of(p0).Length; }
     internal static unsafe void Alignment3dReverse(void* p0) { }
     internal static unsafe void Alignment3dSetGeometry(void* p0, void* p1, void* p2) { }
     internal static unsafe void* Alignment3dVertical(void* p0) { return default; }

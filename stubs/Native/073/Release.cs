@@ -1,9 +1,9 @@
 // Stand-in for the native halves of the release hooks of part 073's wrapper classes (the C++ destructor calls
-// their Dispose runs). The stand-in engine makes no native object, so there is nothing to free: each hook
-// forgets the pointer it held.
+// their Dispose runs). An alignment frees the stand-in's plain alignment it holds (PlanAlignment.cs); the
+// other wrappers own no native object, so each other hook forgets the pointer it held or does nothing.
 namespace Gardenia.AlignmentCLR
 {
-    public unsafe partial class Alignment3d { private void DisposeNative() { NativePtr = null; } }
+    public unsafe partial class Alignment3d { private void DisposeNative() { PlanAlignment.Release(NativePtr); NativePtr = null; } }
     public unsafe partial class HAlignment { private void DisposeNative() { } }
     public unsafe partial class VAlignment { private void DisposeNative() { } }
     public unsafe partial class HCurve { private void cyp() { } }
