@@ -202,8 +202,8 @@ namespace Autodesk.Revit.DB.Infrastructure
         foreach (var horizontalCurveEnd in horizontalCurveEndsInfo)
         {
           var horizontalCurveEndpoint = new HorizontalCurveEndpoint();
-          horizontalCurveEndpoint.Station = horizontalCurveEnd.Item1;
-          // Item2 of each tuple is not used here. Item1 is the station and Item3 and Item4 are the
+          horizontalCurveEndpoint.Station = alignment.GetStationAtDistance(horizontalCurveEnd.Item1);
+          // Item2 of each tuple is not used here. Item1 is the distance and Item3 and Item4 are the
           // curve types before and after the point.
           horizontalCurveEndpoint.PreviousCurveType = HorizontalCurveEndpoint.ToHorizontalCurveType(horizontalCurveEnd.Item3);
           horizontalCurveEndpoint.NextCurveType = HorizontalCurveEndpoint.ToHorizontalCurveType(horizontalCurveEnd.Item4);

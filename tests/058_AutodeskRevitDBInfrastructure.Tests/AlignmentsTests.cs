@@ -9,6 +9,7 @@ using Xunit;
 /// <summary>
 /// The alignments DB add-in from the host stand-in's start: its OnStartup registers the station label and units
 /// updaters and adds its server to the alignment service; the host runs the updaters when a transaction commits.
+/// An alignment is made by the UI add-in's create command (027) from a JSON of the alignment engine's stand-in.
 /// </summary>
 public class AlignmentsTests : IDisposable
 {
@@ -29,12 +30,15 @@ public class AlignmentsTests : IDisposable
         string addins = Path.Combine(m_dir, "addins");
         Directory.CreateDirectory(addins);
         string bin = AppDomain.CurrentDomain.BaseDirectory;
-        foreach (string file in new[] { "Autodesk.Revit.DB.Infrastructure.dll", "Gardenia.dll", "058_AutodeskRevitDBInfrastructure.addin" })
+        foreach (string file in new[] { "Autodesk.Revit.DB.Infrastructure.dll", "Gardenia.dll", "058_AutodeskRevitDBInfrastructure.addin",
+                                        "Revit.Infrastructure.AlignmentsUI.dll", "027_RevitInfrastructureAlignmentsUI.addin" })
             File.Copy(Path.Combine(bin, file), Path.Combine(addins, file));
         File.WriteAllText(Path.Combine(m_dir, "model.txt"), Model);
+        File.WriteAllText(Path.Combine(m_dir, "road.json"), "{ \"name\": \"Ring Road\", \"guid\": \"0c9e7f52-58a1-4b7e-9d0e-3a4f5b6c7d8e\", " +
+            "\"units\": \"feet\", \"startStation\": 1000, \"points\": [[0, 0], [300, 0], [300, 400, 20]] }");
         Console.SetOut(m_console);
         m_session = new Host.Session(Host.Options.Parse(new[] { "--addins", addins, "--user-addins", Path.Combine(m_dir, "user"),
-            "--journal", Path.Combine(m_dir, "journal.txt") }));
+            "--journal", Path.Combine(m_dir, "journal.txt"), "--pick", Path.Combine(m_dir, "road.json") }));
         m_session.Start();
         m_session.OpenModel(Path.Combine(m_dir, "model.txt"));
     }
@@ -114,5 +118,33 @@ public class AlignmentsTests : IDisposable
         var data = new AlignmentServiceData(Doc, new ElementId(100)) { Point = new XYZ(10, 0, 0) };
         Assert.Throws<Autodesk.Revit.Exceptions.ArgumentNullException>(() => Server.GetValuesByPoint(data));
         Assert.Equal(AlignmentServiceStatus.NotPerformed, data.Status);
+    }
+
+    [Fact]
+    public void CreatedAlignment_AnswersStationPointAndCurveEndQueries()
+    {
+        Assert.True(m_session.RunCommand("ID_INFRASTRUCTURE_CREATE_ALIGNMENT"));
+        Alignment road = Alignment.GetAlignments(Doc).Single();
+        Assert.Equal("Ring Road", road.Name);
+        Assert.Equal(1000.0, road.StartStation, 6);                              // the file is in feet
+        Assert.Equal(1700.0, road.EndStation, 6);
+        Assert.Equal(1400.0, road.GetClosestStation(new XYZ(320, 100, 0)), 6);   // 300 east, then 100 north
+        Assert.True(road.GetClosestPoint(new XYZ(320, 100, 0)).IsAlmostEqualTo(new XYZ(300, 100, 5)));
+        Assert.True(road.GetHCurveTangentAtStation(1100).IsAlmostEqualTo(XYZ.BasisX));
+        Assert.True(road.GetHCurveNormalAtStation(1500).IsAlmostEqualTo(-XYZ.BasisX));
+
+        var ends = road.GetDisplayedHorizontalCurveEndpoints();
+        Assert.Equal(new[] { 1000.0, 1300.0, 1700.0 }, ends.Select(e => Math.Round(e.Station, 6)));
+        Assert.Equal(new[] { HorizontalCurveType.Unknown, HorizontalCurveType.Line, HorizontalCurveType.Line }, ends.Select(e => e.PreviousCurveType).ToArray());
+        Assert.Equal(HorizontalCurveType.Line, ends[1].NextCurveType);
+
+        var data = new AlignmentServiceData(Doc, road.Element.Id) { Distance = 800 };
+        Server.GetValuesByDistance(data);
+        Assert.Equal(AlignmentServiceStatus.DistanceOutOfRange, data.Status);  // past the end (700)
+        data.Station = 1650;
+        Server.GetValuesByStation(data);
+        Assert.Equal(AlignmentServiceStatus.Succeeded, data.Status);
+        Assert.Equal(650.0, data.Distance, 6);
+        Assert.Throws<Autodesk.Revit.Exceptions.ArgumentException>(() => road.GetPointAtStation(1800));
     }
 }
