@@ -1,16 +1,20 @@
 // Stands in for the maker's view-sharing cloud client (Autodesk.Forge.SimpleShare.Client): the client
 // interface, its registration in a service collection, and the request/response entities part 076 uses.
-// The sharing service is not reachable here (no network but loopback): an upload is answered
-// 503 Service Unavailable, and a share link is never found.
+// The client talks to the sharing service at the address of the setting SIMPLESHARE_URL (an environment
+// variable; default http://127.0.0.1:18812, where stubs/SimpleShareService runs), never to the options' cloud
+// host: an upload posts the file and answers the share made, a share's link is asked for by the share's id.
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Threading;
 using System.Threading.Tasks;
 using Autodesk.Forge.SimpleShare.Client.Entities;
 using Autodesk.Http;
 using Autodesk.Http.Fluent;
 using Microsoft.Extensions.DependencyInjection;
+using Newtonsoft.Json;
 
 namespace Autodesk.Forge.SimpleShare.Client.Entities
 {
@@ -66,17 +70,38 @@ namespace Autodesk.Forge.SimpleShare.Client
             m_accessToken = accessToken;
         }
 
-        public Task<StringResponse> GetShareUrl(GetShareUrlRequest request)
+        /// <summary>The share's link; NotFound (no body) for a share the service does not know.</summary>
+        public async Task<StringResponse> GetShareUrl(GetShareUrlRequest request)
         {
-            return Task.FromResult(new StringResponse { StatusCode = HttpStatusCode.NotFound });
+            using (HttpClient client = NewClient())
+            using (HttpResponseMessage response = await client.GetAsync("simpleshare/shares/" + Uri.EscapeDataString(request.designShareId ?? "") + "/url"))
+                return new StringResponse { StatusCode = response.StatusCode, Body = response.IsSuccessStatusCode ? await response.Content.ReadAsStringAsync() : null };
         }
 
-        /// <summary>The file must exist; the service is not reachable here, so the answer is 503.</summary>
-        public Task<JsonResponse<UploadFileToSimpleShareResponse>> UploadFileToSimpleShare(UploadFileToSimpleShareRequest request, CancellationToken ct)
+        /// <summary>The file must exist; it is posted to the service, which answers the share it made.</summary>
+        public async Task<JsonResponse<UploadFileToSimpleShareResponse>> UploadFileToSimpleShare(UploadFileToSimpleShareRequest request, CancellationToken ct)
         {
             ct.ThrowIfCancellationRequested();
             if (!File.Exists(request.filePath)) throw new FileNotFoundException("The file to share does not exist.", request.filePath);
-            return Task.FromResult(new JsonResponse<UploadFileToSimpleShareResponse> { StatusCode = HttpStatusCode.ServiceUnavailable });
+            using (HttpClient client = NewClient())
+            using (var file = new ByteArrayContent(File.ReadAllBytes(request.filePath)))
+            using (HttpResponseMessage response = await client.PostAsync("simpleshare/upload?displayName=" + Uri.EscapeDataString(request.displayName ?? "") +
+                                                                         "&ossEnv=" + Uri.EscapeDataString(request.ossEnv ?? ""), file, ct))
+            {
+                var answer = new JsonResponse<UploadFileToSimpleShareResponse> { StatusCode = response.StatusCode };
+                if (response.IsSuccessStatusCode)
+                    answer.Body = JsonConvert.DeserializeObject<UploadFileToSimpleShareResponse>(await response.Content.ReadAsStringAsync());
+                return answer;
+            }
+        }
+
+        private HttpClient NewClient()
+        {
+            string url = Environment.GetEnvironmentVariable("SIMPLESHARE_URL") ?? "http://127.0.0.1:18812";
+            var client = new HttpClient { BaseAddress = new Uri(url.TrimEnd('/') + "/"), Timeout = m_options.Timeout };
+            client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", m_accessToken() ?? "");
+            if (m_options.UserAgent != null) client.DefaultRequestHeaders.UserAgent.ParseAdd(m_options.UserAgent.ToString());
+            return client;
         }
     }
 }

@@ -2,6 +2,9 @@ extern alias shim;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
 using System.Threading.Tasks;
 using CefSharp;
 using SharedViews;
@@ -13,7 +16,8 @@ namespace SharedViews.Tests
     /// Starts the host stand-in with the shared views add-in. Its panel is a WPF page holding the embedded
     /// browser, which Mono can't make (its WPF base types come from the test shim), so the start stops there; the page's script reaches the add-in through
     /// the object the panel binds (HostObject), whose calls run here. The licence and subscription checks
-    /// refuse: that refusal is the run.
+    /// refuse: that refusal is the run. Behind it, the share pipeline's upload step shares through the sharing
+    /// service's replacement on 127.0.0.1 (setting SIMPLESHARE_URL).
     /// </summary>
     public class SharedViewsTests : IDisposable
     {
@@ -80,6 +84,44 @@ namespace SharedViews.Tests
             string journal = File.ReadAllText(m_journal);
             Assert.Contains("Checking entitlement for shared views.", journal);
             Assert.Contains("User is NOT entitled to shared views.", journal);
+        }
+
+        [Fact]
+        public void Upload_BehindTheRefusedLicence_SharesTwoViews_AndTheirLinksAreFound()
+        {
+            Start("--sign-in", "local.user:token-1");
+            Callback entitled = new Callback();
+            PageObject().GetIsEntitled(entitled);
+            Assert.Equal((int)EntitlementStatus.MaintenanceUser, Assert.Single(entitled.Calls)[0]);   // the check stays in force
+
+            using (var service = new SimpleShareService.Service(SimpleShareService.Service.FreePort()))
+            {
+                Environment.SetEnvironmentVariable("SIMPLESHARE_URL", service.BaseUrl);
+                try
+                {
+                    var links = new List<string>();
+                    foreach (string view in new[] { "{3D}", "Sheet A" })   // a share holds the one active view
+                    {
+                        string file = Path.Combine(m_dir, view + ".collaboration");
+                        File.WriteAllText(file, "extracted " + view);
+                        links.Add(UploadHelper.UploadWithRetry(file, view, new CancellationTokenSource()).Result);
+                    }
+
+                    Assert.Equal(2, service.Shares.Count);
+                    foreach (SimpleShareService.Share share in service.Shares.Values)
+                    {
+                        Assert.Contains(service.BaseUrl + "/s/" + share.Id, links);
+                        Assert.Equal("extracted " + share.DisplayName, System.Text.Encoding.UTF8.GetString(share.File));
+                        Assert.Equal("production", share.OssEnv);
+                    }
+                    Assert.Contains("Shared view was created successfully:" + links[1], File.ReadAllText(m_journal));
+                    Assert.Equal(HttpStatusCode.NotFound, new SimpleShareClient().SyncGetTinyUrl("no-such-share").StatusCode);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("SIMPLESHARE_URL", null);
+                }
+            }
         }
 
         [Fact]
