@@ -61,7 +61,7 @@ namespace SimpleShareService
                 HttpListenerContext context;
                 try { context = m_listener.GetContext(); } catch { return; }
                 try { Answer(context); }
-                catch (Exception e) { Reply(context, 500, e.Message); }
+                catch (Exception e) { try { Reply(context, 500, e.Message); } catch (ObjectDisposedException) { } }   // already answered
             }
         }
 

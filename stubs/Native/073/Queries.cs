@@ -29,7 +29,7 @@ namespace Gardenia.AlignmentCLR
             Dictionary<string, object> input;
             try { input = new JavaScriptSerializer().DeserializeObject(json) as Dictionary<string, object>; }
             catch (ArgumentException) { return null; }
-            if (input == null || !(Text(input, "guid") is string guid) || !Guid.TryParse(guid, out _)) return null;
+            if (input == null || !(Text(input, "guid") is string text) || !Guid.TryParse(text, out Guid guid)) return null;
             string units = Text(input, "units") ?? "meters";
             if (units != "meters" && units != "feet") return null;
             if (!(Number(input, "startStation", 0.0) is double startStation)) return null;
@@ -50,7 +50,7 @@ namespace Gardenia.AlignmentCLR
             scale = units == "feet" ? 0.3048 : 1.0;
             geometryUnits = units;
             var alignment = new Alignment3d((Gardenia.Alignment.Alignment3d*)PlanAlignment.Register(new PlanAlignment(points, startStation)));
-            alignment.GUID = guid;
+            alignment.GUID = guid.ToString();
             alignment.Name = Text(input, "name") ?? string.Empty;
             alignment.Description = Text(input, "description") ?? string.Empty;
             return alignment;
