@@ -83,7 +83,7 @@ namespace Autodesk.Revit
 
         internal void RaiseDocumentOpened(Document document) => DocumentOpened?.Invoke(Application, new DocumentOpenedEventArgs(document));
         internal void RaiseDocumentSaved(Document document) => DocumentSaved?.Invoke(Application, new DocumentSavedEventArgs(document));
-        internal void RaiseDocumentClosing(Document document) => DocumentClosing?.Invoke(Application, new DocumentClosingEventArgs(document));
+        internal void RaiseDocumentClosing(Document document) => DocumentClosing?.Invoke(Application, new DocumentClosingEventArgs(document) { DocumentId = document.GetHashCode() });
         internal void RaiseDocumentClosed(Document document) => DocumentClosed?.Invoke(Application, new DocumentClosedEventArgs(document.GetHashCode()));
         internal void RaiseApplicationInitialized() => ApplicationInitialized?.Invoke(Application, new ApplicationInitializedEventArgs());
         internal void RaiseIdling() => Idling?.Invoke(UIApplication, new IdlingEventArgs());

@@ -10,7 +10,9 @@ namespace SteelConnectionsDB.Tests
     /// <summary>
     /// Starts the host stand-in with the part's manifest (a DB application) and reads what its start
     /// registered with the host: the steel model updater, the structural connections provider and the
-    /// steel model callback and library; shutdown takes them back.
+    /// steel model callback and library; a beam moved in a transaction runs the steel updater at commit and is
+    /// back in place after a roll back; closing the model passes the add-in's closing/closed check; shutdown
+    /// takes them back.
     /// </summary>
     public class SteelConnectionsDBTests : IDisposable
     {
@@ -57,7 +59,23 @@ namespace SteelConnectionsDB.Tests
             Assert.NotNull(SteelModelManager.GetInstance().GetExtModelCallback());
 
             session.OpenModel(model);
+            LocationCurve beam = (LocationCurve)session.Document.GetElement(new ElementId(10)).Location;
+            using (Transaction t = new Transaction(session.Document, "Move end"))
+            {
+                t.Start();
+                beam.Curve = Line.CreateBound(new XYZ(0, 0, 10), new XYZ(50, 0, 10));
+                t.RollBack();
+            }
+            Assert.True(beam.Curve.GetEndPoint(1).IsAlmostEqualTo(new XYZ(20, 0, 10)));
+            using (Transaction t = new Transaction(session.Document, "Move end"))
+            {
+                t.Start();
+                beam.Curve = Line.CreateBound(new XYZ(0, 0, 10), new XYZ(50, 0, 10));
+                t.Commit();
+            }
+            Assert.Contains("[Updater] running Steel Fabrication Updater", m_console.ToString());
             session.CloseModel();
+            Assert.DoesNotContain("Wrong assumption about documents closing events order", m_console.ToString());
             session.Shutdown();
 
             Assert.False(UpdaterRegistry.IsUpdaterRegistered(SteelUpdater));

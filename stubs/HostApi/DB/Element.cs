@@ -56,10 +56,11 @@ namespace Autodesk.Revit.DB
             Values[name] = value;
         }
 
-        /// <summary>A copy of what a transaction may change, for roll back.</summary>
+        /// <summary>A copy of what a transaction may change, for roll back (the location's point or curve too, which change in place).</summary>
         internal object[] CaptureState() => new object[]
         {
-            m_name, m_levelId, m_location, Extent, new Dictionary<string, string>(Values, StringComparer.Ordinal)
+            m_name, m_levelId, m_location, Extent, new Dictionary<string, string>(Values, StringComparer.Ordinal),
+            (m_location as LocationPoint)?.Point ?? (object)(m_location as LocationCurve)?.Curve
         };
 
         internal void RestoreState(object[] state)
@@ -69,6 +70,8 @@ namespace Autodesk.Revit.DB
             m_location = (Location)state[2];
             Extent = (BoundingBoxXYZ)state[3];
             Values = new Dictionary<string, string>((Dictionary<string, string>)state[4], StringComparer.Ordinal);
+            if (m_location is LocationPoint lp) lp.Point = (XYZ)state[5];
+            else if (m_location is LocationCurve lc) lc.Curve = (Curve)state[5];
         }
 
         /// <summary>The element class the stand-in builds for a category; add a case for a new class.</summary>
@@ -91,6 +94,7 @@ namespace Autodesk.Revit.DB
                 case BuiltInCategory.OST_Doors: case BuiltInCategory.OST_Windows: case BuiltInCategory.OST_GenericModel:
                 case BuiltInCategory.OST_Furniture: case BuiltInCategory.OST_Columns: return new FamilyInstance(document, id, category);
                 case BuiltInCategory.OST_Floors: return new Floor(document, id, category);
+                case BuiltInCategory.OST_Site: return new TopographySurface(document, id, category);  // 006
                 case BuiltInCategory.OST_RvtLinks: return new RevitLinkInstance(document, id, category);
                 case BuiltInCategory.OST_RouteAnalysisSettings: return new Analysis.RouteAnalysisSettings(document, id, category);
                 case BuiltInCategory.OST_StructuralColumns:
