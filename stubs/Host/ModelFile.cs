@@ -3,11 +3,13 @@
 //   id | category | name | level id | parameters | location
 // category: a BuiltInCategory name (OST_Levels, OST_Rooms, OST_MEPSpaces, ...) or any other text;
 // parameters: Name=Value pairs separated by ';'; location: empty, "pt x,y,z", "line x,y,z x,y,z"
-// or "box x,y,z x,y,z" (an extent: min and max corner; the location point is its centre).
+// or "box x,y,z x,y,z" (an extent: min and max corner; the location point is its centre), or for a
+// toposurface (OST_Site) "points x,y,z x,y,z x,y,z ...". Families, their types and macro modules: ModelFile.Forms.cs.
 // Lines starting with '#' and blank lines are skipped. '|' and ';' cannot appear in values.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Autodesk.Revit;
 using Autodesk.Revit.DB;
@@ -28,6 +30,7 @@ namespace Host
                 string[] f = line.Split('|');
                 if (f.Length != 6) throw new FormatException(path + ":" + lineNo + ": expected 6 fields separated by '|'");
                 for (int i = 0; i < f.Length; i++) f[i] = f[i].Trim();
+                if (f[0].Length == 0 && f[1] == MacroModuleCategory) { doc.MacroModules.Add(ReadMacroModule(f, path + ":" + lineNo)); continue; }
 
                 Element e = doc.AddElement(new ElementId(long.Parse(f[0])), Category.FromText(f[1]));
                 e.SetNameQuietly(f[2]);
@@ -40,6 +43,7 @@ namespace Host
                 }
                 ReadLocation(e, f[5], path + ":" + lineNo);
             }
+            ReadFamilies(doc);
             return doc;
         }
 
@@ -59,8 +63,11 @@ namespace Host
                     e.Extent = new BoundingBoxXYZ { Min = XYZ.Parse(p[1]), Max = XYZ.Parse(p[2]) };
                     e.Location = new LocationPoint(e.Extent.Center);
                     break;
+                case "points" when p.Length > 3 && e is TopographySurface surface:
+                    surface.SetPoints(p.Skip(1).Select(XYZ.Parse));
+                    break;
                 default:
-                    throw new FormatException(where + ": location is 'pt x,y,z', 'line x,y,z x,y,z' or 'box x,y,z x,y,z'");
+                    throw new FormatException(where + ": location is 'pt x,y,z', 'line x,y,z x,y,z', 'box x,y,z x,y,z' or for a toposurface 'points x,y,z x,y,z x,y,z ...'");
             }
         }
 
@@ -79,11 +86,13 @@ namespace Host
                   .Append(string.Join(";", pairs)).Append(" | ")
                   .AppendLine(LocationText(e));
             }
+            WriteMacroModules(doc, sb);
             File.WriteAllText(path, sb.ToString());
         }
 
         private static string LocationText(Element e)
         {
+            if (e is TopographySurface surface && surface.Points.Count > 0) return "points " + string.Join(" ", surface.Points.Select(p => p.ToText()));
             if (e.Extent != null) return "box " + e.Extent.Min.ToText() + " " + e.Extent.Max.ToText();
             if (e.Location is LocationPoint lp) return "pt " + lp.Point.ToText();
             if (e.Location is LocationCurve lc) return "line " + lc.Curve.GetEndPoint(0).ToText() + " " + lc.Curve.GetEndPoint(1).ToText();

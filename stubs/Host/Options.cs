@@ -40,6 +40,7 @@ namespace Host
                     case "--pick": o.Picks.Add(args[++i]); break;
                     case "--library": o.Libraries.Add(args[++i]); break;
                     case "--playback": o.PlaybackPath = Path.GetFullPath(args[++i]); break;
+                    case "--macros": o.MacrosFolder = Path.GetFullPath(args[++i]); break;
                     case "--idle": o.IdleSeconds = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture); break;
                     case "--sign-in":
                         string[] parts = args[++i].Split(new[] { ':' }, 2);
@@ -58,6 +59,7 @@ namespace Host
         public const string Usage =
             "Host.exe [--addins DIR] [--user-addins DIR] [--journal FILE] [--model FILE] [--save FILE]\n" +
             "         [--idle SECONDS] [--sign-in USER:TOKEN] [--pick X,Y,Z|#ID|FILE ...]\n         [--library NAME=DIR ...] [--playback JOURNAL] [COMMAND ...]\n" +
+            "         [--macros DIR]\n" +
             "COMMAND: an external command class or AddInId of a manifest, a ribbon button name, or a command id (e.g. ID_MEP_SPACE_NAMING_UTILITY).";
     }
 }

@@ -71,6 +71,11 @@ namespace RouteAnalysisUI.Tests
             Assert.Contains("[Placement] Adult", console);
             Assert.Contains("[Placement] Child", console);
             Assert.Contains("| People Content RFA |", File.ReadAllText(Path.Combine(m_dir, "saved.txt")));
+
+            // the saved model, opened again, has the family and its types: nothing is loaded a second time
+            Assert.Equal(0, Run(File.ReadAllText(Path.Combine(m_dir, "saved.txt")), "ID_PEOPLE_CONTENT"));
+            Assert.Single(File.ReadAllLines(Path.Combine(m_dir, "saved.txt")), l => l.Contains("| People Content RFA |"));
+            Assert.Single(m_console.ToString().Split('\n').Where(l => l.StartsWith("[Placement] Adult (")).Distinct());
         }
 
         [Fact]

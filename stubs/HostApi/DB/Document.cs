@@ -34,12 +34,12 @@ namespace Autodesk.Revit.DB
 
         internal IEnumerable<Element> AllElements => m_elements.Values;
 
-        /// <summary>Adds an element; an id of null takes the next free id.</summary>
-        internal Element AddElement(ElementId id, Category category)
+        /// <summary>Adds an element (of the category's class, or the one make gives); an id of null takes the next free id.</summary>
+        internal Element AddElement(ElementId id, Category category, System.Func<Document, ElementId, Category, Element> make = null)
         {
             if (id == null) id = new ElementId(m_nextId);
             if (m_elements.ContainsKey(id.Value)) throw new Exceptions.ArgumentException("An element with id " + id + " exists already.");
-            Element element = Element.Create(this, id, category);
+            Element element = (make ?? Element.Create)(this, id, category);
             m_elements[id.Value] = element;
             if (id.Value >= m_nextId) m_nextId = id.Value + 1;
             return element;
