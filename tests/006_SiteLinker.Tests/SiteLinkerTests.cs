@@ -1,13 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Xunit;
 
 namespace SiteLinker.Tests
 {
     /// <summary>
     /// Runs the host stand-in's start with the part's manifest (both applications) and the host's link
-    /// topography command on a LandXML file made by the test; reads the saved model and the console.
+    /// topography command on a LandXML file made by the test; reads the saved model and the console. The
+    /// conversion's export writes a model's toposurfaces to LandXML.
     /// </summary>
     public class SiteLinkerTests : IDisposable
     {
@@ -93,6 +95,27 @@ namespace SiteLinker.Tests
 
             Assert.Contains("How would you like to link the 3D topography file?", m_console.ToString());
             Assert.DoesNotContain(saved, l => l.Contains("TopographyLink"));
+        }
+
+        [Fact]
+        public void ExportToLandXml_WritesTheModelsToposurfaceTriangulated()
+        {
+            string model = Write("topo.txt", "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n" +
+                "5 | OST_Site | Ground | | Type Name=Ground;Mark=G1 | points 0,0,10 0,100,12 100,100,11 100,0,9 50,50,20\n");
+            var session = new Host.Session(Host.Options.Parse(new[] { "--addins", Path.Combine(m_dir, "addins"),
+                "--user-addins", Path.Combine(m_dir, "user"), "--journal", Path.Combine(m_dir, "journal.txt") }));
+            session.Start();
+            session.OpenModel(model);
+            string xml = Path.Combine(m_dir, "ground.xml");
+            new SiteExportApp().ExportSiteElementsToLandXML(session.Document, SiteExportApp.GetSiteElementInCurrentDoc(session.Document), xml);
+            session.CloseModel();
+            session.Shutdown();
+
+            XNamespace ns = "http://www.landxml.org/schema/LandXML-1.2";
+            XElement surface = XDocument.Load(xml).Descendants(ns + "Surface").Single();
+            Assert.Equal("Ground G1 proposed", (string)surface.Attribute("name") + " " + (string)surface.Attribute("desc") + " " + (string)surface.Attribute("state"));
+            Assert.Equal("0 100 9", (string)surface.Descendants(ns + "P").ElementAt(3));
+            Assert.Equal(4, surface.Descendants(ns + "F").Count(f => ((string)f).Split(' ').Contains("5")));
         }
 
         [Fact]

@@ -1,11 +1,11 @@
 // Stand-in for the host's macro store: the macro modules held for the application (one list per host
-// run) and for each document. Part 083 (RevitAPIMacros) lists them through its macro manager and
-// iterators; its stand-in half reaches these lists through InternalsVisibleTo.
+// run, from the host's --macros folder) and for each document (from its model file). Part 083
+// (RevitAPIMacros) lists them through its macro manager and iterators; its stand-in half reaches these
+// lists through InternalsVisibleTo.
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("RevitAPIMacros")]
-[assembly: InternalsVisibleTo("083_AutodeskRevitDBMacros.Tests")]
 
 namespace Autodesk.Revit
 {
