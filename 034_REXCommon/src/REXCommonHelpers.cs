@@ -27,6 +27,12 @@ namespace REX.Common
 
     public static class REXGuid
     {
+        /// <summary>A new random GUID.</summary>
+        public static Guid NewGuid()
+        {
+            return Guid.NewGuid();
+        }
+
         /// <summary>
         /// A GUID made from the given one with four numbers written into its last eight bytes (16 bits each,
         /// little-endian): the same inputs give the same GUID, other numbers another one.

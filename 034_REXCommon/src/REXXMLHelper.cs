@@ -1,4 +1,4 @@
-// The common library's XML attribute readers (REX.Common), missing from its sources: a missing attribute gives "" / false.
+// The common library's XML node and attribute readers (REX.Common), missing from its sources: a missing attribute gives "" / false.
 using System.Xml;
 
 namespace REX.Common
@@ -8,6 +8,12 @@ namespace REX.Common
   /// </summary>
   public class REXXMLHelper
   {
+    /// <summary>The node is the element (or other node) of that name.</summary>
+    public static bool IsNode(XmlNode Node, string Name)
+    {
+      return Node != null && Node.Name == Name;
+    }
+
     public static bool IsAttribute(XmlNode Node, string Name)
     {
       return Node.Attributes != null && Node.Attributes[Name] != null;

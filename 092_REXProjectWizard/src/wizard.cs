@@ -378,7 +378,7 @@ namespace REX.ProjectWizard
       return false;
     }
 
-    private bool UpdateProperties(Properties Properties, ProjectItems Items, ProjectItem projectItem)
+    private bool UpdateProperties(EnvDTE.Properties Properties, ProjectItems Items, ProjectItem projectItem)
     {
       object PathObj = GetProperty(Properties, "FullPath");
       if (PathObj != null)
@@ -467,7 +467,7 @@ namespace REX.ProjectWizard
       return true;
     }
 
-    private object GetProperty(Properties Properties, string Name)
+    private object GetProperty(EnvDTE.Properties Properties, string Name)
     {
       foreach (Property prop in Properties)
       {
@@ -477,7 +477,7 @@ namespace REX.ProjectWizard
       return null;
     }
 
-    private void SetProperty(Properties Properties, string Name, object Value)
+    private void SetProperty(EnvDTE.Properties Properties, string Name, object Value)
     {
       foreach (Property prop in Properties)
       {
@@ -601,7 +601,7 @@ namespace REX.ProjectWizard
               if (PrjTI.Type == ProjectToolboxItemType.assembly)
                 tbt.ToolBoxItems.Add(PrjTI.Name, PrjTI.Assembly, vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
               if (PrjTI.Type == ProjectToolboxItemType.Html)
-                tbt.ToolBoxItems.Add(PrjTI.Name, PrjTI.Assembly, vsToolBoxItemFormat.vsToolBoxItemFormatHTMLFragment);
+                tbt.ToolBoxItems.Add(PrjTI.Name, PrjTI.Assembly, vsToolBoxItemFormat.vsToolBoxItemFormatHTML);
             }
           }
         }
