@@ -47,7 +47,10 @@ namespace DevEnv
                     case "--template": run.TemplateFile = value; break;
                     case "--name": run.Project.Name = value; break;
                     case "--dir": dir = Path.GetFullPath(value); break;
-                    case "--param": run.Parameters[value.Substring(0, Math.Max(eq, 0))] = value.Substring(eq + 1); break;
+                    case "--param":
+                        if (eq < 0) throw new ArgumentException("--param takes KEY=VALUE");
+                        run.Parameters[value.Substring(0, eq)] = value.Substring(eq + 1);
+                        break;
                     case "--ref": run.Project.References.Add(new ReferenceData { Name = eq < 0 ? value : value.Substring(0, eq), Path = eq < 0 ? "" : value.Substring(eq + 1) }); break;
                     case "--item": run.Project.Items.Add(new ItemData { FullPath = value }); break;
                     case "--press": run.Press.Add(value); break;
