@@ -41,7 +41,7 @@ namespace Host
                 }
                 t.Commit();
             }
-            m_context.FileImported?.Invoke(m_context.Application, doc.LastImport);
+            m_context.Raise(nameof(m_context.FileImported), m_context.FileImported, m_context.Application, doc.LastImport);
             return true;
         }
     }

@@ -44,6 +44,7 @@ namespace Host
                     case "--sign-in":
                         string[] parts = args[++i].Split(new[] { ':' }, 2);
                         o.SignInUser = parts[0];
+                        if (o.SignInUser == "") throw new ArgumentException("--sign-in " + args[i] + ": a user name is needed to sign in (USER:TOKEN)");
                         o.SignInToken = parts.Length > 1 ? parts[1] : "";
                         break;
                     default:

@@ -161,6 +161,7 @@ namespace Host
         private static object CreateInstance(string assemblyPath, string className)
         {
             Assembly assembly = Assembly.LoadFrom(assemblyPath);
+            AddInLoaded(assembly);
             Type type = assembly.GetType(className, true);
             return Activator.CreateInstance(type, true);
         }

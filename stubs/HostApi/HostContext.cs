@@ -81,11 +81,11 @@ namespace Autodesk.Revit
         /// <summary>A new empty document of this run.</summary>
         internal Document NewDocument(string pathName) => new Document(Application, pathName);
 
-        internal void RaiseDocumentOpened(Document document) => DocumentOpened?.Invoke(Application, new DocumentOpenedEventArgs(document));
-        internal void RaiseDocumentSaved(Document document) => DocumentSaved?.Invoke(Application, new DocumentSavedEventArgs(document));
-        internal void RaiseDocumentClosing(Document document) => DocumentClosing?.Invoke(Application, new DocumentClosingEventArgs(document));
-        internal void RaiseDocumentClosed(Document document) => DocumentClosed?.Invoke(Application, new DocumentClosedEventArgs(document.GetHashCode()));
-        internal void RaiseApplicationInitialized() => ApplicationInitialized?.Invoke(Application, new ApplicationInitializedEventArgs());
-        internal void RaiseIdling() => Idling?.Invoke(UIApplication, new IdlingEventArgs());
+        internal void RaiseDocumentOpened(Document document) => Raise(nameof(DocumentOpened), DocumentOpened, Application, new DocumentOpenedEventArgs(document));
+        internal void RaiseDocumentSaved(Document document) => Raise(nameof(DocumentSaved), DocumentSaved, Application, new DocumentSavedEventArgs(document));
+        internal void RaiseDocumentClosing(Document document) => Raise(nameof(DocumentClosing), DocumentClosing, Application, new DocumentClosingEventArgs(document));
+        internal void RaiseDocumentClosed(Document document) => Raise(nameof(DocumentClosed), DocumentClosed, Application, new DocumentClosedEventArgs(document.GetHashCode()));
+        internal void RaiseApplicationInitialized() => Raise(nameof(ApplicationInitialized), ApplicationInitialized, Application, new ApplicationInitializedEventArgs());
+        internal void RaiseIdling() => Raise(nameof(Idling), Idling, UIApplication, new IdlingEventArgs());
     }
 }

@@ -408,7 +408,7 @@ namespace Autodesk.Revit.DB
             }
             foreach (long id in before.Keys) if (!m_elements.ContainsKey(id)) deleted.Add(new ElementId(id));
             if (added.Count + modified.Count + deleted.Count == 0) return;
-            context.DocumentChanged(context.ControlledApplication, new DocumentChangedEventArgs(this, added, modified, deleted, transactionName));
+            context.Raise(nameof(context.DocumentChanged), context.DocumentChanged, context.ControlledApplication, new DocumentChangedEventArgs(this, added, modified, deleted, transactionName));
         }
 
         internal static bool SameState(object[] a, object[] b)

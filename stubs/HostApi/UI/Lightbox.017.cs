@@ -28,7 +28,7 @@ namespace Autodesk.Revit.UI.Selection
         {
             SetElementIds(references.Select(r => r.ElementId).ToList());
             HostContext context = HostContext.Current;
-            context?.SelectionChanged?.Invoke(context.UIApplication, new SelectionChangedEventArgs(context.ActiveDocument, GetReferences()));
+            context?.Raise(nameof(context.SelectionChanged), context.SelectionChanged, context.UIApplication, new SelectionChangedEventArgs(context.ActiveDocument, GetReferences()));
         }
 
         private static Element NextPick(string prompt, ISelectionFilter filter)
@@ -149,7 +149,7 @@ namespace Autodesk.Revit.UI
             if (m_shown == shown) return;
             m_shown = shown;
             HostContext context = HostContext.Current;
-            context?.DockableFrameVisibilityChanged?.Invoke(context.UIApplication, new DockableFrameVisibilityChangedEventArgs(Id, shown));
+            context?.Raise(nameof(context.DockableFrameVisibilityChanged), context.DockableFrameVisibilityChanged, context.UIApplication, new DockableFrameVisibilityChangedEventArgs(Id, shown));
         }
     }
 

@@ -212,6 +212,6 @@ namespace Autodesk.Revit.UI
     public partial class UIControlledApplication
     {
         /// <summary>The host activates a view (the active view of a model it opens).</summary>
-        internal void RaiseViewActivated(View previous, View current) => ViewActivated?.Invoke(Context.UIApplication, new ViewActivatedEventArgs(previous, current));
+        internal void RaiseViewActivated(View previous, View current) => Context.Raise(nameof(ViewActivated), ViewActivated, Context.UIApplication, new ViewActivatedEventArgs(previous, current));
     }
 }
