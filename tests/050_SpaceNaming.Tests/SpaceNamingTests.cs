@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -7,9 +8,10 @@ using Xunit;
 namespace SpaceNaming.Tests
 {
     /// <summary>
-    /// Runs the host stand-in's start with the part's manifest in a temp add-ins folder, runs the bound
-    /// command ID_MEP_SPACE_NAMING_UTILITY on a small model, answers the dialog through its own controls
-    /// and reads the saved model.
+    /// Runs the host stand-in's start with the add-ins folder that the build lays out beside the tests (the
+    /// add-in, the dlls it takes along and its manifest; none of them in the tests' own folder), runs the bound
+    /// command ID_MEP_SPACE_NAMING_UTILITY on a small model, answers the dialog through the playback journal
+    /// or its own controls and reads the saved model.
     /// </summary>
     public class SpaceNamingTests : IDisposable
     {
@@ -19,11 +21,7 @@ namespace SpaceNaming.Tests
 
         public SpaceNamingTests()
         {
-            string addins = Path.Combine(m_dir, "addins");
-            Directory.CreateDirectory(addins);
-            string bin = AppDomain.CurrentDomain.BaseDirectory;
-            foreach (string file in new[] { "SpaceNaming.dll", "050_SpaceNaming.addin" })
-                File.Copy(Path.Combine(bin, file), Path.Combine(addins, file));
+            Directory.CreateDirectory(m_dir);
             Console.SetOut(m_console);
         }
 
@@ -37,8 +35,12 @@ namespace SpaceNaming.Tests
             "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n" +
             "2 | OST_Levels | Level 2 | | Elevation=10 | pt 0,0,10\n";
 
-        /// <summary>Runs the host on the model; while the dialog is open, answer(form) drives it.</summary>
-        private string[] RunHost(string model, Action<Form> answer)
+        /// <summary>A journal whose add-in event presses the dialog's OK.</summary>
+        private const string PressOk =
+            "Jrn.AddInEvent \"AddInJournaling\" \"WinformWindow(ChoseLev,Space Naming).WinformButton(0,butOk).Click()\"\n";
+
+        /// <summary>Runs the host on the model; while the dialog is open, answer(form) drives it, else the playback journal presses OK.</summary>
+        private string[] RunHost(string model, Action<Form> answer = null)
         {
             string modelPath = Path.Combine(m_dir, "model.txt");
             string savedPath = Path.Combine(m_dir, "saved.txt");
@@ -61,13 +63,19 @@ namespace SpaceNaming.Tests
                     dialog.Close();
                 }
             };
-            timer.Start();
-            int failed = Host.Program.Main(new[]
+            if (answer != null) timer.Start();
+            List<string> args = new List<string>
             {
-                "--addins", Path.Combine(m_dir, "addins"), "--user-addins", Path.Combine(m_dir, "user"),
+                "--addins", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "addins"), "--user-addins", Path.Combine(m_dir, "user"),
                 "--journal", Path.Combine(m_dir, "journal.txt"),
                 "--model", modelPath, "--save", savedPath, "ID_MEP_SPACE_NAMING_UTILITY"
-            });
+            };
+            if (answer == null)
+            {
+                File.WriteAllText(Path.Combine(m_dir, "playback.txt"), PressOk);
+                args.InsertRange(0, new[] { "--playback", Path.Combine(m_dir, "playback.txt") });
+            }
+            int failed = Host.Program.Main(args.ToArray());
             timer.Dispose();
             if (failure != null) throw failure;
             Assert.Equal(0, failed);
@@ -86,8 +94,7 @@ namespace SpaceNaming.Tests
                 "11 | OST_Rooms | Lobby | 1 | Number=102 | box 20,0,0 30,10,9\n" +
                 "20 | OST_MEPSpaces | Space | 1 | Number=1 | pt 5,5,1\n" +
                 "21 | OST_MEPSpaces | Space | 1 | Number=2 | pt 15,5,1\n" +
-                "22 | OST_MEPSpaces | Space | 1 | Number=3 | pt 25,5,1\n",
-                form => Control<Button>(form, "butOk").PerformClick());
+                "22 | OST_MEPSpaces | Space | 1 | Number=3 | pt 25,5,1\n");
 
             Assert.StartsWith("20 | OST_MEPSpaces | Office-1 | 1 | Number=101-1 |", Line(saved, 20));
             Assert.StartsWith("21 | OST_MEPSpaces | Office-2 | 1 | Number=101-2 |", Line(saved, 21));
@@ -100,8 +107,7 @@ namespace SpaceNaming.Tests
         {
             string[] saved = RunHost(Levels +
                 "10 | OST_Rooms | Office | 1 | Number=101 | box 0,0,0 20,10,9\n" +
-                "20 | OST_MEPSpaces | Space | 2 | Number=7 | pt 5,5,11\n",
-                form => Control<Button>(form, "butOk").PerformClick());
+                "20 | OST_MEPSpaces | Space | 2 | Number=7 | pt 5,5,11\n");
 
             Assert.StartsWith("20 | OST_MEPSpaces | Space | 2 | Number=7 |", Line(saved, 20));
             Assert.Contains("[TaskDialog] Warning", m_console.ToString());
