@@ -193,11 +193,12 @@ namespace Host
             m_context.RaiseDocumentClosed(doc);
         }
 
-        /// <summary>Raises Idling and runs the external events raised so far.</summary>
+        /// <summary>Raises Idling and runs the external events raised so far and what the thread's dispatcher has queued.</summary>
         public void Idle()
         {
             m_context.RaiseIdling();
             ExternalEvent.RunPending(m_context);
+            RunDispatcher();
         }
 
         /// <summary>Runs one command by name, then the commands it posted. False when it could not run or failed.</summary>

@@ -19,7 +19,7 @@ namespace System.Windows.Threading
         internal Exception Error;
     }
 
-    public sealed class Dispatcher
+    public sealed partial class Dispatcher
     {
         private static readonly ConcurrentDictionary<Thread, Dispatcher> dispatchers = new ConcurrentDictionary<Thread, Dispatcher>();
         private readonly BlockingCollection<Tuple<Delegate, DispatcherOperation>> queue = new BlockingCollection<Tuple<Delegate, DispatcherOperation>>();

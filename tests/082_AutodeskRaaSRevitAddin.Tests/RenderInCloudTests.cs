@@ -82,17 +82,20 @@ namespace RaaSRevitAddin.Tests
             }
         }
 
+        /// <summary>The command submits the job; while the host idles, the add-in's dispatcher timer polls it (the
+        /// service finishes a job at its second query, the add-in polls every 20 s) and shows the completion notice.</summary>
         [Fact]
-        public void RenderInCloud_UploadsTheExportedViewsAndSubmitsOneJobPerView()
+        public void RenderInCloud_UploadsTheExportedViewsAndSubmitsOneJobPerView_PolledToCompletionWhileIdle()
         {
-            Assert.Equal(0, RunHost(Model, RenderThe3DView, "--sign-in", "ann:token-1", "ID_PHOTO_RENDER_IN_CLOUD"));
+            Assert.Equal(0, RunHost(Model, RenderThe3DView, "--sign-in", "ann:token-1", "ID_PHOTO_RENDER_IN_CLOUD", "--idle", "25"));
 
-            for (int i = 0; i < 100 && service.Jobs.Count == 0; i++) Thread.Sleep(100);
             Assert.Contains("[Binding] ID_PHOTO_RENDER_IN_CLOUD", console.ToString());
             RenderService.Job job = Assert.Single(service.Jobs);
             Assert.Equal("{3D}", job.CameraName);
             Assert.True(service.Files.ContainsKey(job.SceneUri));
             Assert.DoesNotContain("Template 3D", service.Requests.Single());
+            Assert.Equal(2, job.Queries);
+            Assert.Contains("[Balloon] Render Complete: The rendering of {3D} is complete.", console.ToString());
         }
 
         [Fact]
