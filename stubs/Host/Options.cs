@@ -38,6 +38,7 @@ namespace Host
                     case "--model": o.ModelPath = Path.GetFullPath(args[++i]); break;
                     case "--save": o.SavePath = Path.GetFullPath(args[++i]); break;
                     case "--pick": o.Picks.Add(args[++i]); break;
+                    case "--answer": o.Answers.Add(ParseAnswer(args[++i])); break;
                     case "--library": o.Libraries.Add(args[++i]); break;
                     case "--playback": o.PlaybackPath = Path.GetFullPath(args[++i]); break;
                     case "--idle": o.IdleSeconds = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture); break;
@@ -57,7 +58,7 @@ namespace Host
 
         public const string Usage =
             "Host.exe [--addins DIR] [--user-addins DIR] [--journal FILE] [--model FILE] [--save FILE]\n" +
-            "         [--idle SECONDS] [--sign-in USER:TOKEN] [--pick X,Y,Z|#ID|FILE ...]\n         [--library NAME=DIR ...] [--playback JOURNAL] [COMMAND ...]\n" +
+            "         [--idle SECONDS] [--sign-in USER:TOKEN] [--pick X,Y,Z|#ID|FILE ...] [--answer ID ...]\n         [--library NAME=DIR ...] [--playback JOURNAL] [COMMAND ...]\n" +
             "COMMAND: an external command class or AddInId of a manifest, a ribbon button name, or a command id (e.g. ID_MEP_SPACE_NAMING_UTILITY).";
     }
 }

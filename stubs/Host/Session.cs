@@ -72,6 +72,7 @@ namespace Host
             m_context = new HostContext(Options.UserAddInsFolder, Options.AddInsFolder, Options.JournalPath, this);
             Autodesk.Revit.ApplicationServices.Application.ModelReader = (app, path) => ModelFile.Read(app.Context, path);
             GivePicksAndLibraries();
+            GiveAnswers();
             AddInJournaling.HostJournal.Start(Options.JournalPath, Options.PlaybackPath);
             Console.WriteLine("Host stand-in: add-ins from " + Options.AddInsFolder + " and " + Options.UserAddInsFolder);
             if (Options.SignInUser != null) SignIn(Options.SignInUser, Options.SignInToken);

@@ -40,12 +40,14 @@ namespace EnergyAnalysis.Tests
             Directory.Delete(m_dir, true);
         }
 
-        private void Open(string analysisMode, params string[] extra)
+        private void Open(string analysisMode, params string[] extra) => OpenWith("", analysisMode, extra);
+
+        private void OpenWith(string elements, string analysisMode, params string[] extra)
         {
             File.WriteAllText(Path.Combine(m_dir, "model.txt"),
                 "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n" +
                 "2 | OST_ProjectInformation | Project | | EnergyAnalysisMode=" + analysisMode + " |\n" +
-                "10 | OST_Rooms | Office | 1 | Number=101 | box 0,0,0 20,10,9\n");
+                "10 | OST_Rooms | Office | 1 | Number=101 | box 0,0,0 20,10,9\n" + elements);
             List<string> args = new List<string> { "--addins", Path.Combine(m_dir, "addins"), "--user-addins", Path.Combine(m_dir, "user"), "--journal", Path.Combine(m_dir, "journal.txt") };
             args.AddRange(extra);
             m_session = new Host.Session(Host.Options.Parse(args.ToArray()));
@@ -75,6 +77,19 @@ namespace EnergyAnalysis.Tests
 
             Assert.Contains("(TaskDialog_SystemsAnalysis_RequireEAM)", m_console.ToString());
             Assert.Null(Autodesk.Revit.DB.Analysis.EnergyAnalysisDetailModel.GetMainEnergyAnalysisDetailModel(m_session.Document));
+        }
+
+        [Fact]
+        public void RunSystemsAnalysis_OnAMassModel_TheCreateLinkAnsweredCreatesTheEnergyModel()
+        {
+            // the command counts the elements of the category it names by its raw id -2000185
+            OpenWith("20 | -2000185 | Mass 1 | 1 | | box 0,0,0 30,20,12\n", "ConceptualMasses", "--answer", "CommandLink1");
+            m_session.RunCommand("ID_RUN_SYSTEMS_ANALYSIS");
+
+            Assert.Contains("(TaskDialog_SystemsAnalysis_RequireEAM)", m_console.ToString());
+            Assert.Contains("-> CommandLink1", m_console.ToString());
+            var model = Autodesk.Revit.DB.Analysis.EnergyAnalysisDetailModel.GetMainEnergyAnalysisDetailModel(m_session.Document);
+            Assert.Equal("BuildingElement", m_session.Document.GetElement(model.Id).LookupParameter("EnergyModelType").AsString());
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 // Stand-in for the host API's task dialog (Autodesk.Revit.UI.TaskDialog): the dialog is written to the
-// console and answered with its default button (else its first common button, else Close).
+// console and answered with the user's next choice (TaskDialog.Answer.cs), else its default button (else its
+// first common button, else Close).
 using System;
 using System.Collections.Generic;
 
@@ -54,6 +55,7 @@ namespace Autodesk.Revit.UI
 
         private TaskDialogResult Answer()
         {
+            if (TakeAnswer(out TaskDialogResult answer)) return answer;
             if (DefaultButton != TaskDialogResult.None) return DefaultButton;
             foreach (TaskDialogCommonButtons button in new[] { TaskDialogCommonButtons.Ok, TaskDialogCommonButtons.Yes, TaskDialogCommonButtons.No, TaskDialogCommonButtons.Cancel, TaskDialogCommonButtons.Retry, TaskDialogCommonButtons.Close })
             {
