@@ -48,7 +48,7 @@ namespace Host
                 case "HOST_PRESSURE_DROP": ok = CalculatePressureDrops(); return true;
                 case "HOST_OPEN_CLOUD_MODEL": ok = OpenCloudModel(); return true;
                 default: return TryExternalDataCommand(name, out ok) || TryPathOfTravelCommand(name, out ok) || TryTranslationCommand(name, out ok)
-                    || TryImportCommand(name, out ok) || TrySiteLinkCommand(name, out ok);
+                    || TryImportCommand(name, out ok) || TrySiteLinkCommand(name, out ok) || TryUIServiceCommand(name, out ok);
             }
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.ExternalService;
 using RevisionsOnSheetUI.Settings;
 using Xunit;
 
@@ -40,7 +39,8 @@ namespace RevisionsOnSheetUI.Tests
             Console.SetOut(m_console);
             m_session = new Host.Session(Host.Options.Parse(new[]
             {
-                "--addins", addins, "--user-addins", Path.Combine(m_dir, "user"), "--journal", Path.Combine(m_dir, "journal.txt")
+                "--addins", addins, "--user-addins", Path.Combine(m_dir, "user"), "--journal", Path.Combine(m_dir, "journal.txt"),
+                "--pick", "#10", "--pick", "#11"   // the selected sheets
             }));
             m_session.Start();
             m_session.OpenModel(Path.Combine(m_dir, "model.txt"));
@@ -59,10 +59,13 @@ namespace RevisionsOnSheetUI.Tests
         private string Additional(int sheet) => string.Join(",", ((ViewSheet)m_session.Document.GetElement(new ElementId(sheet))).GetAdditionalRevisionIds().Select(i => i.ToString()));
 
         [Fact]
-        public void SaveChanges_SetsTheSelectedSheetsAdditionalRevisions()
+        public void HostCommand_ReachesTheServersDialog_SaveChangesSetsTheSelectedSheetsAdditionalRevisions()
         {
-            SingleServerService service = (SingleServerService)ExternalServiceRegistry.GetService(ExternalServices.BuiltInExternalServices.RevisionsOnSheetUIService);
-            Assert.Equal(new Guid("f5fd8735-d448-4351-b178-1436a26ef06f"), service.GetActiveServerId());
+            // the host asks the add-in's server, made active at the start, to show its dialog for the selected
+            // sheets; the dialog is WPF and ends the command here: its binding runs below on the same sheets
+            Assert.False(m_session.RunCommand("HOST_REVISIONS_ON_SHEET"));
+            Assert.Contains("[RevisionsOnSheet] Revisions on Sheet: dialog for 10, 11\n  HOST_REVISIONS_ON_SHEET failed: ", m_console.ToString().Replace("\r", ""));
+            Assert.Contains("PresentationFramework", m_console.ToString());
 
             RevisionsOnSheetSettingsBinding binding = Open();
             Assert.Equal(new[] { "Rev A", "Rev B", "Rev C" }, binding.Revisions.Select(r => r.Name));

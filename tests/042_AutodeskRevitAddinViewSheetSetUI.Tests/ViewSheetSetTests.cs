@@ -6,7 +6,6 @@ using Autodesk.Revit.Addin.ViewSheetSetUI.Controller;
 using Autodesk.Revit.Addin.ViewSheetSetUI.Model;
 using Autodesk.Revit.Addin.ViewSheetSetUI.ViewModel;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.ExternalService;
 using Autodesk.Revit.UI;
 using Xunit;
 
@@ -76,11 +75,13 @@ namespace ViewSheetSetUI.Tests
         private static long[] Ids(IEnumerable<View> views) => views.Select(v => v.Id.Value).ToArray();
 
         [Fact]
-        public void NewSetOfTheSheets_IsSavedAutoSortedAndMadeCurrent()
+        public void HostCommand_ReachesTheServersDialog_NewSetOfTheSheetsIsSavedAutoSortedAndMadeCurrent()
         {
-            SingleServerService service = (SingleServerService)ExternalServiceRegistry.GetService(ExternalServices.BuiltInExternalServices.ViewSheetSetUIService);
-            Assert.Equal(new Guid("6F63A027-2EA5-4527-9E07-85BCF1119575"), service.GetActiveServerId());
-            Assert.Contains("[Service] ViewSheetSetUIService: active server: ViewSheetSet UI", m_console.ToString());
+            // the host asks the add-in's server, made active at the start, to show its dialog; the dialog is WPF
+            // and ends the command here: what it drives runs below on the host's document
+            Assert.False(m_session.RunCommand("HOST_VIEW_SHEET_SET"));
+            Assert.Contains("[ViewSheetSet] ViewSheetSet UI: dialog\n  HOST_VIEW_SHEET_SET failed: ", m_console.ToString().Replace("\r", ""));
+            Assert.Contains("PresentationFramework", m_console.ToString());
 
             ViewSheetSetViewModel vm = Open();
             Assert.True(vm.CurrentViewSheetSetEntity.InSession);
