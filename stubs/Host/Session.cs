@@ -73,6 +73,7 @@ namespace Host
             Autodesk.Revit.ApplicationServices.Application.ModelReader = (app, path) => ModelFile.Read(app.Context, path);
             GivePicksAndLibraries();
             if (Options.MacrosFolder != null) ModelFile.ReadMacroFolder(m_context, Options.MacrosFolder);
+            GiveAnswers();
             AddInJournaling.HostJournal.Start(Options.JournalPath, Options.PlaybackPath);
             Console.WriteLine("Host stand-in: add-ins from " + Options.AddInsFolder + " and " + Options.UserAddInsFolder);
             if (Options.SignInUser != null) SignIn(Options.SignInUser, Options.SignInToken);
@@ -195,11 +196,12 @@ namespace Host
             m_context.RaiseDocumentClosed(doc);
         }
 
-        /// <summary>Raises Idling and runs the external events raised so far.</summary>
+        /// <summary>Raises Idling and runs the external events raised so far and what the thread's dispatcher has queued.</summary>
         public void Idle()
         {
             m_context.RaiseIdling();
             ExternalEvent.RunPending(m_context);
+            RunDispatcher();
         }
 
         /// <summary>Runs one command by name, then the commands it posted. False when it could not run or failed.</summary>
