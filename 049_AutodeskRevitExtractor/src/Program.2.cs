@@ -12,6 +12,7 @@ namespace Autodesk.RevitExtractor
         {
             GlobalContext.Properties["logPath"] = options.LogPath ?? Autodesk.ExtractorUtility.ConvertionOptions.DEFAULT_LOG_PATH;
             GlobalContext.Properties["clientType"] = options.ClientType;
+            log4net.Config.XmlConfigurator.Configure();
             log = LogManager.GetLogger(typeof(Program));
             log.InfoFormat("RevitExtractor_Client {0} started for {1}", options.ClientType, options.RvtPath);
         }

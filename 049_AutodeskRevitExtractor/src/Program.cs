@@ -155,7 +155,7 @@ namespace Autodesk.RevitExtractor
 
             if (!System.IO.Directory.Exists(dynamoInstallationPath))
             {
-                var ex = new MissingRevitCoreEngineException(new DirectoryInfo(dynamoInstallationPath));
+                var ex = new MissingRevitCoreEngineException(dynamoInstallationPath == null ? null : new DirectoryInfo(dynamoInstallationPath));
                 // The missing-engine error is reported without a stack-trace hash and gives exit
                 // code -3.
                 ReportError(ex, false);

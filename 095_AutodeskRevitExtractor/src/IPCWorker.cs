@@ -319,6 +319,9 @@ namespace Autodesk.RevitExtractor
                 // Each client gets its own temp folder, so parallel clients never share temporary
                 // files.
                 startInfo.EnvironmentVariables["TMP"] = startInfo.EnvironmentVariables["TEMP"] = ClientTempDir.FullName;
+                // Under Mono a named pipe is a socket in the temp folder, which TMPDIR names before
+                // TMP/TEMP: the client keeps this process's, where the pipe servers are.
+                startInfo.EnvironmentVariables["TMPDIR"] = Path.GetTempPath();
 
                 int processNumLambda = i;
                 IPCServer ipcServerLambda = ipcServers[i];

@@ -132,6 +132,7 @@ namespace Autodesk.RevitExtractor
         {
             GlobalContext.Properties["commitHash"] = commitHash;
             GlobalContext.Properties["logPath"] = logPath;
+            log4net.Config.XmlConfigurator.Configure();
             log = LogManager.GetLogger(typeof(Program));
         }
 
