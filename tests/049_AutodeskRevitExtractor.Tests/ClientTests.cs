@@ -88,6 +88,42 @@ namespace Autodesk.RevitExtractor.Tests
             Assert.DoesNotContain(messages, m => m.Contains("not authorized"));
         }
 
+        // Behind the engine's gate, which refuses the client: the host stand-in's session gives the
+        // application the started engine would, the client's exporter opens the model through it
+        // (Application.OpenDocumentFile) and runs its task manager, whose 3D task writes the view's
+        // package through 106's exporter; the main process's document structure (095) answers.
+        [Fact]
+        public void BehindTheGateTheTasksExportTheModelsViews()
+        {
+            File.WriteAllText(Path.Combine(m_dir, "index.json"), "{\"metadata\":{\"parameters\":{\"derivative_type\":{\"2dviewing\":{},\"3dviewing\":{}}}}}");
+            File.WriteAllLines(Path.Combine(m_dir, "model.rvt"), new[] { "# Format: 2023",
+                "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0", "2 | OST_Levels | Level 2 | | Elevation=10 | pt 0,0,10",
+                "20 | OST_Rooms | Lobby | 1 | Number=101 | box 0,0,0 20,10,10", "30 | OST_Walls | Wall | 1 | Mark=W1 | line 0,0,0 20,0,0",
+                "40 | OST_Cameras | {3D} | | | " });
+            var session = new Host.Session(Host.Options.Parse(new[] { "--addins", Path.Combine(m_dir, "addins"), "--user-addins", Path.Combine(m_dir, "user"), "--journal", Path.Combine(m_dir, "journal.txt") }));
+            Config.ExecutorAssembly = typeof(FolderStructure).Assembly; // the client's program, as in its process
+            session.Start();
+            session.OpenModel(Path.Combine(m_dir, "model.rvt"));
+            var options = Job(m_dir);
+            using (var pipe = new IPCServer(string.Format(ConvertionOptions.IPC_PIPE_TEMPLATE, 0)))
+            using (var client = new IPCClient(string.Format(ConvertionOptions.IPC_PIPE_TEMPLATE, 0)))
+            {
+                RvtExporter.RevitApplication = session.Document.Application;
+                RvtExporter.IndexJson = IndexJson.LoadFrom(options.indexJsonFile);
+                var exporter = new RvtExporter(options, new ExtractionStatus(options, client));
+                exporter.OnPartStatusChanged += new DocumentStructureTask(options.RvtPath, m_dir, ErrorMessageManager.Load()).Receive;
+                exporter.Convert();
+            }
+            session.Shutdown();
+
+            string bubble = File.ReadAllText(Path.Combine(m_dir, "output", "Resource", "3D View", "40", "bubble.json"));
+            Assert.Contains("\"name\":\"{3D}\",\"role\":\"3d\",\"status\":\"done\",\"urn\":\"output/Resource/3D View/40/{3D}.svf\"", bubble);
+            string package = File.ReadAllText(Path.Combine(m_dir, "output", "Resource", "3D View", "40", "{3D}.svf"));
+            Assert.Contains("\"bbox\":[-0.5,-0.5,0,20.5,10,10]", package); // the room's box and the wall's line widened to a box
+            Assert.Contains("\"elementId\":20,", package);
+            Assert.Contains("\"elementId\":30,", package);
+        }
+
         [Fact]
         public void WithoutArgumentsTheClientStopsBeforeConnecting()
         {

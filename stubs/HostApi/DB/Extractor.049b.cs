@@ -50,8 +50,8 @@ namespace Autodesk.Revit.ApplicationServices
             return ModelReader(this, path);
         }
 
-        /// <summary>Reads a model file into a document (set by the host program that owns the model format).</summary>
-        internal static Func<Application, string, Autodesk.Revit.DB.Document> ModelReader { get; set; }
+        /// <summary>Reads a model file into a document (set by the host program that owns the model format; by default the host stand-in's reader).</summary>
+        internal static Func<Application, string, Autodesk.Revit.DB.Document> ModelReader { get; set; } = HostProgramModelReader;
     }
 }
 

@@ -180,7 +180,7 @@ namespace RVT2LMV
             {
                 exporter.IncludeGeometricObjects = false;
                 exporter.ShouldStopOnError = false;
-                exporter.Export(view);
+                exporter.Export(new List<ElementId> { viewId }); // the 3D walk, with the view's camera
             }
             if (viewInfo != null)
                 foreach (GeometryNodeMessage message in messages) viewInfo.Messages.Add(message);
