@@ -72,27 +72,24 @@ namespace Autodesk.RevitExtractor.Tests
             Assert.Contains("Usage: RevitExtractor.exe <index.json path / folder>  <input file path>", output);
         }
 
+        // The client beside the program joins its pipe; the engine's gate refuses it, which the
+        // client reports over the pipe and both logs (in LogPath) record.
         [Fact]
-        public void ExtractionOfAModelStartsTheClientAndWritesTheBubble()
+        public void ExtractionOfAModelStartsTheClientWhichTheEngineRefuses()
         {
             string model = Model("# Format: 2023");
-            int exit = Run(out string output, Path.Combine(m_dir, "index.json"), model);
+            int exit = Run(out string output, Path.Combine(m_dir, "index.json"), model, "-LogPath", m_dir);
 
             Assert.Contains("{\"rvt-VersionNumber\":\"2023\"}", output);
             Assert.Contains("{\"rvt-FilePathType\":\"Others\"}", output);
+            Assert.Contains("{\"rvt-ClientExitCode\":\"" + Exit(ErrorCodes.V2S_CONVERSION_UNKOWNERROR) + "\"}", output);
+            Assert.Equal(Exit(ErrorCodes.V2S_CONVERSION_UNKOWNERROR), exit);
             var bubble = Bubble();
             Assert.Equal("model.rvt", bubble["name"]);
+            Assert.Equal("failed", bubble["status"]);
             Assert.Contains("RVTVersion", new JavaScriptSerializer().Serialize(bubble["properties"]));
-            if (File.Exists(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "RevitExtractor_Client.exe")))
-            {
-                Assert.Equal(0, exit);
-            }
-            else
-            {
-                // No client program beside the extractor: the job fails and the bubble says so.
-                Assert.Equal(Exit(ErrorCodes.FILE_WAS_NOT_EXTRACTED), exit);
-                Assert.Equal("failed", bubble["status"]);
-            }
+            Assert.Contains("not authorized", File.ReadAllText(Path.Combine(m_dir, "RevitExtractor_Client_0.log")));
+            Assert.Contains("not authorized", File.ReadAllText(Path.Combine(m_dir, "RevitExtractor.log")));
         }
 
         [Fact]
