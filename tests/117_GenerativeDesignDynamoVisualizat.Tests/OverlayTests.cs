@@ -1,4 +1,10 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Xml.Linq;
 using System.Windows;
 using Dynamo.Graph.Connectors;
 using Dynamo.Graph.Nodes;
@@ -76,6 +82,29 @@ namespace VisualizationTests
             Assert.Equal(new[] { "Width", "Height", "Top" }, changed);
             Assert.Equal(220, overlay.Width);
             Assert.Equal(5, overlay.Top);
+        }
+
+        [Fact]
+        public void The_views_markup_is_in_the_assembly_and_the_data_templates_beside_it()
+        {
+            Assembly assembly = typeof(MarkerViewModel).Assembly;
+            var keys = new List<string>();
+            using (var reader = new ResourceReader(assembly.GetManifestResourceStream("GenerativeDesign.Dynamo.Visualization.g.resources")))
+                foreach (DictionaryEntry entry in reader) keys.Add((string)entry.Key);
+            Assert.Equal(new[] {
+                "views/connectorviews/exampleconnectorview.baml", "views/connectorviews/markerview.baml",
+                "views/nodeviews/exampleview.baml", "views/zoomstateoverlayviews/examplenodeoverlayview.baml" }, keys.OrderBy(k => k));
+
+            // The template file is loose markup read at run time: each template names a view model of this
+            // assembly and one of the views above (WPF types do not load under Mono, so views go by their markup).
+            XDocument templates = XDocument.Load(Path.Combine(Path.GetDirectoryName(new System.Uri(assembly.CodeBase).LocalPath), "VisualizationDataTemplate.xaml"));
+            foreach (XElement template in templates.Root.Elements())
+            {
+                string viewModel = ((string)template.Attribute("DataType")).Split(':')[2].TrimEnd('}');
+                Assert.NotNull(assembly.GetType("GenerativeDesign.Dynamo.Visualization.ViewModels." + viewModel));
+                Assert.Contains(keys, k => k.EndsWith("/" + template.Elements().Single().Name.LocalName.ToLowerInvariant() + ".baml"));
+            }
+            Assert.Equal(3, templates.Root.Elements().Count());
         }
     }
 }
