@@ -16,12 +16,11 @@ namespace REX.UI.Forms
 
         public override IREXProgressDialog CreateProgress() { return new ProgressForm(); }
 
-        // The WinForms about, HTML about and unhandled-exception dialogs are not part of this library.
-        public override IREXAboutDialog CreateAboutDialog() { throw new NotSupportedException("No WinForms about dialog."); }
+        public override IREXAboutDialog CreateAboutDialog() { return new AboutForm(); }
 
-        public override IREXAboutHTMLDialog CreateAboutHTMLDialog() { throw new NotSupportedException("No WinForms HTML about dialog."); }
+        public override IREXAboutHTMLDialog CreateAboutHTMLDialog() { return new AboutHTMLForm(); }
 
-        public override IREXUnhandledExceptionDialog CreateUnhandledException() { throw new NotSupportedException("No WinForms unhandled-exception dialog."); }
+        public override IREXUnhandledExceptionDialog CreateUnhandledException() { return new UnhandledExceptionForm(); }
 
         public override bool ShowMessageBox(string caption, string message, object parent)
         {

@@ -56,7 +56,7 @@ namespace System.Windows.Input
 
 namespace System.Windows.Interop
 {
-    public class WindowInteropHelper
+    public partial class WindowInteropHelper
     {
         public WindowInteropHelper(Window window) { }
         public IntPtr Owner { get; set; }

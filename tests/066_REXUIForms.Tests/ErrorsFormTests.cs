@@ -10,6 +10,7 @@ using Xunit;
 namespace REXUIForms.Tests
 {
     /// <summary>The WinForms errors dialog (under Xvfb): lists errors, filters them by level, saves them.</summary>
+    [Collection("WinForms")]
     public class ErrorsFormTests
     {
         private static T Field<T>(object o, string name)
