@@ -1,9 +1,12 @@
 using System;
 using System.CodeDom.Compiler;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Autodesk.REX.Framework;
 using Autodesk.REX.Loader;
+using REX.Manager.Resources.Dialogs;
 using Xunit;
 
 namespace Autodesk.REX.Loader.Tests
@@ -158,6 +161,40 @@ namespace Autodesk.REX.Loader.Tests
             new Manager().Show("demo", "2015", null);
 
             Assert.Equal(new[] { "Extensions demo 2015", "Create Beams context= part1= engine=True", "Show", "Execute demo 2015" }, Log());
+        }
+
+        /// <summary>
+        /// Show through the product manager stand-in (Modules/common/NORNERENcommonMngr.dll): it loads the engine
+        /// and hands on to the engine's manager, whose dialog lists the module that the module's REX.xml places.
+        /// </summary>
+        [Fact]
+        public void Manager_Show_opens_the_engine_managers_dialog_through_the_product_manager()
+        {
+            AddModule("Beams", true);
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(root, "Modules", "Beams", "Configuration")).FullName, "REX.xml"),
+                "<category name=\"ROOT\"><category name=\"Design\" description=\"Design modules\">" +
+                "<module name=\"Beams\" class=\"REX.Beams.Application\" description=\"Beams module\" version=\"1.0\" /></category></category>");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NORNERENcommonMngr.dll"),
+                Path.Combine(Directory.CreateDirectory(Path.Combine(root, "Modules", "common")).FullName, "NORNERENcommonMngr.dll"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "tree.xml"),
+                Path.Combine(Directory.CreateDirectory(Path.Combine(root, "Resources", "eproductwindows")).FullName, "tree_eproductwindows.xml"));
+            List<string> listed = new List<string>();
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                DMngr dialog = Application.OpenForms.OfType<DMngr>().FirstOrDefault();
+                if (dialog == null) return;
+                Application.Idle -= idle;
+                foreach (TreeNode category in dialog.Tree.Nodes)
+                    foreach (TreeNode node in category.Nodes)
+                        listed.Add(category.Text + "/" + node.Text);
+                dialog.CancelButton.PerformClick();
+            };
+            Application.Idle += idle;
+
+            new Manager().Show("common", "2015", null);
+
+            Assert.Equal(new[] { "Design modules/Beams module" }, listed);
         }
     }
 }
