@@ -11,20 +11,20 @@ namespace REX.NORNERENcommonMngr
     {
         public REXResultType Execute(string applicationName, object application, string versionName)
         {
-            REXContext context = CreateContext(applicationName, application, versionName);
+            REXContext context = CreateContext(application, versionName);
             if (context == null) return REXResultType.REX_R_ERR_LOAD_FAIL;
             return context.Engine.Manager.Run(context);
         }
 
         public List<IREXExtensionModule> Extensions(string applicationName, object application, string versionName, ref REXContext context)
         {
-            context = CreateContext(applicationName, application, versionName);
+            context = CreateContext(application, versionName);
             if (context == null) return null;
             return ((IREXManager2)context.Engine.Manager).Extensions(context);
         }
 
         /// <summary>The product's context with the engine loaded, or null when the engine can't be loaded.</summary>
-        private static REXContext CreateContext(string applicationName, object application, string versionName)
+        private static REXContext CreateContext(object application, string versionName)
         {
             REXContext context = new REXContext();
             // The product is a stand-alone Windows program, whose modules the engine's manager lists.
