@@ -81,10 +81,9 @@ namespace Autodesk.RevitServer.Enterprise.ToolCommand
 
                         if (!commandSuccessful)
                         {
-                            // A false result with no retries left ends the loop without an error,
-                            // so the command reports success.
+                            // A false result with no retries left ends the command with an error.
                             if (!retryCommand())
-                                break;
+                                throw new CommandErrorException(string.Format(LocalStrings.LocalModelGeneralError, FinalDestinationPath));
                         }
                     }
                     catch (System.Exception)
