@@ -75,9 +75,16 @@ namespace Autodesk.RevitServer.Enterprise.ToolCommand
             }
             catch (CommandErrorException exp)
             {
-                // sCommand is null if ParseCommand itself threw this, and that would raise a
-                // NullReferenceException here.
-                sCommand.HandleException(exp);
+                // sCommand is null if ParseCommand itself threw this, so the error is reported
+                // directly in that case.
+                if (sCommand != null)
+                {
+                    sCommand.HandleException(exp);
+                }
+                else
+                {
+                    PrintErrorAndLogException(exp);
+                }
             }
             catch (System.Exception exception)
             {
