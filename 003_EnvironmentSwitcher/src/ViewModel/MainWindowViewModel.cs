@@ -293,6 +293,7 @@ namespace EnvironmentSwitcher.ViewModel
                     break;
             }
             
+            IsLoading = Visibility.Hidden;
             _dialogService.ShowDialog<DialogResults>(alert, DialogType.Alert);
         }
 
