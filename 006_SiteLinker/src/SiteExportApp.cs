@@ -105,10 +105,10 @@ namespace SiteLinker
             TransactionGroup tGroup = new TransactionGroup(doc, SiteLinkerResources.CreatePreview);
             tGroup.Start();
             SiteConvertDlg convertDlg = new SiteConvertDlg(doc);
-            // A cancelled dialog returns here without rolling back the group that was started
-            // above.
+            // A cancelled dialog rolls back the group that was started above before returning.
             if (convertDlg.ShowDialog() == false)
             {
+                tGroup.RollBack();
                 return;
             }
             // The dialog's preview changes live inside the transaction group; rolling it back
@@ -235,7 +235,7 @@ namespace SiteLinker
                 }
                 else if (internalUnit == UnitTypeId.FractionalInches)
                 {
-                    strLinearUnit = "foot";
+                    strLinearUnit = "inch";
                 }
                 else if (internalUnit == UnitTypeId.Meters)
                 {
@@ -463,9 +463,9 @@ namespace SiteLinker
                             // before X; e.g. internal (X=10, Y=20, Z=5) is written as "20 10 5"
                             // after unit conversion.
                             xmlWriter.WriteString(
-                                Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(point.Y, internalLengthUnit).ToString() + " " +
-                                Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(point.X, internalLengthUnit).ToString() + " " +
-                                Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(point.Z, internalLengthUnit).ToString());
+                                Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(point.Y, internalLengthUnit).ToString(System.Globalization.CultureInfo.InvariantCulture) + " " +
+                                Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(point.X, internalLengthUnit).ToString(System.Globalization.CultureInfo.InvariantCulture) + " " +
+                                Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(point.Z, internalLengthUnit).ToString(System.Globalization.CultureInfo.InvariantCulture));
                             //                   ' Coordinate system order is North East Elevation so XYZ to YXZ.
                             xmlWriter.WriteEndElement();
                         }
