@@ -67,6 +67,7 @@ namespace SiteLinker
 
 		private void updateDisplayUnitType()
 		{			
+			m_factor = 1.0;
 			switch(LinearUnit)
 			{
                 case LinearUnit.Foot:
