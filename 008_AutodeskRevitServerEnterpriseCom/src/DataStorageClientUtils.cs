@@ -39,8 +39,11 @@ namespace Autodesk.RevitServer.Enterprise.CommandServiceClient
                     // Delete the directory and it's contents 
                     // The 'true' parameter specifies that this will be a recursive
                     // delete. 
-                    Directory.Delete(strFolderPath, true);
-                    LogMessage("Dumped directory: " + strFolderPath + " and its contents.");
+                    if (!bRecreateSucceeded)
+                    {
+                        Directory.Delete(strFolderPath, true);
+                        LogMessage("Dumped directory: " + strFolderPath + " and its contents.");
+                    }
 
                     if (bRecreate) // re-create and return    
                     {
