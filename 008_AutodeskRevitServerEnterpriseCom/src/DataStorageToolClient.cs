@@ -3,6 +3,7 @@ using System.Collections;
 using System.IO;
 using System.ServiceModel;
 using System.Threading;
+using System.Runtime.CompilerServices;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locks;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
 using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
@@ -369,8 +370,9 @@ namespace Autodesk.RevitServer.Enterprise.CommandServiceClient
          #region Class Members
 
          /// <summary>
-         /// Shared static state: only one download can run in the process at a time, which the
-         /// caller's per-model mutex does not guarantee across different models.
+         /// Shared static state: only one download can run in the process at a time, so
+         /// downloadFiles is synchronized; the caller's per-model mutex does not guarantee this
+         /// across different models.
          /// </summary>
          private static ArrayList DownloadThreads;
          private static ArrayList FilesToDownload;
@@ -402,6 +404,7 @@ namespace Autodesk.RevitServer.Enterprise.CommandServiceClient
 
          #region Class Methods
 
+         [MethodImpl(MethodImplOptions.Synchronized)]
          public static bool downloadFiles(ModelLocation centralModelLoc, ModelIdentity modelIdentity, string targetDir, string acceleratorServer, string hostServer, string user, string ssoUser, EpisodeGuid creationDate)
          {
             try
