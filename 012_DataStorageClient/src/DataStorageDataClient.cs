@@ -834,10 +834,9 @@ namespace DataStorageClient
                 {
                     Func<ServiceModelSessionToken, VersionNumber, string, EpisodeGuid, EpisodeGuid,
                         ModelIdentity> func = DataStorageDataClientImplementation.CommitSave;
-                    // This call goes through the shared static Retry, not the local failover retry
-                    // that the using block made patient, so the contention and busy waiting set up
-                    // above does not apply to it.
-                    modelIdentity = Retry.FuncWith5Params<ModelIdentity, ServiceModelSessionToken, VersionNumber, string, EpisodeGuid, EpisodeGuid>
+                    // This call goes through the local failover retry that the using block made
+                    // patient, so the contention and busy waiting set up above applies to it.
+                    modelIdentity = retry.FuncWith5Params<ModelIdentity, ServiceModelSessionToken, VersionNumber, string, EpisodeGuid, EpisodeGuid>
                         (func, sessionToken, version, comment, latestEpisodeGUID, creationDate);
                 }
                 catch (Exception e)
