@@ -485,9 +485,8 @@ namespace DataStorageClient
                 permissionUpdates = null;
                 latestTransId = null;
                 // Contention and lock busy are rethrown as ServerModelLockBusyException before the
-                // permission handlers run. Every other error, including ones the admin lock
-                // handlers already claimed, still goes on to HandlePermissionsRelatedException and
-                // then handleException.
+                // permission handlers run. Every other error that the lock handlers did not
+                // claim goes on to HandlePermissionsRelatedException and then handleException.
                 if (!DataStorageExceptionHandlerUtility.HandleAdminLockDBException(e) &&
                     !DataStorageExceptionHandlerUtility.HandleAdminLockBusyException(e))
                 {
@@ -495,14 +494,17 @@ namespace DataStorageClient
                     {
                         throw new ServerModelLockBusyException("Converted from model lock db contention exception", e);
                     }
-                    else if (!DataStorageExceptionHandlerUtility.HandleModelLockDBException(e) && DataStorageExceptionHandlerUtility.IsModelLockBusyException(e))
+                    else if (!DataStorageExceptionHandlerUtility.HandleModelLockDBException(e))
                     {
-                        throw new ServerModelLockBusyException("Converted from model lock busy exception", e);
+                        if (DataStorageExceptionHandlerUtility.IsModelLockBusyException(e))
+                        {
+                            throw new ServerModelLockBusyException("Converted from model lock busy exception", e);
+                        }
+                        else if (!DataStorageExceptionHandlerUtility.HandlePermissionsRelatedException(e))
+                        {
+                            handleException(e, sessionToken);
+                        }
                     }
-                }
-                if (!DataStorageExceptionHandlerUtility.HandlePermissionsRelatedException(e))
-                {
-                    handleException(e, sessionToken);
                 }
             }
 
