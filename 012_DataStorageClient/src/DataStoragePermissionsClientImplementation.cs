@@ -254,24 +254,24 @@ namespace DataStorageClient
       }
       else
       {
-        stream = new GZipStream(new MemoryStream(), CompressionMode.Compress);
+        stream = new MemoryStream();
       }
 
       // The request is sent inside this using so the stream stays open for the whole streamed call
       // and is disposed only after the response arrives.
       using (stream)
       {
-        // The writer is told to leave the stream open so that closing it flushes its buffer
-        // without disposing the stream, which is still needed for the request.
-        using (BinaryWriter writer = new BinaryWriter(stream, System.Text.Encoding.Unicode, true))
+        // Closing the writer flushes its buffer without disposing the memory stream, which is
+        // still needed for the request.
+        using (BinaryWriter writer = new BinaryWriter(bCompressedStream ? (Stream)new GZipStream(stream, CompressionMode.Compress, true) : stream, System.Text.Encoding.Unicode, !bCompressedStream))
         {
           foreach (PermissionRecord permRecord in elementPermRecords)
           {
             permRecord.serialize(writer);
           }
 
-          // For a GZipStream, closing the writer does not finish the compressed data; only the
-          // stream itself is disposed, by the enclosing using, after the call returns.
+          // For a GZipStream, closing the writer also closes the compressor, which finishes the
+          // compressed data in the memory stream left open beneath it.
           writer.Close();
         }
 
