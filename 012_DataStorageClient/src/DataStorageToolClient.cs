@@ -670,6 +670,12 @@ namespace DataStorageClient
 
                     IO.File.Move(modelDataFileDownloadTmpName, strDestinationPath);
                 }
+                else
+                {
+                    string message = @"Failed to create the bundled file: " + modelDataFileDownloadTmpName;
+                    DataStorageClientUtils.LogMessage(message);
+                    throw new DataStorageClient.Exceptions.ServerDataException(message);
+                }
             }
             finally
             {
