@@ -126,9 +126,15 @@ namespace DataStorageClient
 
         public void ValidateCachedHostNode(string hostNode)
         {
-            if (unreachableHosts.ContainsKey(hostNode))
+            DateTime markedTime;
+            bool isMarked;
+            lock (lockObj_Dict)
             {
-                var timeDiff = DateTime.Now - unreachableHosts[hostNode];
+                isMarked = unreachableHosts.TryGetValue(hostNode, out markedTime);
+            }
+            if (isMarked)
+            {
+                var timeDiff = DateTime.Now - markedTime;
                 double totalTimeDiffSecs = timeDiff.TotalSeconds;
 
                 int peakWaitSecs = 40;
@@ -327,9 +333,9 @@ namespace DataStorageClient
             {
                 isModelAvailable = false;
 
-                if (!Instance.unreachableHosts.ContainsKey(node))
+                lock (lockObj_Dict)
                 {
-                    lock (lockObj_Dict)
+                    if (!Instance.unreachableHosts.ContainsKey(node))
                     {
                         Instance.unreachableHosts[node] = DateTime.Now;
                     }
