@@ -204,12 +204,12 @@ namespace DataStorageClient
                                 char[] splitChars = { '(', ')' };
                                 string[] stringArr = e.InnerException.Message.ToString().Split(splitChars, StringSplitOptions.RemoveEmptyEntries);
 
-                                if (stringArr.Length == 2)
+                                if (stringArr.Length >= 2)
                                 {
                                     //Message looks likes: GUID: 052d1bb5-f2ed-4106-a779-c34597093650
-                                    string[] stringArrTemp = stringArr[1].Split("GUID".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                    string[] stringArrTemp = stringArr[1].Split(':');
 
-                                    modelIdentity = new ModelIdentity(new GUIDValue(new System.Guid(stringArrTemp[0])));
+                                    modelIdentity = new ModelIdentity(new GUIDValue(new System.Guid(stringArrTemp[stringArrTemp.Length - 1].Trim())));
                                 }
                             }
                             catch (System.Exception)
