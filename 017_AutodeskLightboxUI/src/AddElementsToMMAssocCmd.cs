@@ -246,9 +246,8 @@ namespace Autodesk.LightboxUI
                                                             }
 
                                                             // The old association is removed before the new one
-                                                            // is added, so a failed or refused add, which is
-                                                            // committed just the same, leaves the elements
-                                                            // without this association.
+                                                            // is added; a failed or refused add posts a failure
+                                                            // and the repository changes are cancelled.
                                                             if (associationRepo.Remove(currentAssociation))
                                                             {
                                                                 if (RevitAssociationsHelper.CanAddPhysicalAnalyticalAssociation(uiDoc.Document, newAssociation))
@@ -296,10 +295,12 @@ namespace Autodesk.LightboxUI
                                                 }
                                                 if (headless)
                                                 {
-                                                    // Commit runs whether or not a failure was posted,
-                                                    // so a removal or new group made before the failure
-                                                    // is kept.
-                                                    unitOfWork.Commit();
+                                                    // Repository changes are kept only when no failure
+                                                    // was posted; the transaction commits either way.
+                                                    if (failureMessage == null)
+                                                        unitOfWork.Commit();
+                                                    else
+                                                        unitOfWork.Cancel();
                                                     transEditAssociation.Commit();
                                                 }
                                                 else
