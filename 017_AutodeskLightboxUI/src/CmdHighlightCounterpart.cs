@@ -116,9 +116,10 @@ namespace Autodesk.LightboxUI
                                 // localId not valid, try to see if its a linked doc instance. If it is, maybe use can highlight counterpart in linked doc
                                 bool isLinkedInstance = false;
                                 // A link instance has no local id of its own, so the user gets a
-                                // second pick inside the link; Esc throws and clears r.
+                                // second pick inside the link; Esc throws and keeps the link instance pick in r.
                                 if (el is RevitLinkInstance)
                                 {
+                                    Reference linkRef = r;
                                     try
                                     {
                                         r = uidoc.Selection.PickObject(ObjectType.LinkedElement,
@@ -132,7 +133,7 @@ namespace Autodesk.LightboxUI
                                     {
                                         // esc pressed
                                         Autodesk.Revit.ApplicationServices.Application.PostInHouseDbgWarn(e.Message, "Chris Example", "2021/07/26", 126, "F:\\Ship\\2023_px64\\RevitAdditions\\Source\\Addins\\Lightbox\\Source\\LightboxUI\\TestCommands\\CmdHighlightCounterpart.cs");
-                                        r = null;
+                                        r = linkRef;
                                     }
                                 }
 
