@@ -95,7 +95,7 @@ namespace Autodesk.LightboxUI
             HomeWorkspaceModel wscp = DynamoRevit.RevitDynamoModel.CurrentWorkspace as HomeWorkspaceModel;
             // Prefer an input node named LightboxInput, matched case-insensitively, in the current
             // home workspace; otherwise id and nickname come from the rule context.
-            var inputNode = wscp.Nodes.FirstOrDefault((NodeModel node) => node.IsInputNode && string.Compare(node.Name, "LightboxInput", true) == 0);
+            var inputNode = wscp?.Nodes.FirstOrDefault((NodeModel node) => node.IsInputNode && string.Compare(node.Name, "LightboxInput", true) == 0);
 
             if (inputNode != null)
             {
