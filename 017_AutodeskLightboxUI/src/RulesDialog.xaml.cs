@@ -134,13 +134,14 @@ namespace Autodesk.LightboxUI
                     var rulesSetsRepo = Engine.GetRulesSetRepository(_strProjectId);
                     if (rulesSetsRepo != null)
                     {
-                        // Once set, this stays set for all later rows, which then tick every rule
-                        // whatever their stored set.
+                        // Set only for a row whose rules-set id is negative; that row then ticks
+                        // every rule whatever its stored set.
                         bool bAutoMode = false;
 
                         for (int i = 0; i < _assocs.Count(); i++)
                         {
                             var assoc = _assocs[i];
+                            bAutoMode = false;
 
                             // If one has "-1" for its rulesSetId, it means the auto rule is applied.
                             if (assoc.RulesSetId < 0)
