@@ -309,7 +309,9 @@ namespace Autodesk.Revit.DB.SPD
 		/// </summary>
 		public void Clear()
 		{
-			// NumVertices and NumTriangles are not reset here.
+			// NumVertices and NumTriangles are reset here as well.
+			numVertices = 0;
+			numTriangles = 0;
 			for (int i = 0; i < mesh_pieces.Count; i++)
 			{
 				mesh_pieces[i].Clear();
