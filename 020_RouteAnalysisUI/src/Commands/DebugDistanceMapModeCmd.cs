@@ -129,7 +129,7 @@ namespace RouteAnalysisUI.Commands
 
       foreach (Element linkEl in elementLinkInstances)
       {
-        if (!(linkEl is RevitLinkInstance link))
+        if (!(linkEl is RevitLinkInstance link) || link.GetLinkDocument() == null)
         {
           continue;
         }
