@@ -54,6 +54,7 @@ namespace RouteAnalysisDB.Calculation
 
                     using (var penObstacleExtendedArea = new Pen(OBSTACLE_EXTENDED_AREA_COLOR, OBSTACLE_EXTENDED_AREA_WIDTH))
                     {
+                        penObstacleExtendedArea.StartCap = LineCap.Round;
                         penObstacleExtendedArea.EndCap = LineCap.Round; // Extend lines to include round end cap
                         lines.ForEach(line =>
                         {
