@@ -446,6 +446,11 @@ namespace RouteAnalysisDB.Calculation
 			if (add)
 			{
 				int numDistanceMaps = CreateOrGetMapNumber(entry);
+				// Keys that still point to a reused map number no longer describe its end points
+				foreach (List<MainPoint> oldKey in entry.m_distanceMaps.Where(item => item.Value == numDistanceMaps).Select(item => item.Key).ToList())
+				{
+					entry.m_distanceMaps.Remove(oldKey);
+				}
 				// Add all the exits from the allAdjustedPoints
 				List<int> mapExits = new List<int>();  // it has exit number in the Simulex file                
 				
@@ -639,7 +644,11 @@ namespace RouteAnalysisDB.Calculation
 			SimulexCache cachedData = s_map[s_currentKey];
 
 			// Map numbers are stored as values, so the highest one must be the map count minus
-			// one; map 0 is the empty first map. Max throws on an entry with no maps.
+			// one; map 0 is the empty first map. An entry with no maps has nothing to compare.
+			if (cachedData.m_distanceMaps.Count == 0)
+			{
+				return;
+			}
 			int max = cachedData.m_distanceMaps.Max(item => item.Value);
 
 			if (max != number - 1)
