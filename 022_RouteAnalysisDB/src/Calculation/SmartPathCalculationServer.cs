@@ -585,10 +585,9 @@ namespace RouteAnalysisDB.Calculation
                 {
                     foreach (var aee in allAdjustedExits)
                     {
-                        // This looks at every adjusted start point (asp2), not only asp. A
-                        // collision with any adjusted exit therefore skips every candidate, and
-                        // the leg ends with no path.
-                        if (!(aee.TrueForAll(aep => !RouteAnalysisDB.Utilities.GeomUtils.PointsAreTooClose(asp2, aep, view.Document, 1e-09))))
+                        // Only the current candidate (asp) is checked. A collision with any
+                        // adjusted exit skips that candidate alone.
+                        if (!(aee.TrueForAll(aep => !RouteAnalysisDB.Utilities.GeomUtils.PointsAreTooClose(asp, aep, view.Document, 1e-09))))
                         {
                             isColliding = true;
                             break;
