@@ -97,8 +97,9 @@ namespace RouteAnalysisDB.Grid
                     {
                         BoundarySegment boundarySegmenti = boundarySegmentList.ElementAt(i);
                         Curve boundaryCurve = boundarySegmenti.GetCurve();
-                        curveLoops[0].Append(boundaryCurve);
+                        curveLoops[curveLoops.Count - 1].Append(boundaryCurve);
                     }
+                }
 
                     FilledRegion filledRegion = null;
                     using (Transaction t = new Transaction(doc, Resources.CreateFilledRegion))
@@ -122,7 +123,6 @@ namespace RouteAnalysisDB.Grid
                     // after the group.
                     grp.Assimilate();
                     return filledRegion;
-                }
             }
 
             return null;
