@@ -162,7 +162,7 @@ namespace ModelBrowserDB.C4R
 
                 // jobStatus stays null only if no poll ran, for example when the max poll count is
                 // zero or less.
-                if (jobStatus == null)
+                if (jobStatus == null || jobStatus.Status != ModelVersionPublishStatus.Success)
                 {
                     throw new Exception("Failed to publish model latest version.");
                 }
