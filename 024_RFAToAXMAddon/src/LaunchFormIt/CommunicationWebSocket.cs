@@ -185,6 +185,8 @@ namespace LaunchFormIt
           // 0 means no port file was found, or it held 0; the thread ends here without connecting.
           if(portNumber == 0)
           {
+            m_running = RunStatus.Stopped;
+            MainDispatcher.BeginInvoke(socketThreadCompleted);
 						return;
 					}
 
