@@ -37,8 +37,8 @@ namespace LaunchFormIt
         }
 
         /// <summary>
-        /// The value is set from EnableCameraSynchronization, but CameraChanged messages are
-        /// handled whatever it holds.
+        /// The value is set from EnableCameraSynchronization, and CameraChanged messages are
+        /// handled only while it is true.
         /// </summary>
         public bool m_enableCameraSync = false;
 
@@ -115,7 +115,7 @@ namespace LaunchFormIt
                 {
                     // Camera messages are ignored unless the active graphical view is 3D, since
                     // only a View3D accepts SetOrientation.
-                    if (docUI.ActiveGraphicalView != null && docUI.ActiveGraphicalView.ViewType == ViewType.ThreeD)
+                    if (m_enableCameraSync && docUI.ActiveGraphicalView != null && docUI.ActiveGraphicalView.ViewType == ViewType.ThreeD)
                     {
                         var cameraMsg = Newtonsoft.Json.JsonConvert.DeserializeObject<MessageCameraChanged>(rcvMsgStr);
                         var cam_eye = cameraMsg.Eye;
