@@ -33,10 +33,10 @@ namespace GenerativeDesign.AssemblyInspector.Inspections
 
             ModuleDefinition lModuleDefinition = lAssembly.MainModule;
             TypeReference type = lModuleDefinition.GetType(functionDetails.TypeFullName);
-            // Runtime reflection is used here, so the assembly must be loadable by Type.GetType
-            // under its full name.
+            // Runtime reflection is used here; when the assembly is not loadable by Type.GetType
+            // under its full name, only the cached value is checked.
             MemberInfo memberInfo= Type.GetType(type.FullName + ", " + type.Module.Assembly.FullName)
-                                       .GetMember(functionDetails.Name).FirstOrDefault();
+                                       ?.GetMember(functionDetails.Name).FirstOrDefault();
             var outputType = memberInfo is MethodInfo methodInfo? methodInfo.ReturnType
                            : memberInfo is PropertyInfo propertyInfo? propertyInfo.PropertyType :null;
             
