@@ -14,13 +14,24 @@ namespace GenerativeDesign.AssemblyInspector.Resolvers
     public sealed class RuntimeAssemblyResolver : IAssemblyResolver, IDisposable
     {
         private readonly Dictionary<string, Assembly> cachedAssemblies;
+        private readonly Dictionary<string, AssemblyDefinition> cachedDefinitions;
 
         public RuntimeAssemblyResolver()
         {
             cachedAssemblies = new Dictionary<string, Assembly>();
+            cachedDefinitions = new Dictionary<string, AssemblyDefinition>();
         }
 
-        public void Dispose() => cachedAssemblies.Clear();
+        public void Dispose()
+        {
+            foreach (var definition in cachedDefinitions.Values)
+            {
+                definition?.Dispose();
+            }
+
+            cachedDefinitions.Clear();
+            cachedAssemblies.Clear();
+        }
 
         public AssemblyDefinition Resolve(AssemblyNameReference name)
         {
@@ -29,7 +40,7 @@ namespace GenerativeDesign.AssemblyInspector.Resolvers
             // Returns null when no loaded assembly matches, which lets Cecil report the reference
             // as unresolved.
             return TryGetAssembly(name, out Assembly assembly) is false
-                   || assembly is null ? null : AssemblyDefinition.ReadAssembly(assembly.Location);
+                   || assembly is null ? null : GetDefinition(assembly, null);
         }
 
         public AssemblyDefinition Resolve(AssemblyNameReference name, ReaderParameters parameters)
@@ -38,7 +49,20 @@ namespace GenerativeDesign.AssemblyInspector.Resolvers
             if (parameters is null) throw new ArgumentNullException(nameof(parameters));
 
             return TryGetAssembly(name, out Assembly assembly) is false
-                   || assembly is null ? null : AssemblyDefinition.ReadAssembly(assembly.Location, parameters);
+                   || assembly is null ? null : GetDefinition(assembly, parameters);
+        }
+
+        private AssemblyDefinition GetDefinition(Assembly assembly, ReaderParameters parameters)
+        {
+            if (!cachedDefinitions.TryGetValue(assembly.Location, out AssemblyDefinition definition))
+            {
+                definition = parameters is null
+                    ? AssemblyDefinition.ReadAssembly(assembly.Location)
+                    : AssemblyDefinition.ReadAssembly(assembly.Location, parameters);
+                cachedDefinitions.Add(assembly.Location, definition);
+            }
+
+            return definition;
         }
 
         private bool TryGetAssembly(AssemblyNameReference name, out Assembly assembly)
