@@ -130,7 +130,7 @@ namespace Autodesk.SteelConnectionsDB
                                 RuleApplicabilityPropertyId.kSection_Height, Unit.eUnitType.kDistance,
                                 UnitTypeId.Millimeters),
                             new RuleApplicabilitySectionProperty(
-                                BuiltInParameter.STRUCTURAL_SECTION_PIPESTANDARD_WALLNOMINALTHICKNESS,
+                                BuiltInParameter.STRUCTURAL_SECTION_ISHAPE_FLANGETHICKNESS,
                                 RuleApplicabilityPropertyId.kSection_FlangeThickness, Unit.eUnitType.kDistance,
                                 UnitTypeId.Millimeters),
                             new RuleApplicabilitySectionProperty(
