@@ -6,13 +6,13 @@ namespace Autodesk.SteelConnectionsDB
 	internal partial class SettingsDlg : Window
 	{
 		/// <summary>
-		/// The regeneration check box is not set here, so it opens unchecked whatever
-		/// RegenUsingAModeler holds.
+		/// The regeneration check box is set here from what RegenUsingAModeler holds.
 		/// </summary>
 		public SettingsDlg()
 		{
 			InitializeComponent();
 			chkDrawCADEntities.IsChecked = SteelDwgSettingsManager.Instance.DrawCADEntities;
+			chkRegenUsingAModeler.IsChecked = SteelDwgSettingsManager.Instance.RegenUsingAModeler;
 			// The check box reads "Disable audit", so it shows the inverse of EnableAudit; the
 			// same applies to error messages below.
 			chkDisableAudit.IsChecked = !SteelDwgSettingsManager.Instance.EnableAudit;
