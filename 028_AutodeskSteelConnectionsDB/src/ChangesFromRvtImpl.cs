@@ -1839,8 +1839,11 @@ namespace Autodesk.SteelConnectionsDB
                         {
                             SCAssert.Assert(false, "Incorrect old joint type");
                         }
-                        //delete old connection
-                        oldConn.DelFromDb();
+                        //delete old connection only when the new one was created
+                        if (ret)
+                        {
+                            oldConn.DelFromDb();
+                        }
                     }
                 }
             }
