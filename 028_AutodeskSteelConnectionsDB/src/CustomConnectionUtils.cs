@@ -677,7 +677,7 @@ namespace Autodesk.SteelConnectionsDB
                             edge = Beam.eEnd.kEnd; // the closest one is the end
                         }
                         else
-                            edge = Beam.eEnd.kStartEnd; // the closest one is the 3rd (middle) 
+                            edge = Beam.eEnd.kEnd; // the closest one is the end
                     }
                     connInput._beamEnds.Add(edge);
                 }
