@@ -41,6 +41,7 @@ namespace Autodesk.AutoCAD.Geometry
         public Vector3d GetPerpendicularVector() => Math.Abs(X) < 1.0 / 64 && Math.Abs(Y) < 1.0 / 64 ? new Vector3d(0, 1, 0).CrossProduct(this) : new Vector3d(0, 0, 1).CrossProduct(this);
         public Vector3d TransformBy(Matrix3d m) => m.Apply(X, Y, Z, 0.0, out var x, out var y, out var z) ? new Vector3d(x, y, z) : this;
         public Vector3d RotateBy(double angle, Vector3d axis) => TransformBy(Matrix3d.Rotation(angle, axis, Point3d.Origin));
+        public Vector3d Negate() => MultiplyBy(-1.0);
         public static Vector3d operator +(Vector3d a, Vector3d b) => new Vector3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Vector3d operator -(Vector3d a, Vector3d b) => new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Vector3d operator *(Vector3d v, double f) => v.MultiplyBy(f);
@@ -129,6 +130,24 @@ namespace Autodesk.AutoCAD.Geometry
             var result = new Matrix3d(); Array.Copy(inv, result.M, 16);
             return result;
         }
+    }
+
+    /// <summary>The circular arc through three points: its center, normal and radius.</summary>
+    public partial class CircularArc3d
+    {
+        public CircularArc3d(Point3d startPoint, Point3d point, Point3d endPoint)
+        {
+            Vector3d u = point - startPoint, v = endPoint - startPoint, w = u.CrossProduct(v);
+            double ww = w.DotProduct(w);
+            if (ww < 1e-24) throw new ArgumentException("The points are collinear.");
+            Vector3d toCenter = (v.CrossProduct(w) * u.DotProduct(u) + w.CrossProduct(u) * v.DotProduct(v)) / (2.0 * ww);
+            Center = startPoint + toCenter;
+            Normal = w.GetNormal();
+            Radius = toCenter.Length;
+        }
+        public Point3d Center { get; }
+        public Vector3d Normal { get; }
+        public double Radius { get; }
     }
 
     public partial class Point3dCollection : IEnumerable<Point3d>

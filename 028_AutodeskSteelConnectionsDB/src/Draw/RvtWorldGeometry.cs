@@ -173,8 +173,8 @@ namespace Autodesk.SteelConnectionsDB.Draw
         }
 
         /// <summary>
-        /// The three points lie on the circle. Revit's Arc.Create takes the two ends and then a
-        /// point on the arc, which is why the second point is passed last.
+        /// The three points lie on the circle. The circle through them is built as two half arcs,
+        /// as in the center-based Circle.
         /// </summary>
         public override bool Circle(Autodesk.AutoCAD.Geometry.Point3d firstPoint, Autodesk.AutoCAD.Geometry.Point3d secondPoint, Autodesk.AutoCAD.Geometry.Point3d thirdPoint)
         {
@@ -186,7 +186,10 @@ namespace Autodesk.SteelConnectionsDB.Draw
                     secondPoint = secondPoint.TransformBy(_currTransform.Value);
                     thirdPoint = thirdPoint.TransformBy(_currTransform.Value);
                 }
-                _geometry.Add(Autodesk.Revit.DB.Arc.Create(firstPoint.ToXYZ(), thirdPoint.ToXYZ(), secondPoint.ToXYZ()));
+                Autodesk.AutoCAD.Geometry.CircularArc3d circle = new Autodesk.AutoCAD.Geometry.CircularArc3d(firstPoint, secondPoint, thirdPoint);
+                Autodesk.Revit.DB.Plane circlePlane = Autodesk.Revit.DB.Plane.CreateByNormalAndOrigin(circle.Normal.GetNormal().ToXYZ(), circle.Center.ToXYZ());
+                _geometry.Add(Autodesk.Revit.DB.Arc.Create(circlePlane, circle.Radius, 0.0, Math.PI));
+                _geometry.Add(Autodesk.Revit.DB.Arc.Create(circlePlane, circle.Radius, Math.PI, 2.0 * Math.PI));
             }
             catch (Exception)
             {
@@ -228,19 +231,21 @@ namespace Autodesk.SteelConnectionsDB.Draw
         {
             try
             {
-                // The normal is not transformed here, unlike in Circle, so the rotation below uses
-                // the untransformed normal.
+                // As in Circle, the normal is transformed so the rotation below uses the
+                // transformed axis.
                 if (_currTransform.HasValue)
                 {
                     center = center.TransformBy(_currTransform.Value);
                     radius = radius * _currTransform.Value.GetScale();
                     startVector = startVector.TransformBy(_currTransform.Value);
+                    normal = normal.TransformBy(_currTransform.Value);
                 }
-                // A negative sweep is changed into the positive sweep that ends at the same point.
-                // For example, -pi/2 becomes 3pi/2.
+                // A negative sweep is turned into a positive sweep about the reversed normal, which
+                // traces the same arc. For example, -pi/2 becomes pi/2 about the reversed normal.
                 if (sweepAngle < 0.0)
                 {
-                    sweepAngle = 2.0 * Math.PI + sweepAngle;
+                    sweepAngle = -sweepAngle;
+                    normal = normal.Negate();
                 }
                 Autodesk.AutoCAD.Geometry.Vector3d vStart = startVector.GetNormal();
                 vStart = vStart.MultiplyBy(radius);
@@ -288,9 +293,8 @@ namespace Autodesk.SteelConnectionsDB.Draw
                 Autodesk.AutoCAD.Geometry.Vector3d vMinorAxis = normal.CrossProduct(vMajorAxis);
                 vMajorAxis = vMajorAxis.GetNormal();
                 vMinorAxis = vMinorAxis.GetNormal();
-                // The curve that CreateCurve returns is not added to _geometry, so elliptical arcs
-                // contribute nothing to the output.
-                Autodesk.Revit.DB.Ellipse.CreateCurve(center.ToXYZ(), majorAxisLength, minorAxisLength, vMajorAxis.ToXYZ(), vMinorAxis.ToXYZ(), startDegreeInRads * 360.0 / Math.PI, endDegreeInRads * 360.0 / Math.PI);
+                // The parameters are passed in radians, as CreateCurve expects.
+                _geometry.Add(Autodesk.Revit.DB.Ellipse.CreateCurve(center.ToXYZ(), majorAxisLength, minorAxisLength, vMajorAxis.ToXYZ(), vMinorAxis.ToXYZ(), startDegreeInRads, endDegreeInRads));
             }
             catch (Exception)
             {
@@ -332,8 +336,8 @@ namespace Autodesk.SteelConnectionsDB.Draw
         }
 
         /// <summary>
-        /// The output is one bound line per consecutive pair of points. Because the loop stops at
-        /// nCount - 1, no closing edge back to the first point is added.
+        /// The output is one bound line per consecutive pair of points. With three or more points
+        /// the last pass wraps around, adding the closing edge back to the first point.
         /// </summary>
         public override bool Polygon(Autodesk.AutoCAD.Geometry.Point3dCollection points)
         {
@@ -349,7 +353,8 @@ namespace Autodesk.SteelConnectionsDB.Draw
                     }
                     Autodesk.Revit.DB.XYZ prevRvtPt = prevPt.ToXYZ();
                     int nCount = points.Count;
-                    for (int i = 0; i < nCount - 1; i++)
+                    int nEdges = nCount > 2 ? nCount : nCount - 1;
+                    for (int i = 0; i < nEdges; i++)
                     {
                         Autodesk.AutoCAD.Geometry.Point3d currPt = points[(i + 1) % nCount];
                         if (_currTransform.HasValue)
