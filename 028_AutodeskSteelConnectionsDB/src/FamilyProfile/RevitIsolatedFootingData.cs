@@ -49,7 +49,7 @@ namespace Autodesk.SteelConnectionsDB.FamilyProfile
 				if ( !HelperMethods.ISEQUAL( length, 0.0, 0.0001 ) && !HelperMethods.ISEQUAL( width, 0.0, 0.0001 ) && !HelperMethods.ISEQUAL( volume, 0.0, 0.0001 ) )
 				{
 					double t = volume / ( length / 1000.0 * width / 1000.0 );
-					height = t.ScaleToMM();
+					height = t * 1000.0;
 				}
 			}
 			else
