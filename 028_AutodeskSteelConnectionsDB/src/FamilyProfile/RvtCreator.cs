@@ -147,8 +147,8 @@ namespace Autodesk.SteelConnectionsDB.FamilyProfile
                 // A column is placed at a point first and then reshaped by assigning the curve to
                 // its location, if that location is curve-based.
                 familyInstance = doc.Create.NewFamilyInstance(rvtStartPoint, symbol, level, StructuralType.Column);
-                Parameter param = familyInstance.get_Parameter(BuiltInParameter.STRUCTURAL_SECTION_SHAPE);
-                // The value 2 is written to the section shape parameter before the curve is
+                Parameter param = familyInstance.get_Parameter(BuiltInParameter.SLANTED_COLUMN_TYPE_PARAM);
+                // The value 2 is written to the slanted column type parameter before the curve is
                 // reassigned.
                 param.SetParameterValue(2);
                 if (familyInstance.Location != null && familyInstance.Location is LocationCurve curve1 && curve != null)
