@@ -52,9 +52,12 @@ namespace Autodesk.SteelConnectionsDB.FamilyProfile
         libPath = System.IO.Path.Combine(basePath, language);
 
       // When the language folder is missing, the English_USA folder under the base path is used,
-      // but language keeps its detected value for the check below.
+      // and language is switched to English_USA for the check below.
       if (!Directory.Exists(libPath))
-        libPath = System.IO.Path.Combine(basePath, ExtensionMethods.SupportedLanguages[LanguageType.English_USA]);
+      {
+        language = ExtensionMethods.SupportedLanguages[LanguageType.English_USA];
+        libPath = System.IO.Path.Combine(basePath, language);
+      }
       libPath = System.IO.Path.Combine(libPath, "Family Templates");
 
       // Only English_USA has a further split, into Imperial and Metric folders chosen by the
