@@ -77,10 +77,10 @@ namespace Autodesk.SteelConnectionsDB
             double offsetBottom = ParameterUtils.GetParameterValue<double>(element.get_Parameter(BuiltInParameter.FAMILY_BASE_LEVEL_OFFSET_PARAM));
             double offsetTop = ParameterUtils.GetParameterValue<double>(element.get_Parameter(BuiltInParameter.FAMILY_TOP_LEVEL_OFFSET_PARAM));
 
-            // The level's ProjectElevation and the offset are both added to the point's own Z. For
-            // example, with point Z 0, a base level at 10 and an offset of 1, the start Z is 11.
-            startPoint = new XYZ(point.X, point.Y, point.Z + (elementBottom as Level).ProjectElevation + offsetBottom);
-            endPoint = new XYZ(point.X, point.Y, point.Z + (elementTop as Level).ProjectElevation + offsetTop);
+            // The Z is the level's ProjectElevation plus the offset. For example, with a base level
+            // at 10 and an offset of 1, the start Z is 11.
+            startPoint = new XYZ(point.X, point.Y, (elementBottom as Level).ProjectElevation + offsetBottom);
+            endPoint = new XYZ(point.X, point.Y, (elementTop as Level).ProjectElevation + offsetTop);
           }
         }
       }
@@ -1447,7 +1447,7 @@ namespace Autodesk.SteelConnectionsDB
     #region Utils
     /// <summary>
     /// Collects the steel ids of the other members that share a connection with this element.
-    /// Drivers whose handle is the connection's own handle, or that have no mapped id, are skipped.
+    /// Drivers whose handle is this element's own handle, or that have no mapped id, are skipped.
     /// </summary>
     static internal IEnumerable<Guid> GetConnectedObjects(RvtExtLink rel, Autodesk.AdvanceSteel.ConstructionTypes.AtomicElement atomi)
     {
@@ -1459,7 +1459,7 @@ namespace Autodesk.SteelConnectionsDB
 
         if (null != connect)
         {
-          string handleBeam = connect.Handle;
+          string handleBeam = atomi.Handle;
           int numberOfDriven = connect.NumberOfDrivenConObj;
           for (int j = 0; j < numberOfDriven; j++)
           {
