@@ -203,7 +203,9 @@ namespace Autodesk.SteelConnectionsDB.Materials
               Material asMaterial = GetASMaterial(sad.RvtDoc, material);
               if (null != asMaterial)
               {
-                // Dictionary.Add throws if two materials produce the same Key.
+                // The first material with a given Key is kept; later ones with the same Key are skipped.
+                if (_materials.ContainsKey(asMaterial.Key))
+                  continue;
                 _materials.Add(asMaterial.Key, asMaterial);
                 asMaterials.Add(asMaterial);
               }
