@@ -71,9 +71,8 @@ namespace Autodesk.SteelConnectionsDB
                 ms.Write(BitConverter.GetBytes(result.Value.Count), 0, 4);
                 foreach (var line in result.Value)
                 {
-                    // A row needs the label plus one value per member force. Shorter rows are not
-                    // written, so the count written for this driver in the outer loop can exceed
-                    // the rows that follow.
+                    // A row needs the label plus one value per member force. Shorter rows are
+                    // written as their length alone, with no body, so SetFrom skips them.
                     if (line.Length >= CodeCheckUtils.StructuralMemberForces.Count + 1)
                     {
                         // The row length is written as the force count plus one, not line.Length,
@@ -93,6 +92,7 @@ namespace Autodesk.SteelConnectionsDB
                     }
                     else
                     {
+                        ms.Write(BitConverter.GetBytes(line.Length), 0, 4);
                         SCAssert.Assert(false, "Not enough data in effort");
                     }
                 }
