@@ -221,10 +221,10 @@ namespace Autodesk.SteelConnectionsDB
             ASGeom.Vector3d Xaxis, Yaxis, Zaxis;
             patternCS.GetCoordSystem(out origin, out Xaxis, out Yaxis, out Zaxis);
 
-            // The edge that lies more nearly along the old Y axis, which is the larger angle to X,
-            // becomes the new length. This keeps the pattern's orientation close to its old one
-            // after the outline is edited.
-            if (vLength.GetAngleTo(Xaxis) > vLength.GetAngleTo(Yaxis))
+            // The edge that lies more nearly along the old X axis, in either direction, becomes
+            // the new length. This keeps the pattern's orientation close to its old one after the
+            // outline is edited.
+            if (Math.Min(vLength.GetAngleTo(Xaxis), Math.PI - vLength.GetAngleTo(Xaxis)) < Math.Min(vLength.GetAngleTo(Yaxis), Math.PI - vLength.GetAngleTo(Yaxis)))
             {
                 newLength = vLength.GetLength();
                 newWidth = vWidth.GetLength();
