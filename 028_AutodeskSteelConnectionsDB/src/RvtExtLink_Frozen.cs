@@ -71,7 +71,7 @@ namespace Autodesk.SteelConnectionsDB
             Guid uid;
             // An id missing from the map gives an empty string without touching the UID
             // dictionary.
-            if (_assocInv.TryGetValue(rvtId, out uid))
+            if (_assocInv.TryGetValue(rvtId, out uid) && ExtUidDictionary != null)
                 handle = ExtUidDictionary.GetHandle(uid);
             return handle;
         }
@@ -93,8 +93,8 @@ namespace Autodesk.SteelConnectionsDB
                 //handle -> Guid -> ElementId (didn't want to deal with other commands)
                 Guid extUid = ExtUidDictionary.GetUid(strHandle);
 
-                if (extUid != Guid.Empty)
-                    _assoc.TryGetValue(extUid, out rvtId);
+                if (extUid != Guid.Empty && !_assoc.TryGetValue(extUid, out rvtId))
+                    rvtId = ElementId.InvalidElementId;
             }
             return rvtId;
         }
