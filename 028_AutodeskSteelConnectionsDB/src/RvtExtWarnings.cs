@@ -414,9 +414,9 @@ namespace Autodesk.SteelConnectionsDB
     {
       private bool disposedValue;
       private static bool _lazyFailureGatekeeper;
-      private static bool _lazyFailureGatekeeperPrev;
+      private bool _lazyFailureGatekeeperPrev;
       private static LazyFailureGatekeeper _currLazyFailureGatekeeperInstance;
-      private static LazyFailureGatekeeper _currLazyFailureGatekeeperInstancePrev;
+      private LazyFailureGatekeeper _currLazyFailureGatekeeperInstancePrev;
 
       private Autodesk.Revit.DB.Document _doc;
       private List<FailureMessage> _fmList = new List<FailureMessage>();
