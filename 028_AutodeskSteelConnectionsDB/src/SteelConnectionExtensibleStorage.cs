@@ -115,6 +115,7 @@ namespace Autodesk.SteelConnectionsDB
             catch(Exception ex)
             {
                 SCAssert.Assert(false, ex);
+                sData = null;
             }
             return sData;
         }
