@@ -215,8 +215,8 @@ namespace Autodesk.SteelConnectionsDB
             IsCreatingPages = true;
         }
         /// <summary>
-        /// Dispose does not suppress finalization, so the finalizer clears the flag once more when
-        /// the object is collected.
+        /// Dispose suppresses finalization, so the finalizer clears the flag only for a scope that
+        /// was never disposed.
         /// </summary>
         ~SteelConnectionPagesScope()
         {
@@ -228,6 +228,7 @@ namespace Autodesk.SteelConnectionsDB
         public void Dispose()
         {
             IsCreatingPages = false;
+            GC.SuppressFinalize(this);
         }
     }
 }
