@@ -365,6 +365,8 @@ namespace Autodesk.SteelConnectionsDB
             // mutex, one process at a time. The stamps were read before waiting, which is why the
             // data folder stamp is read again inside.
             LockMutex();
+            try
+            {
 
             // Make sure that the database instance exists.
             bool instanceIsOk = CheckSQLInstance();
@@ -426,7 +428,11 @@ namespace Autodesk.SteelConnectionsDB
                 ASRepository.Migration.DatabaseUpdater.Instance.PatchAllASDatabases();
             }
 
-            UnlockMutex();
+            }
+            finally
+            {
+                UnlockMutex();
+            }
         }
 
         private void CleanUpExistingDataBases(string strPath)
