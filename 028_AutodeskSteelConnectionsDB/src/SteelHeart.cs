@@ -18,6 +18,7 @@ namespace Autodesk.SteelConnectionsDB
         const int _nOutsideNotificationInterval = 200;
         int _nMissedBeatsCounter;
         bool _bDuringNotificationPeriod;
+        Thread _progressThread;
         public int InternalLifeSignFactor { get; set; } = 1000;
         public double MachinePerformanceFactor { get; set; } = 1;
         /// <summary>
@@ -65,11 +66,12 @@ namespace Autodesk.SteelConnectionsDB
                 }
 
                 // Only traced, not refused: a second StartBeating while one is active still starts
-                // another thread, and both loops then share the same flag and counter.
+                // another thread, and the earlier loop ends once it is no longer the current one.
                 _bDuringNotificationPeriod = true;
 
                 Thread progressThread = new Thread( new ThreadStart( MarkProgress ) );
                 progressThread.IsBackground = true;
+                _progressThread = progressThread;
                 // Must run before Start, or the new thread could see _bAlive still false from a
                 // prior StopBeating and exit at once.
                 ImAlive();
@@ -107,10 +109,12 @@ namespace Autodesk.SteelConnectionsDB
         /// </summary>
         private void MarkProgress()
         {
-            while( _bAlive )
+            while( _bAlive && Thread.CurrentThread == _progressThread )
             {
                 Autodesk.Revit.DB.WorkerProgressNotifier.MarkProgress();
                 Thread.Sleep( _nOutsideNotificationInterval );
+                if( Thread.CurrentThread != _progressThread )
+                    break;
                 _nMissedBeatsCounter++;
 
                 // Compared as double, so a fractional MachinePerformanceFactor works: 1000 × 1.5
