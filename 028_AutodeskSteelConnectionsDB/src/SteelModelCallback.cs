@@ -588,9 +588,9 @@ namespace Autodesk.SteelConnectionsDB
                                         }
 
                                         // The change keeps its own copy so later edits to the type
-                                        // parameters cannot alter the queued change. This copy is
-                                        // taken with no null check on jointParams.
-                                        IFiler filterCopy = jointParams.GetCopy();
+                                        // parameters cannot alter the queued change. With no
+                                        // stored parameters the copy stays null.
+                                        IFiler filterCopy = jointParams?.GetCopy();
                                         var createJointInfo = new ChangeInfo_CreateJoint(parentUid, inputConnection.GetConnectionRule(doc), ref filterCopy, ref steelJointInputInfos, inputConnection.Id, ref presets);
                                         dwgAttach.RevitChanges.RegisterChange(createJointInfo);
                                     }
