@@ -1687,6 +1687,7 @@ namespace Autodesk.SteelConnectionsDB
                     }
                     break;
                 case SteelElementParamType.AnchorsSet:
+                case SteelElementParamType.AnchorsLength:
                     bRet = ParamsAreEqual(AnchorStandardParam, doc, guids);
                     if (bRet)
                     {
