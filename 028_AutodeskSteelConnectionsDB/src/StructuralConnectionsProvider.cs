@@ -252,7 +252,7 @@ namespace Autodesk.SteelConnectionsDB
             // connected get no second connection.
             var conns = BuildConnectedElementsList(doc);
 
-            for (int i = 0; i < rvtIds.Length; i++)
+            for (int i = 0; rvtIds != null && i < rvtIds.Length; i++)
             {
               var inputElements = new List<ElementId>();
 
