@@ -110,10 +110,11 @@ namespace Autodesk.SteelConnectionsDB
                         {
                             ConstructionElement ce = fo as ConstructionElement;
 
-                            // The outer loop runs again only when a connection construction object
-                            // is found, restarting the climb from the owner of the original
+                            // The outer loop runs again at most once, when a connection construction
+                            // object is found, restarting the climb from the owner of the original
                             // feature.
                             var isStillDriving = true;
+                            var hasRestarted = false;
                             while (isStillDriving)
                             {
                                 // Climbs from a driven object to its driving construction object
@@ -141,7 +142,7 @@ namespace Autodesk.SteelConnectionsDB
                                 isStillDriving = false;
 
                                 // in construction, things like concon drives the pht auto beams made of conprofiles, some other things as well
-                                if (ce is ConnectionConstructionObject)
+                                if (ce is ConnectionConstructionObject && !hasRestarted)
                                 {
                                     // this is what it is responsible for generating the steel and we need it in the case of the material intersections
                                     FeatureObject feat = fo as FeatureObject;
@@ -153,6 +154,7 @@ namespace Autodesk.SteelConnectionsDB
                                         // feature belongs to.
                                         ce = feat.GetOwner() as ConstructionElement;
                                         isStillDriving = true;
+                                        hasRestarted = true;
                                     }
                                     else
                                     {
@@ -526,15 +528,19 @@ namespace Autodesk.SteelConnectionsDB
                 RvtExtLink rvtExtLink = att.RevitLink;
                 if (null != rvtExtLink)
                 {
+                    HashSet<Guid> integratedIds = new HashSet<Guid>();
                     foreach (Guid guid in idsToReview)
                     {
-                        IntegrateElement(doc, guid);
+                        Guid integratedId = IntegrateElement(doc, guid);
+                        if (Guid.Empty != integratedId)
+                        {
+                            integratedIds.Add(integratedId);
+                        }
                     }
 
-                    // Only guids that ended up as main elements get ids; guids that resolved to
-                    // some other main element are not renumbered here, although that main element
-                    // was rebuilt.
-                    IEnumerable<Guid> iMainIds = idsToReview.Intersect(_main2Subelements.Keys);
+                    // Every main element rebuilt above gets its ids, including main elements
+                    // reached only through one of their subelements.
+                    IEnumerable<Guid> iMainIds = idsToReview.Union(integratedIds).Intersect(_main2Subelements.Keys);
                     foreach (Guid mainId in iMainIds)
                     {
                         using (var asTransactionManager = new FabricationReadOnlyTransaction(doc))
