@@ -668,7 +668,13 @@ namespace Autodesk.SteelConnectionsDB.Worksharing
             else if ((_regenInfo._reason & RegenInfo.eRegenReason.kHardFeatureChanged) != 0 ||
                      (_regenInfo._reason & RegenInfo.eRegenReason.kWeakFeatureChanged) != 0 ||
                      (_regenInfo._reason & RegenInfo.eRegenReason.kNotify) != 0)
+            {
+                // The fold relations are already queued, but a stronger feature change must
+                // still reach the plate.
+                if ((_regenReason & RegenInfo.eRegenReason.kHardFeatureChanged) != 0)
+                    visit_Plate(obj);
                 return;
+            }
 
             #region entity had a soft change or is a notify or harder
             else if ((_regenReason & RegenInfo.eRegenReason.kHardFeatureChanged) != 0 ||
