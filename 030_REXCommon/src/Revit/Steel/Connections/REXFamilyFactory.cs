@@ -105,7 +105,8 @@ namespace REX.Common.Revit.Steel.Connections
             // parameterless SetDocument path never commits or closes the project.
             if (FamilyDocument != null && FamilyDocumentTransaction != null)
             {
-                FamilyDocumentTransaction.Commit();
+                if (FamilyDocumentTransaction.GetStatus() == TransactionStatus.Started)
+                    FamilyDocumentTransaction.Commit();
                 // An empty path commits and closes without saving; this is how the error path
                 // discards the family.
                 if (path != "")
@@ -191,9 +192,19 @@ namespace REX.Common.Revit.Steel.Connections
             // The template is opened and a transaction started before any solid is drawn; every
             // sub-factory writes into this document.
             SetDocument(templatePath);
-            foreach (REXSolid solid in list)
+            try
             {
-                GenerateSolid(solid);
+                foreach (REXSolid solid in list)
+                {
+                    GenerateSolid(solid);
+                }
+            }
+            catch
+            {
+                if (FamilyDocumentTransaction != null && FamilyDocumentTransaction.GetStatus() == TransactionStatus.Started)
+                    FamilyDocumentTransaction.RollBack();
+                CloseFamilyDocument("");
+                throw;
             }
             // With saveFile the family is saved over the template path itself; otherwise a
             // temporary file is used and then deleted.
