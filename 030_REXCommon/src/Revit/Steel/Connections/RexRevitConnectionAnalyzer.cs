@@ -628,7 +628,7 @@ public partial class RexRevitConnectionAnalyzer
                 // still added.
                 if (ext > REXGeometry.EpsilonLength)
                 {
-                    var ll = prSt.AsDouble();
+                    var ll = reverseExt ? -prSt.AsDouble() : prSt.AsDouble();
                     ll += ext;
                     if (reverseExt)
                     {
@@ -743,8 +743,8 @@ public partial class RexRevitConnectionAnalyzer
 
         // Any other pair of systems goes through global coordinates. Connection transforms use
         // TransformObj, which must be set first through SetConnectionLCS.
-        var toGlo = TransformXYZ(el, pt, from, ELCS.global);
-        return TransformXYZ(el, toGlo, ELCS.global, to);
+        var toGlo = TransformXYZ(el, pt, from, ELCS.global, vector);
+        return TransformXYZ(el, toGlo, ELCS.global, to, vector);
     }
 
     public double[] TransformXYZ(REXElement el, double[] pt, ELCS from, ELCS to)
