@@ -128,7 +128,7 @@ namespace TwinmotionForRevit
                 addInCommandBinding.Executed += commandData.Execute;
 
                 // Register command data for a specific command id
-                CommandMap[revitCommandId.Id] = commandData;
+                CommandMap[(uint)revitCommandId.Id] = commandData;
             }
         }
 
@@ -138,7 +138,7 @@ namespace TwinmotionForRevit
         private static CommandData GetCommandData(RevitCommandId commandId)
         {
             // Lookup command map
-            if (!CommandMap.TryGetValue(commandId.Id, out CommandData commandData))
+            if (!CommandMap.TryGetValue((uint)commandId.Id, out CommandData commandData))
             {
                 // Returning null here means a command that was never registered through
                 // OverrideCommands, so callers must treat null as "no forwarding target".
