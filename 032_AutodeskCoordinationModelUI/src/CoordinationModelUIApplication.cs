@@ -154,6 +154,7 @@ namespace Autodesk.CoordinationModelUI
         {
             Autodesk.Revit.UI.UIApplication uiApplication = new Autodesk.Revit.UI.UIApplication(document.Application);
             LinksManagementWindow linksManagementWindow = null;
+            TransactionGroup transactionGroup = null;
 
             try
             {
@@ -163,7 +164,7 @@ namespace Autodesk.CoordinationModelUI
                 linksManagementWindow.SetParent(uiApplication.MainWindowHandle);
                 // The group has to be set up and started before the modal dialog, so every
                 // transaction the dialog commits becomes part of it.
-                TransactionGroup transactionGroup = new TransactionGroup(document, Autodesk.CoordinationModelUI.Properties.Resources.String_CoordinationModelManagement);
+                transactionGroup = new TransactionGroup(document, Autodesk.CoordinationModelUI.Properties.Resources.String_CoordinationModelManagement);
                 // OnBeginTransactionGroup runs before Start and OnEndTransactionGroup runs after
                 // Assimilate or RollBack, keeping the DB side in step with the group.
                 CoordinationModelDBApplication.OnBeginTransactionGroup(document);
@@ -182,16 +183,26 @@ namespace Autodesk.CoordinationModelUI
                 {
                     transactionGroup.RollBack();
                 }
-                // If an exception is thrown before this line, OnEndTransactionGroup is not called.
+                // If an exception is thrown before this line, the catch block rolls back a started
+                // group and calls OnEndTransactionGroup.
                 CoordinationModelDBApplication.OnEndTransactionGroup(document);
             }
             catch (System.Exception exception)
             {
                 string errorMessage = exception.Message;
+                if (transactionGroup != null && transactionGroup.HasStarted() && !transactionGroup.HasEnded())
+                {
+                    transactionGroup.RollBack();
+                    CoordinationModelDBApplication.OnEndTransactionGroup(document);
+                }
                 throw;
             }
             finally
             {
+                if (transactionGroup != null)
+                {
+                    transactionGroup.Dispose();
+                }
                 // The finally block closes the window if it is still visible after an exception.
                 if (linksManagementWindow != null && linksManagementWindow.IsVisible)
                 {
@@ -279,7 +290,7 @@ namespace Autodesk.CoordinationModelUI
             columnNames["status"] = Autodesk.CoordinationModelUI.Properties.Resources.String_StatusColumnHeaderText;
             columnNames["pathType"] = Autodesk.CoordinationModelUI.Properties.Resources.String_PathTypeColumnHeaderText;
             columnNames["size"] = Autodesk.CoordinationModelUI.Properties.Resources.String_SizeColumnHeaderText;
-            columnNames["savedPath"] = Autodesk.CoordinationModelUI.Properties.Resources.String_SavedPathColumnHeaderText;
+            columnNames["path"] = Autodesk.CoordinationModelUI.Properties.Resources.String_SavedPathColumnHeaderText;
             columnNames["count"] = Autodesk.CoordinationModelUI.Properties.Resources.String_InstancesCountText;
             return columnNames;
         }
@@ -287,7 +298,7 @@ namespace Autodesk.CoordinationModelUI
         // Return the list of columns that should be displayed and in which order
         public IList<string> GetDisplayColumns()
         {
-            return new List<string> { "name", "status", "size", "savedPath", "pathType", "count" };
+            return new List<string> { "name", "status", "size", "path", "pathType", "count" };
         }
 
         // Return a collection of commands. This will create push-buttons for these commands
@@ -596,6 +607,7 @@ namespace Autodesk.CoordinationModelUI
                 else
                 {
                     selectedLink.SavedPath = absolutePath;
+                    selectedLink.SavedPathType = newPathType;
                 }
             }
             else
@@ -612,6 +624,7 @@ namespace Autodesk.CoordinationModelUI
                 else
                 {
                     selectedLink.SavedPath = relativePath;
+                    selectedLink.SavedPathType = newPathType;
                 }
             }
 

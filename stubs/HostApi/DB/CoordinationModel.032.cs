@@ -2,7 +2,7 @@
 // those of part 074: transforms made from a translation or a rotation and their product (real
 // maths), the position of a project location (the document's active one: stubs/HostApi/DB/SiteLink.006.cs;
 // without a position set, the survey origin), schema access levels and vendor, entity values read by field, task dialog
-// cancellation, and the refresh of a document's open views.
+// cancellation, the refresh of a document's open views, and whether a transaction group has started or ended.
 using System;
 using System.Linq;
 using Autodesk.Revit.DB.ExtensibleStorage;
@@ -47,6 +47,12 @@ namespace Autodesk.Revit.DB
             double[] p = (GetValue("Position") ?? "0,0,0,0").Split(',').Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
             return new ProjectPosition(p[0] + point.X, p[1] + point.Y, p[2] + point.Z, p[3]);
         }
+    }
+
+    public partial class TransactionGroup
+    {
+        public bool HasStarted() => m_status == TransactionStatus.Started;
+        public bool HasEnded() => m_status == TransactionStatus.Committed || m_status == TransactionStatus.RolledBack;
     }
 }
 
