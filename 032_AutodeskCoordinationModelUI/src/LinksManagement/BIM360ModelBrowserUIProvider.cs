@@ -71,8 +71,8 @@ namespace Autodesk.CoordinationModelUI.LinksManagement
                     if (viewData.Positioning == 1)
                     {
                         ProjectPosition pp = doc.ActiveProjectLocation.GetProjectPosition(XYZ.Zero);
-                        locationTransform = Transform.CreateTranslation(new XYZ(-pp.EastWest, -pp.NorthSouth, -pp.Elevation))
-                            .Multiply(Transform.CreateRotation(XYZ.BasisZ, -pp.Angle));
+                        locationTransform = Transform.CreateRotation(XYZ.BasisZ, -pp.Angle)
+                            .Multiply(Transform.CreateTranslation(new XYZ(-pp.EastWest, -pp.NorthSouth, -pp.Elevation)));
                     }
                     ext.SetInitialTransform(locationTransform);
                 }
