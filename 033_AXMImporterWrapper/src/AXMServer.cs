@@ -61,7 +61,13 @@ namespace AXMImporterWrapper
             this.ResetEACreateInfo(data.FilePath);
             KeyValuePair<ulong,ulong> convertPair = new KeyValuePair<ulong,ulong>();
             if(false == this.ChooseConvertObject(out convertPair)) {
-                return false;
+                // Every object of the kept state is converted, or its load failed: this call starts
+                // a new run, so the file is loaded again.
+                this.AXMFilePath = null;
+                this.ResetEACreateInfo(data.FilePath);
+                if(false == this.ChooseConvertObject(out convertPair)) {
+                    return false;
+                }
             }
 
             // The chosen object is taken off the exclude list only while it is being converted, so
