@@ -232,11 +232,15 @@ namespace AXMImporterWrapper
                                     {
                                         Transform t = existingInstance.GetTransform();
                                         Level existingLevel = null;
-                                        //skip creating a level if it is at zero
+                                        //use the level at zero elevation if the instance is at zero
                                         if (!MathUtils.almostZero(t.Origin.Z))
                                         {
                                             RevitAPIUtils.createLevelIfNotExist(doc, t.Origin.Z, out existingLevel);
 
+                                        }
+                                        else
+                                        {
+                                            RevitAPIUtils.createLevelIfNotExist(doc, 0.0, out existingLevel);
                                         }
                                         if (existingLevel != null)
                                         {
