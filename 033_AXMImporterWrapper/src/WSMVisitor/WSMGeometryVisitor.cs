@@ -140,10 +140,9 @@ namespace AXMImporterWrapper.WSMVisitor
                             foreach (ulong instanceId in instancesInGroup)
                             {
                                 ArrayList listLevelIds;
-                                // Level info is read from the representative objectId, not from
-                                // instanceId. Every instance of a group therefore gets the same
-                                // mass levels and differs only by transform.
-                                if (WSMUtils.CollectObjectLevelInfo(originalHistory, objectId, out listLevelIds))
+                                // Level info is read from each instanceId, so every instance of a
+                                // group gets its own mass levels and its own transform.
+                                if (WSMUtils.CollectObjectLevelInfo(originalHistory, instanceId, out listLevelIds))
                                 {
                                     APITransf3d transform;
                                     WSMAPI.APIGetInstanceTransf3dReadOnly(originalHistory, instanceId, out transform);
