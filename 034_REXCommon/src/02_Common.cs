@@ -227,7 +227,7 @@ namespace REX.Common
                 if (Control != null)
                 {
                     if(Control is MenuItem)
-                        Parent = (MenuItem)Control.Parent;
+                        Parent = Control.Parent as MenuItem;
                     if (Parent != null)
                         index = Parent.Items.IndexOf(Control as MenuItem);
                     else
