@@ -137,8 +137,8 @@ namespace REX.Common
                 {
                     if (this.Children.Contains(ControlRef))
                     {
-                        // Clear removes every child, not just ControlRef.
-                        this.Children.Clear();
+                        // Only ControlRef is taken out; other children stay.
+                        this.Children.Remove(ControlRef);
                     }
                 }
             }
