@@ -348,7 +348,7 @@ namespace REX.Common
 				Name,
 				GroupName,
 				Description,
-				655L,
+				669L,
 				BottomDialog,
 				Dialog,
 				LayoutImage));
@@ -377,9 +377,9 @@ namespace REX.Common
 		{
 			int Index = GetLayoutIndex(PreviousLayoutName);
 
-			// The new item is inserted only when the named item is neither first nor last; when it
-			// is first, last or not found (-1), the new item is added at the end.
-			if (Index > 0 && Index < LayoutItems.Count - 1)
+			// The new item is inserted only when the named item is not last; when it
+			// is last or not found (-1), the new item is added at the end.
+			if (Index >= 0 && Index < LayoutItems.Count - 1)
 			{
 				LayoutItems.Insert(Index + 1, LayoutItem);
 			}
