@@ -1084,7 +1084,7 @@ namespace REX.Common
                 }
             }
 
-            if ((Options & (long)REXUI.SetupOptions.FormFixed) != 0L)
+            if (this.WindowRef != null && (Options & (long)REXUI.SetupOptions.FormFixed) != 0L)
             {
                 // On the first call the resize mode is written even when it already matches.
                 if ((this.WindowRef.ResizeMode != ResizeMode.NoResize) || this.SetupControlFirst)
@@ -1092,7 +1092,7 @@ namespace REX.Common
                     this.WindowRef.ResizeMode = System.Windows.ResizeMode.NoResize;
                 }
             }
-            else if ((this.WindowRef.ResizeMode != ResizeMode.CanResize) || this.SetupControlFirst)
+            else if (this.WindowRef != null && ((this.WindowRef.ResizeMode != ResizeMode.CanResize) || this.SetupControlFirst))
             {
                 this.WindowRef.ResizeMode = System.Windows.ResizeMode.CanResize;
             }
@@ -1107,7 +1107,7 @@ namespace REX.Common
             // none the dialog stays in the container.
             if ((Options & (long)REXUI.SetupOptions.TabDialog) != 0L)
             {
-                if (TabControlRef.Items.Count > 1)
+                if (LayoutItem != null && TabControlRef.Items.Count > 1)
                 {
                     if (DialogRef.Children.Contains(LayoutItem.Dialog))
                     {
@@ -1124,16 +1124,16 @@ namespace REX.Common
             {
                 // The dialog is removed from the dialog container and from the dialog tab before
                 // it goes into the bottom grid, since it can have only one parent.
-                if (DialogRef.Children.Contains(LayoutItem.Dialog))
+                if (LayoutItem != null && DialogRef.Children.Contains(LayoutItem.Dialog))
                 {
                     DialogRef.Children.Remove(LayoutItem.Dialog);
                 }
                 var ItemDialogRef = this.GetControl(TabControlRef, REXUI.NameTabDialog) as System.Windows.Controls.TabItem;
-                if (ItemDialogRef != null && ItemDialogRef.Content == LayoutItem.Dialog)
+                if (LayoutItem != null && ItemDialogRef != null && ItemDialogRef.Content == LayoutItem.Dialog)
                 {
                     ItemDialogRef.Content = null;
                 }
-                this.SetControl(SplitHGridBottomRef, LayoutItem.Dialog);
+                if (LayoutItem != null) this.SetControl(SplitHGridBottomRef, LayoutItem.Dialog);
             }
             else
             {
@@ -1143,7 +1143,7 @@ namespace REX.Common
                 SplitHGridBottomRef.Visibility = System.Windows.Visibility.Collapsed;
             }
 
-            if ((Options & (long)REXUI.SetupOptions.TabView) != 0L)
+            if ((Options & (long)REXUI.SetupOptions.TabView) != 0L && LayoutItem != null)
             {
                 // The view leaves the view container before it is placed in the tab or the
                 // right-hand grid.
