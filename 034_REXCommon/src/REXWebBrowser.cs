@@ -26,7 +26,7 @@ namespace REX.Common
         {
             // new Uri throws UriFormatException for a relative or malformed URL, and a null URL
             // throws as well.
-            WB.Navigate(new Uri(URL));
+            WB.Dispatcher.Invoke(new Action(() => WB.Navigate(new Uri(URL))));
         }
     }
 }
