@@ -194,7 +194,7 @@ namespace DynamoPlayerForRevit
                 DynamoModelRevitDocument = null;
             }
 
-            if (PlayerServer.AppProcess.State == PlayerAppProcess.AppState.Running)
+            if (PlayerServer.AppProcess != null && PlayerServer.AppProcess.State == PlayerAppProcess.AppState.Running)
             {
                 // An empty name tells the running player that no document is active.
                 SendDocumentName("");
@@ -211,7 +211,7 @@ namespace DynamoPlayerForRevit
 
         private void OnRevitViewActivated(object sender, ViewActivatedEventArgs e)
         {
-            if (PlayerServer.AppProcess.State != PlayerAppProcess.AppState.Running)
+            if (PlayerServer.AppProcess == null || PlayerServer.AppProcess.State != PlayerAppProcess.AppState.Running)
             {
                 return;
             }
