@@ -55,8 +55,9 @@ namespace AddInJournalClient
             var tocell = Get<DataGridCell>();
 
             var tb = tocell.Content as TextBlock;
-            tb.Text = Convert.ToString(items[0]);
-            var exp = tb.GetBindingExpression(TextBlock.TextProperty);
+            if (tb != null)
+                tb.Text = Convert.ToString(items[0]);
+            var exp = tb != null ? tb.GetBindingExpression(TextBlock.TextProperty) : null;
             if (exp != null)
             {
                 exp.UpdateSource();
@@ -77,7 +78,8 @@ namespace AddInJournalClient
             {
                 // In edit mode the content is expected to be a TextBox.
                 var tbx = tocell.Content as TextBox;
-                tbx.Text = Convert.ToString(items[0]);
+                if (tbx != null)
+                    tbx.Text = Convert.ToString(items[0]);
 
                 var bg = tocell.BindingGroup;
                 if (bg != null)
