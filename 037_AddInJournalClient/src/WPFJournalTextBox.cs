@@ -12,8 +12,8 @@ namespace AddInJournalClient
     public class WPFJournalTextBox : WPFJournalControl
     {
         /// <summary>
-        /// m_preText holds the last recorded text, so focus loss without an actual change records
-        /// nothing.
+        /// m_preText holds the text at focus gain or the last recorded text, so focus loss without
+        /// an actual change records nothing.
         /// </summary>
         protected string m_preText = "";
         /// <summary>
@@ -29,6 +29,28 @@ namespace AddInJournalClient
         {
             AddEventHandler(System.Windows.Controls.Primitives.TextBoxBase.TextChangedEvent, "OnTextChanged");
             AddEventHandler(System.Windows.UIElement.LostKeyboardFocusEvent, "OnLostFocus");
+            AddEventHandler(System.Windows.UIElement.GotKeyboardFocusEvent, "OnGotFocus");
+        }
+
+        /// <summary>
+        /// The OnGotFocus will be called when a textbox gains the focus,
+        /// and we take the control's current text as the baseline.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        public void OnGotFocus(object sender, System.Windows.Input.KeyboardFocusChangedEventArgs e)
+        {
+            try
+            {
+                if (m_cachedText == null)
+                {
+                    m_preText = Get<TextBox>().Text;
+                }
+            }
+            catch (Exception exception)
+            {
+                JournalWriter.WriteComment(exception.ToString());
+            }
         }
 
         /// <summary>
