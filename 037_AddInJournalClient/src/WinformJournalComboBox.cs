@@ -43,6 +43,12 @@ namespace AddInJournalClient
         {
             int selectiveIndex = Convert.ToInt32(index);
             ComboBox box = Get<ComboBox>();
+            if (selectiveIndex < 0)
+            {
+                box.SelectedIndex = -1;
+                box.Text = text;
+                return;
+            }
             // An index beyond the current item count throws before the text check is reached.
             var itemText = box.GetItemText(box.Items[selectiveIndex]);
             if (itemText.Equals(text))
