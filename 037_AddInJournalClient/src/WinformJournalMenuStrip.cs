@@ -43,6 +43,7 @@ namespace AddInJournalClient
                     else if (dropdownItem == null || dropdownItem.DropDown.Items.Count == 0)
                     {
                         m_activeItem = item;
+                        item.Click -= Item_Click;
                         WinformEventInstaller eventInstaller = new WinformEventInstaller(item);
                         eventInstaller.AddEventHandler("Click", this, "Item_Click");
                     }
