@@ -292,9 +292,9 @@ namespace AddInJournalClient
         {
             TreeNode node = TreeViewUtil.FindTreeNode(Get<TreeView>().Nodes, fullPath);
             node.EnsureVisible();
-            // Replay always checks the node; a recorded Check does not say whether the box was
-            // being set or cleared.
-            node.Checked = true;
+            // A recorded Check does not say whether the box was being set or cleared, so replay
+            // toggles the node as the recorded keyboard action did.
+            node.Checked = !node.Checked;
         }
 
         void Expand(string fullPath)
