@@ -80,7 +80,7 @@ namespace ContentDeliveryBase
                 // below.
                 ContentInfo outfit = (ContentInfo) JsonConvert.Deserialize( contentData, typeof(ContentInfo));
 
-                files = outfit.Files;
+                files = outfit.Files ?? new FamilyFile[0];
                 contentId = outfit.ContentId;
                 // A missing description falls back to "<unknown>" so callers never receive null.
                 description = outfit.Description ?? "<unknown>";
@@ -111,8 +111,8 @@ namespace ContentDeliveryBase
             // start task for each file
             List<Task<bool>> taskList = new List<Task<bool>>();
 
-            // Files is not checked for null, so a description without a file list throws here,
-            // outside any handler.
+            // A missing file list is treated as empty, so no primary family is found and false is
+            // returned below.
             foreach (FamilyFile familyFile in files)
             {
                 // build path to save to based on file name (Title ==> leaf name)
@@ -291,22 +291,24 @@ namespace ContentDeliveryBase
             try
             {
                 // The load runs inside its own transaction so it can be undone as one step.
-                Transaction transaction = new Transaction(document, ResourceMain.ContentDeliveryBaseLoadFamilyTransaction);
-                transaction.Start();
-
-                IDictionary<string, string> loadOptions = new Dictionary<string, string>();
-
-                // The same dictionary is passed as both input options and ref output.
-                success = Family.LoadFamilyX(document, familyPath, loadOptions, ref loadOptions);
-
-                if (success == true)
+                using (Transaction transaction = new Transaction(document, ResourceMain.ContentDeliveryBaseLoadFamilyTransaction))
                 {
-                    transaction.Commit();
-                }
-                else
-                {
-                    // A failed load is rolled back, so the document is left unchanged.
-                    transaction.RollBack();
+                    transaction.Start();
+
+                    IDictionary<string, string> loadOptions = new Dictionary<string, string>();
+
+                    // The same dictionary is passed as both input options and ref output.
+                    success = Family.LoadFamilyX(document, familyPath, loadOptions, ref loadOptions);
+
+                    if (success == true)
+                    {
+                        transaction.Commit();
+                    }
+                    else
+                    {
+                        // A failed load is rolled back, so the document is left unchanged.
+                        transaction.RollBack();
+                    }
                 }
             }
             catch
