@@ -35,6 +35,7 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI.Controller
                         TitleAutoPrefix = false
                     }.Show();
 
+                    viewSheetSetViewModel.Suspended = false;
                     return status;
                 }
 
