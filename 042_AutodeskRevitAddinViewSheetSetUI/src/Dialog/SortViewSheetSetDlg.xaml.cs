@@ -177,7 +177,7 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI.Dialog
 		{
 			// Modified when the mode, either schema id, or the view order differs from the stored
 			// entity; a missing combo selection counts as an invalid id.
-			IsModified = (SelectedOrderByMode != InitialOrderByMode || ((SelectedSheetSchema != null) ? SelectedSheetSchema.Id : ElementId.InvalidElementId) != _viewSheetSetEntity.SheetSchemaId || ((SelectedViewSchema != null) ? SelectedViewSchema.Id : ElementId.InvalidElementId) != _viewSheetSetEntity.ViewSchemaId || !SortedViews.Select((ViewEntity entity) => entity.Id).SequenceEqual(_viewSheetSetEntity.ViewIds));
+			IsModified = (SelectedOrderByMode != InitialOrderByMode || ((SelectedSheetSchema != null) ? SelectedSheetSchema.Id : ElementId.InvalidElementId) != _viewSheetSetEntity.SheetSchemaId || ((SelectedViewSchema != null) ? SelectedViewSchema.Id : ElementId.InvalidElementId) != _viewSheetSetEntity.ViewSchemaId || !SortedViews.Select((ViewEntity entity) => entity.Id).SequenceEqual(_viewSheetSetEntity.ViewIds ?? Enumerable.Empty<ElementId>()));
 		}
 
 		// Token: 0x06000141 RID: 321 RVA: 0x0000D894 File Offset: 0x0000BA94
