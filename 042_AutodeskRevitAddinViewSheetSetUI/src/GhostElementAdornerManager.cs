@@ -30,6 +30,7 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
             // drag.
             if(listBox != null)
             {
+                _singleGhostBrush = null;
                 if(listBox.SelectedItems.Count == 1)
                 {
                     var uiElem = listBox.ItemContainerGenerator.ContainerFromItem(listBox.SelectedItems[0]) as UIElement;
@@ -105,12 +106,13 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 
         /// <summary>
         /// The brush was made in Start; it stays null when the single dragged item had no
-        /// container, and then this line throws.
+        /// container, and then nothing is drawn.
         /// </summary>
         protected override void OnRender(DrawingContext drawingContext)
         {
             base.OnRender(drawingContext);
 
+            if(_ghostBrush == null) return;
             _ghostBrush.Opacity = GhostOpacity;
             drawingContext.DrawRectangle(_ghostBrush, null, new Rect(MousePosition, AdornedElement.RenderSize));
         }
