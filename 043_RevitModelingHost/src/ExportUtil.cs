@@ -24,11 +24,11 @@ namespace RevitModelingHost
         {
             if (frameworkElement != null)
             {
-                // Actual sizes are truncated to whole device-independent pixels. An element that
-                // has not been laid out has size 0, which RenderTargetBitmap rejects.
-                int intHeight = (int)frameworkElement.ActualHeight;
-                int intWidth = (int)frameworkElement.ActualWidth;
                 var dpiScaleX= PresentationSource.FromVisual(frameworkElement).CompositionTarget.TransformToDevice;
+                // Actual sizes are scaled to device pixels and truncated to whole pixels. An element that
+                // has not been laid out has size 0, which RenderTargetBitmap rejects.
+                int intHeight = (int)(frameworkElement.ActualHeight * dpiScaleX.M22);
+                int intWidth = (int)(frameworkElement.ActualWidth * dpiScaleX.M11);
                 // TransformToDevice scales from 96 dpi. For example, 150% display scaling gives
                 // M11 = 1.5, so 144 dpi, keeping the image sharp on high-DPI screens.
                 double dpiX = dpiScaleX.M11 * 96;
