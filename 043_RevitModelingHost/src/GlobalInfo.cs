@@ -607,7 +607,7 @@ namespace RevitModelingHost
             // stale, so all of them are cleared and nothing else is done.
             if (parDS != null && (idsAdded.Contains(parDS.Id) || idsModified.Contains(parDS.Id) || idsDeleted.Contains(parDS.Id)))
             {
-                ObservableCollection<PartInfoViewModel> parts = context.getAllPartsByProject(PnIDKey.NewProjectIdKey(context.SelectedProject.Id, null));
+                ObservableCollection<PartInfoViewModel> parts = context.SelectedProject != null ? context.getAllPartsByProject(PnIDKey.NewProjectIdKey(context.SelectedProject.Id, null)) : null;
                 if (parts != null)
                 {
                     foreach (PartInfoViewModel part in parts)
