@@ -326,7 +326,7 @@ namespace RevitModelingHost
             else
             {
                 // Update sync progress
-                ViewerPanelViewModel viewerPanelViewModel = ClientApp.ModelerViewModel.CurrentPage as ViewerPanelViewModel;
+                ViewerPanelViewModel viewerPanelViewModel = ClientApp.ModelerViewModel == null ? null : ClientApp.ModelerViewModel.CurrentPage as ViewerPanelViewModel;
                 if (viewerPanelViewModel != null)
                 {
                     LineSelectionViewModel lineSelectionViewModel = viewerPanelViewModel.CurrentPanel as LineSelectionViewModel;
@@ -352,7 +352,10 @@ namespace RevitModelingHost
                     SyncPnIDProjectEventHandler.raiseNewEvent(DocHash, AllLineIds, AllLineEndIds);
                 }
             }
-            removeFetcher(DocHash);
+            if (isFetching(DocHash) && s_PnIdProjectFetchers[DocHash] == this)
+            {
+                removeFetcher(DocHash);
+            }
         }
         #endregion
         public void start()
