@@ -196,6 +196,10 @@ namespace RevitModelingHost
                     }
                 }   
             }
+            else
+            {
+                throw new InvalidOperationException("No response for the line groups and end parts request.");
+            }
             ProjectSyncWrorker.ReportProgress(90);
 
             info.Add(PnIDWaypoint.att_downloadPnidDataEndTS, DateTime.UtcNow.GetDateTimeFormats('s')[0].ToString());
@@ -300,9 +304,12 @@ namespace RevitModelingHost
                 // not depend on the sync thread status,
                 PnIdProjectFetcher.startFetcher(GlobalInfo.getDocument(DocHash));
             }
-            // The map entry is removed on every path that reaches this line, including error and
-            // cancel.
-            removeSyncer(DocHash);
+            // The map entry, if it still belongs to this syncer, is removed on every path that
+            // reaches this line, including error and cancel.
+            if (isSyncing(DocHash) && s_PnIdProjectSyncers[DocHash] == this)
+            {
+                removeSyncer(DocHash);
+            }
         }
         #endregion
         public void start()
