@@ -994,8 +994,8 @@ namespace RevitModelingHost
                     if (propertyMapping.MappingType == eMappingType)
                     {
                         string propertyMappingTitle = string.Empty;
-                        if (partRow.Properties.ContainsKey("Tag") && partRow.Properties["Tag"] != null)
-                            propertyMappingTitle = partRow.Properties["Tag"] as string;
+                        if (partRow.Properties.ContainsKey(propertyMapping.PnIDPropertyName) && partRow.Properties[propertyMapping.PnIDPropertyName] != null)
+                            propertyMappingTitle = partRow.Properties[propertyMapping.PnIDPropertyName] as string;
                         PnIdRevitPropertyMapping pipp = new PnIdRevitPropertyMapping(propertyMapping.RevitPropertyID.ToString(), propertyMapping.PnIDPropertyName, new List<string>() { propertyMappingTitle}, propertyMappingTitle, PnIDModeler.CompareType.eAddtion);
                         propertiesComparison.Add(pipp);
                     }
@@ -1500,7 +1500,7 @@ namespace RevitModelingHost
                             {
                                 if (row == misOrderedMappedId.Key || row == PartInfo)
                                 {
-                                    if (rows.Count >= 1)
+                                    if (isBeginPart)
                                     {
                                         break;
                                     }
