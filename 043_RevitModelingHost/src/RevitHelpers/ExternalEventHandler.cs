@@ -124,8 +124,13 @@ namespace RevitModelingHost.RevitHelpers
                     s_alreadySaveMappingData = false;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (s_iPendingExternalEventCount == 0)
+                {
+                    s_alreadySaveMappingData = false;
+                }
+                TaskDialog.Show(GetName(), ex.Message);
             }
             // Worker is cleared outside the try, so the slot becomes free even when the worker
             // throws.
