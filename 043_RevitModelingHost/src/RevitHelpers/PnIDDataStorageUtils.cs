@@ -943,7 +943,7 @@ namespace RevitModelingHost.RevitHelpers
                             // keeps the json of the last row written.
                             mappingdatatemp[id] = jsonstring;
                             // Only elements under keys that are new to the mapping are collected
-                            // here. The touch loop at the end stamps only these elements.
+                            // here. Changed keys add their newly mapped elements below.
                             storageIds.Add(id);
                         }
                     }
@@ -978,7 +978,7 @@ namespace RevitModelingHost.RevitHelpers
                                 oldelementids.Remove(id);
                             }
                         }
-                        var allids = storageIds.Concat(oldelementids);
+                        storageIds.UnionWith(oldelementids);
                     }
                 }
             }
