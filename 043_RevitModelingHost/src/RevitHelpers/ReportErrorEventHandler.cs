@@ -67,7 +67,10 @@ namespace RevitModelingHost.RevitHelpers
                 reportErrorEventHandler.MainInstruction = mainInstruction;
                 reportErrorEventHandler.MainContent = mainContent;
                 s_ReportErrorEventHandlers.Add(reportErrorEventHandler);
-                PnIDExternalEventHandlerManager.Instance.RaiseEvent(reportErrorEventHandler);
+                if (!PnIDExternalEventHandlerManager.Instance.RaiseEvent(reportErrorEventHandler))
+                {
+                    s_ReportErrorEventHandlers.Remove(reportErrorEventHandler);
+                }
             }
         }
         #endregion
