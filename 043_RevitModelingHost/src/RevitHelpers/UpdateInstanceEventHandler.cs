@@ -89,8 +89,9 @@ namespace RevitModelingHost.RevitHelpers
                     }
 
                     // Ignored entries are matched the same way by tag and part id.
-                    foreach (string ij in ignoredInstance)
+                    for (int j = 0; j < ignoredInstance.Count; j++)
                     {
+                        string ij = ignoredInstance[j];
                         var ignoredMapInfo = Newtonsoft.Json.JsonConvert.DeserializeObject<InstanceMappingInfo>(ij);
                         if (ignoredMapInfo.PnIDTag == partInfo.PartTag
                             && ignoredMapInfo.PnIdKey.PartId != partInfo.PartRow.Id)
@@ -98,6 +99,7 @@ namespace RevitModelingHost.RevitHelpers
                             pnIdMappingHelper.clearPartsStatus(partInfo);
                             // ignore this instance
                             ignoredMapInfo.PnIdKey.PartId = partInfo.PartRow.Id;
+                            ignoredInstance[j] = Newtonsoft.Json.JsonConvert.SerializeObject(ignoredMapInfo);
                             isModified = true;
                         }
                     }
