@@ -56,7 +56,7 @@ namespace RevitModelingHost.ViewModels
                 // Resolves the name live against the active document on every read. A GUID with no
                 // matching shared parameter there gives a null lookup result.
                 SharedParameterElement sharedParam = SharedParameterElement.Lookup(GlobalInfo.getActiveDocument(), _RevitPropertyID);
-                return sharedParam.Name; // Use Name vs GetDefinition().Name
+                return sharedParam == null ? null : sharedParam.Name; // Use Name vs GetDefinition().Name
             }
         }
 
@@ -187,6 +187,8 @@ namespace RevitModelingHost.ViewModels
 
         public PropertyMapping(TabbedObjectMappingViewModel.MappingType mappingType, string pairStr)
         {
+            _MappingType = mappingType;
+
             // An empty input leaves a default mapping with an empty GUID and a null name, which
             // AsString later writes as an empty string.
             if (pairStr == null || String.IsNullOrEmpty(pairStr))
@@ -201,8 +203,6 @@ namespace RevitModelingHost.ViewModels
             {
                 return;
             }
-
-            _MappingType = mappingType;
 
             // Guid.Parse throws on a malformed first segment, so stored text must hold a valid
             // GUID before the separator.
