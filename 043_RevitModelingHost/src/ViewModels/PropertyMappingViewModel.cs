@@ -326,20 +326,24 @@ namespace RevitModelingHost.ViewModels
             {
                 return;
             }
-            // Every stored entry is applied to every existing row of the given type, so each row
-            // ends up holding the last entry in the list. No rows are added here.
+            // Stored entries are applied in order to the existing rows of the given type, one
+            // entry per row. Entries beyond the existing rows are added as new rows.
             IList<PropertyMappingForJson> listPropertyMapping = JsonConvert.DeserializeObject<List<PropertyMappingForJson>>(propertyData);
+            IList<PropertyMapping> listExisting = CurrentPropertyMapping.Where(pm => pm.MappingType == (TabbedObjectMappingViewModel.MappingType)nMappingType).ToList();
+            int nIndex = 0;
 
             foreach (PropertyMappingForJson pe in listPropertyMapping)
             {
-               foreach (PropertyMapping pm in CurrentPropertyMapping)
-               {
-                    if (pm.MappingType == (TabbedObjectMappingViewModel.MappingType)nMappingType)
-                    {
-                        pm.RevitPropertyID = pe.SharedParamGUID;
-                        pm.PnIDPropertyName = pe.PnIDPropertyName;
-                    }
+                if (nIndex < listExisting.Count)
+                {
+                    listExisting[nIndex].RevitPropertyID = pe.SharedParamGUID;
+                    listExisting[nIndex].PnIDPropertyName = pe.PnIDPropertyName;
                 }
+                else
+                {
+                    CurrentPropertyMapping.Add(new PropertyMapping((TabbedObjectMappingViewModel.MappingType)nMappingType, pe.PnIDPropertyName, pe.SharedParamGUID));
+                }
+                nIndex++;
             }
         }
     #endregion
