@@ -167,6 +167,11 @@ namespace RevitModelingHost.ViewModels
             catch (Exception exception)
             {
                 var test = exception.ToString();
+                if (trans != null && trans.HasStarted())
+                {
+                    trans.RollBack();
+                }
+                throw;
             }
         }
 
