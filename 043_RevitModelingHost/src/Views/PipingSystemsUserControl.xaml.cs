@@ -104,10 +104,12 @@ namespace RevitModelingHost.Views
                     this.MainDataGrid.UpdateLayout();
                     this.MainDataGrid.SelectedItem = item;
                     this.MainDataGrid.ScrollIntoView(item);
+                    this.MainDataGrid.UpdateLayout();
 
                     DataGridRow row2 = (DataGridRow)MainDataGrid.ItemContainerGenerator.ContainerFromItem(item);
 
-                    row2.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+                    if (row2 != null)
+                        row2.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
 
                     break;
                 }
