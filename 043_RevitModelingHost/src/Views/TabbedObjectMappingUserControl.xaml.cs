@@ -195,6 +195,7 @@ namespace RevitModelingHost.Views
                     this.MainDataGrid.UpdateLayout();
                     this.MainDataGrid.SelectedItem = item;
                     this.MainDataGrid.ScrollIntoView(item);
+                    this.MainDataGrid.UpdateLayout();
 
                     // ContainerFromItem returns null if the row has not been realized, which is
                     // why the scroll and layout steps above must come first.
