@@ -45,6 +45,15 @@ namespace Autodesk.Revit.DB
 
         /// <summary>Trailing zeros can be suppressed for decimal display (every unit of the stand-in).</summary>
         public bool CanSuppressTrailingZeros() => true;
+
+        /// <summary>A positive accuracy; a fractional-inch unit takes none finer than 1/256 inch.</summary>
+        public bool IsValidAccuracy(double accuracy)
+        {
+            if (!(accuracy > 0)) return false;
+            if (m_unit == UnitTypeId.FractionalInches) return accuracy >= 1.0 / 256;
+            if (m_unit == UnitTypeId.FeetFractionalInches) return accuracy >= 1.0 / 256 / 12;
+            return true;
+        }
     }
 
     public partial class FormatValueOptions

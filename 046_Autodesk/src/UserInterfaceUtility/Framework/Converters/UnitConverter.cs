@@ -23,7 +23,9 @@ namespace UserInterfaceUtility.Framework.Converters {
 			FormatOptions formattingOptions = projectUnits.GetFormatOptions(specId);
 			// Very fine accuracy with trailing zeros suppressed shows the value nearly in full
 			// without padding it with zeros.
-			formattingOptions.Accuracy = 0.0000001;
+			if (formattingOptions.IsValidAccuracy(0.0000001)) {
+				formattingOptions.Accuracy = 0.0000001;
+			}
 			if (formattingOptions.CanSuppressTrailingZeros()) {
 				formattingOptions.SuppressTrailingZeros = true;
 			}
