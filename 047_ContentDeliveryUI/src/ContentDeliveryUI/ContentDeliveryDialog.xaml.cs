@@ -113,9 +113,10 @@ namespace ContentDeliveryUI
 
         private void OnLoadError(object sender, LoadErrorEventArgs e)
         {
-            if (e.ErrorCode == CefErrorCode.None)
+            if (e.ErrorCode == CefErrorCode.None || e.ErrorCode == CefErrorCode.Aborted || errorAlreadyDetected)
                 return;
 
+            errorAlreadyDetected = true;
             string errorPageUrl = Path.Combine(basePath, "resource", "err", "index.html");
 
             // update already displayed info
