@@ -73,7 +73,7 @@ namespace Autodesk.RevitExtractor.Data
                 var formatOption = _units.GetFormatOptions(accuracyKey);
                 if (null != formatOption)
                 {
-                    var str = formatOption.Accuracy.ToString(ACCURACY_STRING_FORMAT_TEMPLATE);
+                    var str = formatOption.Accuracy.ToString(ACCURACY_STRING_FORMAT_TEMPLATE, System.Globalization.CultureInfo.InvariantCulture);
                     var position = str.IndexOf('.');
                     if (position != -1)
                     {
