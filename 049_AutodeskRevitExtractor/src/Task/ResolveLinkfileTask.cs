@@ -55,6 +55,7 @@ namespace Autodesk.RevitExtractor.Task
                     // switch and is not reloaded.
                     switch (extRef.ExternalFileReferenceType)
                     {
+                        case ExternalFileReferenceType.RevitLink:
                         case ExternalFileReferenceType.CADLink:
                         case ExternalFileReferenceType.Decal:
                         case ExternalFileReferenceType.ImageImport:
