@@ -23,6 +23,7 @@ namespace Autodesk.RevitExtractor.Task
         [ImportMany(typeof(Task.AbstractTask))]
         private IEnumerable<Lazy<Task.AbstractTask>> m_ExtensionTasks = null;
         private readonly CompositionContainer mExtensionContainer;
+        private readonly DirectoryCatalog mExtensionCatalog;
 
         public event PartCompleteDelegate OnPartComplete;
         public event PartStatusChanged OnPartStatusChanged;
@@ -44,7 +45,7 @@ namespace Autodesk.RevitExtractor.Task
             var extensionDirectory = Path.Combine(assemblyDirectory, "Extension");
             if (!Directory.Exists(extensionDirectory)) return;
 
-            using (var catalog = new DirectoryCatalog(extensionDirectory))
+            var catalog = mExtensionCatalog = new DirectoryCatalog(extensionDirectory);
             {
                 mExtensionContainer = new CompositionContainer(catalog);
                 try
@@ -67,6 +68,7 @@ namespace Autodesk.RevitExtractor.Task
             // Disposing the container releases the composed extension parts. The tasks themselves
             // are disposed in the order they were run.
             mExtensionContainer?.Dispose();
+            mExtensionCatalog?.Dispose();
             foreach (var task in m_Tasks_WithoutTransaction)
             {
                 (task as IDisposable)?.Dispose();
