@@ -1358,7 +1358,7 @@ namespace REX.Controls.WPF
 
         public bool Editable()
         {
-            return !this.IsEditable;
+            return this.IsEditable;
         }
         #endregion
         /// <summary>
