@@ -927,6 +927,7 @@ namespace REX.Controls.WPF
             }
             catch
             {
+                c.ValueSetProcess = false;
             }
         }
 
