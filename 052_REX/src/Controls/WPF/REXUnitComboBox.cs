@@ -42,6 +42,7 @@ namespace REX.Controls.WPF
             // Starts with an empty list, so callers can add items without first assigning a
             // collection.
             ComplexDoubleValueBase = new ObservableCollection<double>();
+            ComplexDoubleValueBase.CollectionChanged -= ComplexDoubleValueBase_CollectionChanged;
             ComplexDoubleValueBase.CollectionChanged += ComplexDoubleValueBase_CollectionChanged;
         }
 
@@ -94,7 +95,7 @@ namespace REX.Controls.WPF
         /// </summary>
         internal void UpdateDoubleBaseObserveCollectionHandlers(ObservableCollection<double> obsColl)
         {
-            if (ComplexDoubleValue != null)
+            if (ComplexDoubleValueBase != null)
             {
                 ComplexDoubleValueBase.CollectionChanged -= ComplexDoubleValueBase_CollectionChanged;
             }
@@ -118,6 +119,11 @@ namespace REX.Controls.WPF
             if (!control.ValueSetProcess)
             {
                 control.ValueSetProcess = true;
+                ObservableCollection<double> oldObsValue = e.OldValue as ObservableCollection<double>;
+                if (oldObsValue != null)
+                {
+                    oldObsValue.CollectionChanged -= control.ComplexDoubleValueBase_CollectionChanged;
+                }
                 if (e.NewValue is double)
                 {
                     // The engine is set in the base unit first; DoubleValue is then read back from
