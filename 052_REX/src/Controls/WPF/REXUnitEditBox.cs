@@ -39,6 +39,7 @@ namespace REX.Controls.WPF
 
             // An empty list to start, so items can be added without assigning a collection first.
             ComplexDoubleValueBase = new ObservableCollection<double>();
+            ComplexDoubleValueBase.CollectionChanged -= ComplexDoubleValueBase_CollectionChanged;
             ComplexDoubleValueBase.CollectionChanged += ComplexDoubleValueBase_CollectionChanged;
         }
 
@@ -92,7 +93,7 @@ namespace REX.Controls.WPF
         /// </summary>
         internal void UpdateDoubleBaseObserveCollectionHandlers(ObservableCollection<double> obsColl)
         {
-            if (ComplexDoubleValue != null)
+            if (ComplexDoubleValueBase != null)
             {
                 ComplexDoubleValueBase.CollectionChanged -= ComplexDoubleValueBase_CollectionChanged;
             }
@@ -125,6 +126,11 @@ namespace REX.Controls.WPF
                 else if (e.NewValue is ObservableCollection<double>)
                 {
                     ObservableCollection<double> obsValue = e.NewValue as ObservableCollection<double>;
+                    ObservableCollection<double> oldValue = e.OldValue as ObservableCollection<double>;
+                    if (oldValue != null)
+                    {
+                        oldValue.CollectionChanged -= control.ComplexDoubleValueBase_CollectionChanged;
+                    }
                     control.UpdateDoubleBaseObserveCollectionHandlers(obsValue);
 
                     // The engine gets a copy of the new list before the shown list is rebuilt from
