@@ -105,8 +105,8 @@ namespace Autodesk.SteelConnections.ASRvtGeomConversions
                 return null;
             }
 
-            // Unlike ScaleToMM, the new polyline is built without the source's closed flag.
-            Autodesk.AdvanceSteel.Geometry.Polyline3d polyline = new Autodesk.AdvanceSteel.Geometry.Polyline3d();
+            // Like ScaleToMM, the new polyline keeps the source's closed flag.
+            Autodesk.AdvanceSteel.Geometry.Polyline3d polyline = new Autodesk.AdvanceSteel.Geometry.Polyline3d(poly.IsClosed);
 
             // Convert all points.
             for (int i = 0; i < poly.Vertices.Length; i++)
@@ -114,12 +114,10 @@ namespace Autodesk.SteelConnections.ASRvtGeomConversions
                 // VertexInformation is indexed in step with Vertices and is assumed to be at least
                 // as long.
                 Autodesk.AdvanceSteel.Geometry.VertexInfo vi = poly.VertexInformation[i];
-                if (vi != null)
+                if (vi != null && vi.Type == VertexInfo.VertexInfoType.Arc)
                 {
-                    // These results are discarded, so the arc center and radius keep their
-                    // original units.
-                    vi.Center.ScaleToFeet();
-                    vi.Radius.ScaleToFeet();
+                    // The arc center and radius are converted along with the vertices.
+                    vi = new VertexInfo(vi.Radius.ScaleToFeet(), vi.Center.ScaleToFeet(), vi.Normal);
                 }
                 polyline.Append(poly.Vertices[i].ScaleToFeet(), vi, false);
             }
@@ -222,10 +220,9 @@ namespace Autodesk.SteelConnections.ASRvtGeomConversions
             for (int i = 0; i < poly.Vertices.Length; i++)
             {
                 Autodesk.AdvanceSteel.Geometry.VertexInfo vi = poly.VertexInformation[i];
-                if (vi != null)
+                if (vi != null && vi.Type == VertexInfo.VertexInfoType.Arc)
                 {
-                    vi.Center.ScaleToMM();
-                    vi.Radius.ScaleToMM();
+                    vi = new VertexInfo(vi.Radius.ScaleToMM(), vi.Center.ScaleToMM(), vi.Normal);
                 }
                 polyline.Append(poly.Vertices[i].ScaleToMM(), vi, false);
             }
@@ -454,7 +451,7 @@ namespace Autodesk.SteelConnections.ASRvtGeomConversions
                             if (lineLength < SHORT_CURVE_TOL)
                             {
                                 removedPts.Add(pt2);
-                                removedVertexInfo.Add(vertexInfo[(i + 1) % verticesLength]);
+                                removedVertexInfo.Add(vertexInfo[(i + ptSkipped + 1) % verticesLength]);
 
                                 i--;
                                 ptSkipped++;    // After removing a line, we need to make sure we skip another line to make all connected lines are valid
