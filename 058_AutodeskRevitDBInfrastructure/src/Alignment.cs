@@ -381,9 +381,9 @@ namespace Autodesk.Revit.DB.Infrastructure
         shapeBuilder.AddPoint(point as Autodesk.Revit.DB.Point);
       }
       directShapeType.SetShape(shapeBuilder);
-      // The 3D points and curves go in together as one list, points first. This second SetShape
-      // call comes after the drafting-view shape built above.
-      directShapeType.SetShape(new List<GeometryObject>(raData.Points3d).Concat(raData.TypeCurves3d).ToList());
+      // The 3D points and curves go in together as one list, points first. They are appended for
+      // the perspective view after the drafting-view shape built above.
+      directShapeType.AppendShape(new List<GeometryObject>(raData.Points3d).Concat(raData.TypeCurves3d).ToList(), PerspectiveViewType);
       var guid = raData.GUID;
       var library = DirectShapeLibrary.GetDirectShapeLibrary(document);
       // A definition type is registered under the GUID only when none exists yet. Adding it again
