@@ -217,20 +217,20 @@ namespace Autodesk.Revit.DB.Infrastructure
             {
                 if (MathComparisonUtils.IsLessThan(this.DisplayedStartDistance, 0.0))
                 {
-                    this.DisplayedStartDistance += MaxOffsetIncrement;
+                    this.DisplayedStartDistance = Math.Min(this.DisplayedStartDistance + MaxOffsetIncrement, alignmentLength);
                 }
                 if (MathComparisonUtils.IsGreaterThan(this.DisplayedStartDistance, alignmentLength))
                 {
-                    this.DisplayedStartDistance -= MaxOffsetIncrement;
+                    this.DisplayedStartDistance = Math.Max(this.DisplayedStartDistance - MaxOffsetIncrement, 0.0);
                 }
 
                 if (MathComparisonUtils.IsLessThan(this.DisplayedEndDistance, 0.0))
                 {
-                    this.DisplayedEndDistance += MaxOffsetIncrement;
+                    this.DisplayedEndDistance = Math.Min(this.DisplayedEndDistance + MaxOffsetIncrement, alignmentLength);
                 }
                 if (MathComparisonUtils.IsGreaterThan(this.DisplayedEndDistance, alignmentLength))
                 {
-                    this.DisplayedEndDistance -= MaxOffsetIncrement;
+                    this.DisplayedEndDistance = Math.Max(this.DisplayedEndDistance - MaxOffsetIncrement, 0.0);
                 }
             }
 
