@@ -30,11 +30,11 @@ namespace Autodesk.Revit.DB.Infrastructure
                 foreach (Element alignment in alignments.ToElements())
                 {
                     Alignment alignmentStoredByUs = Alignment.Get(document, new System.Guid(AlignmentSchema.GetGUID(alignment)));
-                    // This returns rather than continues, so the remaining alignments in the
-                    // document are skipped as well.
+                    // This continues, so the remaining alignments in the
+                    // document are still processed.
                     if (alignmentStoredByUs == null)
-                        return; // the real alignment has already been cleared internally; we have nothing to do
-                    // Also returns, ending processing of all later alignments once one already
+                        continue; // the real alignment has already been cleared internally; we have nothing to do
+                    // This returns, ending processing of all later alignments once one already
                     // matches.
                     if (Alignment.MatchesDocumentStationingUnits(alignment))
                         return; // it already matches (shouldn't actually happen, but take no action if this is so)
