@@ -276,6 +276,11 @@ namespace DynamoPlayerExtension.Host
                 LogMessage.Error($"GetThumbnailFromWorkspace : invalid 3d view model object");
                 return false;
             }
+            if (helixViewModel == null)
+            {
+                LogMessage.Error($"GetThumbnailFromWorkspace : invalid 3d view model object");
+                return false;
+            }
 
             // Rebublish required geometry to view directly
             // It is important to ensure that we are going
