@@ -96,13 +96,12 @@ namespace DynamoPlayerExtension.Host
 
             thumbnail = null;
 
-            // This call passes no camera or render cache. GetThumbnailFromWorkspace then renders
-            // nothing and returns false.
+            // The thumbnail is rendered with the graph camera and the render cache of the visible nodes.
             bool status = OpenGraph(dynamoModel, graphPath, graphContents);
 
             if (status)
             {
-                status = DynamoModelDelegates.GetThumbnailFromWorkspace(watch3dView, out thumbnail);
+                status = GetBackgroundPreviewGeometryAndThumbnail(dynamoModel, watch3dView, graphPath, graphContents, out _, out thumbnail);
             }
             return status;
         }
