@@ -281,7 +281,7 @@ namespace DynamoPlayerExtension.Host.NodeHandlers {
 
             // Nodes with no role and no issues come back null from GetNodeData and are filtered
             // out here.
-            var nodes = wtm.Select(n => BasicNodesHandlers.GetNodeData(workspace, n, getIssueInfo)).Where(n => n != null).ToList();
+            var nodes = wtm.Where(n => n != null).Select(n => BasicNodesHandlers.GetNodeData(workspace, n, getIssueInfo)).Where(n => n != null).ToList();
             if(nodes.Count == 0)
             {
                 // An unknown or unreported nodeId still returns one entry, marked invalid, so a
