@@ -127,6 +127,8 @@ namespace Dynamo.Scheduler
         protected AsyncTask(IScheduler scheduler) { Scheduler = scheduler; }
         public IScheduler Scheduler { get; }
         public event AsyncTaskCompletedHandler Completed;
+        /// <summary>Raised when the scheduler drops the task unrun; this scheduler runs every task, so never.</summary>
+        public event AsyncTaskCompletedHandler Discarded;
         internal void Run()
         {
             HandleTaskExecutionCore();

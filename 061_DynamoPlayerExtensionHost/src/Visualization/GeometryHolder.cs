@@ -115,6 +115,7 @@ namespace DynamoPlayerExtension.Host.Visualization
 
             // Subscribed before scheduling so a quick completion is not missed.
             task.Completed += NodeRenderPackagesUpdated;
+            task.Discarded += discardedTask => Done.Set();
             scheduler.ScheduleForExecution(task);
             return true;
         }
