@@ -238,7 +238,11 @@ namespace REX.Preferences
                 Initialized = false;
             }
 
-            if (Initialized) return;
+            if (Initialized)
+            {
+                if (ResetData) Reset();
+                return;
+            }
 
             Env = new REXEnvironment(REXController.GetProductVersionName(ref context));
             Env.LoadSettings();
