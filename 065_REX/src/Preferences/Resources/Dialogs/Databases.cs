@@ -137,6 +137,7 @@ namespace REX.Preferences.Resources.Dialogs {
 						// The imported database is found by comparing its name with the file name
 						// without extension, ignoring case.
 						if (String.Compare(((REXDatabase)lvi.Tag).Name, name, true) == 0) {
+							this.listViewCats.SelectedItems.Clear();
 							lvi.Selected = true;
 							this.listViewCats.EnsureVisible(lvi.Index);
 							break;
