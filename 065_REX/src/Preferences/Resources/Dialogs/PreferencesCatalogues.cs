@@ -105,7 +105,7 @@ namespace REX.Preferences.Resources.Dialogs
 		{
 			if (e.KeyCode == Keys.Delete)
 				DeleteSelected();
-			if (e.KeyCode == Keys.Insert)
+			if (e.KeyCode == Keys.Insert && !(EmbeddedControl && (Options & REXRegionalSettingsCatalogueControlOptionsType.DBA_ADD) == 0))
 				AddDataBase();
 		}
 		#endregion
