@@ -109,6 +109,7 @@ namespace REX.Preferences.Resources.Dialogs
         public override void SetDialogs()
         {
             listBoxLanguages.Items.Clear();
+            regs.Clear();
             // The shared settings list is sorted in place before filling, so list rows and regs
             // share the sorted order.
             RS.Env.Settings.Regionals.Sort(CompareRegionals);
@@ -141,6 +142,7 @@ namespace REX.Preferences.Resources.Dialogs
 
         private void listBoxLanguages_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (listBoxLanguages.SelectedIndex == -1) return;
             Image im;
             // The image key is "r" plus the country code padded to three digits, e.g. code 7 gives
             // "r007". This fetch is at 32x32 for the flag.
