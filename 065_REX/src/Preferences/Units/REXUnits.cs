@@ -95,14 +95,13 @@ namespace REX.Preferences.Units
 					// An unparsable unit string leaves the category's own units in place.
 					if (Units != null) { NewDefinition.SetFrom(ref Units); }
 
-					// The power is applied on the way to base; the output step uses 1.0 so it is
-					// not applied twice.
+					// The power is applied on the way to base and again on the output step.
 					Value = NewDefinition.Base(Value, Power);
 
 					Units = (Engine.ParseUnits(ToDefinition));
 					if (Units != null) { NewDefinition.SetFrom(ref Units); }
 
-					return (NewDefinition.Output(Value, 1.0));
+					return (NewDefinition.Output(Value, Power));
 				}
 			}
 
@@ -154,7 +153,7 @@ namespace REX.Preferences.Units
 					List<REXUnitSet> Units = (Engine.ParseUnits(ToDefinition));
 					if (Units != null) { NewDefinition.SetFrom(ref Units); }
 
-					return (NewDefinition.Output(Value, 1.0));
+					return (NewDefinition.Output(Value, Power));
 				}
 			}
 
@@ -202,7 +201,7 @@ namespace REX.Preferences.Units
 					List<REXUnitSet> FromUnits = (Engine.ParseUnits(FromDefinition));
 					if (FromUnits != null) { NewDefinition.SetFrom(ref FromUnits); }
 
-					return (NewDefinition.Base(Value, 1.0));
+					return (NewDefinition.Base(Value, Power));
 				}
 			}
 
