@@ -125,9 +125,15 @@ namespace Win32
 
                     const uint WM_KEYFIRST = 0x0100; // Start of range of keyboard messages.
                     const uint WM_KEYLAST = 0x0109; // End of range of keyboard messages.
+                    const uint WM_KEYDOWN = 0x0100; // Key-down message.
 
                     if (msg >= WM_KEYFIRST && msg <= WM_KEYLAST)
                     {
+                        // The hook sees the whole thread, so only messages aimed at this form or its
+                        // children are handled. hwnd is the first field of MSG.
+                        Control target = Control.FromChildHandle(Marshal.ReadIntPtr(e.lParam));
+                        if (target == null || target.FindForm() != FormRef) return;
+
                         if (!KeysFilter.Contains((int)wParam))
                         {
                             // When IsDialogMessage has handled Tab or mnemonic navigation, the MSG
@@ -144,6 +150,8 @@ namespace Win32
                         {
                             // After the click the message is left untouched and still reaches the
                             // focused control.
+                            if (msg != WM_KEYDOWN) return;
+
                             if (wParam == 27) // Escape.
                             {
                                 if (FormRef != null && FormRef.CancelButton != null)
