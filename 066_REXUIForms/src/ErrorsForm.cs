@@ -456,11 +456,12 @@ namespace REX.UI.Forms
         {
             SaveFileDialog.Filter = UIResources.GetText("REXErrorFileFilter");
             SaveFileDialog.OverwritePrompt = true;
+            SaveFileDialog.DefaultExt = "txt";
             if (SaveFileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                // ".txt" is always appended to the chosen name, e.g. "log" is written as
-                // "log.txt".
-                string path = SaveFileDialog.FileName + ".txt";
+                // The dialog appends ".txt" to a chosen name without an extension, e.g. "log" is
+                // written as "log.txt".
+                string path = SaveFileDialog.FileName;
                 _engine.SaveToFile(path);
             }
         }
