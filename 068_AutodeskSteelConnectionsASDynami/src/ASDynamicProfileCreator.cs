@@ -105,7 +105,7 @@ namespace Autodesk.SteelConnections.ASDynamicProfiles
                 // The section is walked as a sequence of reflected properties and matched by name
                 // only; a renamed or missing property silently leaves its value at 0. Each name is
                 // matched once per loop, so if a name appears twice the later value wins.
-                foreach (var prop in rvtSection)
+                foreach (var prop in rvtSection.GetType().GetProperties())
                 {
                     PropertyInfo propInfo = prop as PropertyInfo;
                     switch (propInfo.Name)
