@@ -221,11 +221,11 @@ namespace ExtractorToolkitInterop
             // Three bytes per pixel with the stride ignored; rows are copied as if tightly packed.
             imgSize = width * height * 3;
 
-            byteData = new char[imgSize];
+            byte[] pixelBytes = new byte[imgSize];
 
-            // Each char is two bytes, so this copy reads 2 x imgSize bytes from Scan0 for imgSize
-            // chars.
-            Marshal.Copy(bitmapData.Scan0, byteData, 0, imgSize);
+            // Each pixel byte is read once from Scan0 and widened to one char.
+            Marshal.Copy(bitmapData.Scan0, pixelBytes, 0, imgSize);
+            byteData = Array.ConvertAll(pixelBytes, b => (char)b);
             return byteData;
         }
 
@@ -243,11 +243,13 @@ namespace ExtractorToolkitInterop
 
             outMemStream = new MemoryStream();
             image.Save(outMemStream, System.Drawing.Imaging.ImageFormat.Png);
-            // A COM reference to the stream is taken here and never released in this method.
+            // A COM reference to the stream is taken here and released once it has been checked.
             pngAddress = Marshal.GetIUnknownForObject(outMemStream);
 
             if (outMemStream == null || pngAddress == null)
                 return new GlobalPointer(IntPtr.Zero);
+
+            Marshal.Release(pngAddress);
 
             outMemStream.Flush();
 
