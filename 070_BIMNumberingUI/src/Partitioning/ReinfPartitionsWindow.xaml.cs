@@ -200,7 +200,7 @@ namespace BIM.Numbering.UI.Partitioning
 
 		/// <summary>
 		/// If saving throws, the dialog stays open. A save the user cancels or that fails to commit
-		/// still closes the dialog, because the result of Save is not checked.
+		/// also keeps the dialog open, so the edits are not lost.
 		/// </summary>
 		private void OnOKClick(object sender, RoutedEventArgs e)
 		{
@@ -208,7 +208,10 @@ namespace BIM.Numbering.UI.Partitioning
 			{
 				try
 				{
-					ViewModel.Save();
+					if(!ViewModel.Save())
+					{
+						return;
+					}
 				}
 				catch(Exception)
 				{
