@@ -262,7 +262,7 @@ namespace Autodesk.SteelConnections.ASIFC
                     // Elements below the lowest storey, or those whose linking threw, fall back to
                     // the first storey in elevation order, so every product still ends up in a
                     // spatial container.
-                    if (filter.Count() > 0)
+                    if (filter.Count() > 0 && cache.LevelsByElevation.Count > 0)
                     {
                         IFCLevelInfo levelInfo = cache.GetLevelInfo(exporterIFC,
                             cache.LevelsByElevation.First());
