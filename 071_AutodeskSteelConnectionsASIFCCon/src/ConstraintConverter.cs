@@ -51,11 +51,11 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
             // Benchmark and result values are written only when conversion yields a handle with a
             // value.
-            IFCAnyHandle benchmarks = obj.BenchmarkValues.ToIFCAnyHandle();
+            IFCAnyHandle benchmarks = obj.BenchmarkValues != null ? obj.BenchmarkValues.ToIFCAnyHandle() : null;
             if (!IFCAnyHandleUtil.IsNullOrHasNoValue(benchmarks))
                 IFCAnyHandleUtil.SetAttribute(handle, "BenchmarkValues", benchmarks);
 
-            IFCAnyHandle results = obj.ResultValues.ToIFCAnyHandle();
+            IFCAnyHandle results = obj.ResultValues != null ? obj.ResultValues.ToIFCAnyHandle() : null;
             if (!IFCAnyHandleUtil.IsNullOrHasNoValue(results))
                 IFCAnyHandleUtil.SetAttribute(handle, "ResultValues", results);
 
