@@ -305,6 +305,8 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
         /// </summary>
         public static IFCAnyHandle ToIFCAnyHandle(this IFC2X3.IfcCalendarDate date) {
             IFCAnyHandle handle = ASExporter.GetHandleFromCache(date.EIN);
+            if(handle != null)
+                return handle;
 
             handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, IFCEntityType.IfcCalendarDate);
             #region Optional fields
