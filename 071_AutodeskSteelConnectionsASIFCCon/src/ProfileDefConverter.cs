@@ -181,7 +181,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
          if (lShapeProfile.EdgeRadius != null)
             IFCAnyHandleUtil.SetAttribute(result, "EdgeRadius", Utils.ToScaledLength(lShapeProfile.EdgeRadius.Value));
          if (lShapeProfile.LegSlope != null)
-            IFCAnyHandleUtil.SetAttribute(result, "LegSlope", Utils.ToScaledLength(lShapeProfile.LegSlope.Value));
+            IFCAnyHandleUtil.SetAttribute(result, "LegSlope", lShapeProfile.LegSlope.Value);
          if (lShapeProfile.CentreOfGravityInX != null)
             IFCAnyHandleUtil.SetAttribute(result, "CentreOfGravityInX", Utils.ToScaledLength(lShapeProfile.CentreOfGravityInX.Value));
          if (lShapeProfile.CentreOfGravityInY != null)
@@ -222,7 +222,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
          if (uShapeProfile.EdgeRadius != null)
             IFCAnyHandleUtil.SetAttribute(result, "EdgeRadius", Utils.ToScaledLength(uShapeProfile.EdgeRadius.Value));
          if (uShapeProfile.FlangeSlope != null)
-            IFCAnyHandleUtil.SetAttribute(result, "FlangeSlope", Utils.ToScaledLength(uShapeProfile.FlangeSlope.Value));
+            IFCAnyHandleUtil.SetAttribute(result, "FlangeSlope", uShapeProfile.FlangeSlope.Value);
          if (uShapeProfile.CentreOfGravityInX != null)
             IFCAnyHandleUtil.SetAttribute(result, "CentreOfGravityInX", Utils.ToScaledLength(uShapeProfile.CentreOfGravityInX.Value));
 
@@ -324,9 +324,9 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
          if (tShapeProfile.WebEdgeRadius != null)
             IFCAnyHandleUtil.SetAttribute(result, "WebEdgeRadius", Utils.ToScaledLength(tShapeProfile.WebEdgeRadius.Value));
          if (tShapeProfile.WebSlope != null)
-            IFCAnyHandleUtil.SetAttribute(result, "WebSlope", Utils.ToScaledLength(tShapeProfile.WebSlope.Value));
+            IFCAnyHandleUtil.SetAttribute(result, "WebSlope", tShapeProfile.WebSlope.Value);
          if (tShapeProfile.FlangeSlope != null)
-            IFCAnyHandleUtil.SetAttribute(result, "FlangeSlope", Utils.ToScaledLength(tShapeProfile.FlangeSlope.Value));
+            IFCAnyHandleUtil.SetAttribute(result, "FlangeSlope", tShapeProfile.FlangeSlope.Value);
          if (tShapeProfile.CentreOfGravityInY != null)
             IFCAnyHandleUtil.SetAttribute(result, "CentreOfGravityInY", Utils.ToScaledLength(tShapeProfile.CentreOfGravityInY.Value));
 
