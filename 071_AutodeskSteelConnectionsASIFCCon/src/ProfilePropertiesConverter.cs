@@ -63,9 +63,9 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
                 return ToIFCAnyaHandle((IfcStructuralProfileProperties)profile);
             }
 
-            // Created with the base profile-properties entity type, then filled with the general
+            // Created with the general profile-properties entity type, then filled with the general
             // attributes plus the name and definition from the base setter.
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, IFCEntityType.IfcProfileProperties);
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, IFCEntityType.IfcGeneralProfileProperties);
             SetGeneralProfileProperties(profile, handle);
             ASExporter.RegisterToCache(profile.EIN, handle);
 
