@@ -1752,10 +1752,10 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
       anyHandle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, IFCEntityType.IfcEllipse);
       if (ellipse.SemiAxis1 != null)
-        IFCAnyHandleUtil.SetAttribute(anyHandle, "SemiAxis1", ((REAL)ellipse.SemiAxis1).Value);
+        IFCAnyHandleUtil.SetAttribute(anyHandle, "SemiAxis1", Utils.ToScaledLength(((REAL)ellipse.SemiAxis1).Value));
 
       if (ellipse.SemiAxis2 != null)
-        IFCAnyHandleUtil.SetAttribute(anyHandle, "SemiAxis2", ((REAL)ellipse.SemiAxis2).Value);
+        IFCAnyHandleUtil.SetAttribute(anyHandle, "SemiAxis2", Utils.ToScaledLength(((REAL)ellipse.SemiAxis2).Value));
 
       SetConic(ellipse, anyHandle);
       ASExporter.RegisterToCache(ellipse.EIN, anyHandle);
