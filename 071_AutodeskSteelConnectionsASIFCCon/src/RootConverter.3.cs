@@ -366,7 +366,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
                 return hnd;
 
             if (product is IfcElement)
-                return ((IfcProduct)(IfcElement)product).ToIFCAnyHandle();
+                return ((IfcElement)product).ToIFCAnyHandle(null);
             if (product is IfcPort)
                 return ((IfcPort)product).ToIFCAnyHandle();
             if (product is IfcStructuralItem)
