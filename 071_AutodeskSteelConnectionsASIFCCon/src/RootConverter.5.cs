@@ -486,8 +486,8 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
             if (tendon.TensionForce != null)
             {
-                // TensionForce, PreStress, FrictionCoefficient and AnchorageSlip are written
-                // exactly as stored, with no unit scaling. Only the diameter, the area and
+                // TensionForce, PreStress and FrictionCoefficient are written exactly as stored,
+                // with no unit scaling. Only the diameter, the area, AnchorageSlip and
                 // MinCurvatureRadius are converted.
                 IFCAnyHandleUtil.SetAttribute(handle, "TensionForce", tendon.TensionForce.Value);
             }
@@ -504,7 +504,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
 
             if (tendon.AnchorageSlip != null)
             {
-                IFCAnyHandleUtil.SetAttribute(handle, "AnchorageSlip", tendon.AnchorageSlip.Value);
+                IFCAnyHandleUtil.SetAttribute(handle, "AnchorageSlip", tendon.AnchorageSlip.Value.ToScaledLength());
             }
 
             if (tendon.MinCurvatureRadius != null)
