@@ -116,7 +116,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
             if (handle != null)
                 return handle;
 
-            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, IFCEntityType.IfcDistributionControlElement);
+            handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, IFCEntityType.IfcDistributionChamberElement);
 
             SetElement(element, handle, null);
             ASExporter.RegisterToCache(element.EIN, handle);

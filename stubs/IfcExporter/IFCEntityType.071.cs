@@ -116,6 +116,7 @@ namespace Revit.IFC.Common.Enums
         IfcDimensionalExponents,
         IfcDirection,
         IfcDiscreteAccessory,
+        IfcDistributionChamberElement,
         IfcDistributionControlElement,
         IfcDistributionElement,
         IfcDistributionFlowElement,
