@@ -206,7 +206,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
                 else if (o is EbInstanceModel.INTEGER iValue) return new List<IFCData>() { IFCData.CreateIntegerOfType(iValue.Value, itemName) };
                 else if (o is EbInstanceModel.LOGICAL lValue) return new List<IFCData>() { IFCData.CreateLogicalOfType(lValue.ToIFCLogical(), itemName) };
                 else if (o is EbInstanceModel.REAL rValue) return new List<IFCData>() { IFCData.CreateDoubleOfType(shouldBeScaled ? rValue.Value.ToScaledLength() : rValue.Value, itemName) };
-                else if (o is EbInstanceModel.NUMBER nValue) return new List<IFCData>() { IFCData.CreateDoubleOfType(((EbInstanceModel.REAL)nValue).Value, itemName) };
+                else if (o is EbInstanceModel.NUMBER nValue) return new List<IFCData>() { IFCData.CreateDoubleOfType(nValue.Value, itemName) };
                 else if (o is EbInstanceModel.STRING sValue) return new List<IFCData>() { IFCData.CreateStringOfType(sValue.Value ?? "", itemName) };
                 else if (o is EbInstanceModel.INTEGER[] iValueL)
                 {

@@ -37,15 +37,14 @@ namespace EbInstanceModel
     public class BOOLEAN : BaseType { public BOOLEAN() { } public BOOLEAN(bool value) { Value = value; } public bool Value { get; set; } }
     /// <summary>0 false, 1 true, anything else unknown.</summary>
     public class LOGICAL : BaseType { public LOGICAL() { } public LOGICAL(int value) { Value = value; } public int Value { get; set; } }
-    public abstract class NUMBER : BaseType { }
+    public abstract class NUMBER : BaseType { public double Value { get; set; } }
     public class REAL : NUMBER
     {
         public REAL() { }
         public REAL(double value) { Value = value; }
-        public double Value { get; set; }
         public static explicit operator double(REAL value) => value.Value;
     }
-    public class INTEGER : NUMBER { public INTEGER() { } public INTEGER(int value) { Value = value; } public int Value { get; set; } }
+    public class INTEGER : NUMBER { public INTEGER() { } public INTEGER(int value) { Value = value; } public new int Value { get; set; } }
 
     /// <summary>The instances of the current run, numbered Interval, 2*Interval, ... up to Index.</summary>
     public static class EarlyBindingInstanceModel
