@@ -60,29 +60,29 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
             object diffuseColour = SelectConverter.ToIFCAnyHandle(style.DiffuseColour);
             if (diffuseColour is IFCAnyHandle)
                 IFCAnyHandleUtil.SetAttribute(handle, "DiffuseColour", ((IFCAnyHandle)diffuseColour));
-            else
+            else if (diffuseColour != null)
                 IFCAnyHandleUtil.SetAttribute(handle, "DiffuseColour", (double)diffuseColour);
             // Same handle-or-number branch as the diffuse colour; the cast to double assumes any
             // non-handle result is numeric.
             object transmissionColour = SelectConverter.ToIFCAnyHandle(style.TransmissionColour);
             if (transmissionColour is IFCAnyHandle)
                 IFCAnyHandleUtil.SetAttribute(handle, "TransmissionColour", ((IFCAnyHandle)transmissionColour));
-            else
+            else if (transmissionColour != null)
                 IFCAnyHandleUtil.SetAttribute(handle, "TransmissionColour", (double)transmissionColour);
             object diffuseTransmissionColour = SelectConverter.ToIFCAnyHandle(style.DiffuseTransmissionColour);
             if (diffuseTransmissionColour is IFCAnyHandle)
                 IFCAnyHandleUtil.SetAttribute(handle, "DiffuseTransmissionColour", ((IFCAnyHandle)diffuseTransmissionColour));
-            else
+            else if (diffuseTransmissionColour != null)
                 IFCAnyHandleUtil.SetAttribute(handle, "DiffuseTransmissionColour", (double)diffuseTransmissionColour);
             object reflectionColour = SelectConverter.ToIFCAnyHandle(style.ReflectionColour);
             if (reflectionColour is IFCAnyHandle)
                 IFCAnyHandleUtil.SetAttribute(handle, "ReflectionColour", ((IFCAnyHandle)reflectionColour));
-            else
+            else if (reflectionColour != null)
                 IFCAnyHandleUtil.SetAttribute(handle, "ReflectionColour", (double)reflectionColour);
             object specularColour = SelectConverter.ToIFCAnyHandle(style.SpecularColour);
             if (specularColour is IFCAnyHandle)
                 IFCAnyHandleUtil.SetAttribute(handle, "SpecularColour", ((IFCAnyHandle)specularColour));
-            else
+            else if (specularColour != null)
                 IFCAnyHandleUtil.SetAttribute(handle, "SpecularColour", (double)specularColour);
             // This test reads SpecularHighlight.Value, so SpecularHighlight itself must be
             // non-null; the select value is written through SelectConverter.ToValue.
