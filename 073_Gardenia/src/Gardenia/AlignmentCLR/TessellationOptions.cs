@@ -107,7 +107,10 @@ namespace Gardenia.AlignmentCLR
 
         void DeleteNative()
         {
+            if (NativePtr == null)
+                return;
             NativeMethods.delete(NativePtr, 24ul);
+            NativePtr = null;
         }
 
         public uint SegmentsOnNonLines => NativeMethods.TessellationOptionsSegmentsOnNonLines(NativePtr);
