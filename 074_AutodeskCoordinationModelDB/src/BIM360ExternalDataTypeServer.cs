@@ -1207,9 +1207,8 @@ namespace Autodesk.CoordinationModelDB
         public void UpdateExternalIdsMapping(ExternalDataInstance data, IList<string> externalObjectIds)
         {
             CacheData cdata = GetOrSetupNWCDrawing(data);
-            // The drawing is not null-checked here. If it could not be loaded,
-            // GetExternalIdsMapping throws a NullReferenceException.
-            if (cdata != null)
+            // If the drawing could not be loaded, no mapping is built.
+            if (cdata != null && cdata.drawing != null)
             {
                 IList<string> reqIds = externalObjectIds.Where((string x) => { return (-1 == cdata.getObjectKey(x)); }).ToList();
                 if (reqIds.Count > 0)
