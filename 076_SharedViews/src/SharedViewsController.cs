@@ -327,7 +327,7 @@ namespace SharedViews
             // thread. Nothing happens if MainFrame is null.
             MainFrame?.Dispatcher.BeginInvoke(new Action(() =>
             {
-                Document document = UIApp.ActiveUIDocument.Document;
+                Document document = UIApp.ActiveUIDocument?.Document;
 
                 // document is null if exiting blank project.
                 if (document == null)
