@@ -25,6 +25,8 @@ namespace SharedViews
 
         private HostObject m_hostObject;
 
+        private bool m_observerRemoved;
+
         private const string StagingURL = "https://sharedviewspanel-staging.example/panel.html";
         private const string ProdURL = "https://sharedviewspanel.example/panel.html";
         public CreateButtonState ShowCreate { get; set; }
@@ -38,6 +40,16 @@ namespace SharedViews
         private void onUnload(object sender, RoutedEventArgs e)
         {
             AdWebServicesBase.GetInstance().RemoveObserver(m_observer.GetId());
+            m_observerRemoved = true;
+        }
+
+        private void onLoad(object sender, RoutedEventArgs e)
+        {
+            if (m_observerRemoved)
+            {
+                AdWebServicesBase.GetInstance().AddObserver(m_observer);
+                m_observerRemoved = false;
+            }
         }
 
         /// <summary>
@@ -53,6 +65,7 @@ namespace SharedViews
           m_observer = new AdWebServieceObserver();
           AdWebServicesBase.GetInstance().AddObserver(m_observer);
           Unloaded += new RoutedEventHandler(onUnload);
+          Loaded += new RoutedEventHandler(onLoad);
           // A server switch rebuilds the panel URL, because buildPanelUrl picks the staging or
           // production page from the current server.
           m_observer.ServerChangedEvent += new AdWebServieceObserver.onServerChanged(ServerChanged);
@@ -109,8 +122,11 @@ namespace SharedViews
 
             Utility.LogJournal(message);
 
-            // Any other load failure replaces the panel with the local offline page.
-            LoadErrorPage();
+            // Any other main-frame load failure replaces the panel with the local offline page.
+            if (e.Frame.IsMain)
+            {
+                LoadErrorPage();
+            }
         }
         ~SharedViewsFrame()
         {

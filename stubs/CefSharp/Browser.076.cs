@@ -1,5 +1,5 @@
 // Stands in for more of CefSharp and CefSharp.Wpf's ChromiumWebBrowser that the shared views panel
-// (part 076) uses: the drag handler, the frame load start event (the load error event and codes: Browser.047.cs), the frame's script
+// (part 076) uses: the drag handler, the frame load start event, the load error's frame (the load error event and codes: Browser.047.cs), the frame's script
 // call, the default encoding setting, and loading an HTML string (kept; nothing is rendered).
 using System;
 using System.Collections.Generic;
@@ -44,6 +44,11 @@ namespace CefSharp
     }
 
     public partial class FrameLoadStartEventArgs
+    {
+        public IFrame Frame { get; set; }
+    }
+
+    public partial class LoadErrorEventArgs
     {
         public IFrame Frame { get; set; }
     }
