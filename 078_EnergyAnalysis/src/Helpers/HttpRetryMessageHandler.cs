@@ -28,10 +28,10 @@ namespace EnergyAnalysis.Helpers
                     retryAttempt => System.TimeSpan.FromSeconds(System.Math.Pow(3, retryAttempt)),
                     (result, timeSpan, retryCount, context) =>
                     {
-                        _log.LogException($"Request failed with {result.Result.StatusCode}." +
-                            $" Exception Message: {result.Result.ReasonPhrase}." +
+                        _log.LogException($"Request failed with {result.Result?.StatusCode}." +
+                            $" Exception Message: {result.Exception?.Message ?? result.Result?.ReasonPhrase}." +
                             $" Waiting {timeSpan} before next retry. Retry attempt {retryCount}" +
-                            $", Request Header: {result.Result.RequestMessage}");
+                            $", Request Header: {result.Result?.RequestMessage ?? request}");
                     })
                 .ExecuteAsync(() => base.SendAsync(request, cancellationToken));
     }
