@@ -255,11 +255,13 @@ namespace Autodesk.RaaS.RevitAddin
                     lock (locker)
                     {
                         // The uploaded file's URI replaces the placeholder; the lock keeps JobList
-                        // from being swapped while the poll thread walks it.
+                        // from being changed while the poll thread walks it.
                         jobJson = jobJson.Replace("$RAASDB_FILEURI", uri);
 
                     //2 render
-                    RenderServiceEntry.Render(jobJson, out JobList);
+                    List<JobIdNamePair> newJobs;
+                    RenderServiceEntry.Render(jobJson, out newJobs);
+                    JobList.AddRange(newJobs);
                     }
                     // Balloons must be shown from the UI thread, so this flag is left for
                     // timer_Tick.
