@@ -73,9 +73,11 @@ namespace Autodesk.RaaS.RevitAddin
 
 
             string origRenderResolutionXString = "RenderResolutionX\":" + origRenderResolutionX.ToString();
-            // This is built from the X value, so the Y text is only replaced when the original
-            // height equals the original width.
-            string origRenderResolutionYString = "RenderResolutionY\":" + origRenderResolutionX.ToString();
+            // The original Y value is read the same way as the X value.
+            int idy = initialjson.IndexOf("RenderResolutionY") + "RenderResolutionY\":".Length;
+            int idy1 = initialjson.IndexOfAny(new char[] { ',', '}' }, idy);
+            int origRenderResolutionY = int.Parse(initialjson.Substring(idy, idy1 - idy));
+            string origRenderResolutionYString = "RenderResolutionY\":" + origRenderResolutionY.ToString();
 
             int sidx = 0, fidx = 0;
             int height = 0, width = 0;
