@@ -1291,7 +1291,7 @@ namespace REX.Common
         {
             if (fcd != null)
             {
-                var unitObject = (IUnitObject2)fcd.UnitObject;
+                var unitObject = fcd.UnitObject as IUnitObject2;
 
                 if (unitObject == null)
                     return false;
@@ -1483,7 +1483,7 @@ namespace REX.Common
         {
             if (fcd != null)
             {
-                var unitObject = (IUnitObject2)fcd.UnitObject;
+                var unitObject = fcd.UnitObject as IUnitObject2;
 
                 if (unitObject == null)
                     return false;
@@ -1581,7 +1581,7 @@ namespace REX.Common
         {
             if (fcd != null)
             {
-                var unitObject = (IUnitObject2)fcd.UnitObject;
+                var unitObject = fcd.UnitObject as IUnitObject2;
 
                 if (unitObject == null)
                     return false;
