@@ -300,9 +300,9 @@ namespace REX.Common.Revit.Storage
                     valueType = CreateGeneric(typeof(IDictionary<,>), field.KeyType, field.ValueType);
 
 
-                // A property without the attribute uses the unitless Get; any attributed property
-                // is read with its DisplayUnit, even an empty one.
-                if (attribute == null)
+                // A property without the attribute or with an empty unit uses the unitless Get;
+                // other attributed properties are read with their DisplayUnit.
+                if (attribute == null || attribute.Unit.Empty())
                 {
                     var getMethod = eType.GetMethod("Get", new Type[] { typeof(Field) });
                     var genericMethod = getMethod.MakeGenericMethod(new Type[] { valueType });
