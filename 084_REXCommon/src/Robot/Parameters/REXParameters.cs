@@ -288,6 +288,7 @@ namespace REX.Common.Robot.Parameters
       }
 
       // nie mam ustawionego HostElement
+      if (HostElementsRet == null) HostElementsRet = new System.Collections.Generic.List<int>();
       for (int i = 0; i < Selection.Count; i++)
       {
         System.Collections.Generic.List<int> H = new System.Collections.Generic.List<int>();
