@@ -541,7 +541,7 @@ namespace RestDynamoCore.Services
 
 
                 var completedTask =
-                    await Task.WhenAny(evaluationTask.Task, Task.Delay(TimeSpan.FromSeconds(timeout)));
+                    await Task.WhenAny(evaluationTask.Task, Task.Delay(TimeSpan.FromSeconds(timeout))).ConfigureAwait(false);
                 if (evaluationTaskNoTimeout != completedTask)
                 {
                     _model.EvaluationCompleted -= OnEvaluationCompleted;
