@@ -514,10 +514,13 @@ public class ResultsManager
     }
     public static void SaveProjectInPath(string projectFileName)
     {
-        // Any existing project file is removed before the native save, so a failed save leaves no
-        // file behind rather than the old one.
+        // Any existing project file is set aside before the native save and put back if the save
+        // writes no new file or throws.
+        string backupFileName = null;
         if (File.Exists(projectFileName))
         {
+            backupFileName = Path.GetTempFileName();
+            File.Copy(projectFileName, backupFileName, true);
             File.Delete(projectFileName);
         }
 
@@ -530,7 +533,21 @@ public class ResultsManager
         }
 
         // The native return code is discarded, so callers cannot tell whether the save succeeded.
-        Simulex.SaveProjectInPath( projectFileName);
+        try
+        {
+            Simulex.SaveProjectInPath( projectFileName);
+        }
+        finally
+        {
+            if (backupFileName != null)
+            {
+                if (!File.Exists(projectFileName))
+                {
+                    File.Copy(backupFileName, projectFileName);
+                }
+                File.Delete(backupFileName);
+            }
+        }
     }
     public ResultsManager()
         {           
