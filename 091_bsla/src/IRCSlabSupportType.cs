@@ -6,6 +6,6 @@ namespace bsla
 	public enum IRCSlabSupportType
 	{
 		I_RC_SLAB_SUPPORT_PINNED = 1,
-		I_RC_SLAB_SUPPORT_FIXED = 1
+		I_RC_SLAB_SUPPORT_FIXED = 2
 	}
 }
