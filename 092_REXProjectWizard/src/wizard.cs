@@ -256,7 +256,10 @@ namespace REX.ProjectWizard
 
     private void UpdateReferences(References Refs)
     {
-      foreach (Reference Ref in Refs)
+      List<Reference> RefList = new List<Reference>();
+      foreach (Reference R in Refs)
+        RefList.Add(R);
+      foreach (Reference Ref in RefList)
       {
         // A reference is dropped only when an unchecked context lists it and no checked context
         // does. References shared with a selected feature are kept.
