@@ -42,11 +42,10 @@ namespace REX.UI.WPF
             gridBackground.Background = System.Windows.Media.Brushes.Black;  
 
             // A null, empty or missing path leaves only the black grid background. The Uri
-            // constructor needs an absolute path, so a relative file name that exists would still
-            // throw here.
+            // constructor needs an absolute path, so the file name is made absolute first.
             if (FileName != null && FileName != "" && File.Exists(FileName))
             {
-                Uri img = new Uri(FileName);
+                Uri img = new Uri(Path.GetFullPath(FileName));
                 // The image fills the whole window (Stretch="Fill" across all three rows) and sits
                 // under the labels, so the labels stay readable only because they are drawn in
                 // white.
