@@ -118,14 +118,14 @@ namespace REX.UI.WPF
             SaveFileDialog dlg = new SaveFileDialog();
             dlg.Filter = _resources.GetText("REXErrorFileFilter");
             dlg.OverwritePrompt = true;
+            dlg.DefaultExt = ".txt";
+            dlg.AddExtension = true;
 
             if (dlg.ShowDialog(this) == true)
             {
-                // ".txt" is always appended, even if the chosen name already has it (for example
-                // "log.txt" is saved as "log.txt.txt"). The overwrite prompt was for the name
-                // without the suffix, so an existing file with the appended name is replaced
-                // without asking.
-                string fileName = dlg.FileName + ".txt";
+                // The dialog adds ".txt" only when the chosen name has no extension, so the
+                // overwrite prompt covers the name that is written.
+                string fileName = dlg.FileName;
                 _engine.SaveToFile(fileName);
             }
         }
