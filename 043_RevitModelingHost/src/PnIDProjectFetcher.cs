@@ -201,6 +201,10 @@ namespace RevitModelingHost
                         }
                     }
                 }
+                else
+                {
+                    throw new InvalidOperationException("No response for the line groups and end parts request.");
+                }
                 ProjectFetchWorker.ReportProgress(60);
             }
 
