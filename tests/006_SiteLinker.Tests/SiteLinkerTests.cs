@@ -119,6 +119,43 @@ namespace SiteLinker.Tests
         }
 
         [Fact]
+        public void ExportToLandXml_FractionalInchesUnderACommaCulture_WritesInchesWithDecimalPoints()
+        {
+            string model = Write("topo.txt", "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n" +
+                "5 | OST_Site | Ground | | Type Name=Ground;Mark=G1 | points 0,0,10 0,100,12 100,100,11 100,1.0625,9\n");
+            var session = new Host.Session(Host.Options.Parse(new[] { "--addins", Path.Combine(m_dir, "addins"),
+                "--user-addins", Path.Combine(m_dir, "user"), "--journal", Path.Combine(m_dir, "journal.txt") }));
+            session.Start();
+            session.OpenModel(model);
+            Autodesk.Revit.DB.Units units = session.Document.GetUnits();
+            units.SetFormatOptions(Autodesk.Revit.DB.SpecTypeId.Length, new Autodesk.Revit.DB.FormatOptions(Autodesk.Revit.DB.UnitTypeId.FractionalInches));
+            using (var transaction = new Autodesk.Revit.DB.Transaction(session.Document, "Units"))
+            {
+                transaction.Start();
+                session.Document.SetUnits(units);
+                transaction.Commit();
+            }
+            string xml = Path.Combine(m_dir, "ground.xml");
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                new SiteExportApp().ExportSiteElementsToLandXML(session.Document, SiteExportApp.GetSiteElementInCurrentDoc(session.Document), xml);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            session.CloseModel();
+            session.Shutdown();
+
+            XNamespace ns = "http://www.landxml.org/schema/LandXML-1.2";
+            XDocument landXml = XDocument.Load(xml);
+            Assert.Equal("inch", (string)landXml.Descendants(ns + "Imperial").Single().Attribute("linearUnit"));
+            Assert.Equal("12.75 1200 108", (string)landXml.Descendants(ns + "P").ElementAt(3));
+        }
+
+        [Fact]
         public void ConvertToLink_WithoutAModel_CannotExecute()
         {
             int failed = Host.Program.Main(new[]
