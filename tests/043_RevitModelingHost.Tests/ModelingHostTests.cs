@@ -171,6 +171,25 @@ namespace RevitModelingHost.Tests
         }
 
         [Fact]
+        public void ErrorReportedWithoutADocument_IsShownWhenReportedAgainWithADocument()
+        {
+            Host.Session session = Start();
+            var host = (RevitHostApp)PnIDModeler.ClientApp.HostApp;
+            string instruction = "Could not reach the server " + Guid.NewGuid().ToString("N");
+            host.ReportError(instruction);
+            session.Idle();
+            Assert.DoesNotContain(instruction, m_console.ToString());
+
+            session.OpenModel(Model(Plan));
+            host.ReportError(instruction);
+            session.Idle();
+
+            Assert.Contains("  " + instruction, m_console.ToString());
+            session.CloseModel();
+            session.Shutdown();
+        }
+
+        [Fact]
         public void ProjectCommand_SignedOut_IsCancelled()
         {
             Autodesk.Revit.AdWebServicesBase.SignOut();
