@@ -190,6 +190,26 @@ namespace RevitModelingHost.Tests
         }
 
         [Fact]
+        public void SettingsSavedWithTwoPropertyMappingsOfOneType_ReadBackBoth()
+        {
+            Host.Session session = LinkProject(out _);
+            var settings = new ViewModels.SettingsDialogViewModel(session.Document);
+            var mechanical = ViewModels.TabbedObjectMappingViewModel.MappingType.eMechanical;
+            Guid tag = Guid.NewGuid(), size = Guid.NewGuid();
+            settings.PropertyMappingVM.CurrentPropertyMapping.Clear();
+            settings.PropertyMappingVM.CurrentPropertyMapping.Add(new ViewModels.PropertyMapping(mechanical, "Tag", tag));
+            settings.PropertyMappingVM.CurrentPropertyMapping.Add(new ViewModels.PropertyMapping(mechanical, "Size", size));
+            settings.saveSettingsData(session.Document);
+
+            var reopened = new ViewModels.SettingsDialogViewModel(session.Document);
+
+            Assert.Equal(new[] { "Tag " + tag, "Size " + size }, reopened.PropertyMappingVM.CurrentPropertyMapping
+                .Where(m => m.MappingType == mechanical).Select(m => m.PnIDPropertyName + " " + m.RevitPropertyID).ToArray());
+            session.CloseModel();
+            session.Shutdown();
+        }
+
+        [Fact]
         public void ProjectCommand_SignedOut_IsCancelled()
         {
             Autodesk.Revit.AdWebServicesBase.SignOut();
