@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Threading;
 using IO = System.IO;
@@ -244,6 +245,7 @@ namespace DataStorageClient
             /// what the worker threads read through token(), so they must be assigned before
             /// buildThreads runs.
             /// </summary>
+            [MethodImpl(MethodImplOptions.Synchronized)]
             public static bool downloadModelDataResources(
                 Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model.ModelLocation modelLocation,
                 Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model.ModelIdentity modelIdentity,
