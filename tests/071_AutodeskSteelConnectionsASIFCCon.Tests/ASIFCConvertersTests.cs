@@ -111,6 +111,67 @@ namespace ASIFCConverters.Tests
         }
 
         [Fact]
+        public void AngleProfileSlope_IsAnAngle_NotScaledAsALength()
+        {
+            ASExporter.lengthScaleFactor = 1000;
+            var profile = new IfcLShapeProfileDef
+            {
+                ProfileType = IfcProfileTypeEnum.AREA,
+                Depth = new IfcPositiveLengthMeasure(100),
+                LegSlope = new IfcPlaneAngleMeasure(0.05),
+                Position = new IfcAxis2Placement2D(),
+            };
+
+            IFCAnyHandle handle = ((IfcParameterizedProfileDef)profile).ToIFCAnyHandle();
+
+            Assert.Equal(0.1, handle.GetAttribute("Depth").AsDouble(), 9);
+            Assert.Equal(0.05, handle.GetAttribute("LegSlope").AsDouble(), 9);
+        }
+
+        [Fact]
+        public void ConnectedElements_AreWrittenAsTheirOwnEntities()
+        {
+            var beam = new IfcBeam { GlobalId = new IfcGloballyUniqueId("2O2Fr$t4X7Zf8NOew3FLOH"), Name = new IfcLabel("B1") };
+            var plate = new IfcPlate { GlobalId = new IfcGloballyUniqueId("1kTvXnbbzCWw8lcMd1dR4o"), Name = new IfcLabel("P1") };
+            var connection = new IfcRelConnectsElements { GlobalId = new IfcGloballyUniqueId("0LV8Pkm9D3FvqMblN5F$1Z"), RelatingElement = beam, RelatedElement = plate };
+
+            IFCAnyHandle handle = ((IfcRelationship)connection).ToIFCAnyHandle();
+
+            IFCAnyHandle relating = handle.GetAttribute("RelatingElement").AsInstance();
+            Assert.Equal("IfcBeam", relating.TypeName);
+            Assert.Equal("B1", relating.GetAttribute("Name").AsString());
+            Assert.Equal("IfcPlate", handle.GetAttribute("RelatedElement").AsInstance().TypeName);
+        }
+
+        [Fact]
+        public void OptionalValuesAbsent_AreLeftUnset()
+        {
+            var objective = new IfcObjective { Name = new IfcLabel("Deflection"), CreatingActor = new IfcActorSelect(), CreationTime = new IfcDateTimeSelect() };
+            var style = new IfcSurfaceStyleRendering
+            {
+                SurfaceColour = new IfcColourRgb { Red = new IfcNormalisedRatioMeasure(1), Green = new IfcNormalisedRatioMeasure(0), Blue = new IfcNormalisedRatioMeasure(0) },
+                DiffuseColour = new IfcColourOrFactor(),
+                TransmissionColour = new IfcColourOrFactor(),
+                DiffuseTransmissionColour = new IfcColourOrFactor(),
+                ReflectionColour = new IfcColourOrFactor(),
+                SpecularColour = new IfcColourOrFactor(new IfcNormalisedRatioMeasure(0.5)),
+                SpecularHighlight = new IfcSpecularHighlightSelect(),
+            };
+
+            IFCAnyHandle objectiveHandle = ((IfcConstraint)objective).ToIFCAnyHandle();
+            IFCAnyHandle styleHandle = ((IfcSurfaceStyleShading)style).ToIFCAnyHandle();
+
+            Assert.Equal("IfcObjective", objectiveHandle.TypeName);
+            Assert.Null(objectiveHandle.GetAttribute("BenchmarkValues"));
+            Assert.Null(objectiveHandle.GetAttribute("ResultValues"));
+            Assert.Equal("IfcSurfaceStyleRendering", styleHandle.TypeName);
+            Assert.Null(styleHandle.GetAttribute("DiffuseColour"));
+            Assert.Null(styleHandle.GetAttribute("ReflectionColour"));
+            Assert.Equal(0.5, styleHandle.GetAttribute("SpecularColour").AsDouble());
+            Assert.Equal("IfcColourRgb", styleHandle.GetAttribute("SurfaceColour").AsInstance().TypeName);
+        }
+
+        [Fact]
         public void Logical_ZeroOneAndOtherValues()
         {
             Assert.Equal(IFCLogical.False, new LOGICAL(0).ToIFCLogical());
