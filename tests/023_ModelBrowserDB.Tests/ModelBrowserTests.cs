@@ -76,6 +76,21 @@ public class ModelBrowserTests : IDisposable
     }
 
     [Fact]
+    public async Task PendingJob_StillRunningWhenThePollsRunOut_Throws()
+    {
+        string job = Guid.NewGuid().ToString();
+        var pending = new CloudServices.Answer { Body = "{\"Status\":\"Pending\",\"JobId\":\"" + job + "\"}" };
+        pending.Headers["x-ads-publishing-poll-frequency"] = "0";
+        pending.Headers["x-ads-publishing-max-poll-count"] = "2";
+        m_cloud.Set("PUT " + ModelPath + "/versions/latest/public", pending);
+        m_cloud.Set("GET " + ModelPath + "/publish/jobs/" + job,
+            new CloudServices.Answer { Body = "{\"Status\":\"InProgress\"}" }, new CloudServices.Answer { Body = "{\"Status\":\"InProgress\"}" });
+
+        await Assert.ThrowsAsync<Exception>(() => new VersioningServiceClient().publishModelLatestVersionWithLinks(m_region, Project, ModelId));
+        Assert.Equal(2, m_cloud.Requests.Count(r => r.Key.Contains("/publish/jobs/")));
+    }
+
+    [Fact]
     public async Task PendingJobWithoutGuid_GivesNull_AndRefusedPublishThrows()
     {
         m_cloud.Set("PUT " + ModelPath + "/versions/latest/public", new CloudServices.Answer { Body = "{\"Status\":\"Pending\",\"JobId\":\"job-1\"}" });
