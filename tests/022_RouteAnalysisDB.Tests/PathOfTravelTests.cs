@@ -173,5 +173,16 @@ namespace RouteAnalysisDB.Tests
             Assert.InRange(moved.Y, -0.4f, -0.3f);
             Assert.InRange(moved.X, 0.48f, 0.52f);
         }
+
+        [Fact]
+        public void AdjustPoint_PointJustBeyondEitherEndOfAWall_MovesOutOfTheRoundClearance()
+        {
+            List<LINE> wall = new List<LINE> { new LINE(0f, 0f, 3f, 0f) };
+
+            FPOINT3D beforeStart = Assert.Single(Adjustment.AdjustPoint(new FPOINT3D(-0.2f, 0f, 0f), wall, false));
+            Assert.InRange(beforeStart.X, -0.4f, -0.34f);
+            FPOINT3D afterEnd = Assert.Single(Adjustment.AdjustPoint(new FPOINT3D(3.2f, 0f, 0f), wall, false));
+            Assert.InRange(afterEnd.X, 3.34f, 3.4f);
+        }
     }
 }
