@@ -130,6 +130,15 @@ namespace RouteAnalysisUI.Tests
         }
 
         [Fact]
+        public void DistanceMapMode_SkipsALinkWhoseModelIsUnloaded()
+        {
+            int failed = Run(Plan + "40 | OST_RvtLinks | Site link | 1 | |\n", "ID_DEBUG_PATH_OF_TRAVEL_DISTANCE_MAP_MODE");
+
+            Assert.Equal(1, failed);
+            Assert.Contains("ID_DEBUG_PATH_OF_TRAVEL_DISTANCE_MAP_MODE failed: DllNotFoundException", m_console.ToString());
+        }
+
+        [Fact]
         public void SettingsViewModel_IgnoringWalls_LeavesTheWallOutOfTheObstacles()
         {
             Host.Session session = new Host.Session(Options(Plan));
