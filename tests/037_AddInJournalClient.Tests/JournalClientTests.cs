@@ -90,6 +90,36 @@ namespace AddInJournalClient.Tests
             Assert.Contains("' playback: " + OkClick, File.ReadAllLines(Journal));
         }
 
+        /// <summary>An editable combo box's typed text that matched no item (recorded as index -1), played into an add-in's form.</summary>
+        [Fact]
+        public void APlayedBackTextMatchingNoItem_IsPutIntoTheComboBox()
+        {
+            string playback = Path.Combine(m_dir, "playback.txt");
+            File.WriteAllLines(playback, new[] { "Jrn.AddInEvent \"AddInJournaling\" \"WinformWindow(Pick,Pick).WinformComboBox(0,cboLevel).SelectItem(-1,Roof)\"" });
+            var session = new Host.Session(Host.Options.Parse(new[]
+            {
+                "--addins", Path.Combine(m_dir, "none"), "--user-addins", Path.Combine(m_dir, "user"), "--journal", Journal, "--playback", playback
+            }));
+            session.Start();
+            int index = 0;
+            string text = null;
+            var box = new ComboBox { Name = "cboLevel" };
+            box.Items.AddRange(new object[] { "Level 1", "Level 2" });
+            box.SelectedIndex = 0;
+            using (var form = new Form { Name = "Pick", Text = "Pick" })
+            using (var timer = new Timer { Interval = 2000 })
+            {
+                form.Controls.Add(box);
+                timer.Tick += (s, e) => { index = box.SelectedIndex; text = box.Text; form.Close(); };
+                timer.Start();
+                form.ShowDialog();
+            }
+            session.Shutdown();
+
+            Assert.Equal(-1, index);
+            Assert.Equal("Roof", text);
+        }
+
         [Fact]
         public void AnAddInsJournalWrites_LandInTheHostJournal()
         {
