@@ -60,6 +60,17 @@ namespace REX.Preferences.Tests
         }
 
         [Fact]
+        public void Squared_units_convert_with_their_power_both_ways()
+        {
+            IREXUnits units = Units();
+
+            // 1 m2 is 10000 cm2: the power applies on the way to base units and on the way out.
+            Assert.Equal(10000, units.Calculate(1, 2, "Length", "m", "cm"), 9);
+            Assert.Equal(10000, units.CalculateFromBase(1, 2, "cm"), 9);
+            Assert.Equal(1, units.CalculateToBase(10000, 2, "cm"), 9);
+        }
+
+        [Fact]
         public void The_imperial_system_displays_its_own_units()
         {
             IREXUnits units = Units();
