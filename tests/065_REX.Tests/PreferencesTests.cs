@@ -117,6 +117,20 @@ namespace REX.Preferences.Tests
             Assert.False(settings.Load(Path.Combine(root, "missing.xml")));
         }
 
+        [Fact]
+        public void Loading_a_settings_file_replaces_the_catalogues_loaded_before()
+        {
+            IREXRegionalSettings settings = ((IREXPreferences2)context.Engine.Preferences).RegionalSettings;
+            Assert.True(settings.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "preferences.xml")));
+            string other = Path.Combine(root, "other.xml");
+            File.WriteAllText(other, "<ROXML version=\"1.0\"><catalogues><catalogue name=\"Regionals\" description=\"Sections\" syspaths=\"Catalogues/Regionals\" families=\"no\">" +
+                "<regionals name=\"en-US\"><database name=\"CISC\" fullname=\"Canadian sections\" description=\"CISC shapes\" default=\"true\" /></regionals></catalogue></catalogues></ROXML>");
+
+            Assert.True(settings.Load(other));
+
+            Assert.Equal(new[] { "CISC" }, settings.Catalogues["Regionals"].Databases.GetByRegion("en-US").Select(d => d.Name));
+        }
+
         private static IEnumerable<Control> All(Control parent)
         {
             foreach (Control c in parent.Controls)
