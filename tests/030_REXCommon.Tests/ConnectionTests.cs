@@ -139,6 +139,28 @@ namespace REXCommonSteel.Tests
             Assert.Null(hole.Element);
         }
 
+        // A family that can't be saved is closed and no symbol is given; one whose solid can't be drawn is
+        // closed and the failure reaches the caller.
+        [Fact]
+        public void A_family_that_fails_is_closed()
+        {
+            Environment.SetEnvironmentVariable("temp", dir);
+            Document project = HostModel.Open(dir, "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n");
+            string template = Path.Combine(dir, "REXConnection.rfa");
+            File.WriteAllText(template, "template");
+            var factory = new REXFamilyFactory(CommandData(project));
+
+            factory.SetDocument(template);
+            Document family = factory.GetFamilyDocument();
+            Assert.Null(factory.GetConnectionFamily("Plate 300x200", "End plate", Path.Combine(dir, "missing", "plate.rfa")));
+            Assert.True(family.IsClosed);
+
+            // A plate of no width: its contour has an edge of no length.
+            var plate = new REXExtrusion { Contour = Rectangle(0, 0.2, new REXxyz()), Thickness = 0.02 };
+            Assert.ThrowsAny<Exception>(() => factory.GenerateConnectionFamily(new List<REXSolid> { plate }, template, "Plate 300x200", "End plate"));
+            Assert.Null(factory.GetFamilyDocument());
+        }
+
         // A member's box centre line: along x for a column's box, through the box centre; a beam's along z.
         [Fact]
         public void Center_line_of_a_member_box_follows_its_type()
