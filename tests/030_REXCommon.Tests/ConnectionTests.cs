@@ -177,6 +177,19 @@ namespace REXCommonSteel.Tests
             Assert.Equal(new[] { 1.5, 0, 2 }, end.getDblArray());
         }
 
+        // A vector keeps its length and direction between a member's and the connection's systems; only points move by the origins.
+        [Fact]
+        public void Vectors_between_member_and_connection_systems_ignore_the_origins()
+        {
+            var analyzer = new RexRevitConnectionAnalyzer(null);
+            analyzer.SetConnectionLCS(new REXxyz(1, 0, 0), new REXxyz(0, 1, 0), new REXxyz(0, 0, 1), new REXxyz(10, 0, 0));
+            var beam = new REXElement { typeElement = REXElementType.Beam };
+            beam.dblTransform.Origin = new[] { 0.0, 5, 0 };
+
+            Assert.Equal(new[] { 1.0, 0, 0 }, analyzer.TransformXYZ(beam, new[] { 1.0, 0, 0 }, RexRevitConnectionAnalyzer.ELCS.element, RexRevitConnectionAnalyzer.ELCS.connection, true));
+            Assert.Equal(new[] { -9.0, 5, 0 }, analyzer.TransformXYZ(beam, new[] { 1.0, 0, 0 }, RexRevitConnectionAnalyzer.ELCS.element, RexRevitConnectionAnalyzer.ELCS.connection));
+        }
+
         // Segments that miss each other cross once both are extended (lines), not as segments.
         [Fact]
         public void Lines_cross_when_extended_but_segments_do_not()
