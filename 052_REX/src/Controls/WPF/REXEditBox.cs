@@ -62,6 +62,7 @@ namespace REX.Controls.WPF
             // Assigning the collection runs UpdateEngineValue, so the engine starts with the same,
             // empty, list.
             ComplexDoubleValue = new ObservableCollection<double>();
+            ComplexDoubleValue.CollectionChanged -= ComplexDoubleValue_CollectionChanged;
             ComplexDoubleValue.CollectionChanged += ComplexDoubleValue_CollectionChanged;
         }
 
@@ -917,6 +918,9 @@ namespace REX.Controls.WPF
                     else if (e.NewValue is ObservableCollection<double>)
                     {
                         ObservableCollection<double> obsColl = e.NewValue as ObservableCollection<double>;
+                        ObservableCollection<double> oldColl = e.OldValue as ObservableCollection<double>;
+                        if (oldColl != null)
+                            oldColl.CollectionChanged -= new NotifyCollectionChangedEventHandler(c.ComplexDoubleValue_CollectionChanged);
                         c.UpdateDoubleObserveCollectionHandlers(obsColl);
                         // ReyId 62945: change to double buffer.
                         c.SetComplexValue(new List<double>(obsColl));
