@@ -105,6 +105,7 @@ namespace REX.Controls.WPF
             // Assigning the collection runs UpdateEngineValue, which pushes the empty list into
             // the engine. The handler added next catches later in-place edits.
             ComplexDoubleValue = new ObservableCollection<double>();
+            ComplexDoubleValue.CollectionChanged -= new NotifyCollectionChangedEventHandler(ComplexDoubleValue_CollectionChanged);
             ComplexDoubleValue.CollectionChanged += new NotifyCollectionChangedEventHandler(ComplexDoubleValue_CollectionChanged);
         }
 
@@ -738,6 +739,11 @@ namespace REX.Controls.WPF
                 // A new collection instance has arrived, so the CollectionChanged subscription is
                 // moved before the values are copied into the engine.
                 ObservableCollection<double> obsColl = e.NewValue as ObservableCollection<double>;
+                ObservableCollection<double> oldColl = e.OldValue as ObservableCollection<double>;
+                if (oldColl != null)
+                {
+                    oldColl.CollectionChanged -= control.ComplexDoubleValue_CollectionChanged;
+                }
                 control.UpdateDoubleObserveCollectionHandlers(obsColl);
                 control.SetComplexValue(new List<double>(obsColl));
                 control.OnComplexDoubleValueChanged();
