@@ -84,6 +84,13 @@ namespace ContentDeliveryBase.Tests
         }
 
         [Fact]
+        public void DownloadAllContent_FailsWithoutAFileList()
+        {
+            Assert.False(Loader.DownloadAllContent(null, "{\"ContentId\":\"c1\",\"Description\":\"Doors\"}", out string path, out _));
+            Assert.Equal("", path);
+        }
+
+        [Fact]
         public void DownloadAllContent_FailsWhenOneFileCannotBeFetched()
         {
             Assert.False(Loader.DownloadAllContent(null, Package(File("door", "Door.rfa", true) + "," + File("missing", "Extra.txt", false)), out _, out _));
