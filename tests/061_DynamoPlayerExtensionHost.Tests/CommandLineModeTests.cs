@@ -116,6 +116,36 @@ namespace DynamoPlayerExtension.Tests
         }
 
         [Fact]
+        public async Task ExecutingANodeThatIsNotInTheGraphAnswersOneInvalidEntry()
+        {
+            using (var run = new CommandLineRun(true))
+            using (var ws = new ClientWebSocket())
+            {
+                string unknownId = Guid.NewGuid().ToString();
+                string request = JsonConvert.SerializeObject(new Dictionary<string, string>
+                {
+                    ["id"] = "run-3",
+                    ["path"] = run.Graph,
+                    ["action"] = "executenode",
+                    ["nodetoexecuteid"] = unknownId,
+                });
+                ws.Options.SetRequestHeader("Origin", "http://localhost");
+                await ws.ConnectAsync(new Uri($"ws://127.0.0.1:{run.Port}/"), CancellationToken.None);
+                await ws.SendAsync(new ArraySegment<byte>(Encoding.UTF8.GetBytes(request)), WebSocketMessageType.Text, true, CancellationToken.None);
+
+                var buffer = new byte[65536];
+                var received = await ws.ReceiveAsync(new ArraySegment<byte>(buffer), new CancellationTokenSource(20000).Token);
+                var answer = JsonConvert.DeserializeObject<Dictionary<string, string>>(Encoding.UTF8.GetString(buffer, 0, received.Count));
+
+                Assert.Equal("run-3", answer["id"]);
+                Assert.Equal("nodeexecuted", answer["result"]);
+                var node = Assert.Single(JArray.Parse(answer["resultdetails"]));
+                Assert.Equal(unknownId, (string)node["Id"]);
+                Assert.False((bool)node["IsValid"]);
+            }
+        }
+
+        [Fact]
         public async Task RestServerAnswersUntrustedForAGraphOutsideTrustedFolders()
         {
             using (var run = new CommandLineRun(false, "--restserver"))
