@@ -76,6 +76,37 @@ namespace AXMImporterWrapper.Tests
         }
 
         [Fact]
+        public void MassFloorImport_OfTheSameFileOnceMore_ConvertsItsObjectAgain()
+        {
+            string modelPath = Path.Combine(m_dir, "model.txt");
+            File.WriteAllText(modelPath, Model);
+            string sketchPath = Path.Combine(m_dir, "site.axm");
+            File.WriteAllText(sketchPath, "level 1 name=Ground;elevation=0\nbody 2 name=Tower;levels=1\n");
+            var session = new Host.Session(Host.Options.Parse(new[]
+            {
+                "--addins", Path.Combine(m_dir, "addins"), "--user-addins", Path.Combine(m_dir, "user"),
+                "--journal", Path.Combine(m_dir, "journal.txt")
+            }));
+            session.Start();
+            session.OpenModel(modelPath);
+            var document = session.Document;
+            var options = new Autodesk.Revit.DB.AXMImportOptions { ImportLevels = false, CreateMassfloors = true };
+            Autodesk.Revit.DB.ElementId first, second;
+            using (var transaction = new Autodesk.Revit.DB.Transaction(document, "Import"))
+            {
+                transaction.Start();
+                // one object: the first run converts it, the second starts over with the file
+                first = document.Import(sketchPath, options, document.ActiveView);
+                second = document.Import(sketchPath, options, document.ActiveView);
+                transaction.Commit();
+            }
+            session.Shutdown();
+
+            Assert.NotNull(first);
+            Assert.NotNull(second);
+        }
+
+        [Fact]
         public void Import_LeavesOutObjectsOnALayerNotLoadedAndHiddenObjects()
         {
             string[] saved = Import(
