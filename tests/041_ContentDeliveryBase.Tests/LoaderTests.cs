@@ -91,6 +91,38 @@ namespace ContentDeliveryBase.Tests
         }
 
         [Fact]
+        public void LoadFamily_OfAMissingFile_FailsAndLeavesNoTransactionOpen()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "loader041-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string model = Path.Combine(folder, "model.txt");
+                System.IO.File.WriteAllText(model, "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n");
+                string family = Path.Combine(folder, "Door.rfa");
+                System.IO.File.WriteAllText(family, "Single\n");
+                var session = new Host.Session(Host.Options.Parse(new[]
+                {
+                    "--addins", Path.Combine(folder, "addins"), "--user-addins", Path.Combine(folder, "user"),
+                    "--journal", Path.Combine(folder, "journal.txt")
+                }));
+                session.Start();
+                session.OpenModel(model);
+
+                bool missing = Loader.LoadFamily(session.Document, Path.Combine(folder, "Missing.rfa"));
+                bool door = Loader.LoadFamily(session.Document, family);
+                session.Shutdown();
+
+                Assert.False(missing);
+                Assert.True(door);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void DownloadAllContent_FailsWhenOneFileCannotBeFetched()
         {
             Assert.False(Loader.DownloadAllContent(null, Package(File("door", "Door.rfa", true) + "," + File("missing", "Extra.txt", false)), out _, out _));
