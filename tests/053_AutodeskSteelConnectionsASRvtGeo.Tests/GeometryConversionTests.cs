@@ -35,6 +35,43 @@ namespace ASRvtGeomConversions.Tests
         }
 
         [Fact]
+        public void ClosedPolylineWithAnArcScalesToFeetWhole()
+        {
+            var poly = new Polyline3d(true);
+            poly.Append(new Point3d(100, 0, 0), new VertexInfo(100, new Point3d(0, 0, 0), Vector3d.kZAxis), false);
+            poly.Append(new Point3d(0, 100, 0));
+            poly.Append(new Point3d(0, 0, 0));
+
+            Polyline3d feet = poly.ScaleToFeet();
+
+            Assert.True(feet.IsClosed);
+            Near(100.0.ScaleToFeet(), feet.VertexInformation[0].Radius);
+            Near(0, feet.VertexInformation[0].Center.x);
+            Arc arc = Assert.IsType<Arc>(feet.ScaleToMM().ToCurveLoop().First());
+            Near(Math.PI / 2 * 100.0.ScaleToFeet(), arc.Length);
+        }
+
+        [Fact]
+        public void CurveLoopKeepsVertexInfoOfTheVerticesLeftAfterTwoShortSegments()
+        {
+            // the second and third vertices lie within 0.6 mm of (100,0) but 1 mm apart; then a
+            // quarter arc about (0,100) from (100,100) to (0,200) and straight back to the start
+            var points = new[]
+            {
+                new Point3d(0, 0, 0), new Point3d(100, 0, 0), new Point3d(100.5, 0, 0), new Point3d(99.5, 0.3, 0),
+                new Point3d(100, 100, 0), new Point3d(0, 200, 0),
+            };
+            VertexInfo[] infos = points.Select(p => new VertexInfo()).ToArray();
+            infos[4] = new VertexInfo(100, new Point3d(0, 100, 0), Vector3d.kZAxis);
+
+            CurveLoop loop = new Polyline3d(points, infos, true, false).ToCurveLoop();
+
+            Assert.Equal(4, loop.Count());
+            Assert.IsType<Arc>(loop.ElementAt(2));
+            Assert.IsType<Line>(loop.ElementAt(3));
+        }
+
+        [Fact]
         public void TransformAndMatrixRoundTripScalesOnlyTheOrigin()
         {
             var t = Transform.Identity;
