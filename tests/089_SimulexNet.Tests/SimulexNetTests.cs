@@ -17,6 +17,22 @@ namespace SimulexNet.Tests
         }
 
         [Fact]
+        public void FailedSaveOverAnExistingProjectKeepsTheOldFile()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            ResultsManager.SetResultsFolder(folder);
+            string project = Path.Combine(folder, "view.spj");
+            File.WriteAllText(project, "last good project");
+
+            // the simulation engine is not there, so its save fails
+            Assert.ThrowsAny<System.Exception>(() => ResultsManager.SaveProjectInPath(project));
+
+            Assert.Equal("last good project", File.ReadAllText(project));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void UtilConvertsUnitsAndTagsFloorPlanes()
         {
             Assert.Equal(3.048f, Util.GetValInMeters(10.0), 4);
