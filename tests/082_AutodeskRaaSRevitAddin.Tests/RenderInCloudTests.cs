@@ -98,6 +98,18 @@ namespace RaaSRevitAddin.Tests
             Assert.Contains("[Balloon] Render Complete: The rendering of {3D} is complete.", console.ToString());
         }
 
+        /// <summary>A second render started while the first one's job is still polled: both jobs are polled to the end
+        /// (one job a round, so the second finishes at the third round, 40 s after the first; the add-in keeps its last
+        /// poll time for the process, so the idle also leaves 20 s after the last poll for the next test).</summary>
+        [Fact]
+        public void RenderInCloud_TwiceWhileTheFirstIsPolled_BothJobsArePolledToCompletion()
+        {
+            Assert.Equal(0, RunHost(Model, RenderThe3DView, "--sign-in", "ann:token-1", "ID_PHOTO_RENDER_IN_CLOUD", "ID_PHOTO_RENDER_IN_CLOUD", "--idle", "62"));
+
+            Assert.Equal(2, service.Jobs.Count);
+            Assert.All(service.Jobs, job => Assert.Equal(2, job.Queries));
+        }
+
         [Fact]
         public void RenderInCloud_SignedOut_SendsNothing()
         {
