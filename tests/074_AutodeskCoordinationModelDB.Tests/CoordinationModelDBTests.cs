@@ -175,5 +175,21 @@ namespace CoordinationModelDB.Tests
             Assert.Equal("Concrete", material);
             Assert.Equal(-1, unknown);
         }
+
+        [Fact]
+        public void ObjectKey_OfAViewWhoseDrawingFailsToLoad_IsNotFound()
+        {
+            File.Delete(Path.Combine(m_dir, "cloud", "views", "Tower.svf"));
+            Host.Session session = Start("--sign-in", "ann:token-1");
+            session.OpenModel(Model());
+            ExternalDataInstance data = ExternalDataTypeManager.GetExternalDataInstances(session.Document, BIM360ExternalDataTypeServer.Id).Values.Single();
+            BIM360ExternalDataTypeServer server = BIM360ExternalDataTypeServer.GetBIM360ExternalDataTypeServer();
+
+            server.GetAllParameters(data);
+            int key = server.GetObjectKey(data, "w-1");
+            session.Shutdown();
+
+            Assert.Equal(-1, key);
+        }
     }
 }
