@@ -312,7 +312,7 @@ namespace REX.UI.WPF
 
         public void ShowProgressAndCreateParent(bool Modal)
         {
-            ShowProgress((object)Modal);
+            ShowProgress(Modal, null);
         }
 
         protected override void OnClosed(EventArgs e)
