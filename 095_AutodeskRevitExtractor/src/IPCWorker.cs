@@ -328,11 +328,18 @@ namespace Autodesk.RevitExtractor
                 processTasks.Add(StartClient(startInfo, processNumLambda, ipcServerLambda, windowsJob, m_cancellationTokenSource));
             }
             // The main thread blocks here until every client process has exited, been killed on
-            // cancellation, or failed to start; a start failure surfaces later as an exception
-            // from task.Result.
+            // cancellation, or failed to start; a start failure surfaces later among the client
+            // exceptions.
             Task[] tasks = processTasks.ToArray();
             {
-                Task.WaitAll(tasks);
+                try
+                {
+                    Task.WaitAll(tasks);
+                }
+                catch (AggregateException exception)
+                {
+                    IPCWorker.Log.Warn("One or more extractor client tasks did not complete.", exception);
+                }
                 foreach (IPCServer ipcServer in ipcServers)
                 {
                     ipcServer.Dispose();
@@ -373,8 +380,9 @@ namespace Autodesk.RevitExtractor
                 // A client that announced CLOSING_RVT is counted as successful whatever its real
                 // exit code, because it was killed on purpose once every client had reached that
                 // point.
-                int exitCode = m_clientsClosingRvt.Contains(client) ? (int)ErrorCodes.S_OK : task.Result;
-                Exception exception = HandleExitCode(client, exitCode);
+                bool completed = m_clientsClosingRvt.Contains(client) || task.Status == TaskStatus.RanToCompletion;
+                int exitCode = m_clientsClosingRvt.Contains(client) ? (int)ErrorCodes.S_OK : completed ? task.Result : (int)ErrorCodes.E_FAIL;
+                Exception exception = completed ? HandleExitCode(client, exitCode) : task.Exception?.InnerException;
                 if (exception != null) clientExceptions.Add(exception);
                 exitCodeList.Add(exitCode);
 
