@@ -82,11 +82,11 @@ namespace Autodesk.RevitExtractor
             }
 
             var expected = this.Expected;
-            // Returns 0 or 1 unchanged without measuring the model, so no enabled provider yields
-            // 0.
+            // Returns 1 for 0 or 1 without measuring the model, so no enabled provider yields
+            // 1.
             if (expected <= 1)
             {
-                return expected;
+                return 1;
             }
 
             var TranslationRootFolder = FileSystem.GetRootTranslationFolder(pathToRvt, this.indexJson != null ? this.indexJson.FilePath : string.Empty);
