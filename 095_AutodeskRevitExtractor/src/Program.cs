@@ -165,14 +165,14 @@ namespace Autodesk.RevitExtractor
         private static ErrorCodes CleanUpRuntimeEnv()
         {
             // When another instance is already running, this one brings that window forward and
-            // returns OK, so Run continues with the extraction without killing clients or
+            // returns an error, so Run stops before the extraction without killing clients or
             // installing the handlers below.
             var prior = PriorProcess();
             if (prior != null)
             {
                 Win32.ShowWindowAsync(prior.MainWindowHandle, 1);
                 log.InfoFormat("RevitExtractor instance is already running");
-                return ErrorCodes.OK;
+                return ErrorCodes.FILE_WAS_NOT_EXTRACTED;
             }
 
             // Load runtime environment
@@ -466,9 +466,9 @@ namespace Autodesk.RevitExtractor
                     }
                 }
 
-                // tempRoot may be the global temp path after a failed reset, in which case this
-                // tries to delete the system temp folder.
-                if (null != tempRoot)
+                // tempRoot may be the global temp path after a failed reset, in which case it is
+                // left in place.
+                if (null != tempRoot && tempRoot != Path.GetTempPath())
                 {
                     try
                     {
