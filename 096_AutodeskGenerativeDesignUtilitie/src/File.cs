@@ -37,10 +37,9 @@ namespace Autodesk.GenerativeDesign.Utilities
             // First delete subdirectories
             foreach (var subDirectory in Directory.EnumerateDirectories(directory))
             {
-                // Once one subdirectory fails, the && short-circuits and the remaining
-                // subdirectories are skipped even when exitOnFailure is false; the result stays
-                // false either way.
-                deleteSuccessful = deleteSuccessful && DeleteDirectory(subDirectory, exitOnFailure);
+                // Once one subdirectory fails, the remaining subdirectories are still attempted
+                // when exitOnFailure is false; the result stays false either way.
+                deleteSuccessful = DeleteDirectory(subDirectory, exitOnFailure) && deleteSuccessful;
                 if (exitOnFailure && !deleteSuccessful)
                 {
                     return false;
@@ -155,9 +154,9 @@ namespace Autodesk.GenerativeDesign.Utilities
                 {
                     string name = System.IO.Path.GetFileName(subDir);
                     string targetSubDir = System.IO.Path.Combine(target, name);
-                    // As in deletion, a previous failure makes && skip every later subdirectory
-                    // copy, even when exitOnFailure is false.
-                    copySuccessful = copySuccessful && CopyDirectory(subDir, targetSubDir, exitOnFailure);
+                    // As in deletion, every later subdirectory copy is still attempted after a
+                    // previous failure when exitOnFailure is false.
+                    copySuccessful = CopyDirectory(subDir, targetSubDir, exitOnFailure) && copySuccessful;
                     if (exitOnFailure && !copySuccessful)
                     {
                         return false;
@@ -255,6 +254,7 @@ namespace Autodesk.GenerativeDesign.Utilities
             }
             catch (Exception exception) when (exception is ArgumentException
             || exception is IOException
+            || exception is UnauthorizedAccessException
             || exception is SecurityException
             || exception is NotSupportedException)
             {
