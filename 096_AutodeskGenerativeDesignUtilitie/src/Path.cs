@@ -127,6 +127,7 @@ namespace Autodesk.GenerativeDesign.Utilities
             || exception is NotSupportedException)
             {
                 // Return the empty string as path in case creation fails
+                archiveDirectory = "";
             }
 
             // An empty string means creation failed; callers combining it with file names then
