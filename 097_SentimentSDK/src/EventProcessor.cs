@@ -48,10 +48,12 @@ namespace SentimentSDK
             sentimentProvider = new GainsightProvider(_prodConfig.GetProductKey(), _prodConfig.GetAppConfig());
             await sentimentProvider.Initialize(_prodConfig.GetUserId(), _prodInfo);
 
-            configurationManager = new ConfigurationManager(sentimentProvider);
+            var manager = new ConfigurationManager(sentimentProvider);
             // Cached events are replayed only after the whitelist is loaded, otherwise every
             // replayed event would fail the whitelist check.
-            await Task.Run(() => configurationManager.Initialize(oAuthToken)).ContinueWith(result => ProcessCachedEvents());
+            await Task.Run(() => manager.Initialize(oAuthToken));
+            configurationManager = manager;
+            ProcessCachedEvents();
         }
 
         //Process a new event
