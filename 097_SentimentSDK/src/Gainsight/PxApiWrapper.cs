@@ -236,7 +236,8 @@ namespace SentimentSDK.Gainsight
 
             LogManager.Log.ForContext<PxApiWrapper>().Debug("SendCustomEvent() request started.");
 
-            using (var response = await new HttpClient().GetAsync(BuildGainsightUrl("sdk_command", queryParams)).ConfigureAwait(false))
+            using (var httpClient = new HttpClient())
+            using (var response = await httpClient.GetAsync(BuildGainsightUrl("sdk_command", queryParams)).ConfigureAwait(false))
             using (var content = response.Content)
             {
                 LogManager.Log.ForContext<PxApiWrapper>().Debug("SendCustomEvent() response received with HTTP status code: {StatusCode}.", (int)response.StatusCode);
@@ -295,6 +296,7 @@ namespace SentimentSDK.Gainsight
 
             LogManager.Log.ForContext<PxApiWrapper>().Debug("Peek() request started.");
 
+            using (httpClient)
             using (var response = await httpClient.GetAsync(BuildGainsightUrl("engagements/peek", queryParams)).ConfigureAwait(false))
             {
                 LogManager.Log.ForContext<PxApiWrapper>().Debug("Peek() response received with HTTP status code: {StatusCode}.", (int)response.StatusCode);
