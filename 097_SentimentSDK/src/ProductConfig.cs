@@ -166,13 +166,17 @@ namespace SentimentSDK
 
             // An unreadable or malformed file falls back to defaults and leaves BuildEnv as passed
             // in; the file itself is not rewritten.
-            if (!success)
+            if (!success || config == null)
             {
                 AppConfig = GetDefaultConfig();
             }
             else
             {
                 AppConfig = config;
+                // A file without a Logging section keeps its other settings and logs as by default.
+                if (AppConfig.Logging == null) {
+                    AppConfig.Logging = GetDefaultConfig().Logging;
+                }
                 // The file's environment replaces the caller's only when the override flag is set.
                 if (AppConfig.EnableEnvironmentOverride) {
                     BuildEnv = AppConfig.BuildEnvironment;
