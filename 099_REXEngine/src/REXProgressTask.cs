@@ -54,48 +54,57 @@ using REX.Common;
 			/// </summary>
 			private static void StartProgress(Object Obj)
 			{
+				REXProgressTask Owner = (REXProgressTask)Obj;
 				lock (lockObject)
 				{
 					startProgressCounter++;
-					REXProgressTaskRef = (REXProgressTask)Obj;
+					REXProgressTaskRef = Owner;
 				}
 				
 				try
 				{
 					// The culture is per thread, so resources loaded on this new thread would
 					// otherwise not follow the host culture.
-					Autodesk.Common.AResourcesControlCultureManager.ReGet(REXProgressTaskRef.System.Context.Control.CultureInfoName);
+					Autodesk.Common.AResourcesControlCultureManager.ReGet(Owner.System.Context.Control.CultureInfoName);
 
-					IREXProgressDialog ProgressRef = REXProgressTaskRef.UIFactory.CreateProgress();
-					ProgressRef.Steps = REXProgressTaskRef.StartSettings.Steps;
-					ProgressRef.Position = REXProgressTaskRef.StartSettings.Position;
-					ProgressRef.Buttons = REXProgressTaskRef.StartSettings.Buttons;
-					ProgressRef.LabelHeader = REXProgressTaskRef.StartSettings.Header;
-					ProgressRef.LabelText = REXProgressTaskRef.StartSettings.Text;
-					ProgressRef.Steps = REXProgressTaskRef.StartSettings.Steps;
+					IREXProgressDialog ProgressRef = Owner.UIFactory.CreateProgress();
+					ProgressRef.Steps = Owner.StartSettings.Steps;
+					ProgressRef.Position = Owner.StartSettings.Position;
+					ProgressRef.Buttons = Owner.StartSettings.Buttons;
+					ProgressRef.LabelHeader = Owner.StartSettings.Header;
+					ProgressRef.LabelText = Owner.StartSettings.Text;
+					ProgressRef.Steps = Owner.StartSettings.Steps;
 
-					foreach (long button in REXProgressTaskRef.StartSettings.ButtonTexts.Keys)
+					foreach (long button in Owner.StartSettings.ButtonTexts.Keys)
 					{
-						ProgressRef.SetButtonLabel(button, REXProgressTaskRef.StartSettings.ButtonTexts[button]);
+						ProgressRef.SetButtonLabel(button, Owner.StartSettings.ButtonTexts[button]);
 					}
 					
 					// Use Engine icon - until a special Progress icon is defined
-					ProgressRef.SetIcon(REXProgressTaskRef.System.Resources.EngineIcon() as System.Drawing.Icon);
+					ProgressRef.SetIcon(Owner.System.Resources.EngineIcon() as System.Drawing.Icon);
 					
-					// A static handler is used because the dialog lives on another thread. It
-					// reaches the task only through REXProgressTaskRef.
-					ProgressRef.ProgressEventHandler += Progress_ProgressEventHandler;
+					// The handler runs on the dialog thread and reaches the task that created
+					// this dialog.
+					ProgressRef.ProgressEventHandler += (sender, e) =>
+					{
+						if (Owner.ProgressEventHandler != null)
+						{
+							REXProgressEventArgs ProgressEventArgsVal = new REXProgressEventArgs();
+							ProgressEventArgsVal.Break = e.Break;
+							Owner.ProgressEventHandler(Owner, ProgressEventArgsVal);
+						}
+					};
 					
 					// This must happen before ShowProgress, which blocks. Show waits for
 					// ProgressRef to become non-null.
-					REXProgressTaskRef.SetProgress(ProgressRef);
-                    if (REXProgressTaskRef.StartSettings.Parent == null)
+					Owner.SetProgress(ProgressRef);
+                    if (Owner.StartSettings.Parent == null)
                     {
                         ProgressRef.ShowProgressAndCreateParent(true);
                     }
                     else
                     {
-                        ProgressRef.ShowProgress(WindowHandle.GetParentWindow(REXProgressTaskRef.StartSettings.Parent), true);
+                        ProgressRef.ShowProgress(WindowHandle.GetParentWindow(Owner.StartSettings.Parent), true);
                     }
                 }
                 catch
@@ -184,8 +193,8 @@ using REX.Common;
                         ThreadRef.Start(this);
 						
 						// Busy-waits, pumping the caller's messages, until the dialog thread has
-						// published its dialog.
-						while (ProgressRef == null)
+						// published its dialog or has ended.
+						while (ProgressRef == null && ThreadRef != null && ThreadRef.IsAlive)
 						{
 							UIFactory.DoEventsInApplication();
 						}
@@ -233,7 +242,7 @@ using REX.Common;
 			public void ConnectExternal(object ProgressBar, object HeaderLabel, object Label)
 			{
 				ProgressRef = UIFactory.CreateProgress();
-				if (ProgressRef.VerifyExternal(ProgressRef, HeaderLabel, Label))
+				if (ProgressRef.VerifyExternal(ProgressBar, HeaderLabel, Label))
 				{
 					ProgressRef.ConnectExternal(ProgressBar, HeaderLabel, Label);
 				}
