@@ -170,6 +170,7 @@ using REX.Engine.Resources.Strings;
 							}
 							
 							REXProgressTask progressTask = (REXProgressTask)SystemRef.Tools.ProgressTask;
+							wasVisible = false;
 							if (progressTask != null)
 							{
 								// wasVisible is reassigned here, so the earlier value does not
