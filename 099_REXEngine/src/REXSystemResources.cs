@@ -129,6 +129,7 @@ using REX.Engine.Resources.Strings;
 						// The embedded icon is converted through a stream so WPF can decode it.
 						MemoryStream IconStream = new MemoryStream();
 						IconVal.Save(IconStream);
+						IconStream.Position = 0;
 						return BitmapFrame.Create(IconStream);
 					}					
 					return IconVal;
