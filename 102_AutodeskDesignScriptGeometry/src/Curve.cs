@@ -36,7 +36,7 @@ namespace Autodesk.DesignScript.Geometry
 
         internal static Curve Wrap(ICurveEntity host, bool persist = true)
         {
-            return Geometry.Wrap(host, false, null) as Curve;
+            return Geometry.Wrap(host, persist, null) as Curve;
         }
 
         internal static Curve[] Wrap(ICurveEntity[] hosts, bool persist = true)
