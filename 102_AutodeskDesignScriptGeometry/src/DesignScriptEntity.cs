@@ -157,7 +157,8 @@ namespace Autodesk.DesignScript.Geometry
                     disposedWrongThread = true;
                 }
 
-                mEntity.Dispose();
+                if (mEntity != null)
+                    mEntity.Dispose();
                 mEntity = null;
                 mConstructor = null;
                 // Only this branch sets IsDisposed. The finalizer path leaves it false.
@@ -191,7 +192,8 @@ namespace Autodesk.DesignScript.Geometry
         /// <returns></returns>
         public override string ToString()
         {
-            return mEntity.ToString();
+            var host = HostImpl;
+            return host == null ? base.ToString() : host.ToString();
         }
 
         /// <summary>
@@ -219,7 +221,7 @@ namespace Autodesk.DesignScript.Geometry
 
         public void Tessellate(IRenderPackage package, TessellationParameters parameters)
         {
-            var graphicItem = mEntity as IGraphicItem;
+            var graphicItem = HostImpl as IGraphicItem;
             if (graphicItem == null)
                 return;
 
@@ -233,7 +235,7 @@ namespace Autodesk.DesignScript.Geometry
         {
             get
             {
-                var item = mEntity as IInstanceableGraphicItem;
+                var item = HostImpl as IInstanceableGraphicItem;
                 // A fixed GUID is returned when the host does not support instancing.
                 return item == null ? new Guid("0CCF1293-E524-416D-8A2D-E57C0B4737E9") : item.BaseTessellationGuid;
             }
@@ -243,7 +245,7 @@ namespace Autodesk.DesignScript.Geometry
         {
             get
             {
-                var item = mEntity as IInstanceableGraphicItem;
+                var item = HostImpl as IInstanceableGraphicItem;
                 return item != null && item.InstanceInfoAvailable;
             }
         }
@@ -251,7 +253,7 @@ namespace Autodesk.DesignScript.Geometry
         void IInstanceableGraphicItem.AddBaseTessellation(IInstancingRenderPackage package,
                                                           TessellationParameters parameters)
         {
-            var item = mEntity as IInstanceableGraphicItem;
+            var item = HostImpl as IInstanceableGraphicItem;
             if (item != null)
             {
                 parameters.ScaleFactor = scaleFactor;
@@ -262,7 +264,7 @@ namespace Autodesk.DesignScript.Geometry
         void IInstanceableGraphicItem.AddInstance(IInstancingRenderPackage package,
                                                   TessellationParameters parameters, string labelKey)
         {
-            var item = mEntity as IInstanceableGraphicItem;
+            var item = HostImpl as IInstanceableGraphicItem;
             if (item != null)
             {
                 parameters.ScaleFactor = scaleFactor;
@@ -405,14 +407,17 @@ namespace Autodesk.DesignScript.Geometry
         /// <returns></returns>
         protected virtual bool Equals(DesignScriptEntity dsentity)
         {
-            if (mEntity == null)
+            if (HostImpl == null)
                 return false;
 
-            if (mEntity == dsentity.mEntity)
+            var otherHost = dsentity.HostImpl;
+            if (mEntity == otherHost)
                 return true;
+            if (otherHost == null)
+                return false;
 
             // Different hosts count as equal when their hash codes match.
-            return mEntity.GetHashCode() == dsentity.mEntity.GetHashCode();
+            return mEntity.GetHashCode() == otherHost.GetHashCode();
         }
 
         /// <summary>
