@@ -167,10 +167,16 @@ namespace Autodesk.DesignScript.Geometry
         /// <param name="thickness">The thickness to thicken with</param>
         /// <param name="normal">The normal of the direction to thicken along</param>
         /// <returns>The newly created PolyCurve object</returns>
-        public static PolyCurve ByThickeningCurveNormal(Curve curve, double thickness, [DefaultArgument("null")]Vector normal)
+        public static PolyCurve ByThickeningCurveNormal(Curve curve, [Scaling(Scaling.ScalingDimensionEnum.Linear)]double thickness, [DefaultArgument("null")]Vector normal)
         {
-            // The thickness is passed as given, with no extent check or scaling; normal defaults
+            // The thickness is checked and scaled before reaching the host; normal defaults
             // to null and is unwrapped as given.
+            List<double> argsOfTypeDouble = new List<double>();
+            argsOfTypeDouble.Add(thickness);
+            CheckArgsForAsmExtents(argsOfTypeDouble);
+
+            thickness /= DesignScriptEntity.scaleFactor;
+
             return Wrap(HostFactory.Factory.PolyCurveByThickeningCurveNormal(Curve.Unwrap(curve), thickness, Vector.Unwrap(normal)));
         }
 
