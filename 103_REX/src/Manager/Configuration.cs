@@ -335,8 +335,13 @@ namespace REX.Manager
 
       root.AppendChild(log_el);
 
-      // The language setting is read by Load but never written here, so a saved file always
-      // reloads with the default language.
+      // language, stored as the code attribute that Load reads back
+      XmlElement lang_el = doc.CreateElement(XML_CMD_KEY_LANGUAGE);
+      XmlAttribute lang_attr = doc.CreateAttribute(XML_CMD_KEY_CODE);
+      lang_attr.Value = Language;
+      lang_el.Attributes.Append(lang_attr);
+      root.AppendChild(lang_el);
+
       doc.AppendChild(root);
 
       // try saving data
