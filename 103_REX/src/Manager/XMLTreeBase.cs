@@ -164,6 +164,11 @@ namespace REX.Manager
     public GUILimitedList(TreeView tree) {
 			slist = new ArrayList();
 			TreeRef = tree;
+			ImageListRef = tree.ImageList;
+			if (ImageListRef == null) {
+				ImageListRef = new ImageList();
+				tree.ImageList = ImageListRef;
+			}
     }
     public void SetList(string[] list) {
       slist.Clear();
