@@ -19,7 +19,7 @@ namespace Autodesk.ExtractorUtility
             foreach (var sf in frames)
             {
                 // XOR is order-insensitive, and two equal frames cancel out.
-                hashCode = hashCode ^ sf.GetHashCode();
+                hashCode = hashCode ^ (sf.GetMethod()?.DeclaringType + "." + sf.GetMethod() + ":" + sf.GetILOffset()).GetHashCode();
             }
             return hashCode;
         }
