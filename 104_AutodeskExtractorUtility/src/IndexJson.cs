@@ -315,9 +315,9 @@ namespace Autodesk.ExtractorUtility
                             Check.AreEqual(parts.Count, 2, "Invalid int64 format, should be an array with 2 int32.");
                             var highPart = parts[0].Value<long>();
                             var lowPart = parts[1].Value<long>();
-                            // Example: [1, 5] gives 1 << 32 | 5 = 4294967301. A negative low part
-                            // would sign-extend and overwrite the high bits.
-                            long id = highPart << 32 | lowPart;
+                            // Example: [1, 5] gives 1 << 32 | 5 = 4294967301. The low part is masked
+                            // to 32 bits so a negative value cannot overwrite the high bits.
+                            long id = highPart << 32 | (lowPart & 0xFFFFFFFFL);
                             viewId = new ElementIdOrUniqueId(id);
                         }
                         else if (token.Type == JTokenType.Integer)
