@@ -329,8 +329,8 @@ namespace REX.UI
         }
 
         /// <summary>
-        /// One is added to ImageIndex before GetErrorLevel, which adds another. For example, image
-        /// index 0 yields level 2.
+        /// ImageIndex is passed to GetErrorLevel, which adds one. For example, image
+        /// index 0 yields level 1.
         /// </summary>
         public Autodesk.REX.Framework.REXErrorLevel GetItemLevel(int index)
         {
@@ -339,7 +339,7 @@ namespace REX.UI
                 IREXErrorsListViewItem item = Items[index] as IREXErrorsListViewItem;
 
                 if (item != null)
-                    return GetErrorLevel(item.ImageIndex + 1);
+                    return GetErrorLevel(item.ImageIndex);
             }
 
             return Autodesk.REX.Framework.REXErrorLevel.BU_REX_INFO;
