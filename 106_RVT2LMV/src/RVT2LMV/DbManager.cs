@@ -109,7 +109,7 @@ namespace RVT2LMV
 
     /// <summary>
     /// Table is released before the database because the table lives inside that database. m_pTable
-    /// is not nulled here, so a second call would free it again.
+    /// is nulled after release, so a second call does not free it again.
     /// </summary>
     private void ReleaseResources()
     {
@@ -118,6 +118,7 @@ namespace RVT2LMV
       {
         Module1.alr(pTable);
         Module1.delete(pTable, 96UL);
+        m_pTable = null;
       }
       PropertyDb.PropertyDatabase* pDb;
       if (m_pDB != null)
