@@ -389,7 +389,7 @@ namespace RVT2LMV
             {
                 string name;
                 InternalDefinitionProxy internalDefProxy = defProxy as InternalDefinitionProxy;
-                if (internalDefProxy == null)
+                if (internalDefProxy == null || internalDefProxy.BuiltInParameter == BuiltInParameter.INVALID)
                 {
                     name = defProxy.Name;
                 }
