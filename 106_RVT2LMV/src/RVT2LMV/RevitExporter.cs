@@ -144,6 +144,7 @@ namespace RVT2LMV
                         // Runs on success and on failure, so the next element always starts with
                         // no current instance; if the element was never written, its geometry is
                         // dropped here.
+                        m_symbolGeometry.Clear();
                         m_currentInstanceGeometry?.Dispose();
                         m_currentInstanceGeometry = null;
                     }
