@@ -78,7 +78,8 @@ namespace LightboxCore.Model
             }
 
             // able to merge
-            this.GeomChange = new KeyValuePair<BoundingBox, BoundingBox>(this.GeomChange?.Key, other.GeomChange?.Value);
+            if (other.GeomChange.HasValue)
+                this.GeomChange = new KeyValuePair<BoundingBox, BoundingBox>(this.GeomChange.HasValue ? this.GeomChange.Value.Key : other.GeomChange.Value.Key, other.GeomChange.Value.Value);
 
             var copyDictProps = new Dictionary<string, PropertyOldNewMap>();
             // copy these over into dictionary
