@@ -45,8 +45,8 @@ namespace LightboxCore.Model
 
         /// <summary>
         /// Applies a batch only when it belongs to this reference and starts exactly at
-        /// LastKnownVersion; otherwise nothing changes and false is returned. The result is false
-        /// on success as well.
+        /// LastKnownVersion; otherwise nothing changes and false is returned. The result is true
+        /// on success.
         /// </summary>
         public bool Merge(Changes moreChanges)
         {
@@ -104,6 +104,7 @@ namespace LightboxCore.Model
             // Advancing the version after the loop means the next batch must chain from
             // CurrentVersion, e.g. 5 to 7 then 7 to 9.
             LastKnownVersion = moreChanges.CurrentVersion;
+            bRetVal = true;
             return bRetVal;
         }
         
