@@ -56,9 +56,12 @@ namespace LightboxCore.Model
 
         public override int GetHashCode()
         {
-            // The list is hashed by reference, so two equal sets with separate lists usually hash
-            // differently; this matters in hash-based lookups.
-            return (Id, Rules).GetHashCode();
+            // The list is hashed by its contents in order, matching Equals.
+            int hash = Id.GetHashCode();
+            if (Rules != null)
+                foreach (var rule in Rules)
+                    hash = unchecked(hash * 31 + rule.GetHashCode());
+            return hash;
         }
 
         public static bool operator == (RulesSet left, RulesSet right)
