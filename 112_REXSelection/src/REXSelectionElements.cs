@@ -60,6 +60,7 @@ namespace REX.Selection
 								{
 									se.ElementType &= ~(se.Modules[j].Type);
 									se.Modules.RemoveAt(j);
+									break;
 								}
 
 							}
@@ -225,7 +226,7 @@ namespace REX.Selection
 		{
 			for (int i = this.Count - 1; i >= 0; i--)
 			{
-				REXSelectionElement element = this[i];
+				REXSelectionElement element = base[i];
 				if (condition != null)
 				{
 					if (condition.Invoke(element))
