@@ -28,19 +28,19 @@ namespace Autodesk.REX.Loader
                     return 0;
             }
 
-            // Substring throws when appName is shorter than the prefix tested, so names shorter
-            // than four, five or six characters can raise instead of falling through.
-            if (appName.ToLower().Substring(0, "rcad".Length) == "rcad")
+            // Prefixes are tested with StartsWith, so names shorter than the prefix fall through
+            // to the next branch.
+            if (appName.ToLower().StartsWith("rcad", StringComparison.Ordinal))
             {
                 LoaderRef = new ASD();
                 LoaderRef.VersionName = appName.ToLower().Substring("rcad".Length, appName.Length - "rcad".Length);
             }
-            else if (appName.ToLower().Substring(0, "robot".Length) == "robot")
+            else if (appName.ToLower().StartsWith("robot", StringComparison.Ordinal))
             {
                 LoaderRef = new Robot();
                 LoaderRef.VersionName = appName.ToLower().Substring("robot".Length, appName.Length - "robot".Length);
             }
-            else if (appName.ToLower().Substring(0, "common".Length) == "common")
+            else if (appName.ToLower().StartsWith("common", StringComparison.Ordinal))
             {
                 LoaderRef = new Loader();
                 LoaderRef.VersionName = appName.ToLower().Substring("common".Length, appName.Length - "common".Length);
