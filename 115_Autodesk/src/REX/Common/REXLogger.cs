@@ -101,8 +101,9 @@ namespace REX.Common
       {
          this.LogLevel = REXLogger.Level.ERROR;
          this.levMap = new Dictionary<Level, string>();
-         // CRITICAL and OFF have no entry, so formatting a file record at those levels throws
+         // OFF has no entry, so formatting a file record at that level throws
          // inside LogTo and is caught there.
+         this.levMap[Level.CRITICAL] = "[C]";
          this.levMap[Level.DEBUG] = "[D]";
          this.levMap[Level.LOG] = "[L]";
          this.levMap[Level.NOTICE] = "[N]";
@@ -291,7 +292,7 @@ namespace REX.Common
 
                record = record.Replace("{date}", date);
                record = record.Replace("{time}", time);
-               // Throws KeyNotFoundException for CRITICAL, which the catch turns into an event log
+               // Throws KeyNotFoundException for OFF, which the catch turns into an event log
                // error entry.
                record = record.Replace("{level}", this.levMap[l]);
                record = record.Replace("{message}", msg);
