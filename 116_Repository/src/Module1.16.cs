@@ -734,7 +734,7 @@ internal partial class Module1 {
     internal unsafe static ValueType GetStoredHandleValue() {
         // acnf holds a GCHandle as a raw integer, and zero means none is stored. The handle is
         // returned boxed, and null is returned when no handle is stored.
-        if (acnf != null) {
+        if (acnf != 0) {
             IntPtr ptr = new IntPtr((long)acnf);
             return GCHandle.FromIntPtr(ptr);
         }
