@@ -654,9 +654,8 @@ internal partial class Module1
 			{
 				try
 				{
-					// The return value is discarded, so this overload always returns 0, even on
-					// success.
-					acoo(db_idx);
+					// The attach result becomes the return value.
+					retVal = acoo(db_idx);
 					break; //Success
 				}
 				catch (Exception ex)
