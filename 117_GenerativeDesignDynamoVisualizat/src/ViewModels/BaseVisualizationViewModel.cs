@@ -170,10 +170,10 @@ namespace GenerativeDesign.Dynamo.Visualization.ViewModels
                     var viewModel2 = viewModels.Where(x => x.GUID == connector.GUID.ToString()).FirstOrDefault();
                     if (viewModel2 is null)
                     {
-                        // Creating a missing connector overlay ends the loop, so the connectors
-                        // after it are not recoloured in this pass.
+                        // A missing connector overlay is created with its current colour, and the
+                        // remaining connectors are still recoloured in this pass.
                         OnConnectorAdded(connector);
-                        break;
+                        continue;
                     }
                     viewModel2.Status = ColorConnector(connector);
                 }
