@@ -36,7 +36,7 @@ namespace VisualizationTests
         }
 
         [Fact]
-        public void A_failed_connector_gets_a_marker_at_the_middle_of_its_curve_until_it_is_active_again()
+        public void A_failed_connector_gets_a_marker_at_the_middle_of_its_curve_while_it_has_an_execution_error()
         {
             ConnectorViewModel connector = Connector();
             var dynamo = new DynamoViewModel(new DynamoModel(new DynamoModel.StartConfiguration { IsHeadless = true }));
@@ -58,7 +58,9 @@ namespace VisualizationTests
             Assert.Equal(new Point(35, 70), marker.MidtPoint);
 
             overlay.Status = NodeStatus.Warning;
-            Assert.Same(marker, overlay.MarkerViewModel);
+            Assert.Null(overlay.MarkerViewModel);
+            overlay.Status = NodeStatus.ExecutionError;
+            Assert.NotNull(overlay.MarkerViewModel);
             overlay.Status = NodeStatus.Active;
             Assert.Null(overlay.MarkerViewModel);
         }

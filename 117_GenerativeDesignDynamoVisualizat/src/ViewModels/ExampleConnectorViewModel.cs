@@ -137,9 +137,9 @@ namespace GenerativeDesign.Dynamo.Visualization.ViewModels
                     RaisePropertyChanged(nameof(MarkerViewModel));
                 }
 
-                // Only Active clears the marker; any other status, such as Warning or Queued,
-                // leaves an existing marker in place.
-                if (value == NodeStatus.Active && MarkerViewModel != null)
+                // Any status other than ExecutionError, such as Active, Warning or Queued,
+                // clears an existing marker.
+                if (value != NodeStatus.ExecutionError && MarkerViewModel != null)
                 {
                     MarkerViewModel = null;
                     RaisePropertyChanged(nameof(MarkerViewModel));
