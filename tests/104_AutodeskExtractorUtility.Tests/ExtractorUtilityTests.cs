@@ -76,6 +76,24 @@ namespace ExtractorUtility.Tests
             }
         }
 
+        [Fact]
+        public void AMessageSentBeforeTheClientConnectsReachesIt()
+        {
+            string pipe = "ext_test_" + Guid.NewGuid().ToString("N");
+            var atClient = new BlockingQueue();
+            using (var server = new IPCServer(pipe))
+            {
+                var send = System.Threading.Tasks.Task.Run(() => server.SendMessage(MessageFactory.ToJson(MessageFactory.Error("early", ErrorCodes.ReadError))));
+                Thread.Sleep(500);
+                using (var client = new IPCClient(pipe))
+                {
+                    client.OnMessageReceived += (s, line) => atClient.Add(line);
+                    Assert.True(send.Wait(10000), "the send did not return");
+                    Assert.Equal("early", Assert.IsType<StatusReportMsg>(MessageFactory.FromJson(atClient.Take())).Message);
+                }
+            }
+        }
+
         class BlockingQueue
         {
             readonly System.Collections.Concurrent.BlockingCollection<string> items = new System.Collections.Concurrent.BlockingCollection<string>();
