@@ -94,6 +94,18 @@ namespace ExtractorUtility.Tests
             }
         }
 
+        static Exception ThrowAndCatch()
+        {
+            try { throw new InvalidOperationException("x"); }
+            catch (Exception e) { return e; }
+        }
+
+        [Fact]
+        public void ExceptionsThrownFromTheSamePlaceHaveTheSameStackTraceHash()
+        {
+            Assert.Equal(ThrowAndCatch().GetStackTraceHashCode(), ThrowAndCatch().GetStackTraceHashCode());
+        }
+
         class BlockingQueue
         {
             readonly System.Collections.Concurrent.BlockingCollection<string> items = new System.Collections.Concurrent.BlockingCollection<string>();
