@@ -151,6 +151,21 @@ namespace ExtractorUtility.Tests
             }
         }
 
+        [Fact]
+        public void AViewIdWhoseLowPartHasItsTopBitSetKeepsItsHighPart()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "idx_" + Guid.NewGuid().ToString("N") + ".json");
+            File.WriteAllText(path, @"{ ""metadata"": { ""parameters"": { ""derivative_type"": { ""3dviewing"": { ""view_ids"": [ [1, -1] ] } } } } }");
+            try
+            {
+                Assert.Equal(new object[] { 8589934591L }, IndexJson.LoadFrom(path).Selected3DViewIdsToExport.Select(id => id.Id).ToArray());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         class RecordingConvertor : Convertor
         {
             public readonly List<StatusReportMsg> Reports = new List<StatusReportMsg>();
