@@ -92,6 +92,18 @@ namespace Autodesk.RevitExtractor.Tests
             Assert.Contains("not authorized", File.ReadAllText(Path.Combine(m_dir, "RevitExtractor.log")));
         }
 
+        // An index asking for no 2D or 3D viewing leaves every parallelism provider disabled;
+        // the extraction still runs one client.
+        [Fact]
+        public void AnIndexWithoutViewingStillStartsOneClient()
+        {
+            File.WriteAllText(Path.Combine(m_dir, "index.json"), "{\"metadata\":{\"parameters\":{\"derivative_type\":{\"thumbnail\":{}}}}}");
+            int exit = Run(out string output, Path.Combine(m_dir, "index.json"), Model("# Format: 2023"), "-LogPath", m_dir);
+
+            Assert.Contains("{\"rvt-ClientExitCode\":\"" + Exit(ErrorCodes.V2S_CONVERSION_UNKOWNERROR) + "\"}", output);
+            Assert.Equal(Exit(ErrorCodes.V2S_CONVERSION_UNKOWNERROR), exit);
+        }
+
         [Fact]
         public void AFamilySavedUnderAnotherNameIsRefused()
         {
