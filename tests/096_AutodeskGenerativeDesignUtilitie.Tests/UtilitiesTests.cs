@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Microsoft.Win32;
 using Xunit;
+using GdFile = Autodesk.GenerativeDesign.Utilities.File;
 using GdPath = Autodesk.GenerativeDesign.Utilities.Path;
 using GdRegistry = Autodesk.GenerativeDesign.Utilities.Registry;
 using GdSamples = Autodesk.GenerativeDesign.Utilities.Samples;
@@ -51,6 +52,28 @@ namespace GenerativeDesignUtilities.Tests
             Assert.EndsWith("1.0_Backup.2", GdPath.GetArchiveDirectory(temp, "1.0"));
             Directory.CreateDirectory(System.IO.Path.Combine(temp, "en-US"));
             Assert.Equal(System.IO.Path.Combine(temp, "en-US"), GdPath.GetLocalizedSampleDirectory(temp, "de-DE"));
+        }
+
+        [Fact]
+        public void CopyDirectoryGoesOnAfterAFailedSubdirectory()
+        {
+            var source = System.IO.Path.Combine(temp, "source");
+            var target = System.IO.Path.Combine(temp, "target");
+            var inUse = new List<FileStream>();
+            foreach (var name in new[] { "a", "b" })
+            {
+                Directory.CreateDirectory(System.IO.Path.Combine(source, name));
+                System.IO.File.WriteAllText(System.IO.Path.Combine(source, name, "busy.txt"), "x");
+                System.IO.File.WriteAllText(System.IO.Path.Combine(source, name, "free.txt"), "x");
+                // A target file held open makes each subdirectory's copy fail.
+                Directory.CreateDirectory(System.IO.Path.Combine(target, name));
+                inUse.Add(new FileStream(System.IO.Path.Combine(target, name, "busy.txt"), FileMode.Create, FileAccess.ReadWrite, FileShare.None));
+            }
+
+            Assert.False(GdFile.CopyDirectory(source, target, false));
+            inUse.ForEach(f => f.Dispose());
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(target, "a", "free.txt")));
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine(target, "b", "free.txt")));
         }
 
         [Fact]
