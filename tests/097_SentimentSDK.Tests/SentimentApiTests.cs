@@ -93,5 +93,17 @@ namespace SentimentSDK.Tests
             var survey = AwaitSurvey();
             Assert.Equal(_server.FeedbackUrl + "?prodId=<PRODUCT_KEY_SAMPLEAPP>-4", survey.SurveyURL);
         }
+
+        [Fact]
+        public void ConfigWithoutLogging_KeepsItsAddresses()
+        {
+            File.WriteAllText(Path.Combine(AppData, "Autodesk", "SentimentSDK", "Config.json"), JsonConvert.SerializeObject(
+                new { GainsightUrl = _server.GainsightUrl, AutodeskUrl = _server.AutodeskUrl, FeedbackUrl = _server.FeedbackUrl }));
+            var api = Start(BuildEnvironment.Staging, "");
+            api.OnCommand("HEARTBEAT", new Dictionary<string, string>());
+
+            var survey = AwaitSurvey();
+            Assert.Equal(_server.FeedbackUrl + "?prodId=<PRODUCT_KEY_SAMPLEAPP>", survey.SurveyURL);
+        }
     }
 }
