@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Text;
 using System.Threading.Tasks;
 using EngagementService;
 using Newtonsoft.Json;
@@ -92,6 +94,30 @@ namespace SentimentSDK.Tests
 
             var survey = AwaitSurvey();
             Assert.Equal(_server.FeedbackUrl + "?prodId=<PRODUCT_KEY_SAMPLEAPP>-4", survey.SurveyURL);
+        }
+
+        [Fact]
+        public void EventSentWhileTheAllowedListIsFetched_IsSentOnceItArrives()
+        {
+            var configPath = Path.Combine(AppData, "Autodesk", "SentimentSDK", "Config.json");
+            var config = JsonConvert.DeserializeObject<Config>(File.ReadAllText(configPath));
+            config.AutodeskUrl = _server.BaseUrl + "held/";
+            File.WriteAllText(configPath, JsonConvert.SerializeObject(config));
+            using (var held = new HttpListener())
+            {
+                // This configuration service answers only after the event has been sent.
+                held.Prefixes.Add(config.AutodeskUrl);
+                held.Start();
+                var request = held.GetContextAsync();
+                var api = Start(BuildEnvironment.Production, "token-1");
+                Assert.True(request.Wait(TimeSpan.FromSeconds(90)), "no configuration request");
+                api.OnCommand("HEARTBEAT", new Dictionary<string, string>());
+
+                var body = Encoding.UTF8.GetBytes("[\"HEARTBEAT\"]");
+                request.Result.Response.OutputStream.Write(body, 0, body.Length);
+                request.Result.Response.Close();
+                AwaitSurvey();
+            }
         }
 
         [Fact]
