@@ -68,6 +68,20 @@ namespace REXEngine.Tests
         }
 
         [Fact]
+        public void ProgressTask_StepsTheConnectedHostControls()
+        {
+            IREXProgress progress = LoadSystem().Tools.ProgressTask;
+            var bar = new System.Windows.Forms.ProgressBar();
+            var label = new System.Windows.Forms.Label();
+            progress.ConnectExternal(bar, new System.Windows.Forms.Label(), label);
+            progress.Steps = 4;
+            progress.Step("Reading");
+            Assert.Equal(1, bar.Value);
+            Assert.Equal("Reading", label.Text);
+            progress.Hide();
+        }
+
+        [Fact]
         public void Resources_TextsAndIconComeFromTheEngine()
         {
             IREXSystem system = LoadSystem();
