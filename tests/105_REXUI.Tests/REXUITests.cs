@@ -124,6 +124,16 @@ namespace REXUI.Tests
             Assert.Empty(dialog.Shown);
         }
 
+        [Fact]
+        public void ErrorsEngine_ItemLevelIsTheLevelItWasAddedWith()
+        {
+            REXErrorsEngine engine = new REXErrorsEngine(new Dialog(), null);
+            engine.AddError("calc", "i1", "Loads read", null, REXErrorLevel.Information);
+            engine.AddError("calc", "w1", "Large deflection", null, REXErrorLevel.Warning);
+            Assert.Equal(REXErrorLevel.Information, engine.GetItemLevel(0));
+            Assert.Equal(REXErrorLevel.Warning, engine.GetItemLevel(1));
+        }
+
         private class Bar : IREXProgressBar
         {
             public bool Visible { get; set; }
