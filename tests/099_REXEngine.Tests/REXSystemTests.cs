@@ -89,5 +89,15 @@ namespace REXEngine.Tests
             Assert.IsType<System.Drawing.Icon>(system.Resources.Icon("REX"));
             Assert.Null(system.Resources.Text("NoSuchText"));
         }
+
+        [Fact]
+        public void Resources_WpfEngineIconWithoutIconFileIsReadFromItsStart()
+        {
+            WpfTypeShim.Resolver.Install();
+            REXSystemResources resources = (REXSystemResources)LoadSystem().Resources;
+            var frame = (System.Windows.Media.Imaging.BitmapFrame)resources.EngineIcon(true, null, REXPresentationTechnologyType.WPF);
+            Assert.Equal(0, frame.Stream.Position);
+            Assert.True(frame.Stream.Length > 0);
+        }
     }
 }
