@@ -18,9 +18,9 @@ namespace REX.Selection
 			for (int i = 0; i < this.Count; i++)
 			{
 				// Goes backwards because a failing rule removes the module at j.
-				for (int j = this[i].Modules.Count - 1; j >= 0; j--)
+				for (int j = base[i].Modules.Count - 1; j >= 0; j--)
 				{
-					REXSelectionElement se = this[i];
+					REXSelectionElement se = base[i];
 					if (!string.IsNullOrEmpty(se.Modules[j].Options))
 					{
 						string[] commands = se.Modules[j].Options.Split(';');
@@ -48,7 +48,7 @@ namespace REX.Selection
 								indexes.Add(i);
 								for (int q = 0; q < this.Count; q++)
 								{
-									if (!indexes.Contains(q) && (this[q].ElementType & this[i].ElementType) != 0)
+									if (!indexes.Contains(q) && (base[q].ElementType & base[i].ElementType) != 0)
 										indexes.Add(q);
 								}
 								// Example: with three beams of one type and "count<3", the count
