@@ -24,7 +24,7 @@ namespace Autodesk.REX.Loader
             // 0 without reinitialising.
             if (LoaderRef != null)
             {
-                if (LoaderRef.Name == appName.ToLower().Substring(0, LoaderRef.Name.Length))
+                if (appName.ToLower().StartsWith(LoaderRef.Name, StringComparison.Ordinal))
                     return 0;
             }
 
