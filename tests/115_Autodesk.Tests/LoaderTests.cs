@@ -127,6 +127,18 @@ namespace Autodesk.REX.Loader.Tests
             Assert.Equal(new[] { "Create Beams context= part1= engine=True", "Show" }, Log());
         }
 
+        [Fact]
+        public void A_short_unknown_product_name_is_split_at_its_version()
+        {
+            AddModule("Beams", true);
+            Integrator integrator = new Integrator();
+            object host = null;
+            Assert.Equal(0, integrator.Init(ref host, 0L, "asd5"));
+            Assert.Equal(0, integrator.Run("Beams", ""));
+
+            Assert.Equal(new[] { "Create Beams context= part1= engine=True", "Show" }, Log());
+        }
+
         /// <summary>
         /// The product's manager (Modules/&lt;product&gt;/NORNEREN&lt;product&gt;Mngr.dll) lists one module;
         /// the loader wraps it, and running the wrapper runs the module through a loader of its own.
