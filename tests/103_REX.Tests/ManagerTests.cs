@@ -185,6 +185,41 @@ namespace REX.Manager.Tests
             Assert.Equal(1, (int)ModuleApplication("Slabs").GetField("Shown").GetValue(null));
         }
 
+        /// <summary>A module with an icon of its own is offered with that icon.</summary>
+        [Fact]
+        public void Modifier_offers_a_module_with_its_own_icon()
+        {
+            AddModule("Girders", "Design", true);
+            AddModule("Roofs", "Design", true);
+            string icon = Path.Combine(root, "Roofs.ico");
+            using (FileStream file = File.Create(icon)) System.Drawing.SystemIcons.Application.Save(file);
+            string config = Path.Combine(root, "Modules", "Roofs", "Configuration", "REX.xml");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("version=", "icon=\"" + icon + "\" version="));
+            new Manager().Extensions(Context());
+            int images = -1;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                DModifier dialog = Application.OpenForms.OfType<DModifier>().FirstOrDefault();
+                if (dialog == null) return;
+                Application.Idle -= idle;
+                TreeView tree = dialog.Controls.OfType<TreeView>().Single();
+                images = tree.ImageList.Images.Count;
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Roofs module");
+                ((Button)dialog.AcceptButton).PerformClick();
+            };
+            Application.Idle += idle;
+
+            Modifier modifier = new Modifier { Modules = new List<string> { "Girders", "Roofs" } };
+            REXResultType result = modifier.Run(Context());
+            Application.Idle -= idle;
+
+            Assert.Equal(REXResultType.eOK, result);
+
+            Assert.Equal(1, images);
+            Assert.Equal(1, (int)ModuleApplication("Roofs").GetField("Shown").GetValue(null));
+        }
+
         private static IEnumerable<Control> All(Control parent)
         {
             foreach (Control c in parent.Controls)
