@@ -220,6 +220,17 @@ namespace REX.Manager.Tests
             Assert.Equal(1, (int)ModuleApplication("Roofs").GetField("Shown").GetValue(null));
         }
 
+        [Fact]
+        public void Configuration_keeps_the_chosen_language_through_save_and_load()
+        {
+            string file = Path.Combine(root, "arexmngr.xml");
+            new Configuration { Language = Configuration.Codes.POLAND, guiBaseRef = new GUIBase() }.Save(file);
+
+            Configuration loaded = new Configuration();
+            loaded.Load(file);
+            Assert.Equal(Configuration.Codes.POLAND, loaded.Language);
+        }
+
         private static IEnumerable<Control> All(Control parent)
         {
             foreach (Control c in parent.Controls)
