@@ -79,5 +79,12 @@ namespace Repository.Tests
       Module1.ValidateSectionModulusIndex(-1);
       Assert.False(ASRepositoryProxyMan.hasCache(table, 1));
     }
+
+    [Fact]
+    public void AttachOfADatabaseByIndexReportsSuccess()
+    {
+      Assert.Equal(1, Module1.acyf(AstDSNDefinitions.DsnKind.DbServer));
+      Assert.Equal(1, Module1.acye(AstDSNDefinitions.DsnKind.DbServer));
+    }
   }
 }
