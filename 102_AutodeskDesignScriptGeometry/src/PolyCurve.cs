@@ -56,9 +56,9 @@ namespace Autodesk.DesignScript.Geometry
 
         internal static PolyCurve Wrap(IPolyCurveEntity host, bool persist = true)
         {
-            // Goes through the generic Geometry wrapper and casts the result, so the persist
-            // argument is not used here; anything that is not a PolyCurve comes back as null.
-            return Geometry.Wrap(host, false, null) as PolyCurve;
+            // Goes through the generic Geometry wrapper and casts the result; anything that is not
+            // a PolyCurve comes back as null.
+            return Geometry.Wrap(host, persist, null) as PolyCurve;
         }
 
         internal static PolyCurve[] Wrap(IPolyCurveEntity[] hosts, bool persist = true)
