@@ -50,6 +50,22 @@ public class CoreRulesTests
     }
 
     [Fact]
+    public void ChangeInfo_MergeKeepsAGeometryChangeOnlyWhereOneWasMade()
+    {
+        var props = Modified("m", "Width", "1", "2");
+        Assert.True(props.Merge(Modified("m", "Width", "2", "3")));
+        Assert.False(props.GeomChange.HasValue);
+
+        var before = new BoundingBox(new BoundingBox.Point(0, 0, 0), new BoundingBox.Point(1, 1, 1));
+        var moved = new BoundingBox(new BoundingBox.Point(2, 0, 0), new BoundingBox.Point(3, 1, 1));
+        var geom = Modified("g", "Width", "1", "2");
+        geom.GeomChange = new KeyValuePair<BoundingBox, BoundingBox>(before, moved);
+        geom.Merge(Modified("g", "Width", "2", "3"));
+        Assert.Same(before, geom.GeomChange.Value.Key);
+        Assert.Same(moved, geom.GeomChange.Value.Value);
+    }
+
+    [Fact]
     public void AddAssociation_CreatesTheLocalReferenceFirst_AndGroupsCountForBothSides()
     {
         string proj = NewProject();
