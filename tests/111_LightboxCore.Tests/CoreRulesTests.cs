@@ -66,6 +66,16 @@ public class CoreRulesTests
     }
 
     [Fact]
+    public void ChangesStatus_MergeReportsAnAppliedBatch()
+    {
+        var status = new ChangesStatus(1, 5);
+        var batch = new Changes(1, 7, 5);
+        batch.ElementChanges.Add(new ChangeInfo(1, "new", ChangeTypeEnum.ElementAdded));
+        Assert.True(status.Merge(batch));
+        Assert.Equal(7, status.LastKnownVersion);
+    }
+
+    [Fact]
     public void AddAssociation_CreatesTheLocalReferenceFirst_AndGroupsCountForBothSides()
     {
         string proj = NewProject();
