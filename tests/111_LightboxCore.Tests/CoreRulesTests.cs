@@ -76,6 +76,14 @@ public class CoreRulesTests
     }
 
     [Fact]
+    public void RulesSet_EqualSetsBuiltApartFindEachOtherInAHashSet()
+    {
+        Guid a = Guid.NewGuid(), b = Guid.NewGuid();
+        var sets = new HashSet<RulesSet> { new RulesSet { Id = 3, Rules = new List<Guid> { a, b } } };
+        Assert.Contains(new RulesSet { Id = 3, Rules = new List<Guid> { a, b } }, sets);
+    }
+
+    [Fact]
     public void AddAssociation_CreatesTheLocalReferenceFirst_AndGroupsCountForBothSides()
     {
         string proj = NewProject();
