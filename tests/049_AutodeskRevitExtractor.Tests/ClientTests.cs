@@ -124,6 +124,22 @@ namespace Autodesk.RevitExtractor.Tests
             Assert.Contains("\"elementId\":30,", package);
         }
 
+        // 106's parameter definitions, as the property database export reads them: a project
+        // parameter names no built-in parameter, so its English name is its own.
+        [Fact]
+        public void AProjectParameterKeepsItsOwnEnglishName()
+        {
+            File.WriteAllLines(Path.Combine(m_dir, "model.rvt"), new[] { "# Format: 2023",
+                "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0", "30 | OST_Walls | Wall | 1 | Fire Rating=2h | line 0,0,0 20,0,0" });
+            var session = new Host.Session(Host.Options.Parse(new[] { "--addins", Path.Combine(m_dir, "addins"), "--user-addins", Path.Combine(m_dir, "user"), "--journal", Path.Combine(m_dir, "journal.txt") }));
+            session.Start();
+            session.OpenModel(Path.Combine(m_dir, "model.rvt"));
+            var rating = session.Document.GetElement(new Autodesk.Revit.DB.ElementId(30L)).LookupParameter("Fire Rating");
+            using (var manager = new RVT2LMV.ParamDefManager())
+                Assert.Equal("Fire Rating", manager.GetEnglishName(rating.Id, manager.GetParamDef(rating)));
+            session.Shutdown();
+        }
+
         [Fact]
         public void WithoutArgumentsTheClientStopsBeforeConnecting()
         {
