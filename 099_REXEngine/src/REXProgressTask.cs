@@ -38,15 +38,8 @@ using REX.Common;
 			
 			internal ProgressStartSettings StartSettings = new ProgressStartSettings();
 			
-			/// <summary>
-			/// Static, so the event forwarder can find the task. It is set by every StartProgress
-			/// call and cleared only when the last running dialog thread ends.
-			/// </summary>
-			private static REXProgressTask REXProgressTaskRef;
 			IREXProgressDialog ProgressRef;
 			Thread ThreadRef;
-			private static int startProgressCounter = 0;
-			private static object lockObject = new object();
 			
 			/// <summary>
 			/// Thread body. It builds the dialog, publishes it through SetProgress, then blocks in
@@ -55,11 +48,6 @@ using REX.Common;
 			private static void StartProgress(Object Obj)
 			{
 				REXProgressTask Owner = (REXProgressTask)Obj;
-				lock (lockObject)
-				{
-					startProgressCounter++;
-					REXProgressTaskRef = Owner;
-				}
 				
 				try
 				{
@@ -85,15 +73,7 @@ using REX.Common;
 					
 					// The handler runs on the dialog thread and reaches the task that created
 					// this dialog.
-					ProgressRef.ProgressEventHandler += (sender, e) =>
-					{
-						if (Owner.ProgressEventHandler != null)
-						{
-							REXProgressEventArgs ProgressEventArgsVal = new REXProgressEventArgs();
-							ProgressEventArgsVal.Break = e.Break;
-							Owner.ProgressEventHandler(Owner, ProgressEventArgsVal);
-						}
-					};
+					ProgressRef.ProgressEventHandler += Owner.Progress_ProgressEventHandler;
 					
 					// This must happen before ShowProgress, which blocks. Show waits for
 					// ProgressRef to become non-null.
@@ -110,31 +90,20 @@ using REX.Common;
                 catch
                 {
                 }
-
-                // The counter lets nested or overlapping dialogs share the static reference. It is
-                // cleared only when no StartProgress is still running.
-                lock (lockObject)
-				{
-					startProgressCounter--;
-					if (startProgressCounter == 0)
-					{
-						REXProgressTaskRef = null;
-					}
-				}
 			}
 
 			/// <summary>
 			/// Runs on the dialog thread and passes only the Break flag to subscribers of this
 			/// task.
 			/// </summary>
-			private static void Progress_ProgressEventHandler(object sender, ProgressEventArgs e)
+			private void Progress_ProgressEventHandler(object sender, ProgressEventArgs e)
 			{
-				if (REXProgressTaskRef != null && REXProgressTaskRef.ProgressEventHandler != null)
+				if (ProgressEventHandler != null)
 				{
 					REXProgressEventArgs ProgressEventArgsVal = new REXProgressEventArgs();
 					ProgressEventArgsVal.Break = e.Break;
 
-					REXProgressTaskRef.ProgressEventHandler(REXProgressTaskRef, ProgressEventArgsVal);
+					ProgressEventHandler(this, ProgressEventArgsVal);
 				}
 			}
 			
