@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Permissions;
 using System.Security;
 
-namespace b
+namespace CrtImplementationDetails
 {
     [Serializable]
     internal class ModuleLoadException : Exception
