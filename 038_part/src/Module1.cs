@@ -17,10 +17,10 @@ internal unsafe partial class Module1
   internal static int Uninitialized;
 
   [FixedAddressValueType]
-  internal static b.Progress InitializedVtables;
+  internal static CrtImplementationDetails.Progress InitializedVtables;
 
   [FixedAddressValueType]
-  internal static b.Progress InitializedNative;
+  internal static CrtImplementationDetails.Progress InitializedNative;
 
   [FixedAddressValueType]
   internal static int Initialized;
@@ -29,10 +29,10 @@ internal unsafe partial class Module1
   internal static bool IsDefaultDomain;
 
   [FixedAddressValueType]
-  internal static b.Progress InitializedPerProcess;
+  internal static CrtImplementationDetails.Progress InitializedPerProcess;
 
   [FixedAddressValueType]
-  internal static b.Progress InitializedPerAppDomain;
+  internal static CrtImplementationDetails.Progress InitializedPerAppDomain;
 
   [FixedAddressValueType]
   internal static delegate*<void>* __onexitend_app_domain;
@@ -1599,22 +1599,22 @@ internal unsafe partial class Module1
   internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException)
   {
     // This always throws, keeping both the first failure and the one that followed it.
-    throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
   }
 
   internal static void ThrowModuleLoadException(string errorMessage)
   {
-    throw new b.ModuleLoadException(errorMessage);
+    throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
   }
 
   internal static void ThrowModuleLoadException(string errorMessage, Exception innerException)
   {
-    throw new b.ModuleLoadException(errorMessage, innerException);
+    throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
   }
 
   internal static void RegisterModuleUninitializer(EventHandler handler)
   {
-    b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+    CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -1700,7 +1700,7 @@ internal unsafe partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static void InitializeDefaultAppDomain(b.LanguageSupport* s)
+  internal static void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* s)
   {
     // The message is set before bbi runs, so a throw there reports this text.
     Module1.SetErrorMessage((qo*)s, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
@@ -1709,7 +1709,7 @@ internal unsafe partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static void InitializeUninitializer(b.LanguageSupport* s)
+  internal static void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* s)
   {
     // The message is set before registration, so a throw from RegisterModuleUninitializer reports
     // this text.
@@ -1767,7 +1767,7 @@ internal unsafe partial class Module1
   [SecurityCritical]
   [DebuggerStepThrough]
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-  internal static void Cleanup(b.LanguageSupport* s, Exception innerException)
+  internal static void Cleanup(CrtImplementationDetails.LanguageSupport* s, Exception innerException)
   {
     // This follows the same sequence as DomainUnload but without the once-only guard. It is
     // reached only from Initialize when the akf increment is known to have happened.
@@ -1793,7 +1793,7 @@ internal unsafe partial class Module1
   }
 
   [SecurityCritical]
-  internal static b.LanguageSupport* LanguageSupportConstruct(b.LanguageSupport* s)
+  internal static CrtImplementationDetails.LanguageSupport* LanguageSupportConstruct(CrtImplementationDetails.LanguageSupport* s)
   {
     // LanguageSupport is treated as qo here, so its first 8 bytes must be the error-message handle
     // slot.
@@ -1802,7 +1802,7 @@ internal unsafe partial class Module1
   }
 
   [SecurityCritical]
-  internal static void LanguageSupportDestroy(b.LanguageSupport* s)
+  internal static void LanguageSupportDestroy(CrtImplementationDetails.LanguageSupport* s)
   {
     Module1.ErrorMessageDestroy((qo*)s);
   }
@@ -1810,7 +1810,7 @@ internal unsafe partial class Module1
   [SecurityCritical]
   [DebuggerStepThrough]
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-  internal static void Initialize(b.LanguageSupport* s)
+  internal static void Initialize(CrtImplementationDetails.LanguageSupport* s)
   {
     bool finallyCalled = false;
     RuntimeHelpers.PrepareConstrainedRegions();
@@ -2063,7 +2063,7 @@ internal unsafe partial class Module1
   [DebuggerStepThrough]
   internal static ModuleHandle GetThisModuleHandle()
   {
-    return typeof(b.ThisModule).Module.ModuleHandle;
+    return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
   }
 
   [DebuggerStepThrough]
@@ -2072,7 +2072,7 @@ internal unsafe partial class Module1
   {
     ModuleHandle module = Module1.GetThisModuleHandle();
     // The "pointer" carries a metadata token, and it is truncated to 32 bits here. The token must
-    // belong to the module that defines b.ThisModule, or resolution throws.
+    // belong to the module that defines CrtImplementationDetails.ThisModule, or resolution throws.
     RuntimeMethodHandle method = module.ResolveMethodHandle((int)(nint)methodToken);
     IntPtr pointer = method.GetFunctionPointer();
     return (delegate*<void*>)pointer.ToPointer();

@@ -19,7 +19,7 @@ internal unsafe partial class Module1
   internal static bool bbe() { return false; }
   internal static bool bbf() { return false; }
   internal static void bbi() { }
-  internal static void bbw(b.LanguageSupport* s) { }
+  internal static void bbw(CrtImplementationDetails.LanguageSupport* s) { }
   internal static void bbz() { }
   internal static void _app_exit_callback() { }
   internal static void _exit_callback() { }

@@ -1,3 +1,3 @@
-// Stands in for the holder `b` under which part 038's Module1 names the C++ runtime pieces of a
-// mixed-mode assembly; they are in stubs/Native/Crt/ModuleRuntime.cs.
-global using b = NativeModuleRuntime;
+// Stands in for the namespace `CrtImplementationDetails` under which part 038's Module1 names the C++
+// runtime pieces of a mixed-mode assembly; they are in stubs/Native/Crt/ModuleRuntime.cs.
+global using CrtImplementationDetails = NativeModuleRuntime;
