@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 using System.Security;
 using System.Security.Permissions;
 
-namespace e
+namespace CrtImplementationDetails
 {
     [ 
         Serializable()
