@@ -613,7 +613,7 @@ namespace Autodesk.Revit.DB.Macros
 	}
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	[Serializable]
 	internal class ModuleLoadException : Exception
