@@ -347,7 +347,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static cu* AssignTag(cu* r, cu* A_0)
+	internal unsafe static cu* AssignTag(cu* r, cu* _Right)
 	{
 		return r;
 	}
@@ -378,7 +378,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void AllocContainerProxy(_Container_base0* r, _Fake_allocator* A_0)
+	internal unsafe static void AllocContainerProxy(_Container_base0* r, _Fake_allocator* _Al)
 	{
 	}
 
@@ -395,7 +395,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static _Fake_proxy_ptr_impl* InitFakeProxy(_Fake_proxy_ptr_impl* r, _Fake_allocator* A_0, _Container_base0* A_1)
+	internal unsafe static _Fake_proxy_ptr_impl* InitFakeProxy(_Fake_proxy_ptr_impl* r, _Fake_allocator* _Al, _Container_base0* _Mycont)
 	{
 		return r;
 	}
@@ -560,12 +560,12 @@ internal partial class Module1
 		return (char*)result;
 	}
 
-	internal unsafe static ulong GetNarrowAllocatorMaxSize(fl* A_0)
+	internal unsafe static ulong GetNarrowAllocatorMaxSize(fl* _Al)
 	{
 		return ulong.MaxValue;
 	}
 
-	internal unsafe static ulong GetWideAllocatorMaxSize(fk* A_0)
+	internal unsafe static ulong GetWideAllocatorMaxSize(fk* _Al)
 	{
 		return 9223372036854775807uL;
 	}
@@ -740,7 +740,7 @@ internal partial class Module1
 		return _Where;
 	}
 
-	internal unsafe static void AdoptIteratorBase(_Iterator_base0* r, void* A_0)
+	internal unsafe static void AdoptIteratorBase(_Iterator_base0* r, void* _Parent)
 	{
 	}
 
@@ -1465,9 +1465,9 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static mn* InitListConstIterator(mn* r, kv* A_0, kw* A_1)
+	internal unsafe static mn* InitListConstIterator(mn* r, kv* _Pnode, kw* _Plist)
 	{
-		*(long*)r = (long)A_0;
+		*(long*)r = (long)_Pnode;
 		return r;
 	}
 
@@ -1539,7 +1539,7 @@ internal partial class Module1
 		return 384307168202282325uL;
 	}
 
-	internal unsafe static ulong GetVectorAllocatorMaxSize(lc* A_0)
+	internal unsafe static ulong GetVectorAllocatorMaxSize(lc* _Al)
 	{
 		return 384307168202282325uL;
 	}
@@ -1684,7 +1684,7 @@ internal partial class Module1
 		return (la*)r;
 	}
 
-	internal unsafe static ulong GetListAllocatorMaxSize(la* A_0)
+	internal unsafe static ulong GetListAllocatorMaxSize(la* _Al)
 	{
 		return 461168601842738790uL;
 	}
@@ -1839,7 +1839,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static cu* InitTagExact(cu* r, _Exact_args_t A_0)
+	internal unsafe static cu* InitTagExact(cu* r, _Exact_args_t _Tag)
 	{
 		return r;
 	}
@@ -2045,7 +2045,7 @@ internal partial class Module1
 		return _Where;
 	}
 
-	internal unsafe static void SwapContainerBase(_Container_base0* r, _Container_base0* A_0)
+	internal unsafe static void SwapContainerBase(_Container_base0* r, _Container_base0* _Right)
 	{
 	}
 
@@ -2098,7 +2098,7 @@ internal partial class Module1
 		return (IDeviceMaterial*)result;
 	}
 
-	internal unsafe static IDeviceMaterial* AssignDeviceMaterial(IDeviceMaterial* r, IDeviceMaterial* A_0)
+	internal unsafe static IDeviceMaterial* AssignDeviceMaterial(IDeviceMaterial* r, IDeviceMaterial* _Right)
 	{
 		return r;
 	}
@@ -2306,21 +2306,21 @@ internal partial class Module1
 		return s;
 	}
 
-	internal unsafe static nt* InitTreeIterator(nt* r, lj* A_0, kx* A_1)
+	internal unsafe static nt* InitTreeIterator(nt* r, lj* _Pnode, kx* _Plist)
 	{
-		*(long*)r = (long)A_0;
+		*(long*)r = (long)_Pnode;
 		return r;
 	}
 
-	internal unsafe static np* InitTreeConstIterator(np* r, lj* A_0, kx* A_1)
+	internal unsafe static np* InitTreeConstIterator(np* r, lj* _Pnode, kx* _Plist)
 	{
-		*(long*)r = (long)A_0;
+		*(long*)r = (long)_Pnode;
 		return r;
 	}
 
-	internal unsafe static nr* InitTreeUncheckedIterator(nr* r, lj* A_0, kx* A_1)
+	internal unsafe static nr* InitTreeUncheckedIterator(nr* r, lj* _Pnode, kx* _Plist)
 	{
-		*(long*)r = (long)A_0;
+		*(long*)r = (long)_Pnode;
 		return r;
 	}
 
@@ -2394,7 +2394,7 @@ internal partial class Module1
 		return (ky*)r;
 	}
 
-	internal unsafe static ulong GetTreeAllocatorMaxSize(ky* A_0)
+	internal unsafe static ulong GetTreeAllocatorMaxSize(ky* _Al)
 	{
 		return 256204778801521550uL;
 	}
@@ -2497,8 +2497,8 @@ internal partial class Module1
 	{
 		// At most 256 bytes are read, and a null input gives an empty string. Example: a 300-byte
 		// UTF-8 string is cut at byte 256, which can split a multibyte character.
-		ulong num2 = SafeStringLength(input, 256uL);
-		return new string(input, 0, (int)num2, Encoding.UTF8);
+		ulong length = SafeStringLength(input, 256uL);
+		return new string(input, 0, (int)length, Encoding.UTF8);
 	}
 
 	internal unsafe static void* @new(ulong __unnamed000, void* _Where, i.__clr_placement_new_t __unnamed002)
@@ -2506,7 +2506,7 @@ internal partial class Module1
 		return _Where;
 	}
 
-	internal unsafe static void delete(void* A_0, void* A_1, i.__clr_placement_new_t A_2)
+	internal unsafe static void delete(void* pointer, void* place, i.__clr_placement_new_t tag)
 	{
 	}
 
@@ -2804,7 +2804,7 @@ internal partial class Module1
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[PrePrepareMethod]
-	internal static void OnProcessUnload(object A_0, EventArgs A_1)
+	internal static void OnProcessUnload(object sender, EventArgs e)
 	{
 		// Runs at most once per unload. The handler bails out if no unload handler was ever
 		// counted, and Interlocked.Exchange lets only the first caller that flips unloadStarted
