@@ -531,7 +531,7 @@ namespace Autodesk.LightboxUI
             using (System.Drawing.Graphics graphicsInfo = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
             {
                 float pixelsPerInch = dirXY ? graphicsInfo.DpiX : graphicsInfo.DpiY;
-                if (pixelsPerInch < 0.000001) pixelsPerInch = 1;    // just to avoid potential divide by zero, bug fix -> REVIT-58593
+                if (pixelsPerInch < 0.000001) pixelsPerInch = 1;    // just to avoid potential divide by zero
                 // WPF units are 1/96 inch. Example: 1440 pixels at 144 DPI give 1440 * 96 / 144 =
                 // 960 units.
                 dres = (double)(pixels * 96.0) / (double)pixelsPerInch;
