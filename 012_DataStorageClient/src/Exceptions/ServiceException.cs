@@ -123,7 +123,7 @@ namespace DataStorageClient.Exceptions
                 // Compares by the fault's full type name as a prefix of the message, not by the
                 // exception type.
                 var CentralServerCommunicationFault = new Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Local.CentralServerCommunicationFault();
-                if (e.Message.StartsWith(((object)CentralServerCommunicationFault).GetType().ToString()))
+                if (e.Message.StartsWith(CentralServerCommunicationFault.GetType().ToString()))
                 {
                     return true;
                 }
