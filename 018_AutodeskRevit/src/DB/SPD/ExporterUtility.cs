@@ -900,17 +900,17 @@ namespace Autodesk.Revit.DB.SPD
                 spdElem.addParameter("solar_study_type", new SPDParameterValue((int)sunAndShadowSettings.SunAndShadowType));
                 
                 DateTime startDateTime = sunAndShadowSettings.StartDateAndTime.ToLocalTime();
-                spdElem.addParameter("start_year", new SPDParameterValue((int)startDateTime.Year));
-                spdElem.addParameter("start_month", new SPDParameterValue((int)startDateTime.Month));
-                spdElem.addParameter("start_day", new SPDParameterValue((int)startDateTime.Day));
+                spdElem.addParameter("start_year", new SPDParameterValue(startDateTime.Year));
+                spdElem.addParameter("start_month", new SPDParameterValue(startDateTime.Month));
+                spdElem.addParameter("start_day", new SPDParameterValue(startDateTime.Day));
                 // Fractional hours, as in translateEnvironment: 9:15 gives 9.25.
                 float startTime = (float)startDateTime.Hour + (float)startDateTime.Minute / 60.0f;
                 spdElem.addParameter("start_time", new SPDParameterValue(startTime));
 
                 DateTime endDateTime = sunAndShadowSettings.EndDateAndTime.ToLocalTime();
-                spdElem.addParameter("end_year", new SPDParameterValue((int)endDateTime.Year));
-                spdElem.addParameter("end_month", new SPDParameterValue((int)endDateTime.Month));
-                spdElem.addParameter("end_day", new SPDParameterValue((int)endDateTime.Day));
+                spdElem.addParameter("end_year", new SPDParameterValue(endDateTime.Year));
+                spdElem.addParameter("end_month", new SPDParameterValue(endDateTime.Month));
+                spdElem.addParameter("end_day", new SPDParameterValue(endDateTime.Day));
                 float endTime = (float)endDateTime.Hour + (float)endDateTime.Minute / 60.0f;
                 spdElem.addParameter("end_time", new SPDParameterValue(endTime));
 
