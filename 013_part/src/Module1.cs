@@ -501,7 +501,7 @@ internal partial class Module1
 		// more the large path is used.
 		if (_Count >= 4096)
 		{
-			result = bfo(_Count);
+			result = AllocateLarge(_Count);
 		}
 		else if (_Count != 0)
 		{
@@ -541,13 +541,13 @@ internal partial class Module1
 		// Example: 10 characters take 20 bytes.
 		if (_Count > 9223372036854775807uL)
 		{
-			bbk();
+			ThrowLengthError();
 		}
 		ulong num = _Count * 2;
 		void* result;
 		if (num >= 4096)
 		{
-			result = bfo(num);
+			result = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -659,7 +659,7 @@ internal partial class Module1
 		// null.
 		if (_Bytes >= 4096)
 		{
-			return bfo(_Bytes);
+			return AllocateLarge(_Bytes);
 		}
 		if (_Bytes != 0)
 		{
@@ -675,7 +675,7 @@ internal partial class Module1
 	{
 		if (_Count > 9223372036854775807uL)
 		{
-			bbk();
+			ThrowLengthError();
 		}
 		return _Count * 2;
 	}
@@ -1100,7 +1100,7 @@ internal partial class Module1
 		// nodes take 216 bytes.
 		if (_Count > 256204778801521550uL)
 		{
-			bbk();
+			ThrowLengthError();
 		}
 		ulong num = _Count * 72;
 		void* result;
@@ -1108,7 +1108,7 @@ internal partial class Module1
 		// instead of allocating.
 		if (num >= 4096)
 		{
-			result = bfo(num);
+			result = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -1159,7 +1159,7 @@ internal partial class Module1
 	{
 		if (_Count > 256204778801521550uL)
 		{
-			bbk();
+			ThrowLengthError();
 		}
 		return _Count * 72;
 	}
@@ -1482,13 +1482,13 @@ internal partial class Module1
 		// bytes, which stays on the small path, while 103 nodes take 4120 bytes and cross 4096.
 		if (_Count > 461168601842738790uL)
 		{
-			bbk();
+			ThrowLengthError();
 		}
 		ulong num = _Count * 40;
 		void* result;
 		if (num >= 4096)
 		{
-			result = bfo(num);
+			result = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -1507,13 +1507,13 @@ internal partial class Module1
 		// bytes (small path), while 86 take 4128 bytes (large path).
 		if (_Count > 384307168202282325uL)
 		{
-			bbk();
+			ThrowLengthError();
 		}
 		ulong num = _Count * 48;
 		void* result;
 		if (num >= 4096)
 		{
-			result = bfo(num);
+			result = AllocateLarge(num);
 		}
 		else if (num != 0)
 		{
@@ -1623,7 +1623,7 @@ internal partial class Module1
 	{
 		if (_Count > 461168601842738790uL)
 		{
-			bbk();
+			ThrowLengthError();
 		}
 		return _Count * 40;
 	}
@@ -1635,7 +1635,7 @@ internal partial class Module1
 	{
 		if (_Count > 384307168202282325uL)
 		{
-			bbk();
+			ThrowLengthError();
 		}
 		return _Count * 48;
 	}
@@ -2815,7 +2815,7 @@ internal partial class Module1
 		}
 		// The decrement is taken before the exit callback runs, so exactly one caller sees the
 		// shared count reach zero. Only that caller goes on to the final step after the callback.
-		bool flag = Interlocked.Decrement(ref axt) == 0;
+		bool flag = Interlocked.Decrement(ref moduleLoadCount) == 0;
 		RunAppExitCallback();
 		if (flag)
 		{
@@ -2833,7 +2833,7 @@ internal partial class Module1
 			// This mirrors the success-path unload. It drops the load count taken in
 			// LoadNativeModule, runs the exit callback, and finishes teardown only when the count
 			// reaches zero.
-			bool flag = Interlocked.Decrement(ref axt) == 0;
+			bool flag = Interlocked.Decrement(ref moduleLoadCount) == 0;
 			RunAppExitCallback();
 			if (flag)
 			{
@@ -2884,7 +2884,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref axt);
+				Interlocked.Increment(ref moduleLoadCount);
 				flag = true;
 			}
 			bzv(r);
@@ -2933,7 +2933,7 @@ internal partial class Module1
 		// The cached cookie is cleared before the new value is stored, so a reader never sees the
 		// old handle paired with the new value.
 		fiberCookieValue = null;
-		cag(value);
+		StoreFiberValue(value);
 	}
 
 	[SecurityCritical]
@@ -2942,7 +2942,7 @@ internal partial class Module1
 	internal static bool HasFiberValue()
 	{
 		int result;
-		if (cah() == null)
+		if (ReadFiberValue() == null)
 		{
 			result = 0;
 		}
@@ -2980,7 +2980,7 @@ internal partial class Module1
 		nativeLockDepth = num;
 		if (num == 0)
 		{
-			cai();
+			ReleaseFiberValue();
 		}
 	}
 
@@ -2988,16 +2988,16 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static void LockFiberValue()
 	{
-		// The object from cah is the lock target. Monitor.Enter throws on null, so callers go
+		// The object from ReadFiberValue is the lock target. Monitor.Enter throws on null, so callers go
 		// through TryLockFiberValue, which checks for a value first.
-		Monitor.Enter(cah());
+		Monitor.Enter(ReadFiberValue());
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal static void UnlockFiberValue()
 	{
-		Monitor.Exit(cah());
+		Monitor.Exit(ReadFiberValue());
 	}
 
 	[SecurityCritical]
@@ -3062,10 +3062,10 @@ internal partial class Module1
 			// recorded as 32. The start pointer is stored encoded, so readers must call
 			// DecodePointer before using it.
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
-			azo = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
 			// The end pointer starts equal to the start, so the list begins empty.
-			azs = azo;
-			azp = 32uL;
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size_m = 32uL;
 			result = 1;
 		}
 		return result;

@@ -12,10 +12,10 @@ internal unsafe partial class Module1
   internal static __scrt_native_startup_state __scrt_current_native_startup_state;
   internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
   internal static bool axq, axs, axv, axy;
-  internal static int axt;
-  internal static delegate*<void>* azo;
-  internal static delegate*<void>* azs;
-  internal static ulong azp;
+  internal static int moduleLoadCount;
+  internal static delegate*<void>* __onexitbegin_m;
+  internal static delegate*<void>* __onexitend_m;
+  internal static ulong __exit_list_size_m;
 
   internal static bool bzd() { return false; }
   internal static bool bze() { return false; }
@@ -31,17 +31,17 @@ internal unsafe partial class Module1
   }
 
   // The fiber value: a GCHandle to the lock object, kept in fiberCookieValue.
-  internal static void cag(object value)
+  internal static void StoreFiberValue(object value)
   {
     fiberCookieValue = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
   }
 
-  internal static object cah()
+  internal static object ReadFiberValue()
   {
     return fiberCookieValue == null ? null : GCHandle.FromIntPtr(new IntPtr(fiberCookieValue)).Target;
   }
 
-  internal static void cai()
+  internal static void ReleaseFiberValue()
   {
     if (fiberCookieValue == null) return;
     GCHandle.FromIntPtr(new IntPtr(fiberCookieValue)).Free();
@@ -49,9 +49,9 @@ internal unsafe partial class Module1
   }
 
   // Standard-library helpers.
-  internal static void bbk() { throw new InvalidOperationException("string too long"); }
+  internal static void ThrowLengthError() { throw new InvalidOperationException("string too long"); }
 
-  internal static void* bfo(ulong size) { return Marshal.AllocHGlobal(new IntPtr((long)size)).ToPointer(); }
+  internal static void* AllocateLarge(ulong size) { return Marshal.AllocHGlobal(new IntPtr((long)size)).ToPointer(); }
 
   // Heads of an empty tree, list and vector: no node yet.
   internal static lj* bju(ky* r) { return null; }
