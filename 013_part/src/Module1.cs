@@ -1071,7 +1071,7 @@ internal partial class Module1
 
 	internal unsafe static void InitTreeHead(kh* r)
 	{
-		*(long*)r = (long)bju((ky*)r);
+		*(long*)r = (long)CreateTreeHead((ky*)r);
 	}
 
 	internal unsafe static la* GetAllocatorFromBlockM(StdBlockM* r)
@@ -1422,7 +1422,7 @@ internal partial class Module1
 
 	internal unsafe static void InitListHead(kr* r)
 	{
-		*(long*)r = (long)bnb((la*)r);
+		*(long*)r = (long)CreateListHead((la*)r);
 	}
 
 	internal unsafe static lc* GetAllocatorFromBlockK(StdBlockK* r)
@@ -2063,7 +2063,7 @@ internal partial class Module1
 			num = 255u;
 		}
 		color = num;
-		bsq(material, (double)color / 255.0);
+		SetMaterialChannelValue(material, (double)color / 255.0);
 	}
 
 	internal unsafe static IDeviceMaterial* CreateDeviceMaterial(NavisworksRenderDevice* r)
@@ -2080,7 +2080,7 @@ internal partial class Module1
 			// flag is still set, so the finally block does not free a null pointer.
 			if (ptr != null)
 			{
-				result = bgk(ptr, true);
+				result = ConstructDeviceMaterial(ptr, true);
 			}
 			else
 			{
@@ -2111,7 +2111,7 @@ internal partial class Module1
 
 	internal unsafe static np* IncrementTreeIterator(np* r)
 	{
-		but((ns*)r);
+		AdvanceTreeNode((ns*)r);
 		return r;
 	}
 
@@ -2123,7 +2123,7 @@ internal partial class Module1
 
 	internal unsafe static nt* FindTreeNode(kh* r, nt* s, int* _Keyval)
 	{
-		*(long*)s = (long)bvc(r, _Keyval);
+		*(long*)s = (long)FindTreeNodeByKey(r, _Keyval);
 		return s;
 	}
 
@@ -2717,7 +2717,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsNativeStartupComplete()
 	{
-		return axq;
+		return nativeStartupComplete;
 	}
 
 	internal static void ResetUnloadCounter()

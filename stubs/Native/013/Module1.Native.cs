@@ -11,7 +11,7 @@ internal unsafe partial class Module1
   // CRT start/exit state.
   internal static __scrt_native_startup_state __scrt_current_native_startup_state;
   internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
-  internal static bool axq, axs, axv, axy;
+  internal static bool nativeStartupComplete, axs, axv, axy;
   internal static int moduleLoadCount;
   internal static delegate*<void>* __onexitbegin_m;
   internal static delegate*<void>* __onexitend_m;
@@ -54,8 +54,8 @@ internal unsafe partial class Module1
   internal static void* AllocateLarge(ulong size) { return Marshal.AllocHGlobal(new IntPtr((long)size)).ToPointer(); }
 
   // Heads of an empty tree, list and vector: no node yet.
-  internal static lj* bju(ky* r) { return null; }
-  internal static void* bnb(la* r) { return null; }
+  internal static lj* CreateTreeHead(ky* r) { return null; }
+  internal static void* CreateListHead(la* r) { return null; }
   internal static lh* bnc(lc* r) { return null; }
 
   // Destroys: the stand-in structs hold nothing to release.
@@ -73,10 +73,10 @@ internal unsafe partial class Module1
   internal static lh* byt(lc* r, long where, ln* value) { return (lh*)where; }
 
   // A tree iterator stays where it is; a find answers the head (not found).
-  internal static void but(ns* r) { }
-  internal static void* bvc(kh* r, int* key) { return (void*)*(long*)r; }
+  internal static void AdvanceTreeNode(ns* r) { }
+  internal static void* FindTreeNodeByKey(kh* r, int* key) { return (void*)*(long*)r; }
 
   // The renderer's device material: constructed in place, a channel set on it does nothing here.
-  internal static NavisworksDeviceMaterial* bgk(NavisworksDeviceMaterial* p, bool owned) { return p; }
-  internal static void bsq(NavisworksDeviceMaterial* material, double value) { }
+  internal static NavisworksDeviceMaterial* ConstructDeviceMaterial(NavisworksDeviceMaterial* p, bool owned) { return p; }
+  internal static void SetMaterialChannelValue(NavisworksDeviceMaterial* material, double value) { }
 }
