@@ -32,16 +32,16 @@ internal partial class Module1
 	internal unsafe static delegate*<void>* __onexitbegin_app_domain;
 
 	[FixedAddressValueType]
-	internal static Support.Progress initProgress;
+	internal static CrtImplementationDetails.Progress initProgress;
 
 	[FixedAddressValueType]
-	internal static Support.Progress exitProgress;
+	internal static CrtImplementationDetails.Progress exitProgress;
 
 	[FixedAddressValueType]
-	internal static Support.Progress registerProgress;
+	internal static CrtImplementationDetails.Progress registerProgress;
 
 	[FixedAddressValueType]
-	internal static Support.Progress unloadProgress;
+	internal static CrtImplementationDetails.Progress unloadProgress;
 
 	[FixedAddressValueType]
 	internal static int unloadHandlerCount;
@@ -2648,22 +2648,22 @@ internal partial class Module1
 
 	internal static void ThrowNestedModuleLoadError(Exception innerException, Exception nestedException)
 	{
-		throw new Support.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
 	internal static void ThrowModuleLoadError(string errorMessage)
 	{
-		throw new Support.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
 	internal static void ThrowModuleLoadErrorWithInner(string errorMessage, Exception innerException)
 	{
-		throw new Support.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
 	internal static void RegisterUninitializeHandler(EventHandler handler)
 	{
-		Support.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -2740,26 +2740,26 @@ internal partial class Module1
 
 	internal static void ResetRegisterProgress()
 	{
-		registerProgress = Support.Progress.NotStarted;
+		registerProgress = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetInitProgress()
 	{
-		initProgress = Support.Progress.NotStarted;
+		initProgress = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetUnloadProgress()
 	{
-		unloadProgress = Support.Progress.NotStarted;
+		unloadProgress = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	internal static void ResetExitProgress()
 	{
-		exitProgress = Support.Progress.NotStarted;
+		exitProgress = CrtImplementationDetails.Progress.NotStarted;
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static void OnDefaultAppDomainLoadFailed(Support.LanguageSupport* r)
+	internal unsafe static void OnDefaultAppDomainLoadFailed(CrtImplementationDetails.LanguageSupport* r)
 	{
 		// Replaces the stored failure text with the message for this stage, and only then calls
 		// the next step.
@@ -2769,7 +2769,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void OnUnloadRegistrationFailed(Support.LanguageSupport* r)
+	internal unsafe static void OnUnloadRegistrationFailed(CrtImplementationDetails.LanguageSupport* r)
 	{
 		// Records the registration-failure message first, then registers the process-unload
 		// handler.
@@ -2826,7 +2826,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void NotifyUnloadFailure(Support.LanguageSupport* r, Exception innerException)
+	internal unsafe static void NotifyUnloadFailure(CrtImplementationDetails.LanguageSupport* r, Exception innerException)
 	{
 		try
 		{
@@ -2851,14 +2851,14 @@ internal partial class Module1
 	}
 
 	[SecurityCritical]
-	internal unsafe static Support.LanguageSupport* CreateLanguageSupportHandle(Support.LanguageSupport* r)
+	internal unsafe static CrtImplementationDetails.LanguageSupport* CreateLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* r)
 	{
 		CreateStringHandle((EightByteTokenM*)r);
 		return r;
 	}
 
 	[SecurityCritical]
-	internal unsafe static void FreeLanguageSupportHandle(Support.LanguageSupport* r)
+	internal unsafe static void FreeLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* r)
 	{
 		FreeStringHandle((EightByteTokenM*)r);
 	}
@@ -2866,7 +2866,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
-	internal unsafe static void LoadNativeModule(Support.LanguageSupport* r)
+	internal unsafe static void LoadNativeModule(CrtImplementationDetails.LanguageSupport* r)
 	{
 		bool flag = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -3093,7 +3093,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(Support.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]

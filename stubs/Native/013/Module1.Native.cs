@@ -20,7 +20,7 @@ internal unsafe partial class Module1
   internal static bool bzd() { return false; }
   internal static bool bze() { return false; }
   internal static void bzh() { }
-  internal static void bzv(Support.LanguageSupport* r) { }
+  internal static void bzv(CrtImplementationDetails.LanguageSupport* r) { }
   internal static void bzy() { }
   internal static void _app_exit_callback() { }
   internal static void _exit_callback() { }
