@@ -2965,8 +2965,7 @@ internal partial class Module1
 			SetModuleFiberValue(new object());
 			nativeLockDepth = 0;
 		}
-		int num = nativeLockDepth + 1;
-		nativeLockDepth = num;
+		nativeLockDepth++;
 	}
 
 	[DebuggerStepThrough]
@@ -3054,9 +3053,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static int _initatexit_m()
 	{
-		bool flag = true;
 		int result = 0;
-		if (EnsureFiberValue() == flag)
+		if (EnsureFiberValue())
 		{
 			// 256 bytes hold 32 eight-byte entries (256 / 8 = 32), which is why the size is
 			// recorded as 32. The start pointer is stored encoded, so readers must call
@@ -3075,8 +3073,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static int _initatexit_app_domain()
 	{
-		bool flag = true;
-		if (EnsureFiberValue() == flag)
+		if (EnsureFiberValue())
 		{
 			// Same layout as the module list: 256 bytes for 32 encoded entries, with the end
 			// pointer starting at the start.
