@@ -1,4 +1,4 @@
-// Stands in for the converters of part 094's Module1 that its Module1.3 calls and no file defines:
+// Stands in for the converters of part 094's Module1 that its Module1.EnumAndPointerConverters calls and no file defines:
 // Wrap* and TakeOwnership* make the proxy of a native object (not owned, owned), ToNative* give a
 // proxy's native object to native code under the converter's null rules.
 internal static unsafe partial class Module1
