@@ -44,7 +44,7 @@ namespace Autodesk.Revit
         #region Revit System Exception Handling
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(
-            [MarshalAs(UnmanagedType.I1)] bool A_0)
+            [MarshalAs(UnmanagedType.I1)] bool disposing)
         {
             deleteWeakPointer();
         }

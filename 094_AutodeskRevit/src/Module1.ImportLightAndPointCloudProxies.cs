@@ -153,20 +153,20 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The low bit of A_0 decides whether the memory is freed after the first call runs. When bit 4
+    /// The low bit of flags decides whether the memory is freed after the first call runs. When bit 4
     /// is also set, sized delete frees it with 256. Otherwise it goes to orl instead. The same
     /// pointer is returned either way, so callers must not use it once bit 1 was set.
     /// </summary>
-    internal static unsafe void* ReleaseLinkLoadResult(global::LinkLoadResult* h, uint A_0)
+    internal static unsafe void* ReleaseLinkLoadResult(global::LinkLoadResult* h, uint flags)
     {
         // This always runs first, whatever the flags, so the object is torn down even when its
         // memory is kept.
         png(h);
-        // A_0 == 0 only runs the first call and leaves the memory to the caller, e.g. for an
+        // flags == 0 only runs the first call and leaves the memory to the caller, e.g. for an
         // object held inside another one.
-        if (((int)A_0 & 1) != 0)
+        if (((int)flags & 1) != 0)
         {
-            if (((int)A_0 & 4) == 0)
+            if (((int)flags & 4) == 0)
                 orl((void*)h);
             else
                 delete((void*)h, 256UL);
@@ -303,13 +303,13 @@ internal partial class Module1
     /// This follows the same flag rules as ReleaseLinkLoadResult. Bit 1 frees the memory, and bit 4
     /// picks sized delete with 144 over oqe.
     /// </summary>
-    internal static unsafe void* ReleaseLeader(global::Leader* h, uint A_0)
+    internal static unsafe void* ReleaseLeader(global::Leader* h, uint flags)
     {
         // This runs before any freeing, so the memory is still valid when it is called.
         orm(h);
-        if (((int)A_0 & 1) != 0)
+        if (((int)flags & 1) != 0)
         {
-            if (((int)A_0 & 4) == 0)
+            if (((int)flags & 4) == 0)
                 oqe((void*)h);
             else
                 delete((void*)h, 144UL);
@@ -422,15 +422,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Only bit 1 of A_0 is checked. There is no bit 4 branch, so freeing always goes through sized
+    /// Only bit 1 of flags is checked. There is no bit 4 branch, so freeing always goes through sized
     /// delete with 32.
     /// </summary>
-    internal static unsafe void* ReleaseLightFamily(global::LightFamily* h, uint A_0)
+    internal static unsafe void* ReleaseLightFamily(global::LightFamily* h, uint flags)
     {
-        // This always runs, so with A_0 == 0 the object is torn down but its memory stays with the
+        // This always runs, so with flags == 0 the object is torn down but its memory stays with the
         // caller.
         pjp(h);
-        if (((int)A_0 & 1) != 0)
+        if (((int)flags & 1) != 0)
             delete((void*)h, 32UL);
         return (void*)h;
     }
@@ -482,10 +482,10 @@ internal partial class Module1
     /// Only bit 1 matters here. When it is set, sized delete with 24 frees the memory after orn
     /// runs.
     /// </summary>
-    internal static unsafe void* ReleaseLightGroupManager(global::LightGroupManager* h, uint A_0)
+    internal static unsafe void* ReleaseLightGroupManager(global::LightGroupManager* h, uint flags)
     {
         orn(h);
-        if (((int)A_0 & 1) != 0)
+        if (((int)flags & 1) != 0)
             delete((void*)h, 24UL);
         return (void*)h;
     }
@@ -494,10 +494,10 @@ internal partial class Module1
     /// Only bit 1 matters here. When it is set, sized delete with 32 frees the memory after oro
     /// runs. The parameter type is LightGroupProxy*, which matches FromNativeLightGroup.
     /// </summary>
-    internal static unsafe void* ReleaseLightGroup(global::LightGroupProxy* h, uint A_0)
+    internal static unsafe void* ReleaseLightGroup(global::LightGroupProxy* h, uint flags)
     {
         oro(h);
-        if (((int)A_0 & 1) != 0)
+        if (((int)flags & 1) != 0)
             delete((void*)h, 32UL);
         return (void*)h;
     }
@@ -555,10 +555,10 @@ internal partial class Module1
     /// Only bit 1 matters here. When it is set, sized delete with 24 frees the memory after pin
     /// runs.
     /// </summary>
-    internal static unsafe void* ReleaseLightType(global::LightType* h, uint A_0)
+    internal static unsafe void* ReleaseLightType(global::LightType* h, uint flags)
     {
         pin(h);
-        if (((int)A_0 & 1) != 0)
+        if (((int)flags & 1) != 0)
             delete((void*)h, 24UL);
         return (void*)h;
     }
@@ -610,10 +610,10 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* ReleaseMultiReferenceAnnotationOptions(
         global::MultiReferenceAnnotationOptions* h,
-        uint A_0)
+        uint flags)
     {
         oru(h);
-        if (((int)A_0 & 1) != 0)
+        if (((int)flags & 1) != 0)
             delete((void*)h, 136UL);
         return (void*)h;
     }
@@ -656,13 +656,13 @@ internal partial class Module1
     /// This follows the same flag rules as ReleaseLinkLoadResult. With bit 1 set, bit 4 picks sized
     /// delete with 32 and its absence picks oqg.
     /// </summary>
-    internal static unsafe void* ReleaseOrdinateDimSetting(global::OrdinateDimSetting* h, uint A_0)
+    internal static unsafe void* ReleaseOrdinateDimSetting(global::OrdinateDimSetting* h, uint flags)
     {
         // This runs unconditionally, before the flags are read.
         pvz(h);
-        if (((int)A_0 & 1) != 0)
+        if (((int)flags & 1) != 0)
         {
-            if (((int)A_0 & 4) == 0)
+            if (((int)flags & 4) == 0)
                 oqg((void*)h);
             else
                 delete((void*)h, 32UL);
@@ -731,13 +731,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* ReleasePointLocationOnCurve(
         global::PointLocationOnCurve* h,
-        uint A_0)
+        uint flags)
     {
         // This runs before the memory may be freed, so the object must still be live here.
         peh(h);
-        if (((int)A_0 & 1) != 0)
+        if (((int)flags & 1) != 0)
         {
-            if (((int)A_0 & 4) == 0)
+            if (((int)flags & 4) == 0)
                 orz((void*)h);
             else
                 delete((void*)h, 48UL);

@@ -34,12 +34,12 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The destructor always runs. The 40-byte block is released only when bit 1 of A_0 is set, so
-    /// A_0 = 0 tears the object down in place. No other bit is consulted here.
+    /// The destructor always runs. The 40-byte block is released only when bit 1 of flags is set, so
+    /// flags = 0 tears the object down in place. No other bit is consulted here.
     /// </summary>
-    internal static unsafe void* DestroyScheduleHeightsOnSheet(ScheduleHeightsOnSheet* h, uint A_0) {
+    internal static unsafe void* DestroyScheduleHeightsOnSheet(ScheduleHeightsOnSheet* h, uint flags) {
         ScheduleHeightsOnSheetDestructor(h);
-        if ((A_0 & 1U) != 0U)
+        if ((flags & 1U) != 0U)
             delete((void*)h, 40UL);
         return h;
     }
@@ -89,17 +89,17 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The destructor always runs first. Memory is released only when bit 1 of A_0 is set. Bit 4
+    /// The destructor always runs first. Memory is released only when bit 1 of flags is set. Bit 4
     /// then chooses between a sized delete of 80 bytes and FreeDimensionEqualityLabelFormatting.
-    /// For example, A_0 = 1 frees through FreeDimensionEqualityLabelFormatting, A_0 = 5 uses
-    /// delete, and A_0 = 0 or 4 destroys in place and keeps the memory.
+    /// For example, flags = 1 frees through FreeDimensionEqualityLabelFormatting, flags = 5 uses
+    /// delete, and flags = 0 or 4 destroys in place and keeps the memory.
     /// </summary>
-    internal static unsafe void* DestroyDimensionEqualityLabelFormatting(DimensionEqualityLabelFormatting* h, uint A_0) {
+    internal static unsafe void* DestroyDimensionEqualityLabelFormatting(DimensionEqualityLabelFormatting* h, uint flags) {
         DimensionEqualityLabelFormattingDestructor(h);
-        if ((A_0 & 1U) != 0U) {
+        if ((flags & 1U) != 0U) {
             // Bit 4 is read only when bit 1 is set. On its own, bit 4 never causes memory to be
             // released.
-            if ((A_0 & 4U) == 0U)
+            if ((flags & 4U) == 0U)
                 FreeDimensionEqualityLabelFormatting((void*)h);
             else
                 delete((void*)h, 80UL);
@@ -230,13 +230,13 @@ internal partial class Module1 {
 
     /// <summary>
     /// This uses the same flag scheme as DestroyDimensionEqualityLabelFormatting. Bit 1 releases
-    /// the memory, and bit 4 picks a sized delete of 128 bytes over FreePlane. For example, A_0 = 5
-    /// calls delete with 128, and A_0 = 1 calls FreePlane.
+    /// the memory, and bit 4 picks a sized delete of 128 bytes over FreePlane. For example, flags = 5
+    /// calls delete with 128, and flags = 1 calls FreePlane.
     /// </summary>
-    internal static unsafe void* DestroyPlane(Plane* h, uint A_0) {
+    internal static unsafe void* DestroyPlane(Plane* h, uint flags) {
         PlaneDestructor(h);
-        if ((A_0 & 1U) != 0U) {
-            if ((A_0 & 4U) == 0U)
+        if ((flags & 1U) != 0U) {
+            if ((flags & 4U) == 0U)
                 FreePlane((void*)h);
             else
                 delete((void*)h, 128UL);
@@ -295,22 +295,22 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The destructor always runs, and the 48-byte block is deleted only when bit 1 of A_0 is set.
+    /// The destructor always runs, and the 48-byte block is deleted only when bit 1 of flags is set.
     /// Bit 4 plays no part in this method.
     /// </summary>
-    internal static unsafe void* DestroyExternalDataManagerCommand(ExternalDataManagerCommand* h, uint A_0) {
+    internal static unsafe void* DestroyExternalDataManagerCommand(ExternalDataManagerCommand* h, uint flags) {
         ExternalDataManagerCommandDestructor(h);
-        if ((A_0 & 1U) != 0U)
+        if ((flags & 1U) != 0U)
             delete((void*)h, 48UL);
         return h;
     }
 
     /// <summary>
-    /// The destructor always runs, and the 16-byte block is deleted only when bit 1 of A_0 is set.
+    /// The destructor always runs, and the 16-byte block is deleted only when bit 1 of flags is set.
     /// </summary>
-    internal static unsafe void* DestroyExternalDataManagerUtils(ExternalDataManagerUtils* h, uint A_0) {
+    internal static unsafe void* DestroyExternalDataManagerUtils(ExternalDataManagerUtils* h, uint flags) {
         ExternalDataManagerUtilsDestructor(h);
-        if ((A_0 & 1U) != 0U)
+        if ((flags & 1U) != 0U)
             delete((void*)h, 16UL);
         return h;
     }
@@ -509,12 +509,12 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The destructor always runs, and the 136-byte block is deleted only when bit 1 of A_0 is set.
+    /// The destructor always runs, and the 136-byte block is deleted only when bit 1 of flags is set.
     /// The returned pointer is the one passed in.
     /// </summary>
-    internal static unsafe void* DestroyImageTypeOptions(ImageTypeOptions* h, uint A_0) {
+    internal static unsafe void* DestroyImageTypeOptions(ImageTypeOptions* h, uint flags) {
         ImageTypeOptionsDestructor(h);
-        if ((A_0 & 1U) != 0U)
+        if ((flags & 1U) != 0U)
             delete((void*)h, 136UL);
         return h;
     }

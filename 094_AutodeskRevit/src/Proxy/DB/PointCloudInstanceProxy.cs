@@ -53,13 +53,13 @@ namespace Autodesk.Revit.Proxy.DB
         /// <summary>
         /// Dispose method, which cleans up managed as well as unmanaged resources.
         /// </summary>
-        /// <param name="A_0">Determines wheter the function was called from IDisposable.Dispose.</param>
+        /// <param name="disposing">Determines wheter the function was called from IDisposable.Dispose.</param>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
           // The derived cleanup runs first. The finally block still runs base.Dispose if that
           // cleanup throws, so the native instance is never skipped.
-          if (A_0)
+          if (disposing)
           {
             try
             {

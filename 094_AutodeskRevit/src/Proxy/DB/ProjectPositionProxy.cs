@@ -111,9 +111,9 @@ namespace Autodesk.Revit.Proxy.DB
         #region Revit System Exception Handling
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(
-            [MarshalAs(UnmanagedType.I1)] bool A_0)
+            [MarshalAs(UnmanagedType.I1)] bool disposing)
         {
-            if (A_0) {
+            if (disposing) {
                 ReleaseUnmanagedResources(true);
             }
             else {

@@ -20,7 +20,7 @@ namespace Autodesk.Revit.Proxy.DB
   internal abstract class PointElementReferenceProxy
   {
     [return: MarshalAs(UnmanagedType.U1)]
-    internal abstract unsafe bool apply(global::ADocument* A_0, global::ReferencePoint* A_1);
+    internal abstract unsafe bool apply(global::ADocument* document, global::ReferencePoint* point);
   }
 
   /// <summary>

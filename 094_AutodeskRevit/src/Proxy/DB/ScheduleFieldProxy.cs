@@ -118,13 +118,13 @@ namespace Autodesk.Revit.Proxy.DB
         /// <summary>
         /// Dispose method, which cleans up managed as well as unmanaged resources.
         /// </summary>
-        /// <param name="A_0">Determines wheter the function was called from IDisposable.Dispose.</param>
+        /// <param name="disposing">Determines wheter the function was called from IDisposable.Dispose.</param>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // The weak handle is disposed only on explicit dispose, and in finally so it runs even
             // if the release throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

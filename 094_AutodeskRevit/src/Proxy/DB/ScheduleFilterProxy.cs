@@ -165,13 +165,13 @@ namespace Autodesk.Revit.Proxy.DB
         /// <summary>
         /// Dispose method, which cleans up managed as well as unmanaged resources.
         /// </summary>
-        /// <param name="A_0">Determines wheter the function was called from IDisposable.Dispose.</param>
+        /// <param name="disposing">Determines wheter the function was called from IDisposable.Dispose.</param>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both paths release the owned filter, differing only in the disposing flag. This
             // class has no managed members to dispose.
-            if (A_0)
+            if (disposing)
                 this.ReleaseUnmanagedResources(true);
             else
             {

@@ -120,13 +120,13 @@ namespace Autodesk.Revit.Proxy.DB
         /// <summary>
         /// Dispose method, which cleans up managed as well as unmanaged resources.
         /// </summary>
-        /// <param name="A_0">Determines wheter the function was called from IDisposable.Dispose.</param>
+        /// <param name="disposing">Determines wheter the function was called from IDisposable.Dispose.</param>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both paths only release the owned object. The flag picks immediate deletion or
             // deferred handling.
-            if (A_0)
+            if (disposing)
                 this.ReleaseUnmanagedResources(true);
             else
             {

@@ -52,13 +52,13 @@ namespace Autodesk.Revit.Proxy.DB
         /// <summary>
         /// Dispose method, which cleans up managed as well as unmanaged resources.
         /// </summary>
-        /// <param name="A_0">Determines wheter the function was called from IDisposable.Dispose.</param>
+        /// <param name="disposing">Determines wheter the function was called from IDisposable.Dispose.</param>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
           // The derived release runs first, then base.Dispose runs in finally. The base itself
           // forwards on to ElementProxy the same way.
-          if (A_0)
+          if (disposing)
           {
             try
             {

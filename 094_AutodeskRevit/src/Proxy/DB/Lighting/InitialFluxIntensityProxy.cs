@@ -88,9 +88,9 @@ namespace Autodesk.Revit.Proxy.DB.Lighting
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose(
-            [MarshalAs(UnmanagedType.I1)] bool A_0)
+            [MarshalAs(UnmanagedType.I1)] bool disposing)
         {
-            if (A_0) {
+            if (disposing) {
                 try {
                     ReleaseUnmanagedResources(true);
                 }

@@ -62,9 +62,9 @@ namespace Autodesk.Revit.Proxy.DB.Lighting
         #region Revit System Exception Handling
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(
-            [MarshalAs(UnmanagedType.I1)] bool A_0)
+            [MarshalAs(UnmanagedType.I1)] bool disposing)
         {
-            if (A_0) {
+            if (disposing) {
                 try {
                     ReleaseUnmanagedResources(true);
                 }

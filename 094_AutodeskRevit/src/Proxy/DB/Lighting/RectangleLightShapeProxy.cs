@@ -79,13 +79,13 @@ namespace Autodesk.Revit.Proxy.DB.Lighting
         /// <summary>
         /// Dispose method, which cleans up managed as well as unmanaged resources.
         /// </summary>
-        /// <param name="A_0">Determines wheter the function was called from IDisposable.Dispose.</param>
+        /// <param name="disposing">Determines wheter the function was called from IDisposable.Dispose.</param>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
           // The derived release runs first. The finally block makes sure base.Dispose still frees
           // the shape if it throws.
-          if (A_0)
+          if (disposing)
           {
             try
             {
