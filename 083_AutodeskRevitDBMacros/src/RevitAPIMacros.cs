@@ -667,14 +667,14 @@ namespace CrtImplementationDetails
 		public override string ToString()
 		{
 			// A missing inner or nested exception prints as an empty section, not as "null".
-			string text = (InnerException != null) ? InnerException.ToString() : string.Empty;
-			string text2 = (NestedException != null) ? NestedException.ToString() : string.Empty;
+			string innerText = (InnerException != null) ? InnerException.ToString() : string.Empty;
+			string nestedText = (NestedException != null) ? NestedException.ToString() : string.Empty;
 			string[] obj = new string[4]
 			{
 				this.GetType().ToString(),
 				(Message != null) ? Message : string.Empty,
-				text ?? string.Empty,
-				text2 ?? string.Empty
+				innerText ?? string.Empty,
+				nestedText ?? string.Empty
 			};
 			// The arguments fill the placeholders in order: type name, message, primary exception,
 			// nested exception.
