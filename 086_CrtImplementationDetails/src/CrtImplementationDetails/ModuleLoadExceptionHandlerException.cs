@@ -36,16 +36,16 @@ namespace CrtImplementationDetails
 		public override string ToString()
 		{
 			// Null inner or nested exceptions print as empty sections rather than failing.
-			string text = (this.InnerException != null) ? this.InnerException.ToString() : string.Empty;
-			string text2 = (this.NestedException != null) ? this.NestedException.ToString() : string.Empty;
+			string innerText = (this.InnerException != null) ? this.InnerException.ToString() : string.Empty;
+			string nestedText = (this.NestedException != null) ? this.NestedException.ToString() : string.Empty;
 			// Layout: type and message, then the primary (inner) exception block, then the nested
 			// exception block.
 			return string.Format("\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n", new object[]
 			{
 				base.GetType(),
 				(this.Message != null) ? this.Message : string.Empty,
-				(text != null) ? text : string.Empty,
-				(text2 != null) ? text2 : string.Empty
+				(innerText != null) ? innerText : string.Empty,
+				(nestedText != null) ? nestedText : string.Empty
 			});
 		}
 
