@@ -165,7 +165,7 @@ namespace Autodesk.RaaS.RevitAddin
             }));
             thrd.Start();
 
-            //to fix BUG 1351635 - In DE, when user is opening a Revit model or exporting a Revit model, a dialogue box won't appear on time as this interval time
+            // In DE, when user is opening a Revit model or exporting a Revit model, a dialogue box won't appear on time as this interval time
             System.Threading.Thread.Sleep(100);
 
             // Fixes image sizes for the selected views before export.
