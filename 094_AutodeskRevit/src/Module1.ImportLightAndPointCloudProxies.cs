@@ -183,14 +183,14 @@ internal partial class Module1
       global::ImportInstance* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.ImportInstanceProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.ImportInstanceProxy(pNativeObj, owned);
     }
 
     internal static unsafe object IndependentTagProxy_IndependentTag_Creator(
       global::IndependentTag* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.IndependentTagProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.IndependentTagProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -222,21 +222,21 @@ internal partial class Module1
       global::InitialColor* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.InitialColorProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.InitialColorProxy(pNativeObj, owned);
     }
 
     internal static unsafe object InitialFluxIntensityProxy_InitialFluxIntensity_Creator(
       global::InitialFluxIntensity* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.InitialFluxIntensityProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.InitialFluxIntensityProxy(pNativeObj, owned);
     }
 
     internal static unsafe object InitialIlluminanceIntensityProxy_InitialIlluminanceIntensity_Creator(
       global::InitialIlluminanceIntensity* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.InitialIlluminanceIntensityProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.InitialIlluminanceIntensityProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -264,21 +264,21 @@ internal partial class Module1
       global::InitialIntensity* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.InitialIntensityProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.InitialIntensityProxy(pNativeObj, owned);
     }
 
     internal static unsafe object InitialLuminousIntensityProxy_InitialLuminousIntensity_Creator(
       global::InitialLuminousIntensity* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.InitialLuminousIntensityProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.InitialLuminousIntensityProxy(pNativeObj, owned);
     }
 
     internal static unsafe object InitialWattageIntensityProxy_InitialWattageIntensity_Creator(
       global::InitialWattageIntensity* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.InitialWattageIntensityProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.InitialWattageIntensityProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -289,14 +289,14 @@ internal partial class Module1
       global::InsertableObj* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.InsertableObjectProxy((global::ElementType*)pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.InsertableObjectProxy((global::ElementType*)pNativeObj, owned);
     }
 
     internal static unsafe object InstanceProxy_Instance_Creator(
       global::Instance* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.InstanceProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.InstanceProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -321,28 +321,28 @@ internal partial class Module1
       global::Leader* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.LeaderProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.LeaderProxy(pNativeObj, owned);
     }
 
     internal static unsafe object LevelAssociationDataProxy_LevelAssociationCell_Creator(
       global::LevelAssociationCell* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.LevelAssociationDataProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.LevelAssociationDataProxy(pNativeObj, owned);
     }
 
     internal static unsafe object LevelTypeProxy_LevelAttributes_Creator(
       global::LevelAttributes* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.LevelTypeProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.LevelTypeProxy(pNativeObj, owned);
     }
 
     internal static unsafe object LevelProxy_Level_Creator(
       global::Level* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.LevelProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.LevelProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -370,7 +370,7 @@ internal partial class Module1
       global::LightDistribution* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.LightDistributionProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.LightDistributionProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -527,7 +527,7 @@ internal partial class Module1
       global::LightShape* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.LightShapeProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.LightShapeProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -567,21 +567,21 @@ internal partial class Module1
       global::LineAndTextAttrSymbol* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.LineAndTextAttrSymbolProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.LineAndTextAttrSymbolProxy(pNativeObj, owned);
     }
 
     internal static unsafe object LineLightShapeProxy_LineLightShape_Creator(
       global::LineLightShape* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.LineLightShapeProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.LineLightShapeProxy(pNativeObj, owned);
     }
 
     internal static unsafe object LossFactorProxy_LossFactor_Creator(
       global::LossFactor* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.LossFactorProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.LossFactorProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -642,14 +642,14 @@ internal partial class Module1
       global::MultiReferenceAnnotation* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.MultiReferenceAnnotationProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.MultiReferenceAnnotationProxy(pNativeObj, owned);
     }
 
     internal static unsafe object MultiReferenceAnnotationTypeProxy_MultiReferenceAnnotationType_Creator(
       global::MultiReferenceAnnotationType* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.MultiReferenceAnnotationTypeProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.MultiReferenceAnnotationTypeProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -674,14 +674,14 @@ internal partial class Module1
       global::Path3d* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Path3dProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Path3dProxy(pNativeObj, owned);
     }
 
     internal static unsafe object PhotometricWebLightDistributionProxy_PhotometricWebLightDistribution_Creator(
       global::PhotometricWebLightDistribution* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.PhotometricWebLightDistributionProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.PhotometricWebLightDistributionProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -708,21 +708,21 @@ internal partial class Module1
       global::PointCloudInstance* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.PointCloudInstanceProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.PointCloudInstanceProxy(pNativeObj, owned);
     }
 
     internal static unsafe object PointCloudTypeProxy_PointCloudType_Creator(
       global::PointCloudType* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.PointCloudTypeProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.PointCloudTypeProxy(pNativeObj, owned);
     }
 
     internal static unsafe object PointLightShapeProxy_PointLightShape_Creator(
       global::PointLightShape* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.PointLightShapeProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.PointLightShapeProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -749,42 +749,42 @@ internal partial class Module1
       global::PointLocationOnCurve* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.PointLocationOnCurveProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.PointLocationOnCurveProxy(pNativeObj, owned);
     }
 
     internal static unsafe object PresetInitialColorProxy_PresetInitialColor_Creator(
       global::PresetInitialColor* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.PresetInitialColorProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.PresetInitialColorProxy(pNativeObj, owned);
     }
 
     internal static unsafe object ProjectInfoProxy_ProjectInfo_Creator(
       global::ProjectInfo* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.ProjectInfoProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.ProjectInfoProxy(pNativeObj, owned);
     }
 
     internal static unsafe object RectangleLightShapeProxy_RectangleLightShape_Creator(
       global::RectangleLightShape* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.Lighting.RectangleLightShapeProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.Lighting.RectangleLightShapeProxy(pNativeObj, owned);
     }
 
     internal static unsafe object ReferencePlaneProxy_RefPlane_Creator(
       global::RefPlane* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.ReferencePlaneProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.ReferencePlaneProxy(pNativeObj, owned);
     }
 
     internal static unsafe object ReferencePointProxy_ReferencePoint_Creator(
       global::ReferencePoint* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.ReferencePointProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.ReferencePointProxy(pNativeObj, owned);
     }
 
     /// <summary>
@@ -802,20 +802,20 @@ internal partial class Module1
       global::RevisionCloud* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.RevisionCloudProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.RevisionCloudProxy(pNativeObj, owned);
     }
 
     internal static unsafe object RevolutionProxy_RevolutionElem_Creator(
       global::RevolutionElem* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.RevolutionProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.RevolutionProxy(pNativeObj, owned);
     }
 
     internal static unsafe object RevitLinkInstanceProxy_RvtLinkInstance_Creator(
       global::RvtLinkInstance* pNativeObj,
       [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool owned)
     {
-        return (object)new global::Autodesk.Revit.Proxy.DB.RevitLinkInstanceProxy(pNativeObj, owned);
+        return new global::Autodesk.Revit.Proxy.DB.RevitLinkInstanceProxy(pNativeObj, owned);
     }
 }

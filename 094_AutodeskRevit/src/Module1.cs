@@ -49,9 +49,9 @@ internal partial class Module1 {
     /// The flag is marshalled as a single byte, matching a native one-byte bool. Whether the proxy
     /// later destroys the native object follows from owned.
     /// </summary>
-    internal static unsafe object ViewScheduleProxy_DBViewSchedule_Creator(DBViewSchedule* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new ViewScheduleProxy(pNativeObj, owned);
+    internal static unsafe object ViewScheduleProxy_DBViewSchedule_Creator(DBViewSchedule* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new ViewScheduleProxy(pNativeObj, owned);
 
-    internal static unsafe object ViewSectionProxy_DBViewSection_Creator(DBViewSection* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new ViewSectionProxy(pNativeObj, owned);
+    internal static unsafe object ViewSectionProxy_DBViewSection_Creator(DBViewSection* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new ViewSectionProxy(pNativeObj, owned);
 
     /// <summary>
     /// Follows the same null rules as ViewScheduleExportOptionsToNative. The cast to object forces
@@ -73,7 +73,7 @@ internal partial class Module1 {
     /// <summary>
     /// Builds a DatumPlaneProxy around pNativeObj, forwarding owned as given.
     /// </summary>
-    internal static unsafe object DatumPlaneProxy_DatumPlane_Creator(DatumPlane* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new DatumPlaneProxy(pNativeObj, owned);
+    internal static unsafe object DatumPlaneProxy_DatumPlane_Creator(DatumPlane* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new DatumPlaneProxy(pNativeObj, owned);
 
     internal static unsafe void FormatOptionsToNative(FormatOptionsProxy managedObj, FormatOptions** nativeObj, ManagedProxyToNativeParameter convParam) {
         if ((object)managedObj == null) {
@@ -129,7 +129,7 @@ internal partial class Module1 {
     /// <summary>
     /// Wraps the native Dimension, forwarding the owned flag without change.
     /// </summary>
-    internal static unsafe object DimensionProxy_Dimension_Creator(Dimension* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new DimensionProxy(pNativeObj, owned);
+    internal static unsafe object DimensionProxy_Dimension_Creator(Dimension* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new DimensionProxy(pNativeObj, owned);
 
     /// <summary>
     /// The managed OrdinateDimensionSettingProxy maps to the native OrdinateDimSetting. The null
@@ -160,9 +160,9 @@ internal partial class Module1 {
     /// <summary>
     /// The native DimensionStyle is surfaced as a DimensionTypeProxy.
     /// </summary>
-    internal static unsafe object DimensionTypeProxy_DimensionStyle_Creator(DimensionStyle* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new DimensionTypeProxy(pNativeObj, owned);
+    internal static unsafe object DimensionTypeProxy_DimensionStyle_Creator(DimensionStyle* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new DimensionTypeProxy(pNativeObj, owned);
 
-    internal static unsafe object ElementIntersectsElementFilterProxy_ElementIntersectsElementFilter_Creator(ElementIntersectsElementFilter* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new ElementIntersectsElementFilterProxy(pNativeObj, owned);
+    internal static unsafe object ElementIntersectsElementFilterProxy_ElementIntersectsElementFilter_Creator(ElementIntersectsElementFilter* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new ElementIntersectsElementFilterProxy(pNativeObj, owned);
 
     internal static unsafe void ElementToNative(ElementProxy managedObj, Element** nativeObj, ManagedProxyToNativeParameter convParam) {
         if ((object)managedObj == null) {
@@ -194,9 +194,9 @@ internal partial class Module1 {
         *(long*)nativeObj = (long)managedObj.getNativeObjectAsConstGBRep();
     }
 
-    internal static unsafe object ElementIntersectsFilterProxy_ElementIntersectsFilter_Creator(ElementIntersectsFilter* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new ElementIntersectsFilterProxy(pNativeObj, owned);
+    internal static unsafe object ElementIntersectsFilterProxy_ElementIntersectsFilter_Creator(ElementIntersectsFilter* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new ElementIntersectsFilterProxy(pNativeObj, owned);
 
-    internal static unsafe object ElementIntersectsSolidFilterProxy_ElementIntersectsSolidFilter_Creator(ElementIntersectsSolidFilter* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new ElementIntersectsSolidFilterProxy(pNativeObj, owned);
+    internal static unsafe object ElementIntersectsSolidFilterProxy_ElementIntersectsSolidFilter_Creator(ElementIntersectsSolidFilter* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new ElementIntersectsSolidFilterProxy(pNativeObj, owned);
 
     internal static unsafe void CopyPasteOptionsToNative(CopyPasteOptionsProxy managedObj, CopyPasteOptions** nativeObj, ManagedProxyToNativeParameter convParam) {
         if ((object)managedObj == null) {
@@ -318,26 +318,26 @@ internal partial class Module1 {
     /// <summary>
     /// The native ExtrusionElem is surfaced as an ExtrusionProxy.
     /// </summary>
-    internal static unsafe object ExtrusionProxy_ExtrusionElem_Creator(ExtrusionElem* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new ExtrusionProxy(pNativeObj, owned);
+    internal static unsafe object ExtrusionProxy_ExtrusionElem_Creator(ExtrusionElem* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new ExtrusionProxy(pNativeObj, owned);
 
-    internal static unsafe object FaceSplitterProxy_FaceSplitter_Creator(FaceSplitter* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new FaceSplitterProxy(pNativeObj, owned);
+    internal static unsafe object FaceSplitterProxy_FaceSplitter_Creator(FaceSplitter* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new FaceSplitterProxy(pNativeObj, owned);
 
     /// <summary>
     /// The native FamilyGeomCombination is surfaced as a GeomCombinationProxy.
     /// </summary>
-    internal static unsafe object GeomCombinationProxy_FamilyGeomCombination_Creator(FamilyGeomCombination* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new GeomCombinationProxy(pNativeObj, owned);
+    internal static unsafe object GeomCombinationProxy_FamilyGeomCombination_Creator(FamilyGeomCombination* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new GeomCombinationProxy(pNativeObj, owned);
 
     /// <summary>
     /// FilledRegionAttributes is surfaced as FilledRegionTypeProxy.
     /// </summary>
-    internal static unsafe object FilledRegionTypeProxy_FilledRegionAttributes_Creator(FilledRegionAttributes* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new FilledRegionTypeProxy(pNativeObj, owned);
+    internal static unsafe object FilledRegionTypeProxy_FilledRegionAttributes_Creator(FilledRegionAttributes* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new FilledRegionTypeProxy(pNativeObj, owned);
 
-    internal static unsafe object FilledRegionProxy_FilledRegion_Creator(FilledRegion* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new FilledRegionProxy(pNativeObj, owned);
+    internal static unsafe object FilledRegionProxy_FilledRegion_Creator(FilledRegion* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new FilledRegionProxy(pNativeObj, owned);
 
     /// <summary>
     /// GenSweep is surfaced as GenericFormProxy.
     /// </summary>
-    internal static unsafe object GenericFormProxy_GenSweep_Creator(GenSweep* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new GenericFormProxy(pNativeObj, owned);
+    internal static unsafe object GenericFormProxy_GenSweep_Creator(GenSweep* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new GenericFormProxy(pNativeObj, owned);
 
     /// <summary>
     /// SiteLocationProxy maps to the native GeoSite, the reverse of
@@ -372,18 +372,18 @@ internal partial class Module1 {
     /// <summary>
     /// GeoLocation is surfaced as ProjectLocationProxy.
     /// </summary>
-    internal static unsafe object ProjectLocationProxy_GeoLocation_Creator(GeoLocation* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new ProjectLocationProxy(pNativeObj, owned);
+    internal static unsafe object ProjectLocationProxy_GeoLocation_Creator(GeoLocation* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new ProjectLocationProxy(pNativeObj, owned);
 
     /// <summary>
     /// GeoSite is surfaced as SiteLocationProxy. SiteLocationToNative performs the reverse
     /// conversion.
     /// </summary>
-    internal static unsafe object SiteLocationProxy_GeoSite_Creator(GeoSite* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new SiteLocationProxy(pNativeObj, owned);
+    internal static unsafe object SiteLocationProxy_GeoSite_Creator(GeoSite* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new SiteLocationProxy(pNativeObj, owned);
 
     /// <summary>
     /// GridAttributes is surfaced as GridTypeProxy.
     /// </summary>
-    internal static unsafe object GridTypeProxy_GridAttributes_Creator(GridAttributes* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new GridTypeProxy(pNativeObj, owned);
+    internal static unsafe object GridTypeProxy_GridAttributes_Creator(GridAttributes* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new GridTypeProxy(pNativeObj, owned);
 
     internal static unsafe void GridToNative(GridProxy managedObj, Grid** nativeObj, ManagedProxyToNativeParameter convParam) {
         if ((object)managedObj == null) {
@@ -401,17 +401,17 @@ internal partial class Module1 {
     /// <summary>
     /// GridChain is surfaced as MultiSegmentGridProxy.
     /// </summary>
-    internal static unsafe object MultiSegmentGridProxy_GridChain_Creator(GridChain* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new MultiSegmentGridProxy(pNativeObj, owned);
+    internal static unsafe object MultiSegmentGridProxy_GridChain_Creator(GridChain* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new MultiSegmentGridProxy(pNativeObj, owned);
 
-    internal static unsafe object GridProxy_Grid_Creator(Grid* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new GridProxy(pNativeObj, owned);
+    internal static unsafe object GridProxy_Grid_Creator(Grid* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new GridProxy(pNativeObj, owned);
 
-    internal static unsafe object HVACLoadBuildingTypeProxy_HVACLoadBuildingTypeElem_Creator(HVACLoadBuildingTypeElem* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new HVACLoadBuildingTypeProxy(pNativeObj, owned);
+    internal static unsafe object HVACLoadBuildingTypeProxy_HVACLoadBuildingTypeElem_Creator(HVACLoadBuildingTypeElem* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new HVACLoadBuildingTypeProxy(pNativeObj, owned);
 
-    internal static unsafe object HVACLoadSpaceTypeProxy_HVACLoadSpaceTypeElem_Creator(HVACLoadSpaceTypeElem* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new HVACLoadSpaceTypeProxy(pNativeObj, owned);
+    internal static unsafe object HVACLoadSpaceTypeProxy_HVACLoadSpaceTypeElem_Creator(HVACLoadSpaceTypeElem* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new HVACLoadSpaceTypeProxy(pNativeObj, owned);
 
-    internal static unsafe object HVACLoadTypeProxy_HVACLoadTypeElem_Creator(HVACLoadTypeElem* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new HVACLoadTypeProxy(pNativeObj, owned);
+    internal static unsafe object HVACLoadTypeProxy_HVACLoadTypeElem_Creator(HVACLoadTypeElem* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new HVACLoadTypeProxy(pNativeObj, owned);
 
-    internal static unsafe object HemisphericalLightDistributionProxy_HemisphericalLightDistribution_Creator(HemisphericalLightDistribution* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new HemisphericalLightDistributionProxy(pNativeObj, owned);
+    internal static unsafe object HemisphericalLightDistributionProxy_HemisphericalLightDistribution_Creator(HemisphericalLightDistribution* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new HemisphericalLightDistributionProxy(pNativeObj, owned);
 
     /// <summary>
     /// EntityProxy maps to the native ESEntity. The null rules match the other converters.
@@ -488,12 +488,12 @@ internal partial class Module1 {
         *(long*)nativeObj = (long)managedObj.getNativeObjectAsImagePlacementOptions();
     }
 
-    internal static unsafe object ImageInstanceProxy_ImageInstance_Creator(ImageInstance* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new ImageInstanceProxy(pNativeObj, owned);
+    internal static unsafe object ImageInstanceProxy_ImageInstance_Creator(ImageInstance* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new ImageInstanceProxy(pNativeObj, owned);
 
     /// <summary>
     /// ImageSymbol is surfaced as ImageTypeProxy.
     /// </summary>
-    internal static unsafe object ImageTypeProxy_ImageSymbol_Creator(ImageSymbol* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => (object)new ImageTypeProxy(pNativeObj, owned);
+    internal static unsafe object ImageTypeProxy_ImageSymbol_Creator(ImageSymbol* pNativeObj, [MarshalAs(UnmanagedType.U1)] bool owned) => new ImageTypeProxy(pNativeObj, owned);
 
     internal static unsafe void ExternalResourceReferenceToNative(ExternalResourceReferenceProxy managedObj, ExternalResourceReference** nativeObj, ManagedProxyToNativeParameter convParam) {
         if ((object)managedObj == null) {
