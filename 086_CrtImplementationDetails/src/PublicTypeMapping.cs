@@ -17,8 +17,7 @@ internal class PublicTypeMapping
 
 	internal static void RegisterBimHubTypeMap()
 	{
-		Type typeFromHandle = typeof(BimHubProxy);
-		PublicAPITypeMap.registerPublicTypeMap(typeof(BimHub), typeFromHandle);
+		PublicAPITypeMap.registerPublicTypeMap(typeof(BimHub), typeof(BimHubProxy));
 	}
 
 	internal static object BimResponse_BimResponseProxy_Creator(object pProxy)
@@ -28,8 +27,7 @@ internal class PublicTypeMapping
 
 	internal static void RegisterBimResponseTypeMap()
 	{
-		Type typeFromHandle = typeof(BimResponseProxy);
-		PublicAPITypeMap.registerPublicTypeMap(typeof(BimResponse), typeFromHandle);
+		PublicAPITypeMap.registerPublicTypeMap(typeof(BimResponse), typeof(BimResponseProxy));
 	}
 
 	internal static object GetBimHubsResponse_GetBimHubsResponseProxy_Creator(object pProxy)
@@ -39,8 +37,7 @@ internal class PublicTypeMapping
 
 	internal static void RegisterGetBimHubsResponseTypeMap()
 	{
-		Type typeFromHandle = typeof(GetBimHubsResponseProxy);
-		PublicAPITypeMap.registerPublicTypeMap(typeof(GetBimHubsResponse), typeFromHandle);
+		PublicAPITypeMap.registerPublicTypeMap(typeof(GetBimHubsResponse), typeof(GetBimHubsResponseProxy));
 	}
 
 	internal static object RevitRpcReadAllPermissionsUpdatesResponse_RevitRpcReadAllPermissionsUpdatesResponseProxy_Creator(object pProxy)
@@ -50,8 +47,7 @@ internal class PublicTypeMapping
 
 	internal static void RegisterRevitRpcReadAllPermissionsUpdatesResponseTypeMap()
 	{
-		Type typeFromHandle = typeof(RevitRpcReadAllPermissionsUpdatesResponseProxy);
-		PublicAPITypeMap.registerPublicTypeMap(typeof(RevitRpcReadAllPermissionsUpdatesResponse), typeFromHandle);
+		PublicAPITypeMap.registerPublicTypeMap(typeof(RevitRpcReadAllPermissionsUpdatesResponse), typeof(RevitRpcReadAllPermissionsUpdatesResponseProxy));
 	}
 
 	internal static object RevitRpcStatusResponse_RevitRpcStatusResponseProxy_Creator(object pProxy)
@@ -61,8 +57,7 @@ internal class PublicTypeMapping
 
 	internal static void RegisterRevitRpcStatusResponseTypeMap()
 	{
-		Type typeFromHandle = typeof(RevitRpcStatusResponseProxy);
-		PublicAPITypeMap.registerPublicTypeMap(typeof(RevitRpcStatusResponse), typeFromHandle);
+		PublicAPITypeMap.registerPublicTypeMap(typeof(RevitRpcStatusResponse), typeof(RevitRpcStatusResponseProxy));
 	}
 
 	/// <summary>
@@ -70,8 +65,7 @@ internal class PublicTypeMapping
 	/// </summary>
 	internal static void RegisterSkyscraperFacetMapTypeMap()
 	{
-		Type typeFromHandle = typeof(SkyscraperFacetMapProxy);
-		PublicAPITypeMap.registerPublicTypeMap(typeof(SkyscraperFacetMap), typeFromHandle);
+		PublicAPITypeMap.registerPublicTypeMap(typeof(SkyscraperFacetMap), typeof(SkyscraperFacetMapProxy));
 	}
 
 	internal static void ConvertSkyscraperClientToProxy(ISkyscraperClient pPublic, ref ISkyscraperClientBase pProxy)
@@ -103,8 +97,7 @@ internal class PublicTypeMapping
 
 	internal static void RegisterSkyscraperTypeMap()
 	{
-		Type typeFromHandle = typeof(SkyscraperProxy);
-		PublicAPITypeMap.registerPublicTypeMap(typeof(Skyscraper), typeFromHandle);
+		PublicAPITypeMap.registerPublicTypeMap(typeof(Skyscraper), typeof(SkyscraperProxy));
 	}
 
 	internal static void ConvertBimHubListToProxy(IList<BimHub> publicList, ref IList<BimHubProxy> proxyList, _api_publictype_tag_ilist _eItemType)
