@@ -285,13 +285,13 @@ namespace WSMDotNetWrapper
             // dot product below.
             if (distSqrd(p1) <= 1.0e-12 || distSqrd(p2) <= 1.0e-12)
                 return true;
-            APIVector3d vec1 = null, vec2 = null;
-            p1.op_Subtraction(ref vec1, this);
-            p2.op_Subtraction(ref vec2, this);
+            APIVector3d toP1 = null, toP2 = null;
+            p1.op_Subtraction(ref toP1, this);
+            p2.op_Subtraction(ref toP2, this);
             // The vectors to p1 and p2 point in opposite directions when the dot product is
             // negative. This tests only the angle, not collinearity; for example (0,1,0) lies
             // between (-1,0,0) and (1,0,0) because the dot is -1.
-            return vec1.op_Modulus(vec2) < 0.0;
+            return toP1.op_Modulus(toP2) < 0.0;
         }
 
         /// <summary>
@@ -780,37 +780,37 @@ namespace WSMDotNetWrapper
         public bool isParallel(APIVector2d v, double epsNorSqrd)
         {
 
-            APIVector2d vec2 = null, vec3 = null, vec4 = null;
+            APIVector2d combined = null, unitThis = null, unitOther = null;
             // A squared threshold of 1e-24 maps any vector shorter than 1e-12 to zero, and a zero
             // vector is reported as neither parallel nor perpendicular.
-            getNormalized(ref vec3, 1.0e-24);
-            v.getNormalized(ref vec4, 1.0e-24);
+            getNormalized(ref unitThis, 1.0e-24);
+            v.getNormalized(ref unitOther, 1.0e-24);
 
-            if (!vec3.isExactNull() && !vec4.isExactNull())
+            if (!unitThis.isExactNull() && !unitOther.isExactNull())
             {
                 // Unit vectors that are equal in the same direction have a near-zero difference.
-                vec3.op_Subtraction(ref vec2, vec4);
-                if (vec2.lengthSqrd() <= epsNorSqrd)
+                unitThis.op_Subtraction(ref combined, unitOther);
+                if (combined.lengthSqrd() <= epsNorSqrd)
                     return true;
                 // Unit vectors that point in opposite directions have a near-zero sum, so
                 // antiparallel vectors also count as parallel.
-                vec3.op_Addition(ref vec2, vec4);
-                return vec2.lengthSqrd() <= epsNorSqrd;
+                unitThis.op_Addition(ref combined, unitOther);
+                return combined.lengthSqrd() <= epsNorSqrd;
             }
             return false;
         }
 
         public bool isPerpend(APIVector2d v, double epsNor)
         {
-            APIVector2d vec4 = null, vec5 = null;
-            getNormalized(ref vec4, 1.0e-24);
-            v.getNormalized(ref vec5, 1.0e-24);
+            APIVector2d unitThis = null, unitOther = null;
+            getNormalized(ref unitThis, 1.0e-24);
+            v.getNormalized(ref unitOther, 1.0e-24);
 
-            if (!vec4.isExactNull() && !vec5.isExactNull())
+            if (!unitThis.isExactNull() && !unitOther.isExactNull())
             {
                 // For unit vectors the dot product is the cosine of the angle, so epsNor bounds
                 // the cosine and not the angle itself.
-                return Math.Abs(vec4.op_Modulus(vec5)) < epsNor ? true : false;
+                return Math.Abs(unitThis.op_Modulus(unitOther)) < epsNor ? true : false;
             }
             return false;
         }
