@@ -545,21 +545,21 @@ internal partial class Module1
     /// The same buffer address is reinterpreted as two views and both are passed together. The
     /// buffer must therefore be valid as both layouts at once.
     /// </summary>
-    internal unsafe static void CastBzeToCdtAndCdu(Native.NativeContextA* h, std.NativeBufferA* p)
+    internal unsafe static void ProcessBufferAAsViewsAB(Native.NativeContextA* h, std.NativeBufferA* p)
     {
         ProcessNativeViewsAB((std.NativeViewA*)p, (NativeViewB*)p);
     }
     /// <summary>
     /// The same buffer is passed as two reinterpreted views. The context argument is not used.
     /// </summary>
-    internal unsafe static void CastBzbToCdvAndCdw(Native.NativeContextB* h, std.NativeBufferB* p)
+    internal unsafe static void ProcessBufferBAsViewsCD(Native.NativeContextB* h, std.NativeBufferB* p)
     {
         ProcessNativeViewsCD((std.NativeViewC*)p, (NativeViewD*)p);
     }
     /// <summary>
     /// The same buffer is passed as two reinterpreted views. The context argument is not used.
     /// </summary>
-    internal unsafe static void CastBxwToCdzAndCea(Native.NativeContextC* h, std.NativeBufferC* p)
+    internal unsafe static void ProcessBufferCAsViewsEF(Native.NativeContextC* h, std.NativeBufferC* p)
     {
         ProcessNativeViewsEF((std.NativeViewE*)p, (NativeViewF*)p);
     }
@@ -576,7 +576,7 @@ internal partial class Module1
         }
         return result;
     }
-    internal unsafe static void ReleaseCbfHandle(std.NativeReleasableHandle* h)
+    internal unsafe static void ReleaseReleasableHandle(std.NativeReleasableHandle* h)
     {
     }
 }
