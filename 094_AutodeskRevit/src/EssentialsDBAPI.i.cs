@@ -48,7 +48,7 @@ internal unsafe partial class Module1
     AnalyticalToPhysicalAssociationManager* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.Structure.AnalyticalToPhysicalAssociationManagerProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.Structure.AnalyticalToPhysicalAssociationManagerProxy(pNativeObj, owned);
   }
 
   internal static unsafe void ViewToNative(
@@ -166,7 +166,7 @@ internal unsafe partial class Module1
     AngularDim* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.AngularDimensionProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.AngularDimensionProxy(pNativeObj, owned);
   }
 
   /// <summary>
@@ -236,21 +236,21 @@ internal unsafe partial class Module1
     BasePoint* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.BasePointProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.BasePointProxy(pNativeObj, owned);
   }
 
   internal static unsafe object BasicLossFactorProxy_BasicLossFactor_Creator(
     BasicLossFactor* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.Lighting.BasicLossFactorProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.Lighting.BasicLossFactorProxy(pNativeObj, owned);
   }
 
   internal static unsafe object BlendProxy_BlendElem_Creator(
     BlendElem* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.BlendProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.BlendProxy(pNativeObj, owned);
   }
 
   internal static unsafe void CurveLoopToNative(
@@ -353,14 +353,14 @@ internal unsafe partial class Module1
     BrowserOrganization* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.BrowserOrganizationProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.BrowserOrganizationProxy(pNativeObj, owned);
   }
 
   internal static unsafe object CircleLightShapeProxy_CircleLightShape_Creator(
     CircleLightShape* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.Lighting.CircleLightShapeProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.Lighting.CircleLightShapeProxy(pNativeObj, owned);
   }
 
   /// <summary>
@@ -376,7 +376,7 @@ internal unsafe partial class Module1
     ColorFillLegend* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.ColorFillLegendProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.ColorFillLegendProxy(pNativeObj, owned);
   }
 
   internal static unsafe void ConnectorElementToNative(
@@ -421,14 +421,14 @@ internal unsafe partial class Module1
     ConnectorElem* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.ConnectorElementProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.ConnectorElementProxy(pNativeObj, owned);
   }
 
   internal static unsafe object InternalOriginProxy_CoordinateSystemDisplayElem_Creator(
     CoordinateSystemDisplayElem* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.InternalOriginProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.InternalOriginProxy(pNativeObj, owned);
   }
 
   internal static unsafe void CurveElementToNative(
@@ -543,14 +543,14 @@ internal unsafe partial class Module1
     CurveElementFilter* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.CurveElementFilterProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.CurveElementFilterProxy(pNativeObj, owned);
   }
 
   internal static unsafe object CustomInitialColorProxy_CustomInitialColor_Creator(
     CustomInitialColor* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.Lighting.CustomInitialColorProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.Lighting.CustomInitialColorProxy(pNativeObj, owned);
   }
 
   internal static unsafe void BoundingBoxToNative(
@@ -616,14 +616,14 @@ internal unsafe partial class Module1
     DBView3d* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.View3DProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.View3DProxy(pNativeObj, owned);
   }
 
   internal static unsafe object ViewDraftingProxy_DBViewAnonDrafting_Creator(
     DBViewAnonDrafting* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.ViewDraftingProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.ViewDraftingProxy(pNativeObj, owned);
   }
 
   internal static unsafe void ViewportToNative(
@@ -649,7 +649,7 @@ internal unsafe partial class Module1
     DBViewDrafting* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.ViewSheetProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.ViewSheetProxy(pNativeObj, owned);
   }
 
   internal static unsafe void PlanViewRangeToNative(
@@ -675,7 +675,7 @@ internal unsafe partial class Module1
     DBViewPlan* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.ViewPlanProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.ViewPlanProxy(pNativeObj, owned);
   }
 
   internal static unsafe void ImageTypeOptionsToNative(
@@ -701,7 +701,7 @@ internal unsafe partial class Module1
     DBViewRendering* pNativeObj,
     [MarshalAs(UnmanagedType.U1)] bool owned)
   {
-    return (object) new global::Autodesk.Revit.Proxy.DB.ImageViewProxy(pNativeObj, owned);
+    return new global::Autodesk.Revit.Proxy.DB.ImageViewProxy(pNativeObj, owned);
   }
 
   /// <summary>
