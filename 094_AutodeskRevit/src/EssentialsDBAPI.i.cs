@@ -156,7 +156,7 @@ internal unsafe partial class Module1
   /// Zeros the first eight bytes of the handle, which leaves it empty. The same pointer is returned
   /// so the call can be chained.
   /// </summary>
-  internal static unsafe NativeHandleA* ClearBnuHandle(NativeHandleA* h)
+  internal static unsafe NativeHandleA* ClearHandleA(NativeHandleA* h)
   {
     *(long*) h = 0L;
     return h;
@@ -317,7 +317,7 @@ internal unsafe partial class Module1
   /// <summary>
   /// Zeros the first eight bytes of the handle and returns the same pointer.
   /// </summary>
-  internal static unsafe NativeHandleB* ClearBodHandle(NativeHandleB* h)
+  internal static unsafe NativeHandleB* ClearHandleB(NativeHandleB* h)
   {
     *(long*) h = 0L;
     return h;
@@ -366,7 +366,7 @@ internal unsafe partial class Module1
   /// <summary>
   /// Zeros the first eight bytes of the handle and returns the same pointer.
   /// </summary>
-  internal static unsafe NativeHandleC* ClearXmHandle(NativeHandleC* h)
+  internal static unsafe NativeHandleC* ClearHandleC(NativeHandleC* h)
   {
     *(long*) h = 0L;
     return h;
@@ -483,7 +483,7 @@ internal unsafe partial class Module1
   /// <summary>
   /// Zeros the first eight bytes of the handle and returns the same pointer.
   /// </summary>
-  internal static unsafe NativeHandleD* ClearNgHandle(NativeHandleD* h)
+  internal static unsafe NativeHandleD* ClearHandleD(NativeHandleD* h)
   {
     *(long*) h = 0L;
     return h;
@@ -533,7 +533,7 @@ internal unsafe partial class Module1
   /// <summary>
   /// Zeros the first eight bytes of the handle and returns the same pointer.
   /// </summary>
-  internal static unsafe NativeHandleE* ClearBolHandle(NativeHandleE* h)
+  internal static unsafe NativeHandleE* ClearHandleE(NativeHandleE* h)
   {
     *(long*) h = 0L;
     return h;
