@@ -563,7 +563,7 @@ internal partial class Module1
     {
         ProcessNativeViewsEF((std.NativeViewE*)p, (NativeViewF*)p);
     }
-    internal unsafe static uint* SelectLargerUIntPointer(uint* _Left, uint* _Right)
+    internal unsafe static uint* SelectSmallerUIntPointer(uint* _Left, uint* _Right)
     {
         uint* result = default;
         if (*_Right >= *_Left)
