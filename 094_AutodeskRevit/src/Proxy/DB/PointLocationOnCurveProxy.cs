@@ -14,11 +14,11 @@ namespace Autodesk.Revit.Proxy.DB
     internal unsafe PointLocationOnCurveProxy(global::PointLocationOnCurve* pObject, bool owned = false) { if (owned) m_pOwnedObject = pObject; }
     protected readonly NativeWeakReference m_wpRefObject = new NativeWeakReference();
     protected unsafe global::PointLocationOnCurve* m_pOwnedObject = null;
-    private void ReleaseUnmanagedResourcesImpl1()
+    private void ReleaseOnDispose()
     {
       ReleaseUnmanagedResources(true);
     }
-    private void ReleaseUnmanagedResourcesImpl2()
+    private void ReleaseOnFinalize()
     {
       ReleaseUnmanagedResources(false);
     }
@@ -92,7 +92,7 @@ namespace Autodesk.Revit.Proxy.DB
       {
         try
         {
-          ReleaseUnmanagedResourcesImpl1();
+          ReleaseOnDispose();
         }
         finally
         {
@@ -103,7 +103,7 @@ namespace Autodesk.Revit.Proxy.DB
       {
         // The weak reference is disposed only on the explicit path; during finalization it is left
         // to its own finalizer.
-        ReleaseUnmanagedResourcesImpl2();
+        ReleaseOnFinalize();
       }
     }
     public void Dispose()

@@ -11,11 +11,11 @@ namespace Autodesk.Revit.Proxy.DB
   /// </summary>
   internal unsafe class SketchProxy : SketchBaseProxy
   {
-    private void ReleaseUnmanagedResourcesImpl1()
+    private void ReleaseOnDispose()
     {
       ReleaseUnmanagedResources(true);
     }
-    private void ReleaseUnmanagedResourcesImpl2()
+    private void ReleaseOnFinalize()
     {
       ReleaseUnmanagedResources(false);
     }
@@ -29,7 +29,7 @@ namespace Autodesk.Revit.Proxy.DB
       {
         try
         {
-          ReleaseUnmanagedResourcesImpl1();
+          ReleaseOnDispose();
         }
         finally
         {
@@ -40,7 +40,7 @@ namespace Autodesk.Revit.Proxy.DB
       {
         try
         {
-          ReleaseUnmanagedResourcesImpl2();
+          ReleaseOnFinalize();
         }
         finally
         {
