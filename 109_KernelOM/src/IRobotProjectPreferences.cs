@@ -5,7 +5,7 @@ namespace KernelOM {
     /// <remarks/>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("410A52DF-61D6-452F-9B64-6E818DE5BFE5")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)))]
     public interface IRobotProjectPreferences {
         
         /// <remarks/>

@@ -5,7 +5,7 @@ namespace KernelOM {
     /// <remarks/>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("8268A4C9-3620-4267-A821-6D353678BF03")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)))]
     public interface IRobotPseudostaticForceServer {
         
         /// <remarks/>

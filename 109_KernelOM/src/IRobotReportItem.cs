@@ -5,7 +5,7 @@ namespace KernelOM {
     /// <remarks/>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("07FA2577-BC4F-482A-92A9-6ABFE9877266")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)))]
     public interface IRobotReportItem {
         
         /// <remarks/>

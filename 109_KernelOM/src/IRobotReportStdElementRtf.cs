@@ -5,7 +5,7 @@ namespace KernelOM {
     /// <remarks/>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("E2DDBC78-6EF5-4EB0-995E-968673474EE2")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)))]
     public interface IRobotReportStdElementRtf {
         
         /// <remarks/>

@@ -5,7 +5,7 @@ namespace KernelOM {
     /// <remarks/>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("F50875E6-3927-47AF-8E6A-E367EA24911D")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)))]
     public interface IRobotResultRow {
         
         /// <remarks/>

@@ -63,7 +63,7 @@ namespace KernelOM {
     /// native method without any error.
     /// </summary>
     [Guid("7022BA1C-4AAB-4055-BE79-CCEBE4C9659D")]
-    [TypeLibType(((short)(4096 | 64)))]
+    [TypeLibType(((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)))]
     [ComImport()]
     public interface IRDimFireResistE32 {
 
@@ -321,7 +321,7 @@ namespace KernelOM {
     /// vtable slots.
     /// </summary>
     [Guid("2C996F8D-7D2B-4A23-BCF0-6CA610229F64")]
-    [TypeLibType(((short)(4096 | 64)))]
+    [TypeLibType(((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)))]
     [ComImport()]
     public interface IRDimGroup {
 
@@ -364,7 +364,7 @@ namespace KernelOM {
     /// different group or none.
     /// </summary>
     [Guid("63F0BEA1-42CC-4DF0-8C84-95EE9A192A10")]
-    [TypeLibType(((short)(4096 | 64)))]
+    [TypeLibType(((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)))]
     [ComImport()]
     public interface IRDimGroups {
 
@@ -418,7 +418,7 @@ namespace KernelOM {
     /// <summary>
     /// Result of one group's design. Every member is read-only here.
     /// </summary>
-    [TypeLibType(((short)(4096 | 64)))]
+    [TypeLibType(((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)))]
     public interface IRDimGrpRes {
 
         [DispId(1610743808)]
@@ -483,7 +483,7 @@ namespace KernelOM {
     /// first, so values set for one type are read back only with that same type.
     /// </summary>
     [Guid("0FC70142-C213-4360-955D-57DF891D6E73")]
-    [TypeLibType(((short)(4096 | 64)))]
+    [TypeLibType(((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)))]
     [ComImport()]
     public interface IRDimIntPsEditService {
 

@@ -7,7 +7,7 @@ namespace KernelOM
     /// </summary>
     [global::System.Runtime.InteropServices.GuidAttribute("6582A254-2EF6-44B3-9198-A181404D8BFF")]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)))]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     public class RobotNumbersArrayInProcClass : IRobotNumbersArray, RobotNumbersArrayInProc, IRobotSerializable 
     {
@@ -77,7 +77,7 @@ namespace KernelOM
     /// </summary>
     [global::System.Runtime.InteropServices.GuidAttribute("36D4EE44-7836-4013-94E6-6ED533C174A3")]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(global::System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)))]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     public class RobotNumbersDictionaryClass : IRobotNumbersDictionary, RobotNumbersDictionary, IRobotSerializable 
     {
@@ -330,7 +330,7 @@ namespace KernelOM
     /// </summary>
     [global::System.Runtime.InteropServices.GuidAttribute("EBD9CFEE-7C58-4DC0-AA09-DBD98C65DB06")]
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
+    [global::System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(global::System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)))]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     public class RobotObjLabelColClass : IRobotCollection, RobotObjLabelCol 
     {
