@@ -103,7 +103,7 @@ namespace KernelOM
             // An error HRESULT from the container surfaces as an exception here, before any field
             // is assigned.
             pICPC.FindConnectionPoint(ref tmp, out pICP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pICP));
+            m_ConnectionPoint = pICP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -388,7 +388,7 @@ namespace KernelOM
             // If the weakly held container is gone, Target is null and the next call throws.
             pICPC = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target));
             pICPC.FindConnectionPoint(ref tmp, out pICP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pICP));
+            m_ConnectionPoint = pICP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -689,7 +689,7 @@ namespace KernelOM
                         (byte)230});
             pICPC = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target));
             pICPC.FindConnectionPoint(ref tmp, out pICP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pICP));
+            m_ConnectionPoint = pICP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -840,7 +840,7 @@ namespace KernelOM
                         (byte)249});
             pICPC = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target));
             pICPC.FindConnectionPoint(ref tmp, out pICP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pICP));
+            m_ConnectionPoint = pICP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -989,7 +989,7 @@ namespace KernelOM
                         (byte)226});
             pICPC = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(m_wkConnectionPointContainer.Target));
             pICPC.FindConnectionPoint(ref tmp, out pICP);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(pICP));
+            m_ConnectionPoint = pICP;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
