@@ -20,20 +20,20 @@ internal partial class Module1
         // A negative cacheIdx means the caller did not name a cache, so the index is taken from
         // adgn(adgl()) instead. A zero or positive cacheIdx is passed to baqn unchanged, and no
         // data-source check is made for it.
-        int idx5 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
             // The kind is read before the index. Both reads start from a separate call to adgl(),
             // so the two values come from two separate calls.
-            AstDSNDefinitions.DsnKind c5 = adgm(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
             // This cast keeps only the low 32 bits of the returned value. A negative result
             // therefore stays negative, passes the "< 2" test and can return early.
-            idx5 = ((int)(adgn(adgl())));
+            index = ((int)(adgn(adgl())));
             // The table is left as it is only when the data source kind is one of the two cached
             // repository kinds and the looked-up index is below 2. For example, a kind of
             // Cached_ASRepository with index 1 returns here, and the same kind with index 2 falls
             // through to baqn. Any other kind always reaches baqn, whatever the index.
-            if (((c5 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c5 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx5 < 2))
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
@@ -41,7 +41,7 @@ internal partial class Module1
         // This line is reached with either the caller's non-negative index or the looked-up index.
         // The looked-up index may still be negative here when the data source kind is not a cached
         // one.
-        baqn(ASRepositoryProxyMan.eTables.eAnnotations, idx5);
+        baqn(ASRepositoryProxyMan.eTables.eAnnotations, index);
     }
 
     /// <summary>
@@ -131,19 +131,19 @@ internal partial class Module1
     {
         // This follows the same rule as InvalidateProcessSelectionCache. Only a negative index
         // triggers the lookup and the possible early return for the cached repository kinds.
-        int idx6 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c6 = adgm(adgl());
-            idx6 = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
             // The sort cache is kept only for a cached repository kind with fewer than 2 looked-up
             // caches. In every other case the process details table is passed to baqn.
-            if (((c6 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c6 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx6 < 2))
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eProcessDetails, idx6);
+        baqn(ASRepositoryProxyMan.eTables.eProcessDetails, index);
     }
 
     /// <summary>
@@ -222,17 +222,17 @@ internal partial class Module1
     {
         // This follows the same negative-index rule. The step details table is skipped only for
         // the two cached kinds with a looked-up index below 2.
-        int idx7 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c7 = adgm(adgl());
-            idx7 = ((int)(adgn(adgl())));
-            if (((c7 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c7 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx7 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eProcessStepDetails, idx7);
+        baqn(ASRepositoryProxyMan.eTables.eProcessStepDetails, index);
     }
 
     /// <summary>
@@ -309,17 +309,17 @@ internal partial class Module1
     {
         // This follows the same negative-index rule. The precondition table is passed to baqn
         // unless a cached kind reports an index below 2.
-        int idx8 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c8 = adgm(adgl());
-            idx8 = ((int)(adgn(adgl())));
-            if (((c8 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c8 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx8 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eProcessStepPreconditions, idx8);
+        baqn(ASRepositoryProxyMan.eTables.eProcessStepPreconditions, index);
     }
 
     /// <summary>
@@ -395,17 +395,17 @@ internal partial class Module1
     internal unsafe static void InvalidateReferenceAxisCache(int cacheIdx)
     {
         // This follows the same negative-index rule, applied to the axes table.
-        int idx9 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c9 = adgm(adgl());
-            idx9 = ((int)(adgn(adgl())));
-            if (((c9 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c9 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx9 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eAxes, idx9);
+        baqn(ASRepositoryProxyMan.eTables.eAxes, index);
     }
 
     /// <summary>
@@ -481,17 +481,17 @@ internal partial class Module1
     internal unsafe static void InvalidateStyleMapItemCache(int cacheIdx)
     {
         // This follows the same negative-index rule, applied to the style map items table.
-        int idx10 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c10 = adgm(adgl());
-            idx10 = ((int)(adgn(adgl())));
-            if (((c10 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c10 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx10 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eStyleMapItems, idx10);
+        baqn(ASRepositoryProxyMan.eTables.eStyleMapItems, index);
     }
 
     /// <summary>
@@ -556,17 +556,17 @@ internal partial class Module1
     internal unsafe static void InvalidateStyleMapCache(int cacheIdx)
     {
         // This follows the same negative-index rule, applied to the style maps table.
-        int idx11 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c11 = adgm(adgl());
-            idx11 = ((int)(adgn(adgl())));
-            if (((c11 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c11 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx11 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eStyleMaps, idx11);
+        baqn(ASRepositoryProxyMan.eTables.eStyleMaps, index);
     }
 
     /// <summary>
@@ -657,17 +657,17 @@ internal partial class Module1
     internal unsafe static void InvalidateStyleCache(int cacheIdx)
     {
         // This follows the same negative-index rule, applied to the object styles table.
-        int idx12 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c12 = adgm(adgl());
-            idx12 = ((int)(adgn(adgl())));
-            if (((c12 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c12 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx12 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eObjectStyles, idx12);
+        baqn(ASRepositoryProxyMan.eTables.eObjectStyles, index);
     }
 
     internal unsafe static int LoadStyleRow(NativeVestibule* native, RowBuffer* row, StructDetailStyle* result)
@@ -719,17 +719,17 @@ internal partial class Module1
     {
         // This follows the same negative-index rule. Note that the table passed on is the process
         // step overrides table.
-        int idx13 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c13 = adgm(adgl());
-            idx13 = ((int)(adgn(adgl())));
-            if (((c13 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c13 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx13 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eProcessStepOverrides, idx13);
+        baqn(ASRepositoryProxyMan.eTables.eProcessStepOverrides, index);
     }
 
     /// <summary>
@@ -806,17 +806,17 @@ internal partial class Module1
     {
         // This follows the same negative-index rule, applied to the object process visibilities
         // table.
-        int idx14 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c14 = adgm(adgl());
-            idx14 = ((int)(adgn(adgl())));
-            if (((c14 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c14 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx14 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eObjectProcessVisibilities, idx14);
+        baqn(ASRepositoryProxyMan.eTables.eObjectProcessVisibilities, index);
     }
 
     /// <summary>
@@ -892,17 +892,17 @@ internal partial class Module1
     internal unsafe static void InvalidateAnnotationTypeCache(int cacheIdx)
     {
         // This follows the same negative-index rule, applied to the annotation types table.
-        int idx15 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c15 = adgm(adgl());
-            idx15 = ((int)(adgn(adgl())));
-            if (((c15 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c15 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx15 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eAnnotationTypes, idx15);
+        baqn(ASRepositoryProxyMan.eTables.eAnnotationTypes, index);
     }
 
     /// <summary>
@@ -978,17 +978,17 @@ internal partial class Module1
     internal unsafe static void InvalidateArrangerControlCache(int cacheIdx)
     {
         // This follows the same negative-index rule, applied to the arranger controls table.
-        int idx16 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c16 = adgm(adgl());
-            idx16 = ((int)(adgn(adgl())));
-            if (((c16 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c16 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx16 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eArrangerControls, idx16);
+        baqn(ASRepositoryProxyMan.eTables.eArrangerControls, index);
     }
 
     internal unsafe static int LoadArrangerControlRow(NativeHatch* native, RowBuffer* row, StructDetArrangerControl* result)
@@ -1076,17 +1076,17 @@ internal partial class Module1
     internal unsafe static void InvalidateArrangerStrategyCache(int cacheIdx)
     {
         // This follows the same negative-index rule, applied to the arranger strategies table.
-        int idx17 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c17 = adgm(adgl());
-            idx17 = ((int)(adgn(adgl())));
-            if (((c17 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c17 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx17 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eArrangerStrategies, idx17);
+        baqn(ASRepositoryProxyMan.eTables.eArrangerStrategies, index);
     }
 
     internal unsafe static int LoadArrangerStrategyRow(NativeIngot* native, RowBuffer* row, StructDetArrangerStrategy* result)
@@ -1151,17 +1151,17 @@ internal partial class Module1
     internal unsafe static void InvalidateBaseCategoryCache(int cacheIdx)
     {
         // This follows the same negative-index rule, applied to the base categories table.
-        int idx18 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c18 = adgm(adgl());
-            idx18 = ((int)(adgn(adgl())));
-            if (((c18 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c18 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx18 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eBaseCategories, idx18);
+        baqn(ASRepositoryProxyMan.eTables.eBaseCategories, index);
     }
 
     /// <summary>
@@ -1237,17 +1237,17 @@ internal partial class Module1
     internal unsafe static void InvalidateExternalObjectCache(int cacheIdx)
     {
         // This follows the same negative-index rule, applied to the external objects table.
-        int idx19 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c19 = adgm(adgl());
-            idx19 = ((int)(adgn(adgl())));
-            if (((c19 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c19 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx19 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eExternalObjects, idx19);
+        baqn(ASRepositoryProxyMan.eTables.eExternalObjects, index);
     }
 
     /// <summary>
@@ -1323,17 +1323,17 @@ internal partial class Module1
     internal unsafe static void InvalidateExternalObjectPropertyMapCache(int cacheIdx)
     {
         // This follows the same negative-index rule, applied to the external object maps table.
-        int idx20 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c20 = adgm(adgl());
-            idx20 = ((int)(adgn(adgl())));
-            if (((c20 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c20 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx20 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eExternalObjectMaps, idx20);
+        baqn(ASRepositoryProxyMan.eTables.eExternalObjectMaps, index);
     }
 
     /// <summary>
@@ -1409,17 +1409,17 @@ internal partial class Module1
     internal unsafe static void InvalidateGeometricRestrictionsCache(int cacheIdx)
     {
         // This follows the same negative-index rule, applied to the instance restrictions table.
-        int idx21 = cacheIdx;
+        int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind c21 = adgm(adgl());
-            idx21 = ((int)(adgn(adgl())));
-            if (((c21 == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (c21 == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (idx21 < 2))
+            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            index = ((int)(adgn(adgl())));
+            if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eInstanceRestrictions, idx21);
+        baqn(ASRepositoryProxyMan.eTables.eInstanceRestrictions, index);
     }
 
     internal unsafe static int GetGeometricRestrictionsKey(StructDetGeometricRestrictions* structure)
