@@ -10,22 +10,22 @@ partial class Module1
     internal static unsafe void InvalidateGridRefSettingsCache(int cacheIdx)
     {
         // Starts as the caller's index. It is replaced below only when that index is negative.
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         // A negative index is the signal to look up the active data source, not a real cache slot.
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
             // The data source version becomes the cache index, so data source version 3 gives
             // index 3.
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
             // SQL2000 and Access97 data sources at version 1 or lower (0, 1 or negative) get no
             // cache entry at all. For them the method returns without calling addCache.
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
         // Reached for any non-negative caller index without checking the data source type. The
         // type and version filter above applies only when the index was resolved from the active
         // data source.
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetGridRefSettings, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetGridRefSettings, index);
     }
 
     /// <summary>
@@ -140,14 +140,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateHatchSettingsCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetHatchSettings, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetHatchSettings, index);
     }
 
     /// <summary>
@@ -225,14 +225,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateLeaderStyleCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetLeaderStyle, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetLeaderStyle, index);
     }
 
     /// <summary>
@@ -310,14 +310,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateManualAnnotationTypeCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetManualAnnotationType, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetManualAnnotationType, index);
     }
 
     /// <summary>
@@ -394,14 +394,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateModelTypeCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetModelType, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetModelType, index);
     }
 
     /// <summary>
@@ -479,14 +479,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjAnnotationGroupCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjAnnotationGroup, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjAnnotationGroup, index);
     }
 
     /// <summary>
@@ -563,14 +563,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjAnnotationStrategyCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjAnnotationStrategy, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjAnnotationStrategy, index);
     }
 
     /// <summary>
@@ -647,14 +647,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjAppearanceCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjAppearance, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjAppearance, index);
     }
 
     /// <summary>
@@ -731,14 +731,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjQualifierFilterCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjQualifierFilter, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjQualifierFilter, index);
     }
 
     /// <summary>
@@ -812,14 +812,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjQualifierCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjQualifier, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjQualifier, index);
     }
 
     /// <summary>
@@ -896,14 +896,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjQualifierSetGroupCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjQualifierSetGroup, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjQualifierSetGroup, index);
     }
 
     /// <summary>
@@ -981,14 +981,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjQualifierSetCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjQualifierSet, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjQualifierSet, index);
     }
 
     internal static unsafe int LoadObjQualifierSetRow(NativeYoke* native, RowBuffer* row, StructDetObjQualifierSet* result)
@@ -1051,14 +1051,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjReprMapKeyCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjReprMapKey, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjReprMapKey, index);
     }
 
     /// <summary>
@@ -1149,14 +1149,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjReprMapCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjReprMap, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjReprMap, index);
     }
 
     internal static unsafe int LoadObjReprMapRow(NativeArbor* native, RowBuffer* row, StructDetObjReprMap* result)
@@ -1216,14 +1216,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjSelectionStrategyCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjSelectionStrategy, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetObjSelectionStrategy, index);
     }
 
     /// <summary>
@@ -1300,14 +1300,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateOrdinateDimTypeCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetOrdinateDimType, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetOrdinateDimType, index);
     }
 
     /// <summary>
@@ -1384,14 +1384,14 @@ partial class Module1
     /// </summary>
     internal static unsafe void InvalidateOrdinatePositionCache(int cacheIdx)
     {
-        int idx1 = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0) {
             DsnKind dsnType = ASRepositoryProxyMan.getDSNType(ASRepositoryProxyMan.getActiveDSN());
-            idx1 = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
-            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && idx1 <= 1)
+            index = (int)ASRepositoryProxyMan.getDSNVersion(ASRepositoryProxyMan.getActiveDSN());
+            if ((dsnType == DsnKind.kDSN_SQL2000 || dsnType == DsnKind.kDSN_Access97) && index <= 1)
                 return;
         }
-        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetOrdinatePosition, idx1);
+        ASRepositoryProxyMan.addCache(ASRepositoryProxyMan.eTables.DetOrdinatePosition, index);
     }
 
     /// <summary>
