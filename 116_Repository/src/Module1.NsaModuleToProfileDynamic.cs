@@ -22,23 +22,23 @@ internal unsafe partial class Module1
     {
         // A non-negative cacheIdx is passed straight on, and the skip check below never applies to
         // it. Only a negative value makes the method derive the index from the current connection.
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         // Negative means "use the connection's own index". For example, -1 on a root connection
         // whose derived index is 1 returns without invalidating, while -1 on a connection whose
         // derived index is 3 invalidates index 3.
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
+            index = (int)adgn(adgl());
             // Root and local data sources below index 2 leave this table's cache untouched. Any
             // other kind, or any index of 2 or more, falls through to the invalidation.
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
         // Invalidates only the General_NSAModuleDefinition table, for the index chosen above.
-        baqn(ASRepositoryProxyMan.eTables.General_NSAModuleDefinition, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.General_NSAModuleDefinition, index);
     }
 
     /// <summary>
@@ -127,18 +127,18 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateDllSignedModuleCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
         // Targets the General_NSAModuleDllSigned table only.
-        baqn(ASRepositoryProxyMan.eTables.General_NSAModuleDllSigned, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.General_NSAModuleDllSigned, index);
     }
 
     /// <summary>
@@ -218,17 +218,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateModuleRecordCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.General_NSAModule, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.General_NSAModule, index);
     }
 
     /// <summary>
@@ -306,17 +306,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateNumberingDataRangeCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.General_NumberingDataRange, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.General_NumberingDataRange, index);
     }
 
     /// <summary>
@@ -394,17 +394,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateNumberingMethodCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_NumberingMethod, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.Spec_NumberingMethod, index);
     }
 
     /// <summary>
@@ -482,17 +482,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateNumberingPrefixCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_NumberingPrefix, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.Spec_NumberingPrefix, index);
     }
 
     /// <summary>
@@ -570,17 +570,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateNumberingPrefixProfileCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_NumberingPrefixProfile, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.Spec_NumberingPrefixProfile, index);
     }
 
     /// <summary>
@@ -648,17 +648,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjectGroupCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectGroup, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectGroup, index);
     }
 
     /// <summary>
@@ -750,17 +750,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjectLayerAssignmentCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectLayerAssignment, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectLayerAssignment, index);
     }
 
     /// <summary>
@@ -852,19 +852,19 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjectStructureCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
         // Only Spec_ObjectStructure is invalidated. ObjectType and ObjectSubType caches are
         // handled by their own methods.
-        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectStructure, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectStructure, index);
     }
 
     /// <summary>
@@ -954,17 +954,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjectSubTypeCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectSubType, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectSubType, index);
     }
 
     /// <summary>
@@ -1033,17 +1033,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateObjectTypeCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectType, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectType, index);
     }
 
     /// <summary>
@@ -1121,18 +1121,18 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateOpeningObjectTypeCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
         // Only Spec_OpeningObjectType is invalidated, at the chosen index.
-        baqn(ASRepositoryProxyMan.eTables.Spec_OpeningObjectType, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.Spec_OpeningObjectType, index);
     }
 
     /// <summary>
@@ -1206,17 +1206,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidatePagesGroupAssignmentCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_PagesGroupAssignment, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.Spec_PagesGroupAssignment, index);
     }
 
     /// <summary>
@@ -1294,18 +1294,18 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidatePlateThicknessCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
         // Only General_PlateThickness is invalidated, at the chosen index.
-        baqn(ASRepositoryProxyMan.eTables.General_PlateThickness, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.General_PlateThickness, index);
     }
 
     /// <summary>
@@ -1389,17 +1389,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidatePostNumberSolutionCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_PostNumberSolution, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.Spec_PostNumberSolution, index);
     }
 
     /// <summary>
@@ -1477,19 +1477,19 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateProfileDynamicClassDescCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
         // Only this one table's cache is dropped. The related ProfileDynamic cache is invalidated
         // separately.
-        baqn(ASRepositoryProxyMan.eTables.ASCADE_ProfileDynamicClassDesc, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.ASCADE_ProfileDynamicClassDesc, index);
     }
 
     /// <summary>
@@ -1554,17 +1554,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void InvalidateProfileDynamicCache(int cacheIdx)
     {
-        int argsInIdx = cacheIdx;
+        int index = cacheIdx;
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            argsInIdx = (int)adgn(adgl());
-            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && argsInIdx < 2)
+            index = (int)adgn(adgl());
+            if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ASCADE_ProfileDynamic, argsInIdx);
+        baqn(ASRepositoryProxyMan.eTables.ASCADE_ProfileDynamic, index);
     }
 
     /// <summary>

@@ -49,22 +49,22 @@ unsafe internal partial class Module1
 	{
 		// A negative cacheIdx means the caller has no index of its own. The index then comes from
 		// the project connection's DSN instead, and that derived value is what openDTableD2 gets.
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		// A caller that passes an index of zero or more skips the DSN lookup entirely. That value
 		// goes to openDTableD2 unchanged, even on an Oracle or ODBC connection.
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
 			// Oracle or ODBC connections with a derived index below 2 (for example 0 or 1) return
 			// before openDTableD2, so this table is not opened for them. Any other DSN kind, or an
 			// index of 2 or more, falls through and opens it.
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProfileDynamicSubtype, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProfileDynamicSubtype, index);
 	}
 	internal unsafe static void setKey_ProfileDynamicSubtype(AstString* key, StructProfileDynamicSubtype* structure)
 	{
@@ -122,17 +122,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_ProfileShapeRunName(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProfileShapeRunName, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProfileShapeRunName, index);
 	}
 	/// <summary>
 	/// The integer key is the first four bytes of the structure. getKey, setKey and compareKeys all
@@ -194,17 +194,17 @@ unsafe internal partial class Module1
 	//ProfileSubtypes
 	internal unsafe static void openTable_ProfileSubtypes(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProfileSubtypes, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProfileSubtypes, index);
 	}
 	/// <summary>
 	/// Assigns into the first field of the structure, which compareKeys_ProfileSubtypes reads back
@@ -265,17 +265,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_Profile_Exports_Conversion(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.Profile_Exports_Conversion, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.Profile_Exports_Conversion, index);
 	}
 	/// <summary>
 	/// Reads the int at offset zero, the same slot that setKey_Profile_Exports_Conversion writes
@@ -333,17 +333,17 @@ unsafe internal partial class Module1
 	//ProfileTypeClassDefinition
 	internal unsafe static void openTable_ProfileTypeClassDefinition(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProfileTypeClassDefinition, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProfileTypeClassDefinition, index);
 	}
 	/// <summary>
 	/// The key string is assigned at offset zero, matching the cast in
@@ -376,17 +376,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_ProjModelExtract(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProjModelExtract, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProjModelExtract, index);
 	}
 	/// <summary>
 	/// The integer key occupies the first int of the structure.
@@ -451,17 +451,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_ProjModelExtractUpdateInfo(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProjModelExtractUpdateInfo, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProjModelExtractUpdateInfo, index);
 	}
 	/// <summary>
 	/// The leading int of the structure is the key.
@@ -525,17 +525,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_ProjModelSelectionApplication(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProjModelSelectionApplication, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProjModelSelectionApplication, index);
 	}
 	/// <summary>
 	/// The key is read from offset zero as an int.
@@ -599,17 +599,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_ProjModelSelection(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProjModelSelection, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProjModelSelection, index);
 	}
 	/// <summary>
 	/// The key is the first int of the structure.
@@ -673,17 +673,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_ProjReportCategory(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProjReportCategory, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProjReportCategory, index);
 	}
 	/// <summary>
 	/// The key lives in the first int of the structure.
@@ -747,17 +747,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_ProjReport(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProjReport, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProjReport, index);
 	}
 	/// <summary>
 	/// The integer key sits at offset zero.
@@ -821,17 +821,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_ProjReportType(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProjReportType, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProjReportType, index);
 	}
 	/// <summary>
 	/// The key is the first int of the structure.
@@ -895,17 +895,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_ProjTemplate(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProjTemplate, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProjTemplate, index);
 	}
 	/// <summary>
 	/// The key is read from the first int.
@@ -969,17 +969,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_ProjUnwindingElongation(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProjUnwindingElongation, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProjUnwindingElongation, index);
 	}
 	/// <summary>
 	/// The integer key is at offset zero.
@@ -1056,17 +1056,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_ProjXMLData(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.ProjXMLData, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.ProjXMLData, index);
 	}
 	/// <summary>
 	/// The key occupies the first int of the structure.
@@ -1130,17 +1130,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_RenderMaterial(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.RenderMaterial, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.RenderMaterial, index);
 	}
 	/// <summary>
 	/// Unlike the keyed tables, this compares whole StructRenderMaterial values through
@@ -1217,17 +1217,17 @@ unsafe internal partial class Module1
 	//RevitASProfileConversion
 	internal unsafe static void openTable_RevitASProfileConversion(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.RevitASProfileConversion, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.RevitASProfileConversion, index);
 	}
 	/// <summary>
 	/// The integer key is the first int of the structure.
@@ -1294,17 +1294,17 @@ unsafe internal partial class Module1
 	}
 	internal unsafe static void openTable_RuleNameMapping(int cacheIdx)
 	{
-		int doubleCacheIdx = cacheIdx;
+		int index = cacheIdx;
 		if (cacheIdx < 0)
 		{
 			DsnKind dbType = AS_ConnectionDSNType(GetASProjectConnection());
-			doubleCacheIdx = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
-			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (doubleCacheIdx < 2))
+			index = (int)AS_ConnectionDSNIndex(GetASProjectConnection());
+			if (((dbType == DsnKind.ORA) || (dbType == DsnKind.ODBC)) && (index < 2))
 			{
 				return;
 			}
 		}
-		openDTableD2(ASRepositoryProxyMan.eTables.RuleNameMapping, doubleCacheIdx);
+		openDTableD2(ASRepositoryProxyMan.eTables.RuleNameMapping, index);
 	}
 	/// <summary>
 	/// The key is read from offset zero as an int.
