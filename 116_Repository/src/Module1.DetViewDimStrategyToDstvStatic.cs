@@ -11,13 +11,13 @@ internal unsafe partial class Module1
 		// unchanged, whatever the current kind is.
 		if (cacheIdx < 0)
 		{
-			var local2 = adgm(adgl());
+			var dsnKind = adgm(adgl());
 			// The unchecked cast keeps only the low 32 bits of whatever adgn returns, so an
 			// out-of-range value wraps rather than throwing.
 			local = unchecked((int)adgn(adgl()));
 			// Both search kinds with a resolved index of 0 or 1 (or any negative result) leave the
 			// cache untouched. Every other kind, or an index of 2 and up, is invalidated.
-			if ((local2 == AstDSNDefinitions.DsnKind.eeDSNLoSearches || local2 == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
+			if ((dsnKind == AstDSNDefinitions.DsnKind.eeDSNLoSearches || dsnKind == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
 			}
@@ -100,9 +100,9 @@ internal unsafe partial class Module1
 		var local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			var local2 = adgm(adgl());
+			var dsnKind = adgm(adgl());
 			local = unchecked((int)adgn(adgl()));
-			if ((local2 == AstDSNDefinitions.DsnKind.eeDSNLoSearches || local2 == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
+			if ((dsnKind == AstDSNDefinitions.DsnKind.eeDSNLoSearches || dsnKind == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
 			}
@@ -195,9 +195,9 @@ internal unsafe partial class Module1
 		var local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			var local2 = adgm(adgl());
+			var dsnKind = adgm(adgl());
 			local = unchecked((int)adgn(adgl()));
-			if ((local2 == AstDSNDefinitions.DsnKind.eeDSNLoSearches || local2 == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
+			if ((dsnKind == AstDSNDefinitions.DsnKind.eeDSNLoSearches || dsnKind == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
 			}
@@ -283,9 +283,9 @@ internal unsafe partial class Module1
 		var local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			var local2 = adgm(adgl());
+			var dsnKind = adgm(adgl());
 			local = unchecked((int)adgn(adgl()));
-			if ((local2 == AstDSNDefinitions.DsnKind.eeDSNLoSearches || local2 == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
+			if ((dsnKind == AstDSNDefinitions.DsnKind.eeDSNLoSearches || dsnKind == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
 			}
