@@ -26,8 +26,8 @@ internal partial class Module1
         // A negative index asks for the current connection's cache index to be looked up.
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsn = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsn = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For Embedded or LocalFile connections with an index of 0 or 1, nothing is cleared;
             // for example, index 1 returns here.
             if ((dsn == AstDSNDefinitions.DsnKind.Embedded || dsn == AstDSNDefinitions.DsnKind.LocalFile) && index < 2)

@@ -50,7 +50,7 @@ internal partial class Module1
     /// <summary>
     /// Tells the native layer to drop its cached AutoConnectionParamSetItems data. A non-negative
     /// cacheIdx is passed through unchanged. A negative cacheIdx means "use the current data
-    /// source": the index comes from adgn(adgl()) instead.
+    /// source": the index comes from GetDsnIndex(GetDsnManager()) instead.
     /// </summary>
     internal static unsafe void InvalidateParamSetItemsCache(int cacheIdx)
     {
@@ -59,13 +59,13 @@ internal partial class Module1
         // index, even 0 or 1, never reaches the SQL Server check below.
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
             // This replaces the caller's negative value, so InvalidateTable never receives a
             // negative index from this path.
-            index = (int)adgn(adgl());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SqlServer and SqlServerCe sources, indices 0 and 1 are not invalidated. For
-            // example, cacheIdx -1 with kind SqlServer and adgn giving 1 returns here with nothing
-            // dropped. The same call with adgn giving 3 invalidates slot 3. Any other DsnKind is
+            // example, cacheIdx -1 with kind SqlServer and GetDsnIndex giving 1 returns here with nothing
+            // dropped. The same call with GetDsnIndex giving 3 invalidates slot 3. Any other DsnKind is
             // invalidated even at index 0.
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
@@ -183,15 +183,15 @@ internal partial class Module1
 
     /// <summary>
     /// Uses the same rule as InvalidateParamSetItemsCache. A negative cacheIdx takes the index from
-    /// adgn(adgl()), and SQL Server kinds skip indices 0 and 1.
+    /// GetDsnIndex(GetDsnManager()), and SQL Server kinds skip indices 0 and 1.
     /// </summary>
     internal static unsafe void InvalidateProfilesCache(int cacheIdx)
     {
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -280,8 +280,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -363,8 +363,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -445,8 +445,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -527,8 +527,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -609,8 +609,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -692,8 +692,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -752,8 +752,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -837,8 +837,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -919,8 +919,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -1001,8 +1001,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -1083,8 +1083,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -1172,8 +1172,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -1256,8 +1256,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -1339,8 +1339,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;
@@ -1427,8 +1427,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind kind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind kind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((kind == AstDSNDefinitions.DsnKind.SqlServer || kind == AstDSNDefinitions.DsnKind.SqlServerCe) && index < 2)
             {
                 return;

@@ -44,10 +44,10 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            // The kind and the index are both read from the same adgl() result. The kind must be
+            // The kind and the index are both read from the same GetDsnManager() result. The kind must be
             // known before the skip test below.
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For a drawing (eDSNDWG) or model (eDSN3DB) source, indexes 0 and 1 are skipped.
             // Worked numbers: cacheIdx -1 with a DWG source at index 1 returns here without
             // refreshing. The same source at index 2 reaches baqn with 2. A database source of
@@ -148,8 +148,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // An index below 2 is skipped only for DWG and 3DB kinds. Every other kind refreshes
             // at any index, including 0.
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
@@ -241,8 +241,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -315,8 +315,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -394,8 +394,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -473,8 +473,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -574,8 +574,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -647,8 +647,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -697,8 +697,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -767,8 +767,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -839,8 +839,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -876,8 +876,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -921,8 +921,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -981,8 +981,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -1022,8 +1022,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -1135,8 +1135,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -1217,8 +1217,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -1299,8 +1299,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -1381,8 +1381,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;
@@ -1462,8 +1462,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
                 return;

@@ -36,18 +36,18 @@ internal partial class Module1 {
 	}
 	/// <summary>
 	/// A non-negative cacheIdx goes straight to baqn. A negative one means "use the current data
-	/// source": the value from adgn replaces it, and that value is also what baqn receives. For
+	/// source": the value from GetDsnIndex replaces it, and that value is also what baqn receives. For
 	/// DSN_DOCPM and DSN_PMOPM sources with a value below 2, nothing is invalidated. For example,
-	/// cacheIdx -1 with DSN_DOCPM and adgn returning 1 makes no call, while adgn returning 3 calls
+	/// cacheIdx -1 with DSN_DOCPM and GetDsnIndex returning 1 makes no call, while GetDsnIndex returning 3 calls
 	/// baqn(DATETIMEFORMAT, 3). Every Invalidate method below follows this same rule.
 	/// </summary>
 	internal static unsafe void InvalidateDateTimeFormatCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			// The kind and the value must come from the same adgl() source. A DSN_DOCPM or
+			// The kind and the value must come from the same GetDsnManager() source. A DSN_DOCPM or
 			// DSN_PMOPM kind is tested only together with its own value.
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			// This skip applies only on the negative path. An explicit index below 2 is still
 			// passed on for these kinds.
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
@@ -113,8 +113,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDefaultDblCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -169,8 +169,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDefaultIntCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -224,8 +224,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDefaultStrCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -285,8 +285,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDegreeOfFreedomCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -350,8 +350,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDepthStatusCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -414,8 +414,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDetAcadSettingsCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -478,8 +478,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDetailAreaTypeCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -542,8 +542,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDetailDepthPositionCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -606,8 +606,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDetailFilenameSelectorCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -670,8 +670,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDetailMasterCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -740,8 +740,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDetailOrientationCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -804,8 +804,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDetailOutputFileVersionCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -868,8 +868,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDetailProcessCategoryCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -932,8 +932,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDetailProcessDefinitionCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -1006,8 +1006,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDetailProcessMain2CutScaleCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}
@@ -1060,8 +1060,8 @@ internal partial class Module1 {
 	internal static unsafe void InvalidateDetailProcessScaleOverrideCache(int cacheIdx) {
 		int num = cacheIdx;
 		if (cacheIdx < 0) {
-			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.adgm(global::Module1.adgl());
-			num = (int)global::Module1.adgn(global::Module1.adgl());
+			global::AstDSNDefinitions.DsnKind dsnKind = global::Module1.GetDsnKind(global::Module1.GetDsnManager());
+			num = (int)global::Module1.GetDsnIndex(global::Module1.GetDsnManager());
 			if ((dsnKind == global::AstDSNDefinitions.DsnKind.DSN_DOCPM || dsnKind == global::AstDSNDefinitions.DsnKind.DSN_PMOPM) && num < 2) {
 				return;
 			}

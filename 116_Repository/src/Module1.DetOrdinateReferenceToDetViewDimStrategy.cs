@@ -16,12 +16,12 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      // Both the data source kind and the slot are read from the same adgl() result, so the kind
+      // Both the data source kind and the slot are read from the same GetDsnManager() result, so the kind
       // test and the slot test always refer to one data source.
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
       // The slot replaces the negative argument, so baqn never receives the caller's negative
       // value on this path.
-      num = (int) adgn(adgl());
+      num = (int) GetDsnIndex(GetDsnManager());
       // The early return happens only for the two server kinds. Every other kind reaches baqn even
       // when the slot is 0 or 1.
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
@@ -120,8 +120,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -170,8 +170,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -230,8 +230,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -293,8 +293,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -357,8 +357,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -421,8 +421,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -485,8 +485,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -549,8 +549,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -613,8 +613,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -677,8 +677,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -741,8 +741,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -819,8 +819,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -883,8 +883,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -947,8 +947,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -1012,8 +1012,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
@@ -1065,8 +1065,8 @@ internal partial class Module1
     int num = cacheIdx;
     if (cacheIdx < 0)
     {
-      AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-      num = (int) adgn(adgl());
+      AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+      num = (int) GetDsnIndex(GetDsnManager());
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }

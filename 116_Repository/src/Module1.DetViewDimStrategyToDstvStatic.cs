@@ -2,7 +2,7 @@ internal unsafe partial class Module1
 {
 	/// <summary>
 	/// Drops this table's cache entry for the given index. A negative index means "use the current
-	/// context": the kind and index are then taken from adgm and adgn applied to adgl().
+	/// context": the kind and index are then taken from GetDsnKind and GetDsnIndex applied to GetDsnManager().
 	/// </summary>
 	internal static void InvalidateDimStrategyCache(int cacheIdx)
 	{
@@ -11,10 +11,10 @@ internal unsafe partial class Module1
 		// unchanged, whatever the current kind is.
 		if (cacheIdx < 0)
 		{
-			var dsnKind = adgm(adgl());
-			// The unchecked cast keeps only the low 32 bits of whatever adgn returns, so an
+			var dsnKind = GetDsnKind(GetDsnManager());
+			// The unchecked cast keeps only the low 32 bits of whatever GetDsnIndex returns, so an
 			// out-of-range value wraps rather than throwing.
-			local = unchecked((int)adgn(adgl()));
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			// Both search kinds with a resolved index of 0 or 1 (or any negative result) leave the
 			// cache untouched. Every other kind, or an index of 2 and up, is invalidated.
 			if ((dsnKind == AstDSNDefinitions.DsnKind.eeDSNLoSearches || dsnKind == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
@@ -100,8 +100,8 @@ internal unsafe partial class Module1
 		var local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			var dsnKind = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			var dsnKind = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((dsnKind == AstDSNDefinitions.DsnKind.eeDSNLoSearches || dsnKind == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -195,8 +195,8 @@ internal unsafe partial class Module1
 		var local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			var dsnKind = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			var dsnKind = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((dsnKind == AstDSNDefinitions.DsnKind.eeDSNLoSearches || dsnKind == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -283,8 +283,8 @@ internal unsafe partial class Module1
 		var local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			var dsnKind = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			var dsnKind = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((dsnKind == AstDSNDefinitions.DsnKind.eeDSNLoSearches || dsnKind == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -373,8 +373,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -450,8 +450,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -538,8 +538,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -626,8 +626,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -715,8 +715,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -804,8 +804,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -894,8 +894,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -1009,8 +1009,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -1097,8 +1097,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -1182,8 +1182,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -1287,8 +1287,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -1387,8 +1387,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;
@@ -1475,8 +1475,8 @@ internal unsafe partial class Module1
 		int local = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			AstDSNDefinitions.DsnKind eDSN = adgm(adgl());
-			local = unchecked((int)adgn(adgl()));
+			AstDSNDefinitions.DsnKind eDSN = GetDsnKind(GetDsnManager());
+			local = unchecked((int)GetDsnIndex(GetDsnManager()));
 			if ((eDSN == AstDSNDefinitions.DsnKind.eeDSNLoSearches || eDSN == AstDSNDefinitions.DsnKind.eeDSNSearches) && local < 2)
 			{
 				return;

@@ -18,17 +18,17 @@ internal partial class Module1
     internal unsafe static void InvalidateProcessSelectionCache(int cacheIdx)
     {
         // A negative cacheIdx means the caller did not name a cache, so the index is taken from
-        // adgn(adgl()) instead. A zero or positive cacheIdx is passed to baqn unchanged, and no
+        // GetDsnIndex(GetDsnManager()) instead. A zero or positive cacheIdx is passed to baqn unchanged, and no
         // data-source check is made for it.
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            // The kind is read before the index. Both reads start from a separate call to adgl(),
+            // The kind is read before the index. Both reads start from a separate call to GetDsnManager(),
             // so the two values come from two separate calls.
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
             // This cast keeps only the low 32 bits of the returned value. A negative result
             // therefore stays negative, passes the "< 2" test and can return early.
-            index = ((int)(adgn(adgl())));
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             // The table is left as it is only when the data source kind is one of the two cached
             // repository kinds and the looked-up index is below 2. For example, a kind of
             // Cached_ASRepository with index 1 returns here, and the same kind with index 2 falls
@@ -134,8 +134,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             // The sort cache is kept only for a cached repository kind with fewer than 2 looked-up
             // caches. In every other case the process details table is passed to baqn.
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
@@ -225,8 +225,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -312,8 +312,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -398,8 +398,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -484,8 +484,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -559,8 +559,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -660,8 +660,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -722,8 +722,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -809,8 +809,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -895,8 +895,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -981,8 +981,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -1079,8 +1079,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -1154,8 +1154,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -1240,8 +1240,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -1326,8 +1326,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -1412,8 +1412,8 @@ internal partial class Module1
         int index = cacheIdx;
         if ((cacheIdx < 0))
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = ((int)(adgn(adgl())));
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = ((int)(GetDsnIndex(GetDsnManager())));
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;

@@ -31,10 +31,10 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            // The kind and the count both come from the same adgl() result, so both describe one
+            // The kind and the count both come from the same GetDsnManager() result, so both describe one
             // connection state. Keep the two calls together if you reorder anything.
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             // For ODBC and Oracle sources, a derived value of 0 or 1 returns without calling baqn.
             // Every other kind signals for any derived value, including 0. For example, Oracle
             // with 1 does nothing, Oracle with 2 signals with 2, and any other kind with 1 signals
@@ -134,8 +134,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -222,8 +222,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -286,8 +286,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -366,8 +366,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -435,7 +435,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same negative-index rule: the count comes from adgn(adgl()), and ODBC or Oracle below 2 skip
+    /// Same negative-index rule: the count comes from GetDsnIndex(GetDsnManager()), and ODBC or Oracle below 2 skip
     /// baqn.
     /// </summary>
     internal unsafe static void InvalidateFootingDefaultCache(int cacheIdx)
@@ -443,8 +443,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -516,8 +516,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -590,8 +590,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -663,8 +663,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -737,8 +737,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -810,8 +810,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -898,8 +898,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -971,8 +971,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -1044,8 +1044,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -1137,8 +1137,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -1210,8 +1210,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;
@@ -1294,8 +1294,8 @@ internal partial class Module1
         int num = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind aDSN = adgm(adgl());
-            num = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
+            num = (int)GetDsnIndex(GetDsnManager());
             if ((aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ODBC || aDSN == AstDSNDefinitions.DsnKind.AST_ASN_ORACLE) && num < 2)
             {
                 return;

@@ -56,12 +56,12 @@ internal partial class Module1
 		// source kind, so the reset always happens for an explicit slot.
 		int cacheSlot = cacheIdx;
 		// A negative cacheIdx means the caller wants the slot taken from the current data source.
-		// In that case the slot comes from adgn and the source kind from adgm, both read from
-		// adgl().
+		// In that case the slot comes from GetDsnIndex and the source kind from GetDsnKind, both read from
+		// GetDsnManager().
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			// On an Oracle or SQL Server source with a derived slot of 0 or 1, the method returns
 			// without resetting anything. For example, cacheIdx -1 with a derived slot of 1 on SQL
 			// Server does nothing, while the same call on any other kind resets slot 1.
@@ -150,8 +150,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -200,8 +200,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -293,8 +293,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -384,8 +384,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -471,8 +471,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -571,8 +571,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -682,8 +682,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -768,8 +768,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -849,8 +849,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -950,8 +950,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -1036,8 +1036,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -1118,8 +1118,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -1204,8 +1204,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -1291,8 +1291,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -1378,8 +1378,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;
@@ -1465,8 +1465,8 @@ internal partial class Module1
 		int cacheSlot = cacheIdx;
 		if (cacheIdx < 0)
 		{
-			DsnKind dsnKind = adgm(adgl());
-			cacheSlot = (int)adgn(adgl());
+			DsnKind dsnKind = GetDsnKind(GetDsnManager());
+			cacheSlot = (int)GetDsnIndex(GetDsnManager());
 			if ((dsnKind == DsnKind.eDSN_Oracle || dsnKind == DsnKind.eDSN_SqlServer) && cacheSlot < 2)
 			{
 				return;

@@ -52,11 +52,11 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            // The data-source kind and the index both come from the same adgl() result. They are
+            // The data-source kind and the index both come from the same GetDsnManager() result. They are
             // read before the early return so that both parts of the condition below refer to one
             // source.
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index of 0 or 1 skips the refresh entirely.
             // Other source kinds refresh at any derived index, so adding a kind here changes which
             // tables get reloaded.
@@ -152,8 +152,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 leaves the strings table cache
             // untouched.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -234,8 +234,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index of 0 or 1 skips the line-types refresh.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
             {
@@ -321,8 +321,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 skips the refresh of the
             // intern-to-extern map.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -404,8 +404,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index of 0 or 1 leaves the material class cache
             // as it is.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -456,8 +456,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 skips refreshing the material
             // connector table.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -501,8 +501,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 skips the material conversion
             // refresh.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -574,8 +574,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index of 0 or 1 returns before any refresh.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
             {
@@ -646,8 +646,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 skips refreshing the
             // group-to-class table.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -677,8 +677,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 skips the object type refresh.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
             {
@@ -749,8 +749,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index of 0 or 1 skips refreshing the profile
             // master table.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -798,8 +798,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 leaves the model roles cache
             // unrefreshed.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -845,8 +845,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 skips the rules refresh.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
             {
@@ -927,8 +927,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index of 0 or 1 skips the process table
             // refresh.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -1010,8 +1010,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 skips the process step refresh.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
             {
@@ -1092,8 +1092,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 skips the style refresh.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
             {
@@ -1174,8 +1174,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index of 0 or 1 skips refreshing the output
             // file version table.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -1257,8 +1257,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 skips the views configuration
             // refresh.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -1340,8 +1340,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index below 2 skips the node support type
             // refresh.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)
@@ -1423,8 +1423,8 @@ internal partial class Module1
         var index = cacheIdx;
         if (cacheIdx < 0)
         {
-            var dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            var dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For SQLite or XML sources, a derived index of 0 or 1 skips refreshing the notes
             // table.
             if ((dsnKind == AstDSNDefinitions.DsnKind.SQLite || dsnKind == AstDSNDefinitions.DsnKind.XML) && index < 2)

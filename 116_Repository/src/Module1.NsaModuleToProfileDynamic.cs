@@ -28,8 +28,8 @@ internal unsafe partial class Module1
         // derived index is 3 invalidates index 3.
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // Root and local data sources below index 2 leave this table's cache untouched. Any
             // other kind, or any index of 2 or more, falls through to the invalidation.
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
@@ -130,8 +130,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -221,8 +221,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -309,8 +309,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -397,8 +397,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -485,8 +485,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -573,8 +573,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -651,8 +651,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -753,8 +753,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -855,8 +855,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -957,8 +957,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -1036,8 +1036,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -1124,8 +1124,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -1209,8 +1209,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -1297,8 +1297,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -1392,8 +1392,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -1480,8 +1480,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;
@@ -1557,8 +1557,8 @@ internal unsafe partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.dsnRoot || dsnKind == AstDSNDefinitions.DsnKind.dsnLocal) && index < 2)
             {
                 return;

@@ -89,10 +89,10 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            // Both adgm and adgn are given the same adgl() result, so the kind and the index come
+            // Both GetDsnKind and GetDsnIndex are given the same GetDsnManager() result, so the kind and the index come
             // from one source.
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             // On MSSQL or Access with a derived index below 2, nothing is loaded. Other DSN kinds
             // load at any derived index.
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
@@ -188,8 +188,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -289,8 +289,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -390,8 +390,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -494,8 +494,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -542,8 +542,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -599,8 +599,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -664,8 +664,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -760,8 +760,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -843,8 +843,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -897,8 +897,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -990,8 +990,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -1083,8 +1083,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -1176,8 +1176,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -1269,8 +1269,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -1373,8 +1373,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -1467,8 +1467,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -1500,8 +1500,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -1548,8 +1548,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -1583,8 +1583,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {
@@ -1720,8 +1720,8 @@ internal unsafe partial class Module1
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
 
-            eDSNTemp = adgm(adgl());
-            eThisCacheIdx = (int)adgn(adgl());
+            eDSNTemp = GetDsnKind(GetDsnManager());
+            eThisCacheIdx = (int)GetDsnIndex(GetDsnManager());
             if ((eDSNTemp == AstDSNDefinitions.DsnKind.eMSSQL || eDSNTemp == AstDSNDefinitions.DsnKind.eACCESS) &&
                 eThisCacheIdx < 2)
             {

@@ -44,18 +44,18 @@ internal partial class Module1
 
     /// <summary>
     /// When cacheIdx is 0 or more it is passed to baqn unchanged and nothing else is consulted.
-    /// Only a negative cacheIdx makes the method look up the current data source through adgl, adgm
-    /// and adgn.
+    /// Only a negative cacheIdx makes the method look up the current data source through GetDsnManager, GetDsnKind
+    /// and GetDsnIndex.
     /// </summary>
     internal static unsafe void InvalidateTable16Cache(int cacheIdx)
     {
         int index = cacheIdx;
-        // A negative cacheIdx means "use the current source's index". The value from adgn then
+        // A negative cacheIdx means "use the current source's index". The value from GetDsnIndex then
         // replaces cacheIdx, so a negative number never reaches baqn through this branch.
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // For eDSN_MEM and eDSN_ASCII sources, a resolved index of 0 or 1 returns without
             // invalidating anything. Any other kind, or an index of 2 or more, falls through to
             // baqn. For example, an ASCII source at index 1 keeps its cache, while the same source
@@ -115,8 +115,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // Same skip test as the other caches. A memory or ASCII source with a resolved index
             // under 2 leaves tStandardNuts untouched.
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
@@ -173,8 +173,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -212,8 +212,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -272,8 +272,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -326,8 +326,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -375,8 +375,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -438,8 +438,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -484,8 +484,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -510,8 +510,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -563,8 +563,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -618,8 +618,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -673,8 +673,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -722,8 +722,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -776,8 +776,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -829,8 +829,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -878,8 +878,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
@@ -931,8 +931,8 @@ internal partial class Module1
         int index = cacheIdx;
         if (cacheIdx < 0)
         {
-            AstDSNDefinitions.DsnKind dsnKind = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;

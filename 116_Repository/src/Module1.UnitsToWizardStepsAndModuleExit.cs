@@ -15,15 +15,15 @@ internal partial class Module1 {
     }
     /// <summary>
     /// Non-negative indexes are passed to baqn unchanged. A negative index is replaced by the value
-    /// from adgn(adgl()) before the check below.
+    /// from GetDsnIndex(GetDsnManager()) before the check below.
     /// </summary>
     internal unsafe static void ValidateSectionModulusIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            // The source kind and the fallback index are both read from adgl(), so they describe
+            // The source kind and the fallback index are both read from GetDsnManager(), so they describe
             // the same context.
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             // With a negative input, GUI and batch sources skip baqn when the fallback index is 0
             // or 1. For example, cacheIdx -1 with GUI source and fallback 1 returns here. The same
             // input with fallback 2 reaches baqn with 2.
@@ -101,8 +101,8 @@ internal partial class Module1 {
     internal unsafe static void ValidateStressIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;
@@ -159,8 +159,8 @@ internal partial class Module1 {
     internal unsafe static void ValidateVolumeIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;
@@ -219,8 +219,8 @@ internal partial class Module1 {
     internal unsafe static void ValidateWeightIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;
@@ -273,8 +273,8 @@ internal partial class Module1 {
     internal unsafe static void ValidateWeightPerDistanceIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;
@@ -327,8 +327,8 @@ internal partial class Module1 {
     internal unsafe static void ValidatePrecisionIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;
@@ -403,8 +403,8 @@ internal partial class Module1 {
     internal unsafe static void ValidateUnitTypeIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;
@@ -466,8 +466,8 @@ internal partial class Module1 {
     internal unsafe static void ValidateWeldSeamBasicIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;
@@ -520,8 +520,8 @@ internal partial class Module1 {
     internal unsafe static void ValidateWeldSeamIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;
@@ -574,8 +574,8 @@ internal partial class Module1 {
     internal unsafe static void ValidateWeldSeamTextIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;
@@ -633,8 +633,8 @@ internal partial class Module1 {
     internal unsafe static void ValidateWizardControlIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;
@@ -687,8 +687,8 @@ internal partial class Module1 {
     internal unsafe static void ValidateWizardStepsIndex(int cacheIdx) {
         int index = cacheIdx;
         if (cacheIdx < 0) {
-            AstDSNDefinitions.DsnKind source = adgm(adgl());
-            index = (int)adgn(adgl());
+            AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
+            index = (int)GetDsnIndex(GetDsnManager());
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;

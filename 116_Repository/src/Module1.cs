@@ -26,7 +26,7 @@ internal partial class Module1
 
 			// The DSN index goes through the current manager's mapping before it is cast to
 			// eDatabase, so a raw DsnKind value is never used as a database number.
-			ASRepository.eDatabase databaseNr = (ASRepository.eDatabase) adgs(adgl(), db_idx);
+			ASRepository.eDatabase databaseNr = (ASRepository.eDatabase) adgs(GetDsnManager(), db_idx);
 			database = DatabaseFactory.CreateDatabase();
 
 
@@ -425,7 +425,7 @@ internal partial class Module1
 
 		internal unsafe static void acvu(int cacheIdx)
 		{
-			bamx((int) adgv(adgl(), cacheIdx));
+			bamx((int) adgv(GetDsnManager(), cacheIdx));
 		}
 
 		internal unsafe static void acvv()
@@ -591,7 +591,7 @@ internal partial class Module1
 		{
 			try
 			{
-				DatabaseAccess.resetCache(((eDatabase)adgs(adgl(), givenDBIndex)), ast2mgd(p_Tablename));
+				DatabaseAccess.resetCache(((eDatabase)adgs(GetDsnManager(), givenDBIndex)), ast2mgd(p_Tablename));
 			}
 			catch (Exception ex)
 			{
@@ -617,7 +617,7 @@ internal partial class Module1
 			int retVal = 0;
 			try
 			{
-				eDatabase database = (eDatabase)adgs(adgl(), db_idx);
+				eDatabase database = (eDatabase)adgs(GetDsnManager(), db_idx);
 				retVal = DatabaseFactory.CreateDatabase().DetachDatabase(database, false);
 			}
 			catch (Exception ex)
@@ -835,7 +835,7 @@ internal partial class Module1
 
 		#region AstDSNManager
 
-		unsafe internal static AstDSNDefinitions.eIndex adgn(AstDSNManager * a)
+		unsafe internal static AstDSNDefinitions.eIndex GetDsnIndex(AstDSNManager * a)
 		{
 			return *((AstDSNDefinitions.eIndex *) (a));
 		}
@@ -899,12 +899,12 @@ internal partial class Module1
 
 		unsafe internal static int adhx()
 		{
-			int nCacheIdx = adgr(adgl());
+			int nCacheIdx = adgr(GetDsnManager());
 			// A negative index from the first lookup means not found; the second lookup is then
 			// the fallback.
 			if (nCacheIdx < 0)
 			{
-				nCacheIdx = adgy(adgl());
+				nCacheIdx = adgy(GetDsnManager());
 			}
 			return nCacheIdx;
 		}
@@ -916,7 +916,7 @@ internal partial class Module1
 
 			if (nCacheIdx > -1)
 			{
-				return adgv(adgl(), nCacheIdx);
+				return adgv(GetDsnManager(), nCacheIdx);
 			}
 			// -1 signals that neither lookup found a cache.
 			return (AstDSNDefinitions.eIndex)(-1);
@@ -1015,8 +1015,8 @@ internal partial class Module1
 
 			if (cacheIdx < 0)
 			{
-				DsnKind givenDBIndex = adgm(adgl());
-				idx = (int)adgn(adgl());
+				DsnKind givenDBIndex = GetDsnKind(GetDsnManager());
+				idx = (int)GetDsnIndex(GetDsnManager());
 
 				// With no explicit cache index, the repository and SQL Server DSNs skip the reload
 				// while the manager's index is below 2.
@@ -1284,8 +1284,8 @@ internal partial class Module1
 
 			if (cacheIdx < 0)
 			{
-				DsnKind givenDBIndex = adgm(adgl());
-				idx = (int)adgn(adgl());
+				DsnKind givenDBIndex = GetDsnKind(GetDsnManager());
+				idx = (int)GetDsnIndex(GetDsnManager());
 
 				if ((givenDBIndex == DsnKind.AST_REPOS || givenDBIndex == DsnKind.AST_SQLSRV) && (idx < 2))
 				{
@@ -1340,8 +1340,8 @@ internal partial class Module1
 
 			if (cacheIdx < 0)
 			{
-				DsnKind givenDBIndex = adgm(adgl());
-				idx = (int)adgn(adgl());
+				DsnKind givenDBIndex = GetDsnKind(GetDsnManager());
+				idx = (int)GetDsnIndex(GetDsnManager());
 
 				if ((givenDBIndex == DsnKind.AST_REPOS || givenDBIndex == DsnKind.AST_SQLSRV) && (idx < 2))
 				{
@@ -1399,8 +1399,8 @@ internal partial class Module1
 
 			if (cacheIdx < 0)
 			{
-				DsnKind givenDBIndex = adgm(adgl());
-				idx = (int)adgn(adgl());
+				DsnKind givenDBIndex = GetDsnKind(GetDsnManager());
+				idx = (int)GetDsnIndex(GetDsnManager());
 
 				if ((givenDBIndex == DsnKind.AST_REPOS ||
 					 givenDBIndex == DsnKind.AST_SQLSRV) && (idx < 2))
@@ -1454,8 +1454,8 @@ internal partial class Module1
 
 			if (cacheIdx < 0)
 			{
-				DsnKind givenDBIndex = adgm(adgl());
-				idx = (int)adgn(adgl());
+				DsnKind givenDBIndex = GetDsnKind(GetDsnManager());
+				idx = (int)GetDsnIndex(GetDsnManager());
 
 				if ((givenDBIndex == DsnKind.AST_REPOS || givenDBIndex == DsnKind.AST_SQLSRV) && (idx < 2))
 				{
@@ -1541,8 +1541,8 @@ internal partial class Module1
 
 			if (cacheIdx < 0)
 			{
-				DsnKind givenDBIndex = adgm(adgl());
-				idx = (int)adgn(adgl());
+				DsnKind givenDBIndex = GetDsnKind(GetDsnManager());
+				idx = (int)GetDsnIndex(GetDsnManager());
 
 				if ((givenDBIndex == DsnKind.AST_REPOS || givenDBIndex == DsnKind.AST_SQLSRV) && (idx < 2))
 				{
@@ -1627,8 +1627,8 @@ internal partial class Module1
 
 			if (cacheIdx < 0)
 			{
-				DsnKind givenDBIndex = adgm(adgl());
-				idx = (int)adgn(adgl());
+				DsnKind givenDBIndex = GetDsnKind(GetDsnManager());
+				idx = (int)GetDsnIndex(GetDsnManager());
 
 				if ((givenDBIndex == DsnKind.AST_REPOS || givenDBIndex == DsnKind.AST_SQLSRV) && (idx < 2))
 				{

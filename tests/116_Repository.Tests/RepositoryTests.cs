@@ -66,7 +66,7 @@ namespace Repository.Tests
     [Fact]
     public void NegativeCacheIndexSkipsInvalidationForGuiSourceBelowTwo()
     {
-      AstDSNManager* manager = Module1.adgl();
+      AstDSNManager* manager = Module1.GetDsnManager();
       var table = ASRepositoryProxyMan.eTables.T_UNITOFSECTIONMOD;
       manager->index = (AstDSNDefinitions.eIndex)1;
       ASRepositoryProxyMan.addCache(table, 1);

@@ -73,7 +73,7 @@ internal unsafe partial class Module1
   static int s_systemCaches;
 
   // Data source manager.
-  internal static AstDSNManager* adgl()
+  internal static AstDSNManager* GetDsnManager()
   {
     if (s_manager == null)
     {
@@ -85,7 +85,7 @@ internal unsafe partial class Module1
     return s_manager;
   }
 
-  internal static AstDSNDefinitions.DsnKind adgm(AstDSNManager* a) { return a->kind; }
+  internal static AstDSNDefinitions.DsnKind GetDsnKind(AstDSNManager* a) { return a->kind; }
 
   /// <summary>The database number of a data source kind.</summary>
   internal static int adgs(AstDSNManager* a, AstDSNDefinitions.DsnKind kind) { return (int)kind; }
@@ -96,7 +96,7 @@ internal unsafe partial class Module1
 
   internal static int adgy(AstDSNManager* a) { return (int)AstDSNDefinitions.eIndex.AST_IDX_REPOS; }
 
-  internal static AstDSNManager* GetASProjectConnection() { return adgl(); }
+  internal static AstDSNManager* GetASProjectConnection() { return GetDsnManager(); }
 
   internal static AstDSNDefinitions.DsnKind AS_ConnectionDSNType(AstDSNManager* connection) { return connection->kind; }
 
@@ -230,7 +230,7 @@ internal unsafe partial class Module1
 
   internal static int acoo(AstDSNDefinitions.DsnKind kind)
   {
-    return DatabaseFactory.CreateDatabase().AttachDatabase((eDatabase)adgs(adgl(), kind));
+    return DatabaseFactory.CreateDatabase().AttachDatabase((eDatabase)adgs(GetDsnManager(), kind));
   }
 
   /// <summary>1 when the file is a repository database file that exists.</summary>

@@ -319,9 +319,9 @@ internal static unsafe class ASRepositoryProxyMan
 
   internal static int getActiveDSN() { return s_activeDsn; }
 
-  internal static DsnKind getDSNType(int dsn) { return Module1.adgm(Module1.adgl()); }
+  internal static DsnKind getDSNType(int dsn) { return Module1.GetDsnKind(Module1.GetDsnManager()); }
 
-  internal static int getDSNVersion(int dsn) { return (int)Module1.adgn(Module1.adgl()); }
+  internal static int getDSNVersion(int dsn) { return (int)Module1.GetDsnIndex(Module1.GetDsnManager()); }
 
   /// <summary>Registers the cache of one table at one cache index.</summary>
   internal static void addCache(eTables table, int cacheIdx)
