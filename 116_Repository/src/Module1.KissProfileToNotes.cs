@@ -20,7 +20,7 @@ internal partial class Module1
 
     /// <summary>
     /// Takes the table id and either the caller's cache index or the one derived from the data
-    /// source. Every RefreshCacheTable method in this class ends here.
+    /// source. Every Refresh...Cache method in this class ends here.
     /// </summary>
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static partial void RefreshTableCache(ASRepositoryProxyMan.eTables p0, int p1);
@@ -45,7 +45,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable211(int cacheIdx)
+    internal unsafe static void RefreshKissProfileConversionCache(int cacheIdx)
     {
         // A negative cacheIdx means "work out the index from the current data source". A zero or
         // positive value is passed straight to RefreshTableCache, with no data-source check.
@@ -145,9 +145,9 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable115(int cacheIdx)
+    internal unsafe static void RefreshLanguageDependentStringsCache(int cacheIdx)
     {
-        // Same rule as the other RefreshCacheTable methods: a negative cacheIdx derives the index
+        // Same rule as the other Refresh...Cache methods: a negative cacheIdx derives the index
         // from the data source; otherwise the value is used as given.
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -227,7 +227,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable169(int cacheIdx)
+    internal unsafe static void RefreshLinetypesCache(int cacheIdx)
     {
         // A negative cacheIdx derives the index from the data source. Non-negative values are
         // forwarded unchanged.
@@ -316,7 +316,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable129(int cacheIdx)
+    internal unsafe static void RefreshMapInternToExternCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -399,7 +399,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable19(int cacheIdx)
+    internal unsafe static void RefreshMaterialClassCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -451,7 +451,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal unsafe static void RefreshCacheTable90(int cacheIdx)
+    internal unsafe static void RefreshMaterialConnectorCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -496,7 +496,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable209(int cacheIdx)
+    internal unsafe static void RefreshMaterialConversionCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -569,7 +569,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal unsafe static void RefreshCacheTable300(int cacheIdx)
+    internal unsafe static void RefreshMaterialGroupsCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -641,7 +641,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal unsafe static void RefreshCacheTable18(int cacheIdx)
+    internal unsafe static void RefreshMaterialGroupsClassesCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -672,7 +672,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable225(int cacheIdx)
+    internal unsafe static void RefreshObjectTypeCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -744,7 +744,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal unsafe static void RefreshCacheTable72(int cacheIdx)
+    internal unsafe static void RefreshProfileMasterCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -793,7 +793,7 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void RefreshCacheTable93(int cacheIdx)
+    internal unsafe static void RefreshModelRolesCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -840,7 +840,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable283(int cacheIdx)
+    internal unsafe static void RefreshModelRolesRulesCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -922,7 +922,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable179(int cacheIdx)
+    internal unsafe static void RefreshNcdbProcessCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -1005,7 +1005,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable180(int cacheIdx)
+    internal unsafe static void RefreshNcdbProcessStepCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -1087,7 +1087,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable178(int cacheIdx)
+    internal unsafe static void RefreshNcdbStyleCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -1169,7 +1169,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable68(int cacheIdx)
+    internal unsafe static void RefreshNcdxfOutputFileVersionCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -1252,7 +1252,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable281(int cacheIdx)
+    internal unsafe static void RefreshNecessaryViewsConfigurationCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -1335,7 +1335,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable256(int cacheIdx)
+    internal unsafe static void RefreshNodeSupportTypeCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)
@@ -1418,7 +1418,7 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static void RefreshCacheTable116(int cacheIdx)
+    internal unsafe static void RefreshNotesCache(int cacheIdx)
     {
         var index = cacheIdx;
         if (cacheIdx < 0)

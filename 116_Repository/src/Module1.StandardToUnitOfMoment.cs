@@ -47,7 +47,7 @@ internal partial class Module1
     /// Only a negative cacheIdx makes the method look up the current data source through GetDsnManager, GetDsnKind
     /// and GetDsnIndex.
     /// </summary>
-    internal static unsafe void InvalidateTable16Cache(int cacheIdx)
+    internal static unsafe void InvalidateStandardCache(int cacheIdx)
     {
         int index = cacheIdx;
         // A negative cacheIdx means "use the current source's index". The value from GetDsnIndex then
@@ -107,7 +107,7 @@ internal partial class Module1
     internal static unsafe StructStandardNutsMarshal *FromStandardNutsMarshal(StructStandardNutsMarshal *source, StructStandardNutsMarshal *target) => source;
 
     /// <summary>
-    /// Follows the same rule as InvalidateTable16Cache: a negative cacheIdx resolves to the current
+    /// Follows the same rule as InvalidateStandardCache: a negative cacheIdx resolves to the current
     /// source, and memory or ASCII sources below index 2 are skipped. Only the table id differs.
     /// </summary>
     internal static unsafe void InvalidateStandardNutsCache(int cacheIdx)
