@@ -50,7 +50,7 @@ internal partial class Module1
             index = (int)GetDsnIndex(GetDsnManager());
             // For a drawing (eDSNDWG) or model (eDSN3DB) source, indexes 0 and 1 are skipped.
             // Worked numbers: cacheIdx -1 with a DWG source at index 1 returns here without
-            // refreshing. The same source at index 2 reaches baqn with 2. A database source of
+            // refreshing. The same source at index 2 reaches DropTableCache with 2. A database source of
             // another kind at index 0 is still refreshed.
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSNDWG || dsnKind == AstDSNDefinitions.DsnKind.eDSN3DB) && index < 2)
             {
@@ -59,7 +59,7 @@ internal partial class Module1
         }
         // At this point index holds either the caller's non-negative value or a source index that
         // passed the skip test.
-        baqn(ASRepositoryProxyMan.eTables.etblBOMDwgTokens, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblBOMDwgTokens, index);
     }
 
     /// <summary>
@@ -141,7 +141,7 @@ internal partial class Module1
     /// <summary>
     /// Uses the same cacheIdx rule as the other Refresh methods: a negative value takes the index
     /// from the current data source. DWG and 3DB sources below index 2 are skipped. An explicit
-    /// index of zero or more always reaches baqn, even for those source kinds.
+    /// index of zero or more always reaches DropTableCache, even for those source kinds.
     /// </summary>
     internal static unsafe void RefreshPreferredSizesProfilesCache(int cacheIdx)
     {
@@ -157,7 +157,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblPreferredSizesProfiles, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblPreferredSizesProfiles, index);
     }
 
     /// <summary>
@@ -248,7 +248,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblCameraType, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblCameraType, index);
     }
 
     internal static unsafe void StoreCameraTypeByKey(AstString* key, StructCameraType* structure)
@@ -322,7 +322,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblChangePrototypeScaleTo, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblChangePrototypeScaleTo, index);
     }
 
     internal static unsafe int ReadChangeScaleToKey(StructChangePrototypeScaleTo* structure)
@@ -401,7 +401,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblCIS2_Bolt_Conversion, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblCIS2_Bolt_Conversion, index);
     }
 
     internal static unsafe int ReadCis2ConversionKey(StructCIS2_Bolt_Conversion* structure)
@@ -480,7 +480,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblClippingGap, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblClippingGap, index);
     }
 
     /// <summary>
@@ -581,7 +581,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblClippingType, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblClippingType, index);
     }
 
     internal static unsafe int ReadClippingTypeKey(StructClippingType* structure)
@@ -654,7 +654,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblCoatingType, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblCoatingType, index);
     }
 
     /// <summary>
@@ -704,7 +704,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblColdRolledOwner, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblColdRolledOwner, index);
     }
 
     internal static unsafe int FillColdRolledOwnerFromRow(NativeEmblem* self, RowBuffer* row, StructColdRolledOwner* result)
@@ -774,7 +774,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblColumnModelRoles, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblColumnModelRoles, index);
     }
 
     internal static unsafe int ReadColumnModelRolesKey(StructColumnModelRoles* structure)
@@ -846,7 +846,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblCompoundMaster, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblCompoundMaster, index);
     }
 
     internal static unsafe int ReadCompoundMasterKey(StructCompoundMaster* structure)
@@ -883,7 +883,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblConnectorDiameter, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblConnectorDiameter, index);
     }
 
     /// <summary>
@@ -928,7 +928,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblConnectorDistance, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblConnectorDistance, index);
     }
 
     /// <summary>
@@ -988,7 +988,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblConnectorRelations, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblConnectorRelations, index);
     }
 
     /// <summary>
@@ -1029,7 +1029,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblConnectorStandard, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblConnectorStandard, index);
     }
 
     /// <summary>
@@ -1142,7 +1142,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblConvertHRLToCOMJoints, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblConvertHRLToCOMJoints, index);
     }
 
     /// <summary>
@@ -1224,7 +1224,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblCoordSystemSelector, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblCoordSystemSelector, index);
     }
 
     internal static unsafe int ReadCoordSelectorKey(StructCoordSystemSelector* structure)
@@ -1306,7 +1306,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblCountry, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblCountry, index);
     }
 
     /// <summary>
@@ -1388,7 +1388,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblCrossBar, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblCrossBar, index);
     }
 
     /// <summary>
@@ -1469,7 +1469,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.etblCrossBarSpacing, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.etblCrossBarSpacing, index);
     }
 
     /// <summary>

@@ -35,11 +35,11 @@ internal partial class Module1 {
 		return marshal;
 	}
 	/// <summary>
-	/// A non-negative cacheIdx goes straight to baqn. A negative one means "use the current data
-	/// source": the value from GetDsnIndex replaces it, and that value is also what baqn receives. For
+	/// A non-negative cacheIdx goes straight to DropTableCache. A negative one means "use the current data
+	/// source": the value from GetDsnIndex replaces it, and that value is also what DropTableCache receives. For
 	/// DSN_DOCPM and DSN_PMOPM sources with a value below 2, nothing is invalidated. For example,
 	/// cacheIdx -1 with DSN_DOCPM and GetDsnIndex returning 1 makes no call, while GetDsnIndex returning 3 calls
-	/// baqn(DATETIMEFORMAT, 3). Every Invalidate method below follows this same rule.
+	/// DropTableCache(DATETIMEFORMAT, 3). Every Invalidate method below follows this same rule.
 	/// </summary>
 	internal static unsafe void InvalidateDateTimeFormatCache(int cacheIdx) {
 		int num = cacheIdx;
@@ -54,7 +54,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DATETIMEFORMAT, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DATETIMEFORMAT, num);
 	}
 
 	/// <summary>
@@ -119,7 +119,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DEFAULTDBL, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DEFAULTDBL, num);
 	}
 
 	/// <summary>
@@ -175,7 +175,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DEFAULTINT, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DEFAULTINT, num);
 	}
 
 	/// <summary>
@@ -230,7 +230,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DEFAULTSTR, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DEFAULTSTR, num);
 	}
 
 	/// <summary>
@@ -291,7 +291,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.PMAC_DEGREEOFFREEDOM, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.PMAC_DEGREEOFFREEDOM, num);
 	}
 
 	/// <summary>
@@ -356,7 +356,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DEPTHSTATUS, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DEPTHSTATUS, num);
 	}
 
 	/// <summary>
@@ -420,7 +420,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DETACADSETTINGS, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DETACADSETTINGS, num);
 	}
 
 	/// <summary>
@@ -484,7 +484,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DETAILAREATYPE, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DETAILAREATYPE, num);
 	}
 
 	/// <summary>
@@ -548,7 +548,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DETAILDEPTHPOSITION, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DETAILDEPTHPOSITION, num);
 	}
 
 	/// <summary>
@@ -612,7 +612,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DETAILFILENAMESELECTOR, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DETAILFILENAMESELECTOR, num);
 	}
 
 	/// <summary>
@@ -676,7 +676,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DETAILMASTER, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DETAILMASTER, num);
 	}
 
 	/// <summary>
@@ -746,7 +746,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DETAILORIENTATION, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DETAILORIENTATION, num);
 	}
 
 	/// <summary>
@@ -810,7 +810,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DETAILOUTPUTFILEVERSION, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DETAILOUTPUTFILEVERSION, num);
 	}
 
 	/// <summary>
@@ -874,7 +874,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DETAILPROCESSCATEGORY, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DETAILPROCESSCATEGORY, num);
 	}
 
 	/// <summary>
@@ -938,7 +938,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DETAILPROCESSDEFINITION, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DETAILPROCESSDEFINITION, num);
 	}
 
 	/// <summary>
@@ -1012,7 +1012,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DETAILPROCESSMAIN2CUTSCALE, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DETAILPROCESSMAIN2CUTSCALE, num);
 	}
 
 	internal static unsafe int ReadDetailProcessMain2CutScaleRow(global::NativeOutcrop* native, global::RowBuffer* row, global::StructDetailProcessMain2CutScale* result) {
@@ -1066,7 +1066,7 @@ internal partial class Module1 {
 				return;
 			}
 		}
-		global::Module1.baqn(global::ASRepositoryProxyMan.eTables.DETAILPROCESSSCALEOVERRIDES, num);
+		global::Module1.DropTableCache(global::ASRepositoryProxyMan.eTables.DETAILPROCESSSCALEOVERRIDES, num);
 	}
 
 	/// <summary>

@@ -19,17 +19,17 @@ internal partial class Module1
       // Both the data source kind and the slot are read from the same GetDsnManager() result, so the kind
       // test and the slot test always refer to one data source.
       AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
-      // The slot replaces the negative argument, so baqn never receives the caller's negative
+      // The slot replaces the negative argument, so DropTableCache never receives the caller's negative
       // value on this path.
       num = (int) GetDsnIndex(GetDsnManager());
-      // The early return happens only for the two server kinds. Every other kind reaches baqn even
+      // The early return happens only for the two server kinds. Every other kind reaches DropTableCache even
       // when the slot is 0 or 1.
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
     // Reached with the caller's own index when it was zero or more, or with the data source slot
     // otherwise.
-    baqn(eTables.DetOrdinateReference, num);
+    DropTableCache(eTables.DetOrdinateReference, num);
   }
   /// <summary>
   /// The key is the first four bytes of the record, read as an int. This holds only while the key
@@ -125,7 +125,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetProcessesSuiteDefinition, num);
+    DropTableCache(eTables.DetProcessesSuiteDefinition, num);
   }
   internal static unsafe int TryReadProcessesSuiteDefinitionRecord(NativeHarbor* table, RowBuffer* row, StructDetProcessesSuiteDefinition* result)
   {
@@ -175,7 +175,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetProcessesSuiteKey, num);
+    DropTableCache(eTables.DetProcessesSuiteKey, num);
   }
   internal static unsafe int TryReadProcessesSuiteKeyRecord(NativeIsthmus* table, RowBuffer* row, StructDetProcessesSuiteKey* result)
   {
@@ -235,7 +235,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetProcessScales, num);
+    DropTableCache(eTables.DetProcessScales, num);
   }
   internal static unsafe int TryReadProcessScalesRecord(NativeGrommet* table, RowBuffer* row, StructDetProcessScales* result)
   {
@@ -298,7 +298,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetRequestLinearDirection, num);
+    DropTableCache(eTables.DetRequestLinearDirection, num);
   }
   /// <summary>
   /// Same leading-int key layout as the OrdinateReference record.
@@ -362,7 +362,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetRequestType, num);
+    DropTableCache(eTables.DetRequestType, num);
   }
   /// <summary>
   /// Reads the key as the first int of the record.
@@ -426,7 +426,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetRole, num);
+    DropTableCache(eTables.DetRole, num);
   }
   /// <summary>
   /// Reads the key as the first int of the record.
@@ -490,7 +490,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetRunningDimensionTextAlignment, num);
+    DropTableCache(eTables.DetRunningDimensionTextAlignment, num);
   }
   /// <summary>
   /// Reads the key as the first int of the record.
@@ -554,7 +554,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetViewArrangeDirection, num);
+    DropTableCache(eTables.DetViewArrangeDirection, num);
   }
   /// <summary>
   /// Reads the key as the first int of the record.
@@ -618,7 +618,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetViewArrangeStrategy, num);
+    DropTableCache(eTables.DetViewArrangeStrategy, num);
   }
   /// <summary>
   /// Reads the key as the first int of the record.
@@ -682,7 +682,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetViewCompassLocation, num);
+    DropTableCache(eTables.DetViewCompassLocation, num);
   }
   /// <summary>
   /// Reads the key as the first int of the record.
@@ -746,7 +746,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetViewDimGeomRestrictionBitmaps, num);
+    DropTableCache(eTables.DetViewDimGeomRestrictionBitmaps, num);
   }
   /// <summary>
   /// Unlike the other tables here, this key is a leading double, eight bytes wide. Reading it as an
@@ -824,7 +824,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetViewDimPointSelection, num);
+    DropTableCache(eTables.DetViewDimPointSelection, num);
   }
   /// <summary>
   /// Reads the key as the first int of the record.
@@ -888,7 +888,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetViewDimPointtype, num);
+    DropTableCache(eTables.DetViewDimPointtype, num);
   }
   /// <summary>
   /// Reads the key as the first int of the record.
@@ -952,7 +952,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetViewDimRequestLinearGroup, num);
+    DropTableCache(eTables.DetViewDimRequestLinearGroup, num);
   }
   /// <summary>
   /// Reads the key as the first int of the record.
@@ -1017,7 +1017,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetViewDimRequestLinear, num);
+    DropTableCache(eTables.DetViewDimRequestLinear, num);
   }
   internal static unsafe int TryReadDimRequestLinearRecord(NativeTambour* table, RowBuffer* row, StructDetViewDimRequestLinear* result)
   {
@@ -1070,7 +1070,7 @@ internal partial class Module1
       if ((dsnKind == AstDSNDefinitions.DsnKind.DbServerExpress || dsnKind == AstDSNDefinitions.DsnKind.DbServer) && num < 2)
         return;
     }
-    baqn(eTables.DetViewDimStrategyItem, num);
+    DropTableCache(eTables.DetViewDimStrategyItem, num);
   }
   internal static unsafe int TryReadDimStrategyItemRecord(NativeWharf* table, RowBuffer* row, StructDetViewDimStrategyItem* result)
   {

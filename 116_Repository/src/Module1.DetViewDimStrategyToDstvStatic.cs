@@ -7,7 +7,7 @@ internal unsafe partial class Module1
 	internal static void InvalidateDimStrategyCache(int cacheIdx)
 	{
 		var local = cacheIdx;
-		// Only negative input triggers the lookup. Zero and positive indexes go straight to baqn
+		// Only negative input triggers the lookup. Zero and positive indexes go straight to DropTableCache
 		// unchanged, whatever the current kind is.
 		if (cacheIdx < 0)
 		{
@@ -23,7 +23,7 @@ internal unsafe partial class Module1
 			}
 		}
 		// local is the caller's index when it was non-negative, otherwise the resolved one.
-		baqn(ASRepositoryProxyMan.eTables.tDetermViewsDimStrategy, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetermViewsDimStrategy, local);
 	}
 
 	/// <summary>
@@ -107,7 +107,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetermViewsDimSum, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetermViewsDimSum, local);
 	}
 
 	/// <summary>
@@ -202,7 +202,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetVwLenClip, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetVwLenClip, local);
 	}
 
 	/// <summary>
@@ -290,7 +290,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetVwReqCateg, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetVwReqCateg, local);
 	}
 
 	/// <summary>
@@ -380,7 +380,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetermViewsRequests, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetermViewsRequests, local);
 	}
 
 	/// <summary>
@@ -457,7 +457,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetermViewsSelectMode, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetermViewsSelectMode, local);
 	}
 
 	/// <summary>
@@ -545,7 +545,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetVwSystemsAndBoxes, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetVwSystemsAndBoxes, local);
 	}
 
 	/// <summary>
@@ -633,7 +633,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetermViewsSystemsAndSources, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetermViewsSystemsAndSources, local);
 	}
 
 	/// <summary>
@@ -723,7 +723,7 @@ internal unsafe partial class Module1
 			}
 		}
 		// This table is invalidated under the tDetermViewsRestrictionsDefinitions entry.
-		baqn(ASRepositoryProxyMan.eTables.tDetermViewsRestrictionsDefinitions, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetermViewsRestrictionsDefinitions, local);
 	}
 
 	/// <summary>
@@ -813,7 +813,7 @@ internal unsafe partial class Module1
 		}
 		// This table's enum member uses an e prefix where the others use t, so the two naming
 		// styles must not be mixed up when matching tables.
-		baqn(ASRepositoryProxyMan.eTables.eDetVwDimParentRelaRestrictions, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.eDetVwDimParentRelaRestrictions, local);
 	}
 
 	/// <summary>
@@ -901,7 +901,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDevelopersIDs, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDevelopersIDs, local);
 	}
 
 	/// <summary>
@@ -1016,7 +1016,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDisplayControl, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDisplayControl, local);
 	}
 
 	/// <summary>
@@ -1104,7 +1104,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetViewsDstNames, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetViewsDstNames, local);
 	}
 
 	/// <summary>
@@ -1189,7 +1189,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetViewsStaticInB01, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetViewsStaticInB01, local);
 	}
 
 	/// <summary>
@@ -1294,7 +1294,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetViewsStaticInB02, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetViewsStaticInB02, local);
 	}
 
 	/// <summary>
@@ -1394,7 +1394,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetViewsStaticInB03, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetViewsStaticInB03, local);
 	}
 
 	/// <summary>
@@ -1482,7 +1482,7 @@ internal unsafe partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.tDetViewsStaticInB04, local);
+		DropTableCache(ASRepositoryProxyMan.eTables.tDetViewsStaticInB04, local);
 	}
 
 	/// <summary>

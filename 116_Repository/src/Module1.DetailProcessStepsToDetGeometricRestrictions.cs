@@ -18,7 +18,7 @@ internal partial class Module1
     internal unsafe static void InvalidateProcessSelectionCache(int cacheIdx)
     {
         // A negative cacheIdx means the caller did not name a cache, so the index is taken from
-        // GetDsnIndex(GetDsnManager()) instead. A zero or positive cacheIdx is passed to baqn unchanged, and no
+        // GetDsnIndex(GetDsnManager()) instead. A zero or positive cacheIdx is passed to DropTableCache unchanged, and no
         // data-source check is made for it.
         int index = cacheIdx;
         if ((cacheIdx < 0))
@@ -32,7 +32,7 @@ internal partial class Module1
             // The table is left as it is only when the data source kind is one of the two cached
             // repository kinds and the looked-up index is below 2. For example, a kind of
             // Cached_ASRepository with index 1 returns here, and the same kind with index 2 falls
-            // through to baqn. Any other kind always reaches baqn, whatever the index.
+            // through to DropTableCache. Any other kind always reaches DropTableCache, whatever the index.
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
@@ -41,7 +41,7 @@ internal partial class Module1
         // This line is reached with either the caller's non-negative index or the looked-up index.
         // The looked-up index may still be negative here when the data source kind is not a cached
         // one.
-        baqn(ASRepositoryProxyMan.eTables.eAnnotations, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eAnnotations, index);
     }
 
     /// <summary>
@@ -137,13 +137,13 @@ internal partial class Module1
             AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
             index = ((int)(GetDsnIndex(GetDsnManager())));
             // The sort cache is kept only for a cached repository kind with fewer than 2 looked-up
-            // caches. In every other case the process details table is passed to baqn.
+            // caches. In every other case the process details table is passed to DropTableCache.
             if (((dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepository) || (dsnKind == AstDSNDefinitions.DsnKind.Cached_ASRepositoryProxy)) && (index < 2))
             {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eProcessDetails, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eProcessDetails, index);
     }
 
     /// <summary>
@@ -232,7 +232,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eProcessStepDetails, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eProcessStepDetails, index);
     }
 
     /// <summary>
@@ -307,7 +307,7 @@ internal partial class Module1
 
     internal unsafe static void InvalidateProcessStepPreconditionCache(int cacheIdx)
     {
-        // This follows the same negative-index rule. The precondition table is passed to baqn
+        // This follows the same negative-index rule. The precondition table is passed to DropTableCache
         // unless a cached kind reports an index below 2.
         int index = cacheIdx;
         if ((cacheIdx < 0))
@@ -319,7 +319,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eProcessStepPreconditions, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eProcessStepPreconditions, index);
     }
 
     /// <summary>
@@ -405,7 +405,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eAxes, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eAxes, index);
     }
 
     /// <summary>
@@ -491,7 +491,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eStyleMapItems, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eStyleMapItems, index);
     }
 
     /// <summary>
@@ -566,7 +566,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eStyleMaps, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eStyleMaps, index);
     }
 
     /// <summary>
@@ -667,7 +667,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eObjectStyles, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eObjectStyles, index);
     }
 
     internal unsafe static int LoadStyleRow(NativeVestibule* native, RowBuffer* row, StructDetailStyle* result)
@@ -729,7 +729,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eProcessStepOverrides, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eProcessStepOverrides, index);
     }
 
     /// <summary>
@@ -816,7 +816,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eObjectProcessVisibilities, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eObjectProcessVisibilities, index);
     }
 
     /// <summary>
@@ -902,7 +902,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eAnnotationTypes, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eAnnotationTypes, index);
     }
 
     /// <summary>
@@ -988,7 +988,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eArrangerControls, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eArrangerControls, index);
     }
 
     internal unsafe static int LoadArrangerControlRow(NativeHatch* native, RowBuffer* row, StructDetArrangerControl* result)
@@ -1086,7 +1086,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eArrangerStrategies, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eArrangerStrategies, index);
     }
 
     internal unsafe static int LoadArrangerStrategyRow(NativeIngot* native, RowBuffer* row, StructDetArrangerStrategy* result)
@@ -1161,7 +1161,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eBaseCategories, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eBaseCategories, index);
     }
 
     /// <summary>
@@ -1247,7 +1247,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eExternalObjects, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eExternalObjects, index);
     }
 
     /// <summary>
@@ -1333,7 +1333,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eExternalObjectMaps, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eExternalObjectMaps, index);
     }
 
     /// <summary>
@@ -1419,7 +1419,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.eInstanceRestrictions, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.eInstanceRestrictions, index);
     }
 
     internal unsafe static int GetGeometricRestrictionsKey(StructDetGeometricRestrictions* structure)

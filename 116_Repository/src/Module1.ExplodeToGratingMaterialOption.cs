@@ -26,7 +26,7 @@ internal partial class Module1
     }
     internal unsafe static void InvalidateExplodeObjectsCache(int cacheIdx)
     {
-        // A non-negative cacheIdx is passed to baqn unchanged, with no check of the database kind.
+        // A non-negative cacheIdx is passed to DropTableCache unchanged, with no check of the database kind.
         // Only a negative value makes the method look up the DSN.
         int num = cacheIdx;
         if (cacheIdx < 0)
@@ -35,7 +35,7 @@ internal partial class Module1
             // connection state. Keep the two calls together if you reorder anything.
             AstDSNDefinitions.DsnKind aDSN = GetDsnKind(GetDsnManager());
             num = (int)GetDsnIndex(GetDsnManager());
-            // For ODBC and Oracle sources, a derived value of 0 or 1 returns without calling baqn.
+            // For ODBC and Oracle sources, a derived value of 0 or 1 returns without calling DropTableCache.
             // Every other kind signals for any derived value, including 0. For example, Oracle
             // with 1 does nothing, Oracle with 2 signals with 2, and any other kind with 1 signals
             // with 1.
@@ -46,7 +46,7 @@ internal partial class Module1
         }
         // The value passed here is either the caller's own non-negative index or the derived
         // count. It is never the original negative argument.
-        baqn(ASRepositoryProxyMan.eTables.ET_EXPLODEOBJECTS, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_EXPLODEOBJECTS, num);
     }
     /// <summary>
     /// The structure pointer is reinterpreted as an AstString*, so the string key must be the first
@@ -141,7 +141,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_EXPLODEPROFILE, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_EXPLODEPROFILE, num);
     }
     /// <summary>
     /// The key is a plain int field read directly. A null structure pointer is dereferenced without
@@ -229,7 +229,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_EXPLODESETTINGS, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_EXPLODESETTINGS, num);
     }
     internal unsafe static int ReadExplodeSettingsKey(StructExplodeSettings* structure)
     {
@@ -293,7 +293,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_EXTNAMES_TO_INTNAMES, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_EXTNAMES_TO_INTNAMES, num);
     }
     /// <summary>
     /// The string key must sit at offset 0 of StructExtnamesToIntnames, because the structure
@@ -373,7 +373,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_FACESHAPES, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_FACESHAPES, num);
     }
     /// <summary>
     /// The int key is read straight from the structure, and there is no null check on structure.
@@ -436,7 +436,7 @@ internal partial class Module1
 
     /// <summary>
     /// Same negative-index rule: the count comes from GetDsnIndex(GetDsnManager()), and ODBC or Oracle below 2 skip
-    /// baqn.
+    /// DropTableCache.
     /// </summary>
     internal unsafe static void InvalidateFootingDefaultCache(int cacheIdx)
     {
@@ -450,7 +450,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_FOOTING_ISOLATED_FORMULA_DEFAULTS, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_FOOTING_ISOLATED_FORMULA_DEFAULTS, num);
     }
     /// <summary>
     /// The AstString key is assumed to be the first member of StructFootingIsolatedFormulaDefault.
@@ -523,7 +523,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_FOOTING_ISOLATED_FORMULA_MASKS, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_FOOTING_ISOLATED_FORMULA_MASKS, num);
     }
     /// <summary>
     /// The key is written through the structure's own address, so it must be the structure's
@@ -583,7 +583,7 @@ internal partial class Module1
 
     /// <summary>
     /// Same rule as the other tables: ODBC and Oracle need a derived count of at least 2 before
-    /// baqn is called.
+    /// DropTableCache is called.
     /// </summary>
     internal unsafe static void InvalidateGalvanizingConfidenceCache(int cacheIdx)
     {
@@ -597,7 +597,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_GALVANIZING_CONFIDENCE, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_GALVANIZING_CONFIDENCE, num);
     }
     internal unsafe static int ReadGalvanizingConfidenceKey(StructGalvanizingConfidence* structure)
     {
@@ -670,7 +670,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_GALVANIZING_CONSTRUCTION_CLASS, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_GALVANIZING_CONSTRUCTION_CLASS, num);
     }
     internal unsafe static int ReadGalvanizingConstructionKey(StructGalvanizingConstructionClass* structure)
     {
@@ -744,7 +744,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_GALVANIZING_DETAIL_CLASS, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_GALVANIZING_DETAIL_CLASS, num);
     }
     internal unsafe static int ReadGalvanizingDetailKey(StructGalvanizingDetailClass* structure)
     {
@@ -817,7 +817,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_GENERIC_STRING_TOKEN2_CATEGORY, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_GENERIC_STRING_TOKEN2_CATEGORY, num);
     }
     internal unsafe static int ReadGenericToken2CategoryKey(StructGenericStringToken2Category* structure)
     {
@@ -905,7 +905,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_GENERIC_STRING_TOKEN_CATEGORY, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_GENERIC_STRING_TOKEN_CATEGORY, num);
     }
     internal unsafe static int ReadGenericTokenCategoryKey(StructGenericStringTokenCategory* structure)
     {
@@ -978,7 +978,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_GENERIC_STRING_TOKEN_GROUP, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_GENERIC_STRING_TOKEN_GROUP, num);
     }
     internal unsafe static int ReadGenericTokenGroupKey(StructGenericStringTokenGroup* structure)
     {
@@ -1051,7 +1051,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_GENERIC_STRING_TOKEN, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_GENERIC_STRING_TOKEN, num);
     }
     internal unsafe static int ReadGenericTokenKey(StructGenericStringToken* structure)
     {
@@ -1144,7 +1144,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_GRATINGCONNECTORS, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_GRATINGCONNECTORS, num);
     }
     internal unsafe static int ReadGratingConnectorKey(StructGratingConnector* structure)
     {
@@ -1203,7 +1203,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same derived-count rule; an explicit non-negative index always reaches baqn.
+    /// Same derived-count rule; an explicit non-negative index always reaches DropTableCache.
     /// </summary>
     internal unsafe static void InvalidateGratingConnectorTypeCache(int cacheIdx)
     {
@@ -1217,7 +1217,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_GRATING_CONNECTOR_TYPES, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_GRATING_CONNECTOR_TYPES, num);
     }
     internal unsafe static int ReadGratingConnectorTypeKey(StructGratingConnectorType* structure)
     {
@@ -1301,7 +1301,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ET_GRATING_MATERIAL_OPTIONS, num);
+        DropTableCache(ASRepositoryProxyMan.eTables.ET_GRATING_MATERIAL_OPTIONS, num);
     }
     internal unsafe static int ReadGratingMaterialOptionKey(StructGratingMaterialOption* structure)
     {

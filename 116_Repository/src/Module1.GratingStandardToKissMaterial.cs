@@ -72,7 +72,7 @@ internal partial class Module1
 		}
 		// This line is reached for every explicit slot, and for derived slots unless they were
 		// skipped above. The table id passed here must match the table this method belongs to.
-		baqn(ASRepositoryProxyMan.eTables.GratingStandardMaster, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.GratingStandardMaster, cacheSlot);
 	}
 
 	/// <summary>
@@ -158,7 +158,7 @@ internal partial class Module1
 			}
 		}
 		// This resets the GratingVariableMaster table at the chosen slot.
-		baqn(ASRepositoryProxyMan.eTables.GratingVariableMaster, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.GratingVariableMaster, cacheSlot);
 	}
 
 	/// <summary>
@@ -207,7 +207,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.GridReferenceTokenFormat, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.GridReferenceTokenFormat, cacheSlot);
 	}
 
 	/// <summary>
@@ -300,7 +300,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.GroupsJointAssignment, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.GroupsJointAssignment, cacheSlot);
 	}
 
 	/// <summary>
@@ -391,7 +391,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.GTC_Application, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.GTC_Application, cacheSlot);
 	}
 
 	/// <summary>
@@ -478,7 +478,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.GTC_Material_Conversion, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.GTC_Material_Conversion, cacheSlot);
 	}
 
 	/// <summary>
@@ -578,7 +578,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.GTC_Profile_Conversion, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.GTC_Profile_Conversion, cacheSlot);
 	}
 
 	/// <summary>
@@ -689,7 +689,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.HatchesMap, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.HatchesMap, cacheSlot);
 	}
 
 	/// <summary>
@@ -775,7 +775,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.HelpButtons, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.HelpButtons, cacheSlot);
 	}
 
 	/// <summary>
@@ -856,7 +856,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.HRLDefinition, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.HRLDefinition, cacheSlot);
 	}
 
 	/// <summary>
@@ -957,7 +957,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.IncrementalCounter, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.IncrementalCounter, cacheSlot);
 	}
 
 	/// <summary>
@@ -1043,7 +1043,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.Info, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.Info, cacheSlot);
 	}
 
 	/// <summary>
@@ -1125,7 +1125,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.InfoUpdateStructure, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.InfoUpdateStructure, cacheSlot);
 	}
 
 	/// <summary>
@@ -1211,7 +1211,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.JointGroups, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.JointGroups, cacheSlot);
 	}
 
 	/// <summary>
@@ -1298,7 +1298,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.KISSPlate_Material, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.KISSPlate_Material, cacheSlot);
 	}
 
 	/// <summary>
@@ -1385,7 +1385,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.KISS_Application, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.KISS_Application, cacheSlot);
 	}
 
 	/// <summary>
@@ -1472,7 +1472,7 @@ internal partial class Module1
 				return;
 			}
 		}
-		baqn(ASRepositoryProxyMan.eTables.KISS_Material_Conversion, cacheSlot);
+		DropTableCache(ASRepositoryProxyMan.eTables.KISS_Material_Conversion, cacheSlot);
 	}
 
 	/// <summary>

@@ -38,7 +38,7 @@ internal unsafe partial class Module1
             }
         }
         // Invalidates only the General_NSAModuleDefinition table, for the index chosen above.
-        baqn(ASRepositoryProxyMan.eTables.General_NSAModuleDefinition, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.General_NSAModuleDefinition, index);
     }
 
     /// <summary>
@@ -138,7 +138,7 @@ internal unsafe partial class Module1
             }
         }
         // Targets the General_NSAModuleDllSigned table only.
-        baqn(ASRepositoryProxyMan.eTables.General_NSAModuleDllSigned, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.General_NSAModuleDllSigned, index);
     }
 
     /// <summary>
@@ -228,7 +228,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.General_NSAModule, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.General_NSAModule, index);
     }
 
     /// <summary>
@@ -316,7 +316,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.General_NumberingDataRange, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.General_NumberingDataRange, index);
     }
 
     /// <summary>
@@ -404,7 +404,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_NumberingMethod, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.Spec_NumberingMethod, index);
     }
 
     /// <summary>
@@ -492,7 +492,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_NumberingPrefix, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.Spec_NumberingPrefix, index);
     }
 
     /// <summary>
@@ -580,7 +580,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_NumberingPrefixProfile, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.Spec_NumberingPrefixProfile, index);
     }
 
     /// <summary>
@@ -658,7 +658,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectGroup, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.Spec_ObjectGroup, index);
     }
 
     /// <summary>
@@ -760,7 +760,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectLayerAssignment, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.Spec_ObjectLayerAssignment, index);
     }
 
     /// <summary>
@@ -864,7 +864,7 @@ internal unsafe partial class Module1
         }
         // Only Spec_ObjectStructure is invalidated. ObjectType and ObjectSubType caches are
         // handled by their own methods.
-        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectStructure, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.Spec_ObjectStructure, index);
     }
 
     /// <summary>
@@ -964,7 +964,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectSubType, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.Spec_ObjectSubType, index);
     }
 
     /// <summary>
@@ -1043,7 +1043,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_ObjectType, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.Spec_ObjectType, index);
     }
 
     /// <summary>
@@ -1132,7 +1132,7 @@ internal unsafe partial class Module1
             }
         }
         // Only Spec_OpeningObjectType is invalidated, at the chosen index.
-        baqn(ASRepositoryProxyMan.eTables.Spec_OpeningObjectType, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.Spec_OpeningObjectType, index);
     }
 
     /// <summary>
@@ -1216,7 +1216,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_PagesGroupAssignment, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.Spec_PagesGroupAssignment, index);
     }
 
     /// <summary>
@@ -1305,7 +1305,7 @@ internal unsafe partial class Module1
             }
         }
         // Only General_PlateThickness is invalidated, at the chosen index.
-        baqn(ASRepositoryProxyMan.eTables.General_PlateThickness, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.General_PlateThickness, index);
     }
 
     /// <summary>
@@ -1399,7 +1399,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.Spec_PostNumberSolution, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.Spec_PostNumberSolution, index);
     }
 
     /// <summary>
@@ -1489,7 +1489,7 @@ internal unsafe partial class Module1
         }
         // Only this one table's cache is dropped. The related ProfileDynamic cache is invalidated
         // separately.
-        baqn(ASRepositoryProxyMan.eTables.ASCADE_ProfileDynamicClassDesc, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.ASCADE_ProfileDynamicClassDesc, index);
     }
 
     /// <summary>
@@ -1564,7 +1564,7 @@ internal unsafe partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.ASCADE_ProfileDynamic, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.ASCADE_ProfileDynamic, index);
     }
 
     /// <summary>

@@ -84,7 +84,7 @@ internal unsafe partial class Module1
 
         eThisCacheIdx = cacheIdx;
         // Only the derived path checks the DSN kind. A caller passing an index of zero or more
-        // always reaches baqn, even on MSSQL or Access.
+        // always reaches DropTableCache, even on MSSQL or Access.
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind eDSNTemp;
@@ -104,7 +104,7 @@ internal unsafe partial class Module1
         }
         // Reached with either the caller's index or the derived one. The table id is the only
         // thing that differs between the Load…Cache methods.
-        baqn(ASRepositoryProxyMan.eTables.eRULENAME, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eRULENAME, eThisCacheIdx);
     }
 
     /// <summary>
@@ -197,7 +197,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eRULELIST, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eRULELIST, eThisCacheIdx);
     }
 
     /// <summary>
@@ -298,7 +298,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eRULES, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eRULES, eThisCacheIdx);
     }
 
     /// <summary>
@@ -399,7 +399,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSCALE, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSCALE, eThisCacheIdx);
     }
 
     /// <summary>
@@ -503,7 +503,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSCOAT, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSCOAT, eThisCacheIdx);
     }
 
     /// <summary>
@@ -551,7 +551,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSCRDIA, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSCRDIA, eThisCacheIdx);
     }
 
     /// <summary>
@@ -608,7 +608,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eWIDIA, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eWIDIA, eThisCacheIdx);
     }
 
     /// <summary>
@@ -673,7 +673,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSCRHOL, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSCRHOL, eThisCacheIdx);
     }
 
     /// <summary>
@@ -769,7 +769,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSCRHTY, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSCRHTY, eThisCacheIdx);
     }
 
     /// <summary>
@@ -852,7 +852,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSCREW, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSCREW, eThisCacheIdx);
     }
 
     /// <summary>
@@ -906,7 +906,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSCREWTYPES, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSCREWTYPES, eThisCacheIdx);
     }
 
     /// <summary>
@@ -999,7 +999,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSDNFCONV, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSDNFCONV, eThisCacheIdx);
     }
 
     /// <summary>
@@ -1092,7 +1092,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSDNFDEF, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSDNFDEF, eThisCacheIdx);
     }
 
     /// <summary>
@@ -1185,7 +1185,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSEAMEXECUTING, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSEAMEXECUTING, eThisCacheIdx);
     }
 
     /// <summary>
@@ -1278,7 +1278,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSECBEHASSGN, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSECBEHASSGN, eThisCacheIdx);
     }
 
     /// <summary>
@@ -1382,7 +1382,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSECBEHASS, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSECBEHASS, eThisCacheIdx);
     }
 
     /// <summary>
@@ -1476,7 +1476,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSETBOLTS, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSETBOLTS, eThisCacheIdx);
     }
 
     /// <summary>
@@ -1509,7 +1509,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSET, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSET, eThisCacheIdx);
     }
 
     internal static void SetSetKey(AstString* key, StructSet* structure)
@@ -1557,7 +1557,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSETNUTSBOLTS, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSETNUTSBOLTS, eThisCacheIdx);
     }
 
     internal static void SetSetNutsBoltsKey(AstString* key, StructSetNutsBolts* structure)
@@ -1592,7 +1592,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSETOFBOLTS, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSETOFBOLTS, eThisCacheIdx);
     }
 
     internal static void SetSetOfBoltsKey(AstString* key, StructSetOfBolts* structure)
@@ -1729,7 +1729,7 @@ internal unsafe partial class Module1
             }
 
         }
-        baqn(ASRepositoryProxyMan.eTables.eSOURCE, eThisCacheIdx);
+        DropTableCache(ASRepositoryProxyMan.eTables.eSOURCE, eThisCacheIdx);
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ internal partial class Module1
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static unsafe partial AstString* bala(AstString* p0, char* p1);
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static partial void baqn(ASRepositoryProxyMan.eTables p0, int p1);
+    internal static partial void DropTableCache(ASRepositoryProxyMan.eTables p0, int p1);
 
     /// <summary>
     /// A non-null pair is ordered by compareValues on AstString keys. If either side is null the
@@ -43,7 +43,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// When cacheIdx is 0 or more it is passed to baqn unchanged and nothing else is consulted.
+    /// When cacheIdx is 0 or more it is passed to DropTableCache unchanged and nothing else is consulted.
     /// Only a negative cacheIdx makes the method look up the current data source through GetDsnManager, GetDsnKind
     /// and GetDsnIndex.
     /// </summary>
@@ -51,24 +51,24 @@ internal partial class Module1
     {
         int index = cacheIdx;
         // A negative cacheIdx means "use the current source's index". The value from GetDsnIndex then
-        // replaces cacheIdx, so a negative number never reaches baqn through this branch.
+        // replaces cacheIdx, so a negative number never reaches DropTableCache through this branch.
         if (cacheIdx < 0)
         {
             AstDSNDefinitions.DsnKind dsnKind = GetDsnKind(GetDsnManager());
             index = (int)GetDsnIndex(GetDsnManager());
             // For eDSN_MEM and eDSN_ASCII sources, a resolved index of 0 or 1 returns without
             // invalidating anything. Any other kind, or an index of 2 or more, falls through to
-            // baqn. For example, an ASCII source at index 1 keeps its cache, while the same source
+            // DropTableCache. For example, an ASCII source at index 1 keeps its cache, while the same source
             // at index 2 clears it.
             if ((dsnKind == AstDSNDefinitions.DsnKind.eDSN_MEM || dsnKind == AstDSNDefinitions.DsnKind.eDSN_ASCII) && index < 2)
             {
                 return;
             }
         }
-        // baqn takes the table id and the index. Every Invalidate...Cache method in this file
+        // DropTableCache takes the table id and the index. Every Invalidate...Cache method in this file
         // differs only in the eTables value it passes here, so a change to the skip rule has to be
         // made in each copy.
-        baqn(ASRepositoryProxyMan.eTables.tStandard, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tStandard, index);
     }
 
     /// <summary>
@@ -124,7 +124,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tStandardNuts, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tStandardNuts, index);
     }
 
     /// <summary>
@@ -180,7 +180,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tStrengthClass, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tStrengthClass, index);
     }
 
     /// <summary>
@@ -219,7 +219,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tStressAnalysisCode, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tStressAnalysisCode, index);
     }
 
     /// <summary>
@@ -279,7 +279,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tSymbols, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tSymbols, index);
     }
 
     /// <summary>
@@ -333,7 +333,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tTemplateReportObjects, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tTemplateReportObjects, index);
     }
 
     /// <summary>
@@ -382,7 +382,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tTextSizes, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tTextSizes, index);
     }
 
     /// <summary>
@@ -445,7 +445,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tToolbarsTable, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tToolbarsTable, index);
     }
 
     /// <summary>
@@ -491,7 +491,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tTools, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tTools, index);
     }
 
     /// <summary>
@@ -517,7 +517,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tUnit, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tUnit, index);
     }
 
     /// <summary>
@@ -570,7 +570,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tUnitOfAngle, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tUnitOfAngle, index);
     }
 
     /// <summary>
@@ -625,7 +625,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tUnitOfArea, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tUnitOfArea, index);
     }
 
     /// <summary>
@@ -680,7 +680,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tUnitOfAreaPerDistance, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tUnitOfAreaPerDistance, index);
     }
 
     /// <summary>
@@ -729,7 +729,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tUnitOfDensity, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tUnitOfDensity, index);
     }
 
     /// <summary>
@@ -783,7 +783,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tUnitOfDistance, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tUnitOfDistance, index);
     }
 
     /// <summary>
@@ -836,7 +836,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tUnitOfForce, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tUnitOfForce, index);
     }
 
     /// <summary>
@@ -885,7 +885,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tUnitOfMomentInertia, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tUnitOfMomentInertia, index);
     }
 
     /// <summary>
@@ -938,7 +938,7 @@ internal partial class Module1
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.tUnitOfMoment, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.tUnitOfMoment, index);
     }
 
     /// <summary>

@@ -14,7 +14,7 @@ internal partial class Module1 {
         return value;
     }
     /// <summary>
-    /// Non-negative indexes are passed to baqn unchanged. A negative index is replaced by the value
+    /// Non-negative indexes are passed to DropTableCache unchanged. A negative index is replaced by the value
     /// from GetDsnIndex(GetDsnManager()) before the check below.
     /// </summary>
     internal unsafe static void ValidateSectionModulusIndex(int cacheIdx) {
@@ -24,9 +24,9 @@ internal partial class Module1 {
             // the same context.
             AstDSNDefinitions.DsnKind source = GetDsnKind(GetDsnManager());
             index = (int)GetDsnIndex(GetDsnManager());
-            // With a negative input, GUI and batch sources skip baqn when the fallback index is 0
+            // With a negative input, GUI and batch sources skip DropTableCache when the fallback index is 0
             // or 1. For example, cacheIdx -1 with GUI source and fallback 1 returns here. The same
-            // input with fallback 2 reaches baqn with 2.
+            // input with fallback 2 reaches DropTableCache with 2.
             if ((source == AstDSNDefinitions.DsnKind.SOURCE_GUI ||
                 source == AstDSNDefinitions.DsnKind.SOURCE_BATCH) && index < 2) {
                 return;
@@ -34,7 +34,7 @@ internal partial class Module1 {
         }
         // This call is reached with either the caller's own non-negative index or the fallback
         // index for any other source kind.
-        baqn(ASRepositoryProxyMan.eTables.T_UNITOFSECTIONMOD, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_UNITOFSECTIONMOD, index);
     }
     internal unsafe static int ReadSectionModulusKey(StructUnitOfSectionModulus* structure) {
         // The key is the first four bytes of the record, so the int key field must stay first in
@@ -96,7 +96,7 @@ internal partial class Module1 {
     }
     /// <summary>
     /// Same rule as ValidateSectionModulusIndex. Only a negative index with a GUI or batch source
-    /// and a fallback below 2 returns early; everything else goes to baqn for T_UNITOFSTRESS.
+    /// and a fallback below 2 returns early; everything else goes to DropTableCache for T_UNITOFSTRESS.
     /// </summary>
     internal unsafe static void ValidateStressIndex(int cacheIdx) {
         int index = cacheIdx;
@@ -108,7 +108,7 @@ internal partial class Module1 {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.T_UNITOFSTRESS, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_UNITOFSTRESS, index);
     }
     internal unsafe static int ReadStressKey(StructUnitOfStress* structure) {
         // Relies on the int key being the first field of StructUnitOfStress.
@@ -166,7 +166,7 @@ internal partial class Module1 {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.T_UNITOFVOLUME, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_UNITOFVOLUME, index);
     }
     /// <summary>
     /// Relies on the int key being the first field of StructUnitOfVolume.
@@ -226,7 +226,7 @@ internal partial class Module1 {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.T_UNITOFWEIGHT, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_UNITOFWEIGHT, index);
     }
     internal unsafe static int ReadWeightKey(StructUnitOfWeight* structure) {
         return *(int*)structure;
@@ -280,7 +280,7 @@ internal partial class Module1 {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.T_UNITOFWEIGHTPERDISTANCE, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_UNITOFWEIGHTPERDISTANCE, index);
     }
     internal unsafe static int ReadWeightPerDistanceKey(StructUnitOfWeightPerDistance* structure) {
         return *(int*)structure;
@@ -334,7 +334,7 @@ internal partial class Module1 {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.T_UNITPRECISION, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_UNITPRECISION, index);
     }
     internal unsafe static int ReadPrecisionKey(StructUnitPrecision* structure) {
         return *(int*)structure;
@@ -410,7 +410,7 @@ internal partial class Module1 {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.T_UNITTYPE, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_UNITTYPE, index);
     }
     /// <summary>
     /// Relies on the int key being the first field of StructUnitType.
@@ -473,7 +473,7 @@ internal partial class Module1 {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.T_WELDSEAMBASIC, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_WELDSEAMBASIC, index);
     }
     internal unsafe static int ReadWeldSeamBasicKey(StructWeldSeamBasic* structure) {
         return *(int*)structure;
@@ -527,7 +527,7 @@ internal partial class Module1 {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.T_WELDSEAM, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_WELDSEAM, index);
     }
     internal unsafe static int ReadWeldSeamKey(StructWeldSeam* structure) {
         return *(int*)structure;
@@ -581,7 +581,7 @@ internal partial class Module1 {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.T_WELDSEAMTEXT, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_WELDSEAMTEXT, index);
     }
     /// <summary>
     /// This table's key is an AstString at the start of the record rather than an int, so the key
@@ -640,7 +640,7 @@ internal partial class Module1 {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.T_WIZARDCONTROL, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_WIZARDCONTROL, index);
     }
     internal unsafe static int ReadWizardControlKey(StructWizardControl* structure) {
         return *(int*)structure;
@@ -694,7 +694,7 @@ internal partial class Module1 {
                 return;
             }
         }
-        baqn(ASRepositoryProxyMan.eTables.T_WIZARDSTEPS, index);
+        DropTableCache(ASRepositoryProxyMan.eTables.T_WIZARDSTEPS, index);
     }
     internal unsafe static int ReadWizardStepsKey(StructWizardSteps* structure) {
         return *(int*)structure;

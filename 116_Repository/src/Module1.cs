@@ -1026,7 +1026,7 @@ internal partial class Module1
 				}
 			}
 
-			baqn(ASRepositoryProxyMan.eTables.T_VIEW, idx);
+			DropTableCache(ASRepositoryProxyMan.eTables.T_VIEW, idx);
 		}
 		#endregion	
 
@@ -1292,7 +1292,7 @@ internal partial class Module1
 					return;
 				}
 			}
-			baqn(ASRepositoryProxyMan.eTables.T_ANCHOR_DEFINITION, idx);
+			DropTableCache(ASRepositoryProxyMan.eTables.T_ANCHOR_DEFINITION, idx);
 		}
 		#endregion
 
@@ -1348,7 +1348,7 @@ internal partial class Module1
 					return;
 				}
 			}
-			baqn(ASRepositoryProxyMan.eTables.T_ANCHOR_HOLE_DEFINITION, idx);
+			DropTableCache(ASRepositoryProxyMan.eTables.T_ANCHOR_HOLE_DEFINITION, idx);
 		}
 		#endregion
 
@@ -1409,7 +1409,7 @@ internal partial class Module1
 				}
 			}
 
-			baqn(ASRepositoryProxyMan.eTables.T_ANCHOR_NAME, idx);
+			DropTableCache(ASRepositoryProxyMan.eTables.T_ANCHOR_NAME, idx);
 		}
 		#endregion
 
@@ -1462,7 +1462,7 @@ internal partial class Module1
 					return;
 				}
 			}
-			baqn(ASRepositoryProxyMan.eTables.T_ANCHOR_ORIENTATION, idx);
+			DropTableCache(ASRepositoryProxyMan.eTables.T_ANCHOR_ORIENTATION, idx);
 		}
 		#endregion
 
@@ -1549,7 +1549,7 @@ internal partial class Module1
 					return;
 				}
 			}
-			baqn(ASRepositoryProxyMan.eTables.T_ANCHOR_STANDARD, idx);
+			DropTableCache(ASRepositoryProxyMan.eTables.T_ANCHOR_STANDARD, idx);
 		}
 		#endregion
 
@@ -1635,7 +1635,7 @@ internal partial class Module1
 					return;
 				}
 			}
-			baqn(ASRepositoryProxyMan.eTables.T_ANNOTATION_TYPE_CONTENTS, idx);
+			DropTableCache(ASRepositoryProxyMan.eTables.T_ANNOTATION_TYPE_CONTENTS, idx);
 		}
 		#endregion
 

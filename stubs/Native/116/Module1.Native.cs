@@ -13,7 +13,7 @@ internal unsafe struct AstString
 
 internal partial class Module1
 {
-  internal static partial void baqn(ASRepositoryProxyMan.eTables p0, int p1) { ASRepositoryProxyMan.dropCache(p0, p1); }
+  internal static partial void DropTableCache(ASRepositoryProxyMan.eTables p0, int p1) { ASRepositoryProxyMan.dropCache(p0, p1); }
 
   internal static partial void InvalidateTable(ASRepositoryProxyMan.eTables table, int cacheIdx) { ASRepositoryProxyMan.dropCache(table, cacheIdx); }
 
