@@ -1079,27 +1079,27 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Matches a search string against a row's string key through balp. A null on either side gives
+    /// Matches a search string against a row's string key through CompareAstStrings. A null on either side gives
     /// -1, so nothing is reported as a match.
     /// </summary>
     internal static unsafe int SearchStringKeyFirst(void* search_idx, void* search_struct)
     {
         if (search_idx != null && search_struct != null)
         {
-            return balp((AstString*)search_idx, (AstString*)search_struct);
+            return CompareAstStrings((AstString*)search_idx, (AstString*)search_struct);
         }
         return -1;
     }
 
     /// <summary>
-    /// Has the same body as SearchStringKeyFirst. Both delegate to balp with the same argument
+    /// Has the same body as SearchStringKeyFirst. Both delegate to CompareAstStrings with the same argument
     /// order.
     /// </summary>
     internal static unsafe int SearchStringKeySecond(void* search_idx, void* search_struct)
     {
         if (search_idx != null && search_struct != null)
         {
-            return balp((AstString*)search_idx, (AstString*)search_struct);
+            return CompareAstStrings((AstString*)search_idx, (AstString*)search_struct);
         }
         return -1;
     }

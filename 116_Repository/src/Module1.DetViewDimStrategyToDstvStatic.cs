@@ -384,14 +384,14 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Request keys are AstString values, not ints, and are ordered by balp. A null on either side
+	/// Request keys are AstString values, not ints, and are ordered by CompareAstStrings. A null on either side
 	/// gives -1, including when both are null.
 	/// </summary>
 	internal static int CompareRequestKeys(void* x1, void* x2)
 	{
 		if (x1 != null && x2 != null)
 		{
-			return balp((AstString*)x1, (AstString*)x2);
+			return CompareAstStrings((AstString*)x1, (AstString*)x2);
 		}
 		return -1;
 	}
@@ -1117,7 +1117,7 @@ internal unsafe partial class Module1
 	}
 
 	/// <summary>
-	/// Name keys are AstString values ordered by compareValues, not balp as the request table uses.
+	/// Name keys are AstString values ordered by compareValues, not CompareAstStrings as the request table uses.
 	/// A null on either side gives -1.
 	/// </summary>
 	internal static int CompareDSTVNamesKeys(void* x1, void* x2)

@@ -619,7 +619,7 @@ internal partial class Module1
 			// Unlike the other name comparers, this one compares the raw wide strings with
 			// _wcsicmp, so the order ignores case. For example, "ipe200" and "IPE200" compare
 			// equal.
-			return _wcsicmp(bald((AstString*)search_idx), bald((AstString*)search_struct));
+			return _wcsicmp(AstStringChars((AstString*)search_idx), AstStringChars((AstString*)search_struct));
 		}
 		return -1;
 	}

@@ -425,7 +425,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Case-insensitive ordering through _wcsicmp on the wide strings from bald, so "ABC" and "abc"
+    /// Case-insensitive ordering through _wcsicmp on the wide strings from AstStringChars, so "ABC" and "abc"
     /// compare as 0. A collection sorted with CompareScaleKeys should be searched with the same
     /// comparer it was sorted by.
     /// </summary>
@@ -433,9 +433,9 @@ internal unsafe partial class Module1
     {
         if (search_idx != null && search_struct != null)
         {
-            // bald must return a null-terminated wide string for both sides, because _wcsicmp
+            // AstStringChars must return a null-terminated wide string for both sides, because _wcsicmp
             // reads up to the terminator.
-            return _wcsicmp(bald((AstString*)search_idx), bald((AstString*)search_struct));
+            return _wcsicmp(AstStringChars((AstString*)search_idx), AstStringChars((AstString*)search_struct));
         }
 
         return -1;
@@ -1637,41 +1637,41 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Search comparer with the search key first and the row second, both compared through balp. A
+    /// Search comparer with the search key first and the row second, both compared through CompareAstStrings. A
     /// null on either side returns -1.
     /// </summary>
     internal static int CompareSearchStrings(void* search_idx, void* search_struct)
     {
         if (search_idx != null && search_struct != null)
         {
-            return balp((AstString*)search_idx, (AstString*)search_struct);
+            return CompareAstStrings((AstString*)search_idx, (AstString*)search_struct);
         }
 
         return -1;
     }
 
     /// <summary>
-    /// Uses the same balp comparison and null rule as CompareSearchStrings, so both give the same
+    /// Uses the same CompareAstStrings comparison and null rule as CompareSearchStrings, so both give the same
     /// order.
     /// </summary>
     internal static int CompareSearchStringsAlternate(void* search_idx, void* search_struct)
     {
         if (search_idx != null && search_struct != null)
         {
-            return balp((AstString*)search_idx, (AstString*)search_struct);
+            return CompareAstStrings((AstString*)search_idx, (AstString*)search_struct);
         }
 
         return -1;
     }
 
     /// <summary>
-    /// Uses the same balp comparison and null rule as CompareSearchStrings.
+    /// Uses the same CompareAstStrings comparison and null rule as CompareSearchStrings.
     /// </summary>
     internal static int CompareSearchStringsFallback(void* search_idx, void* search_struct)
     {
         if (search_idx != null && search_struct != null)
         {
-            return balp((AstString*)search_idx, (AstString*)search_struct);
+            return CompareAstStrings((AstString*)search_idx, (AstString*)search_struct);
         }
 
         return -1;

@@ -810,7 +810,7 @@ internal partial class Module1
 			// Returns -1 when either pointer is null, so null keys never match.
 			if (search_idx != null && search_struct != null)
 			{
-				return balp((AstString *) search_idx, (AstString *) search_struct);
+				return CompareAstStrings((AstString *) search_idx, (AstString *) search_struct);
 			}
 			return -1;
 
@@ -1126,7 +1126,7 @@ internal partial class Module1
 		unsafe internal static string ast2mgd(AstString * str)
 		{
 			// The native string is read as null-terminated UTF-16.
-			return Marshal.PtrToStringUni((IntPtr)bald(str));
+			return Marshal.PtrToStringUni((IntPtr)AstStringChars(str));
 		}
 
 
@@ -1140,7 +1140,7 @@ internal partial class Module1
 			// list.
 			while (it < (*((int *) (stringArray))))
 			{
-				string newStr = Marshal.PtrToStringUni((IntPtr)bald(berd(stringArray,it)));
+				string newStr = Marshal.PtrToStringUni((IntPtr)AstStringChars(berd(stringArray,it)));
 				ret.Add(newStr);
 				it++;
 			}
@@ -1159,7 +1159,7 @@ internal partial class Module1
 			it = 0;
 			while (it < (*((int *) (stringArray))))
 			{
-				string newStr = Marshal.PtrToStringUni((IntPtr)bald(berd(stringArray,it)));
+				string newStr = Marshal.PtrToStringUni((IntPtr)AstStringChars(berd(stringArray,it)));
 				ret.Add(newStr);
 				it++;
 			}
@@ -1182,7 +1182,7 @@ internal partial class Module1
 
 		internal unsafe static int compareValues(AstString *v1, AstString *v2)
 		{
-			return balp(v1, v2);
+			return CompareAstStrings(v1, v2);
 		}
 
 		internal unsafe static int compareValues(double* v1, double* v2)

@@ -131,23 +131,23 @@ internal unsafe partial class Module1
 
   internal static int bbod(StructHRLDefinition* x1, StructHRLDefinition* x2) { return baqo(x1, x2); }
 
-  internal static int strCmp_StructRenderMaterial(StructRenderMaterial* x1, StructRenderMaterial* x2) { return balp((AstString*)x1, (AstString*)x2); }
+  internal static int strCmp_StructRenderMaterial(StructRenderMaterial* x1, StructRenderMaterial* x2) { return CompareAstStrings((AstString*)x1, (AstString*)x2); }
 
   // Strings.
   static readonly char* s_emptyChars = (char*)Marshal.AllocHGlobal(sizeof(char));
 
-  internal static char* bald(AstString* s)
+  internal static char* AstStringChars(AstString* s)
   {
     if (s == null || s->chars == null) { *s_emptyChars = '\0'; return s_emptyChars; }
     return s->chars;
   }
 
-  static string Text(AstString* s) { return new string(bald(s)); }
+  static string Text(AstString* s) { return new string(AstStringChars(s)); }
 
-  internal static int balp(AstString* x1, AstString* x2) { return Math.Sign(string.CompareOrdinal(Text(x1), Text(x2))); }
+  internal static int CompareAstStrings(AstString* x1, AstString* x2) { return Math.Sign(string.CompareOrdinal(Text(x1), Text(x2))); }
 
   /// <summary>1 when both strings are equal.</summary>
-  internal static int aphv(AstString* x1, AstString* x2) { return balp(x1, x2) == 0 ? 1 : 0; }
+  internal static int aphv(AstString* x1, AstString* x2) { return CompareAstStrings(x1, x2) == 0 ? 1 : 0; }
 
   internal static int _wcsicmp(char* x1, char* x2) { return Math.Sign(string.Compare(new string(x1), new string(x2), StringComparison.OrdinalIgnoreCase)); }
 
