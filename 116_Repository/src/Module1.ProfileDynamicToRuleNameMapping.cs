@@ -112,11 +112,11 @@ unsafe internal partial class Module1
 	}
 
 	//ProfileShapeRunName
-	internal unsafe static StructProfileShapeRunNameMarshal* assignMarshal_ProfileShapeRunName(StructProfileShapeRunNameMarshal* a, StructProfileShapeRunNameMarshal* A_0)
+	internal unsafe static StructProfileShapeRunNameMarshal* assignMarshal_ProfileShapeRunName(StructProfileShapeRunNameMarshal* a, StructProfileShapeRunNameMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProfileShapeRunNameMarshal* copyMarshal_ProfileShapeRunName(StructProfileShapeRunNameMarshal* a, StructProfileShapeRunNameMarshal* A_0)
+	internal unsafe static StructProfileShapeRunNameMarshal* copyMarshal_ProfileShapeRunName(StructProfileShapeRunNameMarshal* a, StructProfileShapeRunNameMarshal* other)
 	{
 		return a;
 	}
@@ -255,11 +255,11 @@ unsafe internal partial class Module1
 	}
 
 	//Profile_Exports_Conversion
-	internal unsafe static StructProfile_Exports_ConversionMarshal* assignMarshal_Profile_Exports_Conversion(StructProfile_Exports_ConversionMarshal* a, StructProfile_Exports_ConversionMarshal* A_0)
+	internal unsafe static StructProfile_Exports_ConversionMarshal* assignMarshal_Profile_Exports_Conversion(StructProfile_Exports_ConversionMarshal* a, StructProfile_Exports_ConversionMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProfile_Exports_ConversionMarshal* copyMarshal_Profile_Exports_Conversion(StructProfile_Exports_ConversionMarshal* a, StructProfile_Exports_ConversionMarshal* A_0)
+	internal unsafe static StructProfile_Exports_ConversionMarshal* copyMarshal_Profile_Exports_Conversion(StructProfile_Exports_ConversionMarshal* a, StructProfile_Exports_ConversionMarshal* other)
 	{
 		return a;
 	}
@@ -366,11 +366,11 @@ unsafe internal partial class Module1
 	}
 
 	//ProjModelExtract
-	internal unsafe static StructProjModelExtractMarshal* assignMarshal_ProjModelExtract(StructProjModelExtractMarshal* a, StructProjModelExtractMarshal* A_0)
+	internal unsafe static StructProjModelExtractMarshal* assignMarshal_ProjModelExtract(StructProjModelExtractMarshal* a, StructProjModelExtractMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProjModelExtractMarshal* copyMarshal_ProjModelExtract(StructProjModelExtractMarshal* a, StructProjModelExtractMarshal* A_0)
+	internal unsafe static StructProjModelExtractMarshal* copyMarshal_ProjModelExtract(StructProjModelExtractMarshal* a, StructProjModelExtractMarshal* other)
 	{
 		return a;
 	}
@@ -441,11 +441,11 @@ unsafe internal partial class Module1
 	}
 
 	//ProjModelExtractUpdateInfo
-	internal unsafe static StructProjModelExtractUpdateInfoMarshal* assignMarshal_ProjModelExtractUpdateInfo(StructProjModelExtractUpdateInfoMarshal* a, StructProjModelExtractUpdateInfoMarshal* A_0)
+	internal unsafe static StructProjModelExtractUpdateInfoMarshal* assignMarshal_ProjModelExtractUpdateInfo(StructProjModelExtractUpdateInfoMarshal* a, StructProjModelExtractUpdateInfoMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProjModelExtractUpdateInfoMarshal* copyMarshal_ProjModelExtractUpdateInfo(StructProjModelExtractUpdateInfoMarshal* a, StructProjModelExtractUpdateInfoMarshal* A_0)
+	internal unsafe static StructProjModelExtractUpdateInfoMarshal* copyMarshal_ProjModelExtractUpdateInfo(StructProjModelExtractUpdateInfoMarshal* a, StructProjModelExtractUpdateInfoMarshal* other)
 	{
 		return a;
 	}
@@ -515,11 +515,11 @@ unsafe internal partial class Module1
 	}
 
 	//ProjModelSelectionApplication
-	internal unsafe static StructProjModelSelectionApplicationMarshal* assignMarshal_ProjModelSelectionApplication(StructProjModelSelectionApplicationMarshal* a, StructProjModelSelectionApplicationMarshal* A_0)
+	internal unsafe static StructProjModelSelectionApplicationMarshal* assignMarshal_ProjModelSelectionApplication(StructProjModelSelectionApplicationMarshal* a, StructProjModelSelectionApplicationMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProjModelSelectionApplicationMarshal* copyMarshal_ProjModelSelectionApplication(StructProjModelSelectionApplicationMarshal* a, StructProjModelSelectionApplicationMarshal* A_0)
+	internal unsafe static StructProjModelSelectionApplicationMarshal* copyMarshal_ProjModelSelectionApplication(StructProjModelSelectionApplicationMarshal* a, StructProjModelSelectionApplicationMarshal* other)
 	{
 		return a;
 	}
@@ -589,11 +589,11 @@ unsafe internal partial class Module1
 	}
 
 	//ProjModelSelection
-	internal unsafe static StructProjModelSelectionMarshal* assignMarshal_ProjModelSelection(StructProjModelSelectionMarshal* a, StructProjModelSelectionMarshal* A_0)
+	internal unsafe static StructProjModelSelectionMarshal* assignMarshal_ProjModelSelection(StructProjModelSelectionMarshal* a, StructProjModelSelectionMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProjModelSelectionMarshal* copyMarshal_ProjModelSelection(StructProjModelSelectionMarshal* a, StructProjModelSelectionMarshal* A_0)
+	internal unsafe static StructProjModelSelectionMarshal* copyMarshal_ProjModelSelection(StructProjModelSelectionMarshal* a, StructProjModelSelectionMarshal* other)
 	{
 		return a;
 	}
@@ -663,11 +663,11 @@ unsafe internal partial class Module1
 	}
 
 	//ProjReportCategory
-	internal unsafe static StructProjReportCategoryMarshal* assignMarshal_ProjReportCategory(StructProjReportCategoryMarshal* a, StructProjReportCategoryMarshal* A_0)
+	internal unsafe static StructProjReportCategoryMarshal* assignMarshal_ProjReportCategory(StructProjReportCategoryMarshal* a, StructProjReportCategoryMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProjReportCategoryMarshal* copyMarshal_ProjReportCategory(StructProjReportCategoryMarshal* a, StructProjReportCategoryMarshal* A_0)
+	internal unsafe static StructProjReportCategoryMarshal* copyMarshal_ProjReportCategory(StructProjReportCategoryMarshal* a, StructProjReportCategoryMarshal* other)
 	{
 		return a;
 	}
@@ -737,11 +737,11 @@ unsafe internal partial class Module1
 	}
 
 	//ProjReport
-	internal unsafe static StructProjReportMarshal* assignMarshal_ProjReport(StructProjReportMarshal* a, StructProjReportMarshal* A_0)
+	internal unsafe static StructProjReportMarshal* assignMarshal_ProjReport(StructProjReportMarshal* a, StructProjReportMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProjReportMarshal* copyMarshal_ProjReport(StructProjReportMarshal* a, StructProjReportMarshal* A_0)
+	internal unsafe static StructProjReportMarshal* copyMarshal_ProjReport(StructProjReportMarshal* a, StructProjReportMarshal* other)
 	{
 		return a;
 	}
@@ -811,11 +811,11 @@ unsafe internal partial class Module1
 	}
 
 	//ProjReportType
-	internal unsafe static StructProjReportTypeMarshal* assignMarshal_ProjReportType(StructProjReportTypeMarshal* a, StructProjReportTypeMarshal* A_0)
+	internal unsafe static StructProjReportTypeMarshal* assignMarshal_ProjReportType(StructProjReportTypeMarshal* a, StructProjReportTypeMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProjReportTypeMarshal* copyMarshal_ProjReportType(StructProjReportTypeMarshal* a, StructProjReportTypeMarshal* A_0)
+	internal unsafe static StructProjReportTypeMarshal* copyMarshal_ProjReportType(StructProjReportTypeMarshal* a, StructProjReportTypeMarshal* other)
 	{
 		return a;
 	}
@@ -885,11 +885,11 @@ unsafe internal partial class Module1
 	}
 
 	//ProjTemplate
-	internal unsafe static StructProjTemplateMarshal* assignMarshal_ProjTemplate(StructProjTemplateMarshal* a, StructProjTemplateMarshal* A_0)
+	internal unsafe static StructProjTemplateMarshal* assignMarshal_ProjTemplate(StructProjTemplateMarshal* a, StructProjTemplateMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProjTemplateMarshal* copyMarshal_ProjTemplate(StructProjTemplateMarshal* a, StructProjTemplateMarshal* A_0)
+	internal unsafe static StructProjTemplateMarshal* copyMarshal_ProjTemplate(StructProjTemplateMarshal* a, StructProjTemplateMarshal* other)
 	{
 		return a;
 	}
@@ -959,11 +959,11 @@ unsafe internal partial class Module1
 	}
 
 	//ProjUnwindingElongation
-	internal unsafe static StructProjUnwindingElongationMarshal* assignMarshal_ProjUnwindingElongation(StructProjUnwindingElongationMarshal* a, StructProjUnwindingElongationMarshal* A_0)
+	internal unsafe static StructProjUnwindingElongationMarshal* assignMarshal_ProjUnwindingElongation(StructProjUnwindingElongationMarshal* a, StructProjUnwindingElongationMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProjUnwindingElongationMarshal* copyMarshal_ProjUnwindingElongation(StructProjUnwindingElongationMarshal* a, StructProjUnwindingElongationMarshal* A_0)
+	internal unsafe static StructProjUnwindingElongationMarshal* copyMarshal_ProjUnwindingElongation(StructProjUnwindingElongationMarshal* a, StructProjUnwindingElongationMarshal* other)
 	{
 		return a;
 	}
@@ -1046,11 +1046,11 @@ unsafe internal partial class Module1
 	}
 
 	//ProjXMLData
-	internal unsafe static StructProjXMLDataMarshal* assignMarshal_ProjXMLData(StructProjXMLDataMarshal* a, StructProjXMLDataMarshal* A_0)
+	internal unsafe static StructProjXMLDataMarshal* assignMarshal_ProjXMLData(StructProjXMLDataMarshal* a, StructProjXMLDataMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructProjXMLDataMarshal* copyMarshal_ProjXMLData(StructProjXMLDataMarshal* a, StructProjXMLDataMarshal* A_0)
+	internal unsafe static StructProjXMLDataMarshal* copyMarshal_ProjXMLData(StructProjXMLDataMarshal* a, StructProjXMLDataMarshal* other)
 	{
 		return a;
 	}
@@ -1120,11 +1120,11 @@ unsafe internal partial class Module1
 	}
 
 	//RenderMaterial
-	internal unsafe static StructRenderMaterialMarshal* assignMarshal_RenderMaterial(StructRenderMaterialMarshal* a, StructRenderMaterialMarshal* A_0)
+	internal unsafe static StructRenderMaterialMarshal* assignMarshal_RenderMaterial(StructRenderMaterialMarshal* a, StructRenderMaterialMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructRenderMaterialMarshal* copyMarshal_RenderMaterial(StructRenderMaterialMarshal* a, StructRenderMaterialMarshal* A_0)
+	internal unsafe static StructRenderMaterialMarshal* copyMarshal_RenderMaterial(StructRenderMaterialMarshal* a, StructRenderMaterialMarshal* other)
 	{
 		return a;
 	}
@@ -1186,11 +1186,11 @@ unsafe internal partial class Module1
 	}
 
 	//ReprMode
-	internal unsafe static StructReprModeMarshal* assignMarshal_ReprMode(StructReprModeMarshal* a, StructReprModeMarshal* A_0)
+	internal unsafe static StructReprModeMarshal* assignMarshal_ReprMode(StructReprModeMarshal* a, StructReprModeMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructReprModeMarshal* copyMarshal_ReprMode(StructReprModeMarshal* a, StructReprModeMarshal* A_0)
+	internal unsafe static StructReprModeMarshal* copyMarshal_ReprMode(StructReprModeMarshal* a, StructReprModeMarshal* other)
 	{
 		return a;
 	}
@@ -1284,11 +1284,11 @@ unsafe internal partial class Module1
 	}
 
 	//RuleNameMapping
-	internal unsafe static StructRuleNameMappingMarshal* assignMarshal_RuleNameMapping(StructRuleNameMappingMarshal* a, StructRuleNameMappingMarshal* A_0)
+	internal unsafe static StructRuleNameMappingMarshal* assignMarshal_RuleNameMapping(StructRuleNameMappingMarshal* a, StructRuleNameMappingMarshal* other)
 	{
 		return a;
 	}
-	internal unsafe static StructRuleNameMappingMarshal* copyMarshal_RuleNameMapping(StructRuleNameMappingMarshal* a, StructRuleNameMappingMarshal* A_0)
+	internal unsafe static StructRuleNameMappingMarshal* copyMarshal_RuleNameMapping(StructRuleNameMappingMarshal* a, StructRuleNameMappingMarshal* other)
 	{
 		return a;
 	}

@@ -189,12 +189,12 @@ internal partial class Module1
 
 		#region StructDefaultIntMarshal
 
-		unsafe internal static StructDefaultIntMarshal* acpz(StructDefaultIntMarshal * a,StructDefaultIntMarshal * A_0)
+		unsafe internal static StructDefaultIntMarshal* acpz(StructDefaultIntMarshal * a,StructDefaultIntMarshal * other)
 		{
 			return a;
 		}
 
-		unsafe internal static StructDefaultIntMarshal * __placement_new(StructDefaultIntMarshal * a, StructDefaultIntMarshal * A_0)
+		unsafe internal static StructDefaultIntMarshal * __placement_new(StructDefaultIntMarshal * a, StructDefaultIntMarshal * other)
 		{
 			return a;
 		}
@@ -203,12 +203,12 @@ internal partial class Module1
 
 		#region StructDefaultDblMarshal
 
-		unsafe internal static StructDefaultDblMarshal * acqa(StructDefaultDblMarshal * a,StructDefaultDblMarshal * A_0)
+		unsafe internal static StructDefaultDblMarshal * acqa(StructDefaultDblMarshal * a,StructDefaultDblMarshal * other)
 		{
 			return a;
 		}
 
-		unsafe internal static StructDefaultDblMarshal * __placement_new(StructDefaultDblMarshal * a, StructDefaultDblMarshal * A_0)
+		unsafe internal static StructDefaultDblMarshal * __placement_new(StructDefaultDblMarshal * a, StructDefaultDblMarshal * other)
 		{
 			return a;
 		}
@@ -217,12 +217,12 @@ internal partial class Module1
 
 		#region StructDefaultStrMarshal
 
-		unsafe internal static StructDefaultStrMarshal * acqb(StructDefaultStrMarshal * a,StructDefaultStrMarshal * A_0)
+		unsafe internal static StructDefaultStrMarshal * acqb(StructDefaultStrMarshal * a,StructDefaultStrMarshal * other)
 		{
 			return a;
 		}
 
-		unsafe internal static StructDefaultStrMarshal * __placement_new(StructDefaultStrMarshal * a, StructDefaultStrMarshal * A_0)
+		unsafe internal static StructDefaultStrMarshal * __placement_new(StructDefaultStrMarshal * a, StructDefaultStrMarshal * other)
 		{
 			return a;
 		}
@@ -238,12 +238,12 @@ internal partial class Module1
 
 		#region Prompts
 
-		unsafe internal static Prompts * acqy(Prompts * a,Prompts * A_0)
+		unsafe internal static Prompts * acqy(Prompts * a,Prompts * other)
 		{
 			return a;
 		}
 
-		unsafe internal static Prompts * __placement_new(Prompts * a, Prompts * A_0)
+		unsafe internal static Prompts * __placement_new(Prompts * a, Prompts * other)
 		{
 			return a;
 		}
@@ -266,14 +266,14 @@ internal partial class Module1
 
 		#region DwgDataManagerDefaultImpl
 
-		unsafe internal static int acsc(DwgDataManagerDefaultImpl * a,AstString * A_0,DSCDwgTable** A_1)
+		unsafe internal static int acsc(DwgDataManagerDefaultImpl * a,AstString * tableName,DSCDwgTable** pTable)
 		{
 			//--NA
 			return 0;
 		}
 
 
-		unsafe internal static int acsc(DwgDataManagerDefaultImpl * a,AstString * __unnamed000,DSCDwgTable** __unnamed001,void * pDwg)
+		unsafe internal static int acsc(DwgDataManagerDefaultImpl * a,AstString * tableName,DSCDwgTable** pTable,void * pDwg)
 		{
 			//--NA
 			return 0;
@@ -294,21 +294,21 @@ internal partial class Module1
 		}
 
 
-		unsafe internal static int acse(DwgDataManagerDefaultImpl * a,AstString * A_0,DSCDwgTable** A_1)
+		unsafe internal static int acse(DwgDataManagerDefaultImpl * a,AstString * tableName,DSCDwgTable** pTable)
 		{
 			//--NA
 			return 0;
 		}
 
 
-		unsafe internal static int acse(DwgDataManagerDefaultImpl * a,AstString * __unnamed000,void * pTableDwg,DSCDwgTable** __unnamed002)
+		unsafe internal static int acse(DwgDataManagerDefaultImpl * a,AstString * tableName,void * pTableDwg,DSCDwgTable** pTable)
 		{
 			//--NA
 			return 0;
 		}
 
 
-		unsafe internal static int acsf(DwgDataManagerDefaultImpl * a,AstString * __unnamed000,void * pTableDwg,AstPartialTable * __unnamed002)
+		unsafe internal static int acsf(DwgDataManagerDefaultImpl * a,AstString * tableName,void * pTableDwg,AstPartialTable * partialTable)
 		{
 			//--NA
 			return 0;
@@ -713,12 +713,12 @@ internal partial class Module1
 
 		#region AstDatabaseGratingAccess
 
-		unsafe internal static AstDatabaseGratingAccess * adae(AstDatabaseGratingAccess * a,AstDatabaseGratingAccess * A_0)
+		unsafe internal static AstDatabaseGratingAccess * adae(AstDatabaseGratingAccess * a,AstDatabaseGratingAccess * other)
 		{
 			return a;
 		}
 
-		unsafe internal static AstDatabaseGratingAccess * __placement_new(AstDatabaseGratingAccess * a, AstDatabaseGratingAccess * A_0)
+		unsafe internal static AstDatabaseGratingAccess * __placement_new(AstDatabaseGratingAccess * a, AstDatabaseGratingAccess * other)
 		{
 			return a;
 		}
@@ -751,12 +751,12 @@ internal partial class Module1
 
 		#region StructExtnamesToIntnamesMarshal
 
-		unsafe internal static StructExtnamesToIntnamesMarshal * addi(StructExtnamesToIntnamesMarshal * a,StructExtnamesToIntnamesMarshal * A_0)
+		unsafe internal static StructExtnamesToIntnamesMarshal * addi(StructExtnamesToIntnamesMarshal * a,StructExtnamesToIntnamesMarshal * other)
 		{
 			return a;
 		}
 
-		unsafe internal static StructExtnamesToIntnamesMarshal * __placement_new(StructExtnamesToIntnamesMarshal * a, StructExtnamesToIntnamesMarshal * A_0)
+		unsafe internal static StructExtnamesToIntnamesMarshal * __placement_new(StructExtnamesToIntnamesMarshal * a, StructExtnamesToIntnamesMarshal * other)
 		{
 			return a;
 		}
@@ -925,12 +925,12 @@ internal partial class Module1
 
 		#region AstUserTable
 
-		unsafe internal static AstUserTable * adhz(AstUserTable * a,AstUserTable * A_0)
+		unsafe internal static AstUserTable * adhz(AstUserTable * a,AstUserTable * other)
 		{
 			return a;
 		}
 
-		unsafe internal static AstUserTable * __placement_new(AstUserTable * a, AstUserTable * A_0)
+		unsafe internal static AstUserTable * __placement_new(AstUserTable * a, AstUserTable * other)
 		{
 			return a;
 		}
@@ -938,12 +938,12 @@ internal partial class Module1
 
 		#region DbServices
 
-		unsafe internal static DbServices * adih(DbServices * a,DbServices * A_0)
+		unsafe internal static DbServices * adih(DbServices * a,DbServices * other)
 		{
 			return a;
 		}
 
-		unsafe internal static DbServices * __placement_new(DbServices * a, DbServices * A_0)
+		unsafe internal static DbServices * __placement_new(DbServices * a, DbServices * other)
 		{
 			return a;
 		}
@@ -966,12 +966,12 @@ internal partial class Module1
 
 		#region InitSqlSrvRepository
 
-		unsafe internal static InitSqlSrvRepository * adil(InitSqlSrvRepository * a,InitSqlSrvRepository * A_0)
+		unsafe internal static InitSqlSrvRepository * adil(InitSqlSrvRepository * a,InitSqlSrvRepository * other)
 		{
 			return a;
 		}
 
-		unsafe internal static InitSqlSrvRepository * __placement_new(InitSqlSrvRepository * a, InitSqlSrvRepository * A_0)
+		unsafe internal static InitSqlSrvRepository * __placement_new(InitSqlSrvRepository * a, InitSqlSrvRepository * other)
 		{
 			return a;
 		}
@@ -1436,12 +1436,12 @@ internal partial class Module1
 
 		#region StructAnchorsOrientationMarshal
 
-		unsafe internal static StructAnchorsOrientationMarshal * adrc(StructAnchorsOrientationMarshal * a,StructAnchorsOrientationMarshal * A_0)
+		unsafe internal static StructAnchorsOrientationMarshal * adrc(StructAnchorsOrientationMarshal * a,StructAnchorsOrientationMarshal * other)
 		{
 			return a;
 		}
 
-		unsafe internal static StructAnchorsOrientationMarshal * __placement_new(StructAnchorsOrientationMarshal * a,StructAnchorsOrientationMarshal * A_0)
+		unsafe internal static StructAnchorsOrientationMarshal * __placement_new(StructAnchorsOrientationMarshal * a,StructAnchorsOrientationMarshal * other)
 		{
 			return a;
 		}
@@ -1582,12 +1582,12 @@ internal partial class Module1
 
 		#region StructAnlagenteilKategorieMarshal
 
-		unsafe internal static StructAnlagenteilKategorieMarshal * adux(StructAnlagenteilKategorieMarshal * a,StructAnlagenteilKategorieMarshal * A_0)
+		unsafe internal static StructAnlagenteilKategorieMarshal * adux(StructAnlagenteilKategorieMarshal * a,StructAnlagenteilKategorieMarshal * other)
 		{
 			return a;
 		}
 
-		unsafe internal static StructAnlagenteilKategorieMarshal * __placement_new(StructAnlagenteilKategorieMarshal * a, StructAnlagenteilKategorieMarshal * A_0)
+		unsafe internal static StructAnlagenteilKategorieMarshal * __placement_new(StructAnlagenteilKategorieMarshal * a, StructAnlagenteilKategorieMarshal * other)
 		{
 			return a;
 		}
@@ -1595,12 +1595,12 @@ internal partial class Module1
 
 		#region StructAnlagenteilMarshal
 
-		unsafe internal static StructAnlagenteilMarshal * aduy(StructAnlagenteilMarshal * a,StructAnlagenteilMarshal * A_0)
+		unsafe internal static StructAnlagenteilMarshal * aduy(StructAnlagenteilMarshal * a,StructAnlagenteilMarshal * other)
 		{
 			return a;
 		}
 
-		unsafe internal static StructAnlagenteilMarshal * __placement_new(StructAnlagenteilMarshal * a, StructAnlagenteilMarshal * A_0)
+		unsafe internal static StructAnlagenteilMarshal * __placement_new(StructAnlagenteilMarshal * a, StructAnlagenteilMarshal * other)
 		{
 			return a;
 		}
@@ -1608,12 +1608,12 @@ internal partial class Module1
 
 		#region StructAnnotationTypeContentsMarshal
 
-		unsafe internal static StructAnnotationTypeContentsMarshal* advh(StructAnnotationTypeContentsMarshal* a,StructAnnotationTypeContentsMarshal* A_0)
+		unsafe internal static StructAnnotationTypeContentsMarshal* advh(StructAnnotationTypeContentsMarshal* a,StructAnnotationTypeContentsMarshal* other)
 		{
 			return a;
 		}
 
-		unsafe internal static StructAnnotationTypeContentsMarshal * __placement_new(StructAnnotationTypeContentsMarshal * a, StructAnnotationTypeContentsMarshal * A_0)
+		unsafe internal static StructAnnotationTypeContentsMarshal * __placement_new(StructAnnotationTypeContentsMarshal * a, StructAnnotationTypeContentsMarshal * other)
 		{
 			return a;
 		}
