@@ -10,20 +10,20 @@ internal partial class Module1
     /// use it to set the key at the start of a row.
     /// </summary>
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial AstString* AssignString(AstString* p0, AstString* p1);
+    internal unsafe static partial AstString* AssignString(AstString* target, AstString* source);
 
     /// <summary>
     /// Overload that assigns from a char pointer instead of another AstString.
     /// </summary>
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial AstString* AssignString(AstString* p0, char* p1);
+    internal unsafe static partial AstString* AssignString(AstString* target, char* source);
 
     /// <summary>
     /// Takes the table id and either the caller's cache index or the one derived from the data
     /// source. Every Refresh...Cache method in this class ends here.
     /// </summary>
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static partial void RefreshTableCache(ASRepositoryProxyMan.eTables p0, int p1);
+    internal static partial void RefreshTableCache(ASRepositoryProxyMan.eTables table, int cacheIdx);
 
     internal unsafe static int HasRowCount(NativeBlock0062* block, int idx)
     {

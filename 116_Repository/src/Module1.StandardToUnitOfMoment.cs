@@ -9,17 +9,17 @@ internal partial class Module1
     /// passes it the address of the array slot.
     /// </summary>
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial void bakz(byte** p0);
+    internal static unsafe partial void bakz(byte** array);
     /// <summary>
     /// There are two bala overloads: one copies from another AstString, the other from a char
     /// buffer. The Assign...Key helpers use the AstString form, with the destination first.
     /// </summary>
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial AstString* bala(AstString* p0, AstString* p1);
+    internal static unsafe partial AstString* bala(AstString* target, AstString* source);
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial AstString* bala(AstString* p0, char* p1);
+    internal static unsafe partial AstString* bala(AstString* target, char* source);
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static partial void DropTableCache(ASRepositoryProxyMan.eTables p0, int p1);
+    internal static partial void DropTableCache(ASRepositoryProxyMan.eTables table, int cacheIdx);
 
     /// <summary>
     /// A non-null pair is ordered by compareValues on AstString keys. If either side is null the

@@ -13,13 +13,13 @@ internal unsafe struct AstString
 
 internal partial class Module1
 {
-  internal static partial void DropTableCache(ASRepositoryProxyMan.eTables p0, int p1) { ASRepositoryProxyMan.dropCache(p0, p1); }
+  internal static partial void DropTableCache(ASRepositoryProxyMan.eTables table, int cacheIdx) { ASRepositoryProxyMan.dropCache(table, cacheIdx); }
 
   internal static partial void InvalidateTable(ASRepositoryProxyMan.eTables table, int cacheIdx) { ASRepositoryProxyMan.dropCache(table, cacheIdx); }
 
   internal static partial void InvalidateTableCache(ASRepositoryProxyMan.eTables table, int cacheIdx) { ASRepositoryProxyMan.dropCache(table, cacheIdx); }
 
-  internal static partial void RefreshTableCache(ASRepositoryProxyMan.eTables p0, int p1) { ASRepositoryProxyMan.dropCache(p0, p1); }
+  internal static partial void RefreshTableCache(ASRepositoryProxyMan.eTables table, int cacheIdx) { ASRepositoryProxyMan.dropCache(table, cacheIdx); }
 }
 
 internal partial class Module1
@@ -42,15 +42,15 @@ internal partial class Module1
     return target;
   }
 
-  internal static unsafe partial AstString* AssignString(AstString* p0, AstString* p1) { return SetChars(p0, p1 == null ? null : p1->chars); }
+  internal static unsafe partial AstString* AssignString(AstString* target, AstString* source) { return SetChars(target, source == null ? null : source->chars); }
 
-  internal static unsafe partial AstString* AssignString(AstString* p0, char* p1) { return SetChars(p0, p1); }
+  internal static unsafe partial AstString* AssignString(AstString* target, char* source) { return SetChars(target, source); }
 
-  internal static unsafe partial AstString* bala(AstString* p0, AstString* p1) { return AssignString(p0, p1); }
+  internal static unsafe partial AstString* bala(AstString* target, AstString* source) { return AssignString(target, source); }
 
-  internal static unsafe partial AstString* bala(AstString* p0, char* p1) { return AssignString(p0, p1); }
+  internal static unsafe partial AstString* bala(AstString* target, char* source) { return AssignString(target, source); }
 
-  internal static unsafe partial void bakz(byte** p0) { FreeArray(p0); }
+  internal static unsafe partial void bakz(byte** array) { FreeArray(array); }
 
   /// <summary>Frees the block that the slot points at and clears the slot.</summary>
   internal static unsafe partial void FreeArray(byte** array)
