@@ -36,7 +36,6 @@ internal partial class Module1
 
 			if (!object.ReferenceEquals(null, acou(((AddressInfo *)a))))
 			{
-				var test = acot(((AddressInfo *)a)).State;
 				// Returns 1 only when this call itself opened the connection. If it was already
 				// open or in another state, the result is 0.
 				if (acot(((AddressInfo *)a)).State == ConnectionState.Closed)
