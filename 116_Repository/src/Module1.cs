@@ -19,7 +19,7 @@ internal partial class Module1
 
 		#region   AstMGDDbConnectionContainer
 
-		unsafe internal static int acom(AstMGDDbConnectionContainer * a,DsnKind db_idx)
+		unsafe internal static int OpenConnection(AstMGDDbConnectionContainer * a,DsnKind db_idx)
 		{
 			int retVal = 0;
 			IDatabase database;
@@ -32,42 +32,42 @@ internal partial class Module1
 
 			// The new connection is stored in the handle already allocated for this block. A
 			// connection held there before is replaced without being closed.
-			acov(((AddressInfo *)a),database.CreateConnection(databaseNr));
+			SetConnection(((AddressInfo *)a),database.CreateConnection(databaseNr));
 
-			if (!object.ReferenceEquals(null, acou(((AddressInfo *)a))))
+			if (!object.ReferenceEquals(null, ReadConnection(((AddressInfo *)a))))
 			{
 				// Returns 1 only when this call itself opened the connection. If it was already
 				// open or in another state, the result is 0.
-				if (acot(((AddressInfo *)a)).State == ConnectionState.Closed)
+				if (GetConnection(((AddressInfo *)a)).State == ConnectionState.Closed)
 				{
-					acot(((AddressInfo *)a)).Open();
-					retVal = (acot(((AddressInfo *)a)).State == ConnectionState.Open ? 1 : 0);
+					GetConnection(((AddressInfo *)a)).Open();
+					retVal = (GetConnection(((AddressInfo *)a)).State == ConnectionState.Open ? 1 : 0);
 				}
 			}
     		return retVal;
 		}
 
 
-		unsafe internal static int acon(AstMGDDbConnectionContainer * a)
+		unsafe internal static int CloseConnection(AstMGDDbConnectionContainer * a)
 		{
 			int retVal = 0;
 
-			if (!object.ReferenceEquals(null, acou(((AddressInfo *)a))))
+			if (!object.ReferenceEquals(null, ReadConnection(((AddressInfo *)a))))
 			{
-				if (acot(((AddressInfo *)a)).State == ConnectionState.Open)
+				if (GetConnection(((AddressInfo *)a)).State == ConnectionState.Open)
 				{
-					acot(((AddressInfo *)a)).Close();
+					GetConnection(((AddressInfo *)a)).Close();
 					// Returns 1 only when this call moved the connection from Open to Closed. A
 					// missing or already-closed connection gives 0.
-					retVal = (acot(((AddressInfo *)a)).State == ConnectionState.Closed ? 1 : 0);
+					retVal = (GetConnection(((AddressInfo *)a)).State == ConnectionState.Closed ? 1 : 0);
 				}
 			}
     		return retVal;
 		}
 
-		unsafe internal static void acop(AstMGDDbConnectionContainer * a)
+		unsafe internal static void FreeConnection(AstMGDDbConnectionContainer * a)
 		{
-			acow(((AddressInfo *)a));
+			FreeHandle(((AddressInfo *)a));
 		}
 
 		#endregion
@@ -75,24 +75,24 @@ internal partial class Module1
 		#region AstMGDDbConcreteConnectionPool_1
 
 		[SecuritySafeCritical]
-		unsafe internal static DbConnection acot(AddressInfo * a)
+		unsafe internal static DbConnection GetConnection(AddressInfo * a)
 		{
 			// The first 8 bytes of the native block hold a GCHandle as a 64-bit integer; this
-			// layout assumes a 64-bit process. A zero slot, as left by acow, is not a valid
+			// layout assumes a 64-bit process. A zero slot, as left by FreeHandle, is not a valid
 			// handle, and the cast fails on it.
 			IntPtr ptr = new IntPtr(*(long *)a);
 			GCHandle handle = (GCHandle) ptr;
 			return (DbConnection) handle.Target;
 		}
 		[SecuritySafeCritical]
-		unsafe internal static DbConnection acou(AddressInfo * a)
+		unsafe internal static DbConnection ReadConnection(AddressInfo * a)
 		{
 			IntPtr ptr = new IntPtr(*(long *)a);
 			GCHandle handle = (GCHandle) ptr;
 			return (DbConnection) handle.Target;
 		}
 		[SecurityCritical,DebuggerStepThrough()]
-		unsafe internal static AddressInfo * acov(AddressInfo * a, DbConnection t)
+		unsafe internal static AddressInfo * SetConnection(AddressInfo * a, DbConnection t)
 		{
 			IntPtr ptr = new IntPtr(*(long *)a);
 			GCHandle handle = (GCHandle) ptr;
@@ -101,12 +101,12 @@ internal partial class Module1
 		}
 
 		[SecurityCritical,DebuggerStepThrough()]
-		unsafe internal static void acow(AddressInfo * a)
+		unsafe internal static void FreeHandle(AddressInfo * a)
 		{
 			IntPtr ptr = new IntPtr(*(long *)a);
 			GCHandle handle = (GCHandle) ptr;
 			// The slot is zeroed right after Free, so a stale value is never mistaken for a live
-			// handle. A second acow on the same block still fails on the zeroed slot.
+			// handle. A second FreeHandle on the same block still fails on the zeroed slot.
 			handle.Free();
 			*((long *) (a)) = 0L;
 		}
@@ -115,10 +115,10 @@ internal partial class Module1
 		#region AstMGDPointerHandleSource
 
 		[DebuggerStepThrough(),SecuritySafeCritical]
-		unsafe internal static AddressInfo * acox(AddressInfo * a)
+		unsafe internal static AddressInfo * AllocHandle(AddressInfo * a)
 		{
-			// The handle is allocated with no target, so acov can later swap the connection in
-			// place without reallocating. The native block owns it until acow frees it.
+			// The handle is allocated with no target, so SetConnection can later swap the connection in
+			// place without reallocating. The native block owns it until FreeHandle frees it.
 			IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
 			*((long *) (a)) = (long) ptr.ToPointer();
 
@@ -133,7 +133,7 @@ internal partial class Module1
 		}
 
 		[SpecialName()]
-		unsafe internal static AddressInfo * acox(AddressInfo * a,AddressInfo * r)
+		unsafe internal static AddressInfo * AllocHandle(AddressInfo * a,AddressInfo * r)
 		{
 			IntPtr ptr2 = new IntPtr(*(long *)r);
 			GCHandle handle = (GCHandle) ptr2;
@@ -170,9 +170,9 @@ internal partial class Module1
 
 		#region AstMGDPointerHandleSource Transfer
 
-		unsafe internal static AddressInfo * acov(AddressInfo * a,AddressInfo * r)
+		unsafe internal static AddressInfo * SetConnection(AddressInfo * a,AddressInfo * r)
 		{
-			DbConnection temp1 = acou(r);
+			DbConnection temp1 = ReadConnection(r);
 
 			IntPtr ptr;
 			ptr = new IntPtr(*(long *)a);

@@ -20,15 +20,15 @@ namespace Repository.Tests
     {
       long slot = 0;
       AddressInfo* block = (AddressInfo*)&slot;
-      Module1.acox(block);
+      Module1.AllocHandle(block);
       var container = (AstMGDDbConnectionContainer*)block;
 
-      Assert.Equal(1, Module1.acom(container, AstDSNDefinitions.DsnKind.AST_REPOS));
-      Assert.Equal(ConnectionState.Open, Module1.acot(block).State);
-      Assert.Equal(1, Module1.acon(container));
-      Assert.Equal(0, Module1.acon(container));
+      Assert.Equal(1, Module1.OpenConnection(container, AstDSNDefinitions.DsnKind.AST_REPOS));
+      Assert.Equal(ConnectionState.Open, Module1.GetConnection(block).State);
+      Assert.Equal(1, Module1.CloseConnection(container));
+      Assert.Equal(0, Module1.CloseConnection(container));
 
-      Module1.acop(container);
+      Module1.FreeConnection(container);
       Assert.Equal(0L, slot);
     }
 
