@@ -485,7 +485,7 @@ internal partial class Module1
 
 		#region AstCspCellDataArr
 
-		unsafe internal static int acwn(RowBuffer * cellDataArr,NativeBlock0043 * retArr)
+		unsafe internal static int StringCellsToArray(RowBuffer * cellDataArr,NativeBlock0043 * retArr)
 		{
 			int retVal = 0;
 			// The first int of the buffer is the element count. An empty buffer, or one whose
@@ -493,19 +493,19 @@ internal partial class Module1
 			if ((*((int *) (cellDataArr))!=0))
 			{
 				// Only the first cell's type is checked; every cell is then read as a string.
-				if ((AstItemType.BaseTypes.AST_CELL_TYPE_STRING==bamv(berb(cellDataArr,0))))
+				if ((AstItemType.BaseTypes.AST_CELL_TYPE_STRING==CellType(RowCell(cellDataArr,0))))
 				{
 					retVal = 1;
-					acyw(retArr,0);								//-- clear all elements from the string array
+					TruncateStringArray(retArr,0);								//-- clear all elements from the string array
 					// Reserves count + 8 slots; each append then writes at the current length held
 					// in retArr's first int.
-					acvm(retArr,(*((int *) (cellDataArr)))+8);		//-- pre allocate the Array size
+					ReserveStringArray(retArr,(*((int *) (cellDataArr)))+8);		//-- pre allocate the Array size
 
 					var it = 0;
 					while (it < (*((int *) (cellDataArr))))																							//-- convert AstCspCellData array into an string array
 					{
-						AstString* newStr = bams(berb(cellDataArr,it));
-						aczp(retArr,(*((int *) (retArr))),newStr);
+						AstString* newStr = CellString(RowCell(cellDataArr,it));
+						SetStringArrayItem(retArr,(*((int *) (retArr))),newStr);
 						it++;
 					}
 				}
@@ -611,7 +611,7 @@ internal partial class Module1
 			return 1;
 		}
 
-		unsafe internal static int acye(DsnKind db_idx)
+		unsafe internal static int DetachDatabase(DsnKind db_idx)
 		{
 			int retVal = 0;
 			try
@@ -627,7 +627,7 @@ internal partial class Module1
 			return retVal;
 		}
 
-		unsafe internal static int acyf(AstString * filePath)
+		unsafe internal static int AttachDatabaseWithRetries(AstString * filePath)
 		{
 			int retVal = 0;
 			// Up to three attempts; each failure is passed to handleException and retried. If all
@@ -636,7 +636,7 @@ internal partial class Module1
 			{
 				try
 				{
-					retVal = acoo(filePath);
+					retVal = AttachDatabase(filePath);
 					break; //Success
 				}
 				catch (Exception ex)
@@ -646,7 +646,7 @@ internal partial class Module1
 			}
 			return retVal;
 		}
-		internal static int acyf(DsnKind db_idx)
+		internal static int AttachDatabaseWithRetries(DsnKind db_idx)
 		{
 			int retVal = 0;
 			for (int retry = 0; retry < 3; ++retry )
@@ -654,7 +654,7 @@ internal partial class Module1
 				try
 				{
 					// The attach result becomes the return value.
-					retVal = acoo(db_idx);
+					retVal = AttachDatabase(db_idx);
 					break; //Success
 				}
 				catch (Exception ex)
@@ -676,7 +676,7 @@ internal partial class Module1
 				// becomes the return value.
 				if (retVal!=0)
 				{
-					retVal = acye(filePath);
+					retVal = DetachDatabase(filePath);
 				}
 			}
 			catch (Exception ex)
@@ -1139,7 +1139,7 @@ internal partial class Module1
 			// list.
 			while (it < (*((int *) (stringArray))))
 			{
-				string newStr = Marshal.PtrToStringUni((IntPtr)AstStringChars(berd(stringArray,it)));
+				string newStr = Marshal.PtrToStringUni((IntPtr)AstStringChars(StringArrayItem(stringArray,it)));
 				ret.Add(newStr);
 				it++;
 			}
@@ -1158,7 +1158,7 @@ internal partial class Module1
 			it = 0;
 			while (it < (*((int *) (stringArray))))
 			{
-				string newStr = Marshal.PtrToStringUni((IntPtr)AstStringChars(berd(stringArray,it)));
+				string newStr = Marshal.PtrToStringUni((IntPtr)AstStringChars(StringArrayItem(stringArray,it)));
 				ret.Add(newStr);
 				it++;
 			}
@@ -1170,7 +1170,7 @@ internal partial class Module1
 		#region ElapsedTime
 		unsafe internal static void adlh(ElapsedTime *a)
 		{
-			balc((AstString *) a);
+			ReleaseAstString((AstString *) a);
 		}
 
 		#endregion

@@ -44,7 +44,7 @@ namespace Repository.Tests
       SetString(&cells[1].str, "HEA100");
       NativeBlock0043 array = default;
 
-      Assert.Equal(1, Module1.acwn((RowBuffer*)row, &array));
+      Assert.Equal(1, Module1.StringCellsToArray((RowBuffer*)row, &array));
       Assert.Equal(new List<string> { "IPE200", "HEA100" }, Module1.ast2mgd(&array));
     }
 
@@ -57,9 +57,9 @@ namespace Repository.Tests
       cells[0] = default;
       cells[0].type = AstItemType.BaseTypes.AST_CELL_TYPE_INTEGER;
       NativeBlock0043 array = default;
-      Module1.aczp(&array, 0, null);
+      Module1.SetStringArrayItem(&array, 0, null);
 
-      Assert.Equal(0, Module1.acwn((RowBuffer*)row, &array));
+      Assert.Equal(0, Module1.StringCellsToArray((RowBuffer*)row, &array));
       Assert.Equal(1, array.count);
     }
 
@@ -83,8 +83,8 @@ namespace Repository.Tests
     [Fact]
     public void AttachOfADatabaseByIndexReportsSuccess()
     {
-      Assert.Equal(1, Module1.acyf(AstDSNDefinitions.DsnKind.DbServer));
-      Assert.Equal(1, Module1.acye(AstDSNDefinitions.DsnKind.DbServer));
+      Assert.Equal(1, Module1.AttachDatabaseWithRetries(AstDSNDefinitions.DsnKind.DbServer));
+      Assert.Equal(1, Module1.DetachDatabase(AstDSNDefinitions.DsnKind.DbServer));
     }
   }
 }

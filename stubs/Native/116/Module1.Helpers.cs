@@ -153,7 +153,7 @@ internal unsafe partial class Module1
 
   internal static void assignAstString(AstString* target, AstString* source) { bala(target, source); }
 
-  internal static void balc(AstString* s)
+  internal static void ReleaseAstString(AstString* s)
   {
     if (s != null && s->chars != null)
     {
@@ -163,15 +163,15 @@ internal unsafe partial class Module1
   }
 
   // String arrays and cells.
-  internal static AstString* berd(NativeBlock0043* array, int index) { return array->items + index; }
+  internal static AstString* StringArrayItem(NativeBlock0043* array, int index) { return array->items + index; }
 
-  internal static void acyw(NativeBlock0043* array, int newCount)
+  internal static void TruncateStringArray(NativeBlock0043* array, int newCount)
   {
-    for (int i = newCount; i < array->count; i++) balc(array->items + i);
+    for (int i = newCount; i < array->count; i++) ReleaseAstString(array->items + i);
     array->count = newCount;
   }
 
-  internal static void acvm(NativeBlock0043* array, int capacity)
+  internal static void ReserveStringArray(NativeBlock0043* array, int capacity)
   {
     if (capacity <= array->capacity) return;
     AstString* items = (AstString*)Marshal.AllocHGlobal(capacity * sizeof(AstString));
@@ -182,9 +182,9 @@ internal unsafe partial class Module1
   }
 
   /// <summary>Puts a copy of the string at the index (an append when index is the count).</summary>
-  internal static void aczp(NativeBlock0043* array, int index, AstString* value)
+  internal static void SetStringArrayItem(NativeBlock0043* array, int index, AstString* value)
   {
-    if (index >= array->capacity) acvm(array, Math.Max(8, array->capacity * 2));
+    if (index >= array->capacity) ReserveStringArray(array, Math.Max(8, array->capacity * 2));
     if (index >= array->count)
     {
       for (int i = array->count; i <= index; i++) array->items[i].chars = null;
@@ -193,11 +193,11 @@ internal unsafe partial class Module1
     bala(array->items + index, value);
   }
 
-  internal static AstCellData* berb(RowBuffer* row, int index) { return (AstCellData*)((byte*)row + sizeof(long) + index * sizeof(AstCellData)); }
+  internal static AstCellData* RowCell(RowBuffer* row, int index) { return (AstCellData*)((byte*)row + sizeof(long) + index * sizeof(AstCellData)); }
 
-  internal static AstItemType.BaseTypes bamv(AstCellData* cell) { return cell->type; }
+  internal static AstItemType.BaseTypes CellType(AstCellData* cell) { return cell->type; }
 
-  internal static AstString* bams(AstCellData* cell) { return &cell->str; }
+  internal static AstString* CellString(AstCellData* cell) { return &cell->str; }
 
   internal static double* betg(NativeBlob40* array, int index) { return (double*)((byte*)array + sizeof(long)) + index; }
 
@@ -223,12 +223,12 @@ internal unsafe partial class Module1
   internal static int acxf(AstDSNDefinitions.DsnKind kind, AstString* table, AstString* column, AstCellData* key, int column2, AstCellData* cell) { return 0; }
 
   /// <summary>Attaches the repository database file.</summary>
-  internal static int acoo(AstString* filePath)
+  internal static int AttachDatabase(AstString* filePath)
   {
     return DatabaseFactory.CreateDatabase().AttachDatabase(new DbFile(ast2mgd(filePath)));
   }
 
-  internal static int acoo(AstDSNDefinitions.DsnKind kind)
+  internal static int AttachDatabase(AstDSNDefinitions.DsnKind kind)
   {
     return DatabaseFactory.CreateDatabase().AttachDatabase((eDatabase)adgs(GetDsnManager(), kind));
   }
@@ -236,7 +236,7 @@ internal unsafe partial class Module1
   /// <summary>1 when the file is a repository database file that exists.</summary>
   internal static int acor(AstString* filePath) { return System.IO.File.Exists(ast2mgd(filePath)) ? 1 : 0; }
 
-  internal static int acye(AstString* filePath)
+  internal static int DetachDatabase(AstString* filePath)
   {
     return DatabaseFactory.CreateDatabase().DetachDatabase(new DbFile(ast2mgd(filePath)), false);
   }
