@@ -656,7 +656,7 @@ internal partial class Module1
     /// The density, distance and moment-of-inertia conversions call the same azxk with the same
     /// argument types.
     /// </summary>
-    internal static unsafe int ConvertUnitOfAreaBasisKey(int pBasisUnitKey, NativeBlock0043 *retval) => azxk(pBasisUnitKey, retval);
+    internal static unsafe int ConvertUnitOfAreaBasisKey(int pBasisUnitKey, AstStringArray *retval) => azxk(pBasisUnitKey, retval);
     internal static unsafe int ReadUnitOfAreaRow(SizedBlock0882 *block, RowBuffer *row, StructUnitOfArea *result) => 0;
     internal static unsafe int ReadUnitOfAreaRowAt(SizedBlock0882 *block, int idx, RowBuffer *row) => 0;
     internal static unsafe int ReadUnitOfAreaColumns(SizedBlock0882 *block, ColumnSet *columns) => 0;
@@ -759,7 +759,7 @@ internal partial class Module1
     /// The density basis conversion goes through the same azxk call as the area conversion and
     /// writes its result into retval.
     /// </summary>
-    internal static unsafe int ConvertUnitOfDensityBasisKey(int pBasisUnitKey, NativeBlock0043 *retval) => azxk(pBasisUnitKey, retval);
+    internal static unsafe int ConvertUnitOfDensityBasisKey(int pBasisUnitKey, AstStringArray *retval) => azxk(pBasisUnitKey, retval);
     internal static unsafe int ReadUnitOfDensityRow(SizedBlock090 *block, RowBuffer *row, StructUnitOfDensity *result) => 0;
     internal static unsafe int ReadUnitOfDensityRowAt(SizedBlock090 *block, int idx, RowBuffer *row) => 0;
     internal static unsafe int ReadUnitOfDensityColumns(SizedBlock090 *block, ColumnSet *columns) => 0;
@@ -812,7 +812,7 @@ internal partial class Module1
     /// <summary>
     /// The distance basis key is converted by azxk, with the output written to retval.
     /// </summary>
-    internal static unsafe int ConvertUnitOfDistanceBasisKey(int pBasisUnitKey, NativeBlock0043 *retval) => azxk(pBasisUnitKey, retval);
+    internal static unsafe int ConvertUnitOfDistanceBasisKey(int pBasisUnitKey, AstStringArray *retval) => azxk(pBasisUnitKey, retval);
     internal static unsafe int ReadUnitOfDistanceRow(SizedBlock091 *block, RowBuffer *row, StructUnitOfDistance *result) => 0;
     internal static unsafe int ReadUnitOfDistanceRowAt(SizedBlock091 *block, int idx, RowBuffer *row) => 0;
     internal static unsafe int ReadUnitOfDistanceColumns(SizedBlock091 *block, ColumnSet *columns) => 0;
@@ -914,7 +914,7 @@ internal partial class Module1
     /// <summary>
     /// The moment-of-inertia basis key is converted through azxk like the other unit conversions.
     /// </summary>
-    internal static unsafe int ConvertUnitOfMomentInertiaBasisKey(int pBasisUnitKey, NativeBlock0043 *retval) => azxk(pBasisUnitKey, retval);
+    internal static unsafe int ConvertUnitOfMomentInertiaBasisKey(int pBasisUnitKey, AstStringArray *retval) => azxk(pBasisUnitKey, retval);
     internal static unsafe int ReadUnitOfMomentInertiaRow(SizedBlock094 *block, RowBuffer *row, StructUnitOfMomentInertia *result) => 0;
     internal static unsafe int ReadUnitOfMomentInertiaRowAt(SizedBlock094 *block, int idx, RowBuffer *row) => 0;
     internal static unsafe int ReadUnitOfMomentInertiaColumns(SizedBlock094 *block, ColumnSet *columns) => 0;

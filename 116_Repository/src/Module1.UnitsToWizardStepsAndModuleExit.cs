@@ -54,7 +54,7 @@ internal partial class Module1 {
         }
         return -1;
     }
-    internal unsafe static int FindSectionModulusRecord(int pBasisUnitKey, NativeBlock0043* retval) {
+    internal unsafe static int FindSectionModulusRecord(int pBasisUnitKey, AstStringArray* retval) {
         return azxk(pBasisUnitKey, retval);
     }
     /// <summary>
@@ -183,7 +183,7 @@ internal partial class Module1 {
         }
         return -1;
     }
-    internal unsafe static int FindVolumeRecord(int pBasisUnitKey, NativeBlock0043* retval) {
+    internal unsafe static int FindVolumeRecord(int pBasisUnitKey, AstStringArray* retval) {
         return azxk(pBasisUnitKey, retval);
     }
     internal unsafe static int ReadVolumeRow(SizedBlock097* block, RowBuffer* row, StructUnitOfVolume* result) {

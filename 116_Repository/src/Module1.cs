@@ -333,7 +333,7 @@ internal partial class Module1
 			return 0;
 		}
 
-		unsafe internal static int acsj(DwgDataManagerDefaultImpl * a,NativeBlock0043 * tableNames,void * pTableDwg)
+		unsafe internal static int acsj(DwgDataManagerDefaultImpl * a,AstStringArray * tableNames,void * pTableDwg)
 		{
 			//--NA
 			return 0;
@@ -485,7 +485,7 @@ internal partial class Module1
 
 		#region AstCspCellDataArr
 
-		unsafe internal static int StringCellsToArray(RowBuffer * cellDataArr,NativeBlock0043 * retArr)
+		unsafe internal static int StringCellsToArray(RowBuffer * cellDataArr,AstStringArray * retArr)
 		{
 			int retVal = 0;
 			// The first int of the buffer is the element count. An empty buffer, or one whose
@@ -1129,7 +1129,7 @@ internal partial class Module1
 		}
 
 
-		unsafe internal static List<string> ast2mgd(NativeBlock0043 * stringArray)
+		unsafe internal static List<string> ast2mgd(AstStringArray * stringArray)
 		{
 			int it;
 			List<string> ret = new List<string>();
@@ -1150,7 +1150,7 @@ internal partial class Module1
 		/// Same conversion as ast2mgd, but the list is typed as object, for APIs that take object
 		/// parameter lists.
 		/// </summary>
-		unsafe internal static List<object> ast2mgdObj(NativeBlock0043 * stringArray)
+		unsafe internal static List<object> ast2mgdObj(AstStringArray * stringArray)
 		{
 			int it;
 			var ret = new List<Object>();

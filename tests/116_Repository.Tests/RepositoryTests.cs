@@ -42,7 +42,7 @@ namespace Repository.Tests
       cells[0].type = cells[1].type = AstItemType.BaseTypes.AST_CELL_TYPE_STRING;
       SetString(&cells[0].str, "IPE200");
       SetString(&cells[1].str, "HEA100");
-      NativeBlock0043 array = default;
+      AstStringArray array = default;
 
       Assert.Equal(1, Module1.StringCellsToArray((RowBuffer*)row, &array));
       Assert.Equal(new List<string> { "IPE200", "HEA100" }, Module1.ast2mgd(&array));
@@ -56,7 +56,7 @@ namespace Repository.Tests
       AstCellData* cells = (AstCellData*)(row + 8);
       cells[0] = default;
       cells[0].type = AstItemType.BaseTypes.AST_CELL_TYPE_INTEGER;
-      NativeBlock0043 array = default;
+      AstStringArray array = default;
       Module1.SetStringArrayItem(&array, 0, null);
 
       Assert.Equal(0, Module1.StringCellsToArray((RowBuffer*)row, &array));

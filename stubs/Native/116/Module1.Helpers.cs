@@ -17,7 +17,7 @@ internal struct AstDSNManager
 }
 
 /// <summary>Native string array: element count, capacity, elements.</summary>
-internal unsafe struct NativeBlock0043
+internal unsafe struct AstStringArray
 {
   internal int count;
   internal int capacity;
@@ -163,15 +163,15 @@ internal unsafe partial class Module1
   }
 
   // String arrays and cells.
-  internal static AstString* StringArrayItem(NativeBlock0043* array, int index) { return array->items + index; }
+  internal static AstString* StringArrayItem(AstStringArray* array, int index) { return array->items + index; }
 
-  internal static void TruncateStringArray(NativeBlock0043* array, int newCount)
+  internal static void TruncateStringArray(AstStringArray* array, int newCount)
   {
     for (int i = newCount; i < array->count; i++) ReleaseAstString(array->items + i);
     array->count = newCount;
   }
 
-  internal static void ReserveStringArray(NativeBlock0043* array, int capacity)
+  internal static void ReserveStringArray(AstStringArray* array, int capacity)
   {
     if (capacity <= array->capacity) return;
     AstString* items = (AstString*)Marshal.AllocHGlobal(capacity * sizeof(AstString));
@@ -182,7 +182,7 @@ internal unsafe partial class Module1
   }
 
   /// <summary>Puts a copy of the string at the index (an append when index is the count).</summary>
-  internal static void SetStringArrayItem(NativeBlock0043* array, int index, AstString* value)
+  internal static void SetStringArrayItem(AstStringArray* array, int index, AstString* value)
   {
     if (index >= array->capacity) ReserveStringArray(array, Math.Max(8, array->capacity * 2));
     if (index >= array->count)
@@ -201,7 +201,7 @@ internal unsafe partial class Module1
 
   internal static double* betg(NativeBlob40* array, int index) { return (double*)((byte*)array + sizeof(long)) + index; }
 
-  internal static int azxk(int basisUnitKey, NativeBlock0043* result) { return 0; }
+  internal static int azxk(int basisUnitKey, AstStringArray* result) { return 0; }
 
   internal static int axsh(NativeBlob04* table) { return 0; }
 
