@@ -135,8 +135,8 @@ internal partial class Module1
 		[SpecialName()]
 		unsafe internal static AddressInfo * AllocHandle(AddressInfo * a,AddressInfo * r)
 		{
-			IntPtr ptr2 = new IntPtr(*(long *)r);
-			GCHandle handle = (GCHandle) ptr2;
+			IntPtr sourcePtr = new IntPtr(*(long *)r);
+			GCHandle handle = (GCHandle) sourcePtr;
 			// A new handle is allocated to the same target, so both blocks reach one shared
 			// connection object. Each block must be freed on its own.
 			IntPtr ptr = (IntPtr) GCHandle.Alloc(handle.Target);
@@ -172,14 +172,14 @@ internal partial class Module1
 
 		unsafe internal static AddressInfo * SetConnection(AddressInfo * a,AddressInfo * r)
 		{
-			DbConnection temp1 = ReadConnection(r);
+			DbConnection connection = ReadConnection(r);
 
 			IntPtr ptr;
 			ptr = new IntPtr(*(long *)a);
 			GCHandle handle = (GCHandle) ptr;
 			// The connection is only shared, not copied. Closing it through one block also closes
 			// it for the other.
-			handle.Target = temp1;
+			handle.Target = connection;
 
 			return a;
 		}
