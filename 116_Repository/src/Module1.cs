@@ -427,7 +427,7 @@ internal partial class Module1
 			bamx((int) adgv(GetDsnManager(), cacheIdx));
 		}
 
-		internal unsafe static void acvv()
+		internal unsafe static void ResetRepositoryCaches()
 		{
 			bamw(ASRepositoryProxyMan.eTables.T_ITEM_INSTANCE, 0);
 			bamw(ASRepositoryProxyMan.eTables.T_ANLAGENTEIL_KATEGORIE, 0);
@@ -449,10 +449,10 @@ internal partial class Module1
 			bamw(ASRepositoryProxyMan.eTables.T_ANCHOR_STANDARD, 0);
 			// Each listed table's cache is first set to length 0; the per-database reset then runs
 			// last.
-			acvw();
+			ResetAllDatabaseCaches();
 		}
 
-		internal unsafe static void acvw()
+		internal unsafe static void ResetAllDatabaseCaches()
 		{
 			int db = 0;
 
