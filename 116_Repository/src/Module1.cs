@@ -519,7 +519,7 @@ internal partial class Module1
 		/// Maps ODBC SQL type codes to the internal database codes. Any code not listed, including
 		/// integer types, falls to 4.
 		/// </summary>
-		internal static int acwt(int sqlDataType)
+		internal static int SqlTypeToDbType(int sqlDataType)
 		{
 			switch (sqlDataType)
 			{
@@ -553,7 +553,7 @@ internal partial class Module1
 		/// Reverse step from internal database code to cell type; unknown codes give
 		/// AST_CELL_TYPE_UNDEFINED.
 		/// </summary>
-		internal unsafe static AstItemType.BaseTypes acwu(int astsqlDataType)
+		internal unsafe static AstItemType.BaseTypes DbTypeToCellType(int astsqlDataType)
 		{
 			AstItemType.BaseTypes databaseType = AstItemType.BaseTypes.AST_CELL_TYPE_UNDEFINED;
 
@@ -586,7 +586,7 @@ internal partial class Module1
 
 		#region AstRepositoryAccess
 
-		unsafe internal static void acxd(DsnKind givenDBIndex,AstString * p_Tablename)
+		unsafe internal static void ResetTableCache(DsnKind givenDBIndex,AstString * p_Tablename)
 		{
 			try
 			{
@@ -600,13 +600,13 @@ internal partial class Module1
 
 
 
-		unsafe internal static int acxe(DsnKind givenDBIndex,AstString * p_Tablename,AstString * p_ColumnName,AstCellData * p_Key,int iColumn,AstCellData * cell)
+		unsafe internal static int LookupCell(DsnKind givenDBIndex,AstString * p_Tablename,AstString * p_ColumnName,AstCellData * p_Key,int iColumn,AstCellData * cell)
 		{
 			// The AST_REPOS database is tried first; the given database is queried only when that
 			// lookup returns 0. Any nonzero first result is reported as 1.
-			if (acxf(DsnKind.AST_REPOS,p_Tablename,p_ColumnName,p_Key,iColumn,cell)==0)
+			if (LookupCellInDatabase(DsnKind.AST_REPOS,p_Tablename,p_ColumnName,p_Key,iColumn,cell)==0)
 			{
-				return acxf(givenDBIndex,p_Tablename,p_ColumnName,p_Key,iColumn,cell);
+				return LookupCellInDatabase(givenDBIndex,p_Tablename,p_ColumnName,p_Key,iColumn,cell);
 			}
 			return 1;
 		}
@@ -686,7 +686,7 @@ internal partial class Module1
 			return retVal;
 		}
 
-		unsafe internal static bool acyp(bool doAutoRepair)
+		unsafe internal static bool CheckDbEngine(bool doAutoRepair)
 		{
 			IDatabase database = DatabaseFactory.CreateDatabase();
 			return database.CheckDbEngine(doAutoRepair);

@@ -220,7 +220,7 @@ internal unsafe partial class Module1
   internal static void handleException(Exception ex) { Trace.WriteLine(ex.Message); }
 
   // Repository files and cells.
-  internal static int acxf(AstDSNDefinitions.DsnKind kind, AstString* table, AstString* column, AstCellData* key, int column2, AstCellData* cell) { return 0; }
+  internal static int LookupCellInDatabase(AstDSNDefinitions.DsnKind kind, AstString* table, AstString* column, AstCellData* key, int column2, AstCellData* cell) { return 0; }
 
   /// <summary>Attaches the repository database file.</summary>
   internal static int AttachDatabase(AstString* filePath)
