@@ -28,10 +28,10 @@ namespace Autodesk.Revit
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
       // Both branches forward the flag unchanged; only the disposing path releases the proxy.
-      if (A_0 == true)
+      if (disposing == true)
       {
         ReleaseUnmanagedResources(true);
       }
@@ -113,9 +113,9 @@ namespace Autodesk.Revit.SSONET
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
-      if (A_0 == true)
+      if (disposing == true)
       {
         ReleaseUnmanagedResources(true);
       }
@@ -281,9 +281,9 @@ namespace Autodesk.Revit.SSONET
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
-      if (A_0 == true)
+      if (disposing == true)
       {
         ReleaseUnmanagedResources(true);
       }
@@ -415,9 +415,9 @@ namespace Autodesk.Revit.SSONET
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
-      if (A_0 == true)
+      if (disposing == true)
       {
         ReleaseUnmanagedResources(true);
       }
@@ -566,9 +566,9 @@ namespace Autodesk.Revit
     }
 
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
-      if (A_0 == true)
+      if (disposing == true)
       {
         ReleaseUnmanagedResources(true);
       }
