@@ -182,12 +182,7 @@ namespace Autodesk.Revit.SSONET
 
     public virtual System.Guid GetId()
     {
-      var oReturn = m_managedInstance.GetId();
-      // The value is copied into a local Guid before returning; the result equals the
-      // implementation's own identifier.
-      System.Guid oReturnTemp = new System.Guid();
-      oReturnTemp = oReturn;
-      return oReturnTemp;
+      return m_managedInstance.GetId();
     }
 
     public virtual void LoggedIn()
@@ -360,8 +355,7 @@ namespace Autodesk.Revit.SSONET
       // Each enum cast keeps the numeric value unchanged, so the proxy enums and the public
       // HttpMethod and ParsingMode must use identical numbering; for example, Post must be 1 on
       // both sides.
-      var oReturn = m_managedInstance.SignRequest(url, params_proxy, (Autodesk.Revit.HttpMethod) method, (Autodesk.Revit.ParsingMode) mode, consumerKey, consumerSecret);
-      return oReturn;
+      return m_managedInstance.SignRequest(url, params_proxy, (Autodesk.Revit.HttpMethod) method, (Autodesk.Revit.ParsingMode) mode, consumerKey, consumerSecret);
     }
 
     internal IAdWebServicesSignRequestCallback getManagedIAdWebServicesSignRequestCallback()
