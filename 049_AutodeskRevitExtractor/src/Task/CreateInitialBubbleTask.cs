@@ -158,7 +158,7 @@ namespace Autodesk.RevitExtractor.Task
                             view3d = Document.GetElement(RevitIdUtils.Int64ToElementId((long)idOrUniqueId.Id)) as View3D;
                         }
                         if (view3d == null)
-                            Log.WarnFormat("Invalid 3D view ID {0}", (idOrUniqueId as object).ToString());
+                            Log.WarnFormat("Invalid 3D view ID {0}", idOrUniqueId.ToString());
                         else
                             Add3DViewInformation(view3d, false, null);
                     }

@@ -74,7 +74,7 @@ namespace Autodesk.RevitExtractor.Task
                     var complexFieldInfo = new Dictionary<string, string>();
                     complexFieldInfo["rvt-ModelName"] = linkedModel.ModelName;
                     complexFieldInfo["rvt-ModelSize"] = linkedModel.ModelSize.ToString();
-                    ((Dictionary<string, object>)linkedModelInfo.ComplexFieldProps)["rvt-LinkedModelData"] = complexFieldInfo;
+                    linkedModelInfo.ComplexFieldProps["rvt-LinkedModelData"] = complexFieldInfo;
                     ReportPartStatusChanged(linkedModelInfo);
                 }
 

@@ -336,7 +336,7 @@ namespace Autodesk.RevitExtractor.Task
             // get numbers 2, 3 and 1.
             var index = 0;
             // Orderby elevation and assign incremental id
-            return levels.OrderBy(level => level.Elevation).Select(level => level.Id.Value).ToDictionary(id => (long)id, id => ++index);
+            return levels.OrderBy(level => level.Elevation).Select(level => level.Id.Value).ToDictionary(id => id, id => ++index);
         }
 
         /// <summary>
