@@ -305,7 +305,7 @@ namespace Autodesk.SteelConnections.ASRvtGeomConversions
                 if (verticesLength == 1)
                 {
                     VertexInfo vInfo = vertexInfo[0];
-                    var circleLoop = CreateCircleLoopFrom(vInfo.Center, polyline.Normal, vInfo.Radius) as Autodesk.Revit.DB.CurveArray;
+                    var circleLoop = CreateCircleLoopFrom(vInfo.Center, polyline.Normal, vInfo.Radius);
                     if (circleLoop != null)
                     {
                         foreach (Autodesk.Revit.DB.Curve curve in circleLoop)
@@ -697,8 +697,8 @@ namespace Autodesk.SteelConnections.ASRvtGeomConversions
             if (arc1 != null && arc2 != null)
             {
                 retArr = new CurveArray();
-                retArr.Append(arc1 as Autodesk.Revit.DB.Curve);
-                retArr.Append(arc2 as Autodesk.Revit.DB.Curve);
+                retArr.Append(arc1);
+                retArr.Append(arc2);
             }
             return retArr;
         }
