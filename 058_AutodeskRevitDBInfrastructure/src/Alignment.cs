@@ -374,11 +374,11 @@ namespace Autodesk.Revit.DB.Infrastructure
       var shapeBuilder = new ViewShapeBuilder(DraftingViewType);
       foreach (var curve in raData.TypeCurves2d)
       {
-        shapeBuilder.AddCurve(curve as Curve);
+        shapeBuilder.AddCurve(curve);
       }
       foreach (var point in raData.Points2d)
       {
-        shapeBuilder.AddPoint(point as Autodesk.Revit.DB.Point);
+        shapeBuilder.AddPoint(point);
       }
       directShapeType.SetShape(shapeBuilder);
       // The 3D points and curves go in together as one list, points first. They are appended for

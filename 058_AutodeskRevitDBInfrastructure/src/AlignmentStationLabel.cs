@@ -67,8 +67,8 @@ namespace Autodesk.Revit.DB.Infrastructure
       // dimensions are rejected.
       return element is SpotDimension
           && element.Category is Category
-          && ((BuiltInCategory)element.Category.BuiltInCategory == BuiltInCategory.OST_SpotElevAlignmentTags
-              || (BuiltInCategory)element.Category.BuiltInCategory == BuiltInCategory.OST_SpotSlopeAlignmentTags);
+          && (element.Category.BuiltInCategory == BuiltInCategory.OST_SpotElevAlignmentTags
+              || element.Category.BuiltInCategory == BuiltInCategory.OST_SpotSlopeAlignmentTags);
     }
 
     /// <summary>
