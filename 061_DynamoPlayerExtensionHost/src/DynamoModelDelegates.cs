@@ -342,7 +342,7 @@ namespace DynamoPlayerExtension.Host
             List<Dictionary<string, string>> data = null;
             try
             {
-                data = (List<Dictionary<string, string>>)JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(inputs);
+                data = JsonConvert.DeserializeObject<List<Dictionary<string, string>>>(inputs);
             }
             catch (Exception ex)
             {
