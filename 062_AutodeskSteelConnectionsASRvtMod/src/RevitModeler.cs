@@ -1118,7 +1118,7 @@ namespace Autodesk.SteelConnections.ASRvtModeler
             {
               // The curves are taken in the face's loop orientation, so consecutive curves join
               // end to start.
-              Autodesk.Revit.DB.Curve c = edge.AsCurveFollowingFace((Autodesk.Revit.DB.Face) planarFace);
+              Autodesk.Revit.DB.Curve c = edge.AsCurveFollowingFace(planarFace);
               if (c == null)
                 continue;
 
