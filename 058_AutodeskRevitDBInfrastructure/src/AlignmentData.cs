@@ -319,7 +319,7 @@ namespace Autodesk.Revit.DB.Infrastructure
             }
             
              // Get default vertical curve points (tessellation points). Additional points are added as needed.
-            for (double distanceAlongAlignment = this.DisplayedStartDistance; distanceAlongAlignment < this.DisplayedEndDistance; distanceAlongAlignment += 6.0)
+            for (double distanceAlongAlignment = this.DisplayedStartDistance; distanceAlongAlignment < this.DisplayedEndDistance; distanceAlongAlignment += DefaultTessellationDistanceIncrement_Feet)
             {
                 Gardenia.AlignmentCLR.TessellationOptions.InsertDistance(distanceAlongAlignment, MinimumTessellationDistanceIncrement_Feet, tessellationDistances);
             };
