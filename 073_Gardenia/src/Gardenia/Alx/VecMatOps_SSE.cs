@@ -9,24 +9,24 @@ namespace Gardenia.Alx
         public static double Min(double a, double b)
         {
             // The native minimum helper; LinearStep also uses it as the upper clamp.
-            return Module1.crh(a, b);
+            return Module1.MinSSE(a, b);
         }
         
         public static float Min(float a, float b)
         {
-            float r0 = Module1.crh(a, b);
+            float r0 = Module1.MinSSE(a, b);
             return r0;
         }
         
         public static double Max(double a, double b)
         {
             // The native maximum helper; LinearStep uses it as the lower clamp.
-            return Module1.cri(a, b);
+            return Module1.MaxSSE(a, b);
         }
         
         public static float Max(float a, float b)
         {
-            float r0 = Module1.cri(a, b);
+            float r0 = Module1.MaxSSE(a, b);
             return r0;
         }
     }

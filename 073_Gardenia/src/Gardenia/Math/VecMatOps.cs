@@ -74,7 +74,7 @@ namespace Gardenia.Math
             {
                 // Normalises x into the edge range and clamps it to 0..1; for edge0 2, edge1 6 and
                 // x 3 this gives 0.25, and x 8 gives 1.
-                returnOrThrow = Module1.crh(Module1.cri((x - edge0) / (edge1 - edge0), 0d), 1d);
+                returnOrThrow = Module1.MinSSE(Module1.MaxSSE((x - edge0) / (edge1 - edge0), 0d), 1d);
             }
             
             return returnOrThrow;
