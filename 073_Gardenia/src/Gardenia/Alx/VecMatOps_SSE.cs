@@ -14,8 +14,7 @@ namespace Gardenia.Alx
         
         public static float Min(float a, float b)
         {
-            float r0 = Module1.MinSSE(a, b);
-            return r0;
+            return Module1.MinSSE(a, b);
         }
         
         public static double Max(double a, double b)
@@ -26,8 +25,7 @@ namespace Gardenia.Alx
         
         public static float Max(float a, float b)
         {
-            float r0 = Module1.MaxSSE(a, b);
-            return r0;
+            return Module1.MaxSSE(a, b);
         }
     }
 }

@@ -58,8 +58,7 @@ namespace Gardenia.Math
             // The float overload delegates to a native smooth step, while the double overload
             // below uses a clamped linear ramp, so the two can return different values for the
             // same inputs.
-            float r0 = Module1.SmoothStepFloat(edge0, edge1, x);
-            return r0;
+            return Module1.SmoothStepFloat(edge0, edge1, x);
         }
         
         public static double LinearStep(double edge0, double edge1, double x)
