@@ -6,23 +6,23 @@ namespace Gardenia.AlignmentCLR
     public unsafe partial class Alignment3d { private void DisposeNative() { PlanAlignment.Release(NativePtr); NativePtr = null; } }
     public unsafe partial class HAlignment { private void DisposeNative() { } }
     public unsafe partial class VAlignment { private void DisposeNative() { } }
-    public unsafe partial class HCurve { private void cyp() { } }
-    public unsafe partial class VCurve { private void cyt() { } }
-    public unsafe partial class HSolver { private void day() { } }
-    public unsafe partial class VPI { private void dbx() { } }
+    public unsafe partial class HCurve { private void DisposeNative() { } }
+    public unsafe partial class VCurve { private void DisposeNative() { } }
+    public unsafe partial class HSolver { private void DisposeNative() { } }
+    public unsafe partial class VPI { private void DisposeNative() { } }
 }
 
 namespace Gardenia.AlignmentCLR.ChangeInfo
 {
     public unsafe partial class ChangeInfo3d { private void DisposeNative() { } }
     public unsafe partial class GeomLoc { private void DeleteNative() { } }
-    public unsafe partial class SourceChangeRegionInfo { private void cyn() { } }
+    public unsafe partial class SourceChangeRegionInfo { private void DisposeNative() { } }
 }
 
 namespace Gardenia.AlignmentCLR.PrivateCurve
 {
-    public unsafe partial class HCurveConcept { private void cyr() { } }
-    public unsafe partial class VCurveConcept { private void cyv() { } }
+    public unsafe partial class HCurveConcept { private void DisposeNative() { } }
+    public unsafe partial class VCurveConcept { private void DisposeNative() { } }
 }
 
 namespace msclr.interop

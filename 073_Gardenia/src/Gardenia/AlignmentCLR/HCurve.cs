@@ -249,7 +249,7 @@ namespace Gardenia.AlignmentCLR
             {
                 // Release happens only on explicit Dispose; nothing here checks
                 // __ownsNativeInstance first.
-                cyp();
+                DisposeNative();
             }
         }
         

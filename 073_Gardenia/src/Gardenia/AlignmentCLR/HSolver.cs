@@ -58,7 +58,7 @@ namespace Gardenia.AlignmentCLR
             if (disposing)
             {
                 // Runs only on explicit Dispose, with no ownership check before the call.
-                day();
+                DisposeNative();
             }
         }
         

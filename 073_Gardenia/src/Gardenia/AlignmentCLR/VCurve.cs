@@ -236,7 +236,7 @@ namespace Gardenia.AlignmentCLR
             if (disposing)
             {
                 // Disposal forwards to native cleanup only when called explicitly.
-                cyt();
+                DisposeNative();
             }
         }
         

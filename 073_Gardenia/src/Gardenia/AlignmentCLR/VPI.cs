@@ -169,7 +169,7 @@ namespace Gardenia.AlignmentCLR
             if (disposing)
             {
                 // Native cleanup runs only when Dispose is called explicitly.
-                dbx();
+                DisposeNative();
             }
         }
         

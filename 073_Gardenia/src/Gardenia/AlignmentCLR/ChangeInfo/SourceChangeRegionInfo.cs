@@ -162,7 +162,7 @@ namespace Gardenia.AlignmentCLR.ChangeInfo
             {
                 // Cleanup runs only on explicit disposal; there is no finalizer path here, so an
                 // undisposed owned instance is not released by the GC.
-                cyn();
+                DisposeNative();
             }
         }
         

@@ -108,7 +108,7 @@ namespace Gardenia.AlignmentCLR.PrivateCurve
             if (disposing)
             {
                 // Runs cleanup only when disposing is true; a finalizer path is not present.
-                cyr();
+                DisposeNative();
             }
         }
         

@@ -94,7 +94,7 @@ namespace Gardenia.AlignmentCLR.PrivateCurve
             if (disposing)
             {
                 // Cleanup is reached only through Dispose(true).
-                cyv();
+                DisposeNative();
             }
         }
         
