@@ -10,9 +10,9 @@ internal partial class Module1
     internal static unsafe void blu(void* p0, void* p1) { }
     internal static unsafe void* bmj(ulong p0) { return default; }
     internal static unsafe void bmw() { }
-    internal static unsafe Gardenia.Alignment.ChangeInfo.SourceChangeRegionInfo* bnk(void* p0, void* p1) { return default; }
+    internal static unsafe Gardenia.Alignment.ChangeInfo.SourceChangeRegionInfo* ConstructSourceChangeRegionInfo(void* p0, void* p1) { return default; }
     internal static unsafe string bnp(void* p0) { return default; }
-    internal static unsafe bool boe(void* p0, double p1) { return default; }
+    internal static unsafe bool SourceChangeRegionInfo_IsInSourceChangeRegion(void* p0, double p1) { return default; }
     internal static unsafe void boj(void* p0, void* p1) { }
     internal static unsafe bool box(void* p0) { return default; }
     internal static unsafe void bpu(void* p0) { }
@@ -59,43 +59,43 @@ internal partial class Module1
     internal static unsafe void cmt(object p0) { }
     internal static unsafe object cmu() { return default; }
     internal static unsafe void cmv() { }
-    internal static unsafe bool cok(double p0, double p1, double p2) { return default; }
-    internal static unsafe bool col(double p0, double p1, double p2) { return default; }
-    internal static unsafe bool cor(void* p0) { return default; }
-    internal static unsafe bool cos(void* p0) { return default; }
-    internal static unsafe bool cot(void* p0) { return default; }
-    internal static unsafe double cow(void* p0) { return default; }
-    internal static unsafe int cox(void* p0) { return default; }
-    internal static unsafe Gardenia.AlignmentCLR.HCurveType coy(void* p0) { return Gardenia.AlignmentCLR.PlanAlignment.OfCurve(p0, out _) != null ? Gardenia.AlignmentCLR.HCurveType.CURVE_TYPE_LINE : default; }
-    internal static unsafe bool cpb(void* p0, double p1) { return default; }
-    internal static unsafe bool cpc(void* p0, double p1, bool p2) { return default; }
-    internal static unsafe void cpd(void* p0, void* p1) { }
-    internal static unsafe void cpe(void* p0, void* p1) { }
-    internal static unsafe bool cpf(void* p0, void* p1) { return default; }
-    internal static unsafe bool cpg(void* p0, void* p1) { return default; }
-    internal static unsafe bool cpl(void* p0) { return default; }
-    internal static unsafe bool cpm(void* p0) { return default; }
-    internal static unsafe bool cpn(void* p0) { return default; }
-    internal static unsafe double cpo(void* p0) { return default; }
-    internal static unsafe double cpp(void* p0) { return default; }
-    internal static unsafe Gardenia.AlignmentCLR.VerticalGradeChangeType cpq(void* p0) { return default; }
-    internal static unsafe double cpr(void* p0) { return default; }
-    internal static unsafe int cps(void* p0) { return default; }
-    internal static unsafe Gardenia.AlignmentCLR.VCurveType cpt(void* p0) { return default; }
-    internal static unsafe void cpw(void* p0, void* p1) { }
-    internal static unsafe bool cpx(void* p0, double p1, bool p2) { return default; }
-    internal static unsafe void cpy(void* p0, double p1) { }
-    internal static unsafe void cqa(void* p0, void* p1) { }
-    internal static unsafe bool cqb(void* p0, void* p1) { return default; }
-    internal static unsafe bool cqc(void* p0, void* p1) { return default; }
-    internal static unsafe bool crd(double p0, double p1) { return default; }
-    internal static unsafe bool cre(double p0, double p1, double p2) { return default; }
-    internal static unsafe bool crf(double p0, double p1, double p2) { return default; }
-    internal static unsafe bool crg(double p0, double p1, double p2) { return default; }
-    internal static unsafe Gardenia.AlignmentCLR.VerticalGradeChangeType csn(void* p0) { return default; }
-    internal static unsafe bool cso(void* p0) { return default; }
-    internal static unsafe bool csp(void* p0, void* p1, void* p2, void* p3) { return default; }
-    internal static unsafe bool csv(void* p0, void* p1) { return default; }
+    internal static unsafe bool MathUtils_FuzzyGreaterThanEq(double p0, double p1, double p2) { return default; }
+    internal static unsafe bool MathUtils_FuzzyLessThanEq(double p0, double p1, double p2) { return default; }
+    internal static unsafe bool HCurve_GetMirrorOverYAxis(void* p0) { return default; }
+    internal static unsafe bool HCurve_GetReverse(void* p0) { return default; }
+    internal static unsafe bool HCurve_IsValid(void* p0) { return default; }
+    internal static unsafe double HCurve_GetLength(void* p0) { return default; }
+    internal static unsafe int HCurve_GetCurveType(void* p0) { return default; }
+    internal static unsafe Gardenia.AlignmentCLR.HCurveType HCurve_GetHCurveType(void* p0) { return Gardenia.AlignmentCLR.PlanAlignment.OfCurve(p0, out _) != null ? Gardenia.AlignmentCLR.HCurveType.CURVE_TYPE_LINE : default; }
+    internal static unsafe bool HCurve_Offset(void* p0, double p1) { return default; }
+    internal static unsafe bool HCurve_Shorten(void* p0, double p1, bool p2) { return default; }
+    internal static unsafe void HCurve_SetHcurveGeometry(void* p0, void* p1) { }
+    internal static unsafe void HCurve_Swap(void* p0, void* p1) { }
+    internal static unsafe bool HCurve_NotEquals(void* p0, void* p1) { return default; }
+    internal static unsafe bool HCurve_Equals(void* p0, void* p1) { return default; }
+    internal static unsafe bool VCurve_GetMirrorOverYAxis(void* p0) { return default; }
+    internal static unsafe bool VCurve_GetReverse(void* p0) { return default; }
+    internal static unsafe bool VCurve_IsValid(void* p0) { return default; }
+    internal static unsafe double VCurve_GetGradeOut(void* p0) { return default; }
+    internal static unsafe double VCurve_GetGradeIn(void* p0) { return default; }
+    internal static unsafe Gardenia.AlignmentCLR.VerticalGradeChangeType VCurve_GetGradeChangeType(void* p0) { return default; }
+    internal static unsafe double VCurve_GetHorizontalLength(void* p0) { return default; }
+    internal static unsafe int VCurve_GetCurveType(void* p0) { return default; }
+    internal static unsafe Gardenia.AlignmentCLR.VCurveType VCurve_GetVCurveType(void* p0) { return default; }
+    internal static unsafe void VCurve_SetVcurveGeometry(void* p0, void* p1) { }
+    internal static unsafe bool VCurve_TrimTo(void* p0, double p1, bool p2) { return default; }
+    internal static unsafe void VCurve_OffsetX(void* p0, double p1) { }
+    internal static unsafe void VCurve_Swap(void* p0, void* p1) { }
+    internal static unsafe bool VCurve_NotEquals(void* p0, void* p1) { return default; }
+    internal static unsafe bool VCurve_Equals(void* p0, void* p1) { return default; }
+    internal static unsafe bool MathUtils_FuzzyZero(double p0, double p1) { return default; }
+    internal static unsafe bool MathUtils_FuzzyGreaterThan(double p0, double p1, double p2) { return default; }
+    internal static unsafe bool MathUtils_FuzzyLessThan(double p0, double p1, double p2) { return default; }
+    internal static unsafe bool MathUtils_FuzzyEqual(double p0, double p1, double p2) { return default; }
+    internal static unsafe Gardenia.AlignmentCLR.VerticalGradeChangeType VPI_GetGradeChangeType(void* p0) { return default; }
+    internal static unsafe bool VPI_IsValid(void* p0) { return default; }
+    internal static unsafe bool VPI_GetAdjacentVPIs(void* p0, void* p1, void* p2, void* p3) { return default; }
+    internal static unsafe bool VPI_LessThan(void* p0, void* p1) { return default; }
     internal static unsafe void dkf(void* p0, void* p1) { }
     internal static unsafe void dkp(void* p0, void* p1) { }
 }

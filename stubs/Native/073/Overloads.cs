@@ -2,7 +2,7 @@
 // array destructor the C++ runtime runs (each element's destructor, last element first).
 internal partial class Module1
 {
-    internal static unsafe Gardenia.Alignment.ChangeInfo.SourceChangeRegionInfo* bnk(void* p0) { return (Gardenia.Alignment.ChangeInfo.SourceChangeRegionInfo*)p0; }
+    internal static unsafe Gardenia.Alignment.ChangeInfo.SourceChangeRegionInfo* ConstructSourceChangeRegionInfo(void* p0) { return (Gardenia.Alignment.ChangeInfo.SourceChangeRegionInfo*)p0; }
 
     internal static unsafe void __ehvec_dtor(void* ptr, ulong size, ulong count, delegate*<void*, void> destructor)
     {

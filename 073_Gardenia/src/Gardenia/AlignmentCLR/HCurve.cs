@@ -71,7 +71,7 @@ namespace Gardenia.AlignmentCLR
         {
             get
             {
-                return (HCurveType) Module1.coy(nativeInstance);
+                return (HCurveType) Module1.HCurve_GetHCurveType(nativeInstance);
             }
         }
         
@@ -82,7 +82,7 @@ namespace Gardenia.AlignmentCLR
         {
             get
             {
-                return Module1.cox(nativeInstance);
+                return Module1.HCurve_GetCurveType(nativeInstance);
             }
         }
         
@@ -90,7 +90,7 @@ namespace Gardenia.AlignmentCLR
         {
             get
             {
-                return Module1.cow(nativeInstance);
+                return Module1.HCurve_GetLength(nativeInstance);
             }
         }
         
@@ -99,7 +99,7 @@ namespace Gardenia.AlignmentCLR
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return Module1.cot(nativeInstance);
+                return Module1.HCurve_IsValid(nativeInstance);
             }
         }
         
@@ -112,7 +112,7 @@ namespace Gardenia.AlignmentCLR
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return Module1.cos(nativeInstance);
+                return Module1.HCurve_GetReverse(nativeInstance);
             }
         }
         
@@ -126,7 +126,7 @@ namespace Gardenia.AlignmentCLR
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return Module1.cor(nativeInstance);
+                return Module1.HCurve_GetMirrorOverYAxis(nativeInstance);
             }
         }
         
@@ -149,7 +149,7 @@ namespace Gardenia.AlignmentCLR
             Gardenia.Alignment.HCurve* ptr1 = other.nativeInstance;
             // Both operands are non-null here; equality is decided by the native comparison, not
             // by reference identity.
-            return Module1.cpg(ptr0, ptr1);
+            return Module1.HCurve_Equals(ptr0, ptr1);
         }
         
         /// <summary>
@@ -180,9 +180,9 @@ namespace Gardenia.AlignmentCLR
             
             Gardenia.Alignment.HCurve* ptr0 = __op.nativeInstance;
             Gardenia.Alignment.HCurve* ptr1 = other.nativeInstance;
-            // Uses a separate native inequality routine rather than negating cpg, so both routines
+            // Uses a separate native inequality routine rather than negating HCurve_Equals, so both routines
             // must agree.
-            return Module1.cpf(ptr0, ptr1);
+            return Module1.HCurve_NotEquals(ptr0, ptr1);
         }
         
         /// <summary>
@@ -198,7 +198,7 @@ namespace Gardenia.AlignmentCLR
             Gardenia.Alignment.HCurve* ptr0 = other.nativeInstance;
             // Exchanges contents in place at the native level; both wrappers keep their own
             // pointers.
-            Module1.cpe(nativeInstance, ptr0);
+            Module1.HCurve_Swap(nativeInstance, ptr0);
         }
         
         /// <summary>
@@ -214,7 +214,7 @@ namespace Gardenia.AlignmentCLR
             Gardenia.Alignment.HCurve* ptr0 = other.nativeInstance;
             // Copies only the start, mid and end point geometry from other; this curve's other
             // native state is left to the native routine.
-            Module1.cpd(nativeInstance, ptr0);
+            Module1.HCurve_SetHcurveGeometry(nativeInstance, ptr0);
         }
         
         /// <summary>
@@ -226,7 +226,7 @@ namespace Gardenia.AlignmentCLR
         {
             // Sign of dist picks which end is kept; the returned flag reports whether the native
             // shorten succeeded.
-            return Module1.cpc(nativeInstance, dist, shortenStart);
+            return Module1.HCurve_Shorten(nativeInstance, dist, shortenStart);
         }
         
         /// <summary>
@@ -240,7 +240,7 @@ namespace Gardenia.AlignmentCLR
         {
             // Returns false when the native curve cannot be offset, for example when it lies on
             // the tangent axis.
-            return Module1.cpb(nativeInstance, offset);
+            return Module1.HCurve_Offset(nativeInstance, offset);
         }
         
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

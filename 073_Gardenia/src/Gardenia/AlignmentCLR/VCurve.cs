@@ -63,7 +63,7 @@ namespace Gardenia.AlignmentCLR
         {
             get
             {
-                return (VCurveType) Module1.cpt(nativeInstance);
+                return (VCurveType) Module1.VCurve_GetVCurveType(nativeInstance);
             }
         }
         
@@ -71,7 +71,7 @@ namespace Gardenia.AlignmentCLR
         {
             get
             {
-                return Module1.cps(nativeInstance);
+                return Module1.VCurve_GetCurveType(nativeInstance);
             }
         }
         
@@ -82,7 +82,7 @@ namespace Gardenia.AlignmentCLR
         {
             get
             {
-                return Module1.cpr(nativeInstance);
+                return Module1.VCurve_GetHorizontalLength(nativeInstance);
             }
         }
         
@@ -94,7 +94,7 @@ namespace Gardenia.AlignmentCLR
         {
             get
             {
-                return (VerticalGradeChangeType) Module1.cpq(nativeInstance);
+                return (VerticalGradeChangeType) Module1.VCurve_GetGradeChangeType(nativeInstance);
             }
         }
         
@@ -102,7 +102,7 @@ namespace Gardenia.AlignmentCLR
         {
             get
             {
-                return Module1.cpp(nativeInstance);
+                return Module1.VCurve_GetGradeIn(nativeInstance);
             }
         }
         
@@ -110,7 +110,7 @@ namespace Gardenia.AlignmentCLR
         {
             get
             {
-                return Module1.cpo(nativeInstance);
+                return Module1.VCurve_GetGradeOut(nativeInstance);
             }
         }
         
@@ -119,7 +119,7 @@ namespace Gardenia.AlignmentCLR
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return Module1.cpn(nativeInstance);
+                return Module1.VCurve_IsValid(nativeInstance);
             }
         }
         
@@ -128,7 +128,7 @@ namespace Gardenia.AlignmentCLR
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return Module1.cpm(nativeInstance);
+                return Module1.VCurve_GetReverse(nativeInstance);
             }
         }
         
@@ -137,7 +137,7 @@ namespace Gardenia.AlignmentCLR
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return Module1.cpl(nativeInstance);
+                return Module1.VCurve_GetMirrorOverYAxis(nativeInstance);
             }
         }
         
@@ -159,7 +159,7 @@ namespace Gardenia.AlignmentCLR
             Gardenia.Alignment.VCurve* ptr0 = __op.nativeInstance;
             Gardenia.Alignment.VCurve* ptr1 = other.nativeInstance;
             // For two non-null wrappers the result is the native equality, not reference identity.
-            return Module1.cqc(ptr0, ptr1);
+            return Module1.VCurve_Equals(ptr0, ptr1);
         }
         
         /// <summary>
@@ -188,7 +188,7 @@ namespace Gardenia.AlignmentCLR
             
             Gardenia.Alignment.VCurve* ptr0 = __op.nativeInstance;
             Gardenia.Alignment.VCurve* ptr1 = other.nativeInstance;
-            return Module1.cqb(ptr0, ptr1);
+            return Module1.VCurve_NotEquals(ptr0, ptr1);
         }
         
         /// <summary>
@@ -203,20 +203,20 @@ namespace Gardenia.AlignmentCLR
             
             Gardenia.Alignment.VCurve* ptr0 = other.nativeInstance;
             // Swaps contents at the native level; each wrapper keeps its own pointer.
-            Module1.cqa(nativeInstance, ptr0);
+            Module1.VCurve_Swap(nativeInstance, ptr0);
         }
         
         public void OffsetX(double distance)
         {
             // Shifts the curve along x by distance through the native routine.
-            Module1.cpy(nativeInstance, distance);
+            Module1.VCurve_OffsetX(nativeInstance, distance);
         }
         
         [return: MarshalAs(UnmanagedType.U1)]
         public bool TrimTo(double distance, [MarshalAs(UnmanagedType.U1)] bool trimStart)
         {
             // trimStart chooses which end is trimmed; returns false if the native trim fails.
-            return Module1.cpx(nativeInstance, distance, trimStart);
+            return Module1.VCurve_TrimTo(nativeInstance, distance, trimStart);
         }
         
         public void SetVcurveGeometry(VCurve other)
@@ -228,7 +228,7 @@ namespace Gardenia.AlignmentCLR
             
             Gardenia.Alignment.VCurve* ptr0 = other.nativeInstance;
             // Copies the curve geometry from other into this native curve.
-            Module1.cpw(nativeInstance, ptr0);
+            Module1.VCurve_SetVcurveGeometry(nativeInstance, ptr0);
         }
         
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -96,7 +96,7 @@ namespace Gardenia.AlignmentCLR
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return Module1.cso(nativeInstance);
+                return Module1.VPI_IsValid(nativeInstance);
             }
         }
         
@@ -105,7 +105,7 @@ namespace Gardenia.AlignmentCLR
             get
             {
                 // Native value cast to the managed enum, so the numbering must match.
-                return (VerticalGradeChangeType) Module1.csn(nativeInstance);
+                return (VerticalGradeChangeType) Module1.VPI_GetGradeChangeType(nativeInstance);
             }
         }
         
@@ -128,7 +128,7 @@ namespace Gardenia.AlignmentCLR
             
             Gardenia.Alignment.VPI* ptr1 = rhs.nativeInstance;
             // Ordering is decided natively; no matching greater-than operator is defined here.
-            return Module1.csv(ptr0, ptr1);
+            return Module1.VPI_LessThan(ptr0, ptr1);
         }
         
         [return: MarshalAs(UnmanagedType.U1)]
@@ -161,7 +161,7 @@ namespace Gardenia.AlignmentCLR
             
             Gardenia.Alignment.VPI* ptr3 = nextVPI.nativeInstance;
             // Returns false when the native lookup cannot find the adjacent VPIs.
-            return Module1.csp(ptr0, ptr1, ptr2, ptr3);
+            return Module1.VPI_GetAdjacentVPIs(ptr0, ptr1, ptr2, ptr3);
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

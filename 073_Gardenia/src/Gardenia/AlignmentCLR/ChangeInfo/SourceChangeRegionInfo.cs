@@ -71,7 +71,7 @@ namespace Gardenia.AlignmentCLR.ChangeInfo
                 // of throwing, so later member calls would dereference null.
                 if (__native != null)
                 {
-                    nativeInstance = Module1.bnk(__native, ptr0);
+                    nativeInstance = Module1.ConstructSourceChangeRegionInfo(__native, ptr0);
                     __allocated = true;
                 }
                 else
@@ -104,7 +104,7 @@ namespace Gardenia.AlignmentCLR.ChangeInfo
             {
                 if (__native != null)
                 {
-                    nativeInstance = Module1.bnk(__native);
+                    nativeInstance = Module1.ConstructSourceChangeRegionInfo(__native);
                     __allocated = true;
                 }
                 else
@@ -153,7 +153,7 @@ namespace Gardenia.AlignmentCLR.ChangeInfo
         {
             // Returns whether the given distance meets the source change region criteria held by
             // the native object.
-            return Module1.boe(nativeInstance, distance);
+            return Module1.SourceChangeRegionInfo_IsInSourceChangeRegion(nativeInstance, distance);
         }
         
         protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

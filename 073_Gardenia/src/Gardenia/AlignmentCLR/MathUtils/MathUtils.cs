@@ -16,7 +16,7 @@ namespace Gardenia.AlignmentCLR.MathUtils
         public static bool FuzzyEqual(double dValue1, double dValue2, double dTol)
         {
             // Tolerance equality of the two values, delegated to native code.
-            return Module1.crg(dValue1, dValue2, dTol);
+            return Module1.MathUtils_FuzzyEqual(dValue1, dValue2, dTol);
         }
         
         /// <summary>
@@ -26,7 +26,7 @@ namespace Gardenia.AlignmentCLR.MathUtils
         public static bool FuzzyLessThan(double dValue1, double dValue2, double dTol)
         {
             // Less-than test that takes dTol into account, delegated to native code.
-            return Module1.crf(dValue1, dValue2, dTol);
+            return Module1.MathUtils_FuzzyLessThan(dValue1, dValue2, dTol);
         }
         
         /// <summary>
@@ -36,7 +36,7 @@ namespace Gardenia.AlignmentCLR.MathUtils
         public static bool FuzzyLessThanEq(double dValue1, double dValue2, double dTol)
         {
             // Less-than-or-equal test within dTol, delegated to native code.
-            return Module1.col(dValue1, dValue2, dTol);
+            return Module1.MathUtils_FuzzyLessThanEq(dValue1, dValue2, dTol);
         }
         
         /// <summary>
@@ -46,7 +46,7 @@ namespace Gardenia.AlignmentCLR.MathUtils
         public static bool FuzzyGreaterThan(double dValue1, double dValue2, double dTol)
         {
             // Greater-than test that takes dTol into account, delegated to native code.
-            return Module1.cre(dValue1, dValue2, dTol);
+            return Module1.MathUtils_FuzzyGreaterThan(dValue1, dValue2, dTol);
         }
         
         /// <summary>
@@ -56,7 +56,7 @@ namespace Gardenia.AlignmentCLR.MathUtils
         public static bool FuzzyGreaterThanEq(double dValue1, double dValue2, double dTol)
         {
             // Greater-than-or-equal test within dTol, delegated to native code.
-            return Module1.cok(dValue1, dValue2, dTol);
+            return Module1.MathUtils_FuzzyGreaterThanEq(dValue1, dValue2, dTol);
         }
         
         /// <summary>
@@ -66,7 +66,7 @@ namespace Gardenia.AlignmentCLR.MathUtils
         public static bool FuzzyZero(double dValue1, double dTol)
         {
             // Tests whether dValue1 is zero within dTol, delegated to native code.
-            return Module1.crd(dValue1, dTol);
+            return Module1.MathUtils_FuzzyZero(dValue1, dTol);
         }
     }
 }
