@@ -1449,7 +1449,7 @@ internal partial class Module1
 		// there is no multiplication and no overflow check. A count of 0 returns null.
 		if (_Count >= 4096UL)
 		{
-			result = bmj(_Count);
+			result = AllocateLarge(_Count);
 		}
 		else if (_Count != 0UL)
 		{
@@ -1652,7 +1652,7 @@ internal partial class Module1
 		// or null for 0.
 		if (_Bytes >= 4096UL)
 		{
-			return bmj(_Bytes);
+			return AllocateLarge(_Bytes);
 		}
 		if (_Bytes != 0UL)
 		{
@@ -1692,7 +1692,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe string ToManagedString(NativeValue* @string)
 	{
-		return bnp(@string);
+		return NativeStringToManaged(@string);
 	}
 
 	internal static unsafe sbyte* MoveChars(sbyte* _First1, sbyte* _First2, ulong _Count)
@@ -1983,7 +1983,7 @@ internal partial class Module1
 		// multiplication can never overflow.
 		if (_Count > 768614336404564650UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 24UL;
 		void* result;
@@ -1992,7 +1992,7 @@ internal partial class Module1
 		// must accept null for an empty buffer.
 		if (bytes >= 4096UL)
 		{
-			result = bmj(bytes);
+			result = AllocateLarge(bytes);
 		}
 		else if (bytes != 0UL)
 		{
@@ -2047,13 +2047,13 @@ internal partial class Module1
 		// ulong.MaxValue. The byte count computed below therefore cannot wrap.
 		if (_Count > 384307168202282325UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 48UL;
 		void* result;
 		if (bytes >= 4096UL)
 		{
-			result = bmj(bytes);
+			result = AllocateLarge(bytes);
 		}
 		else if (bytes != 0UL)
 		{
@@ -2366,7 +2366,7 @@ internal partial class Module1
 		// Allocate applies. Keep the limit equal to GetMaxSize(VCurveGroups*).
 		if (_Count > 768614336404564650UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 24UL;
 	}
@@ -2375,13 +2375,13 @@ internal partial class Module1
 	{
 		if (_Count > 768614336404564650UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 24UL;
 		void* result;
 		if (bytes >= 4096UL)
 		{
-			result = bmj(bytes);
+			result = AllocateLarge(bytes);
 		}
 		else if (bytes != 0UL)
 		{
@@ -2435,7 +2435,7 @@ internal partial class Module1
 		// GetMaxSize(VCurveVector*) so that size queries and allocations agree.
 		if (_Count > 384307168202282325UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 48UL;
 	}
@@ -2444,13 +2444,13 @@ internal partial class Module1
 	{
 		if (_Count > 384307168202282325UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 48UL;
 		void* result;
 		if (bytes >= 4096UL)
 		{
-			result = bmj(bytes);
+			result = AllocateLarge(bytes);
 		}
 		else if (bytes != 0UL)
 		{
@@ -2574,13 +2574,13 @@ internal partial class Module1
 		// 112-byte node size from overflowing the byte count.
 		if (_Count > 164703072086692425UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 112UL;
 		void* result;
 		if (bytes >= 4096UL)
 		{
-			result = bmj(bytes);
+			result = AllocateLarge(bytes);
 		}
 		else if (bytes != 0UL)
 		{
@@ -2651,7 +2651,7 @@ internal partial class Module1
 		// change-node Allocate methods.
 		if (_Count > 164703072086692425UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 112UL;
 	}
@@ -2660,13 +2660,13 @@ internal partial class Module1
 	{
 		if (_Count > 164703072086692425UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 112UL;
 		void* result;
 		if (bytes >= 4096UL)
 		{
-			result = bmj(bytes);
+			result = AllocateLarge(bytes);
 		}
 		else if (bytes != 0UL)
 		{
@@ -3364,7 +3364,7 @@ internal partial class Module1
 		// GetMaxSize for the tree, so the size check and the allocation stay in step.
 		if (_Count > 461168601842738790UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 40UL;
 	}
@@ -3373,13 +3373,13 @@ internal partial class Module1
 	{
 		if (_Count > 461168601842738790UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 40UL;
 		void* result;
 		if (bytes >= 4096UL)
 		{
-			result = bmj(bytes);
+			result = AllocateLarge(bytes);
 		}
 		else if (bytes != 0UL)
 		{
@@ -3715,13 +3715,13 @@ internal partial class Module1
 		// in a ulong.
 		if (_Count > 384307168202282325UL)
 		{
-			bmw();
+			ThrowBadArrayNewLength();
 		}
 		ulong bytes = _Count * 48UL;
 		void* result;
 		if (bytes >= 4096UL)
 		{
-			result = bmj(bytes);
+			result = AllocateLarge(bytes);
 		}
 		else if (bytes != 0UL)
 		{

@@ -8,10 +8,10 @@ internal partial class Module1
     internal static unsafe void _exit_callback() { }
     internal static unsafe void bjb(void* p0) { }
     internal static unsafe void blu(void* p0, void* p1) { }
-    internal static unsafe void* bmj(ulong p0) { return default; }
-    internal static unsafe void bmw() { }
+    internal static unsafe void* AllocateLarge(ulong p0) { return default; }
+    internal static unsafe void ThrowBadArrayNewLength() { }
     internal static unsafe Gardenia.Alignment.ChangeInfo.SourceChangeRegionInfo* ConstructSourceChangeRegionInfo(void* p0, void* p1) { return default; }
-    internal static unsafe string bnp(void* p0) { return default; }
+    internal static unsafe string NativeStringToManaged(void* p0) { return default; }
     internal static unsafe bool SourceChangeRegionInfo_IsInSourceChangeRegion(void* p0, double p1) { return default; }
     internal static unsafe void boj(void* p0, void* p1) { }
     internal static unsafe bool box(void* p0) { return default; }
