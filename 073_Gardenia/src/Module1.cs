@@ -4451,10 +4451,10 @@ internal partial class Module1
 			// 256 bytes holds 32 pointers of 8 bytes each, which is why the size below is set to
 			// 32. The list pointer is stored encoded, so it must be decoded before use.
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
-			bgl = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			bgp = bgl;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
 			// This capacity in entries must equal the buffer size above divided by 8.
-			bgm = 32UL;
+			__exit_list_size = 32UL;
 			result = 1;
 		}
 		return result;
