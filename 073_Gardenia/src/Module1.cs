@@ -4171,7 +4171,7 @@ internal partial class Module1
 			// The decrement comes before the exit callbacks so that the "last reference" decision
 			// is taken atomically. The final step after the callbacks runs only for the caller
 			// that brought the count to zero.
-			bool lastReference = Interlocked.Decrement(ref bem) == 0;
+			bool lastReference = Interlocked.Decrement(ref LoadedDomainCount) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
@@ -4189,7 +4189,7 @@ internal partial class Module1
 		// is wrapped together with the original one, so neither is lost.
 		try
 		{
-			bool lastReference = Interlocked.Decrement(ref bem) == 0;
+			bool lastReference = Interlocked.Decrement(ref LoadedDomainCount) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
@@ -4244,7 +4244,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref bem);
+				Interlocked.Increment(ref LoadedDomainCount);
 				registered = true;
 			}
 			// If this step throws, the handlers below undo the registration only when the

@@ -32,7 +32,7 @@ internal partial class Module1
     internal static bool bel;
     internal static bool beo;
     internal static bool ber;
-    internal static int bem;
+    internal static int LoadedDomainCount;
     internal static unsafe delegate*<void>* __onexitbegin_m;
     internal static unsafe delegate*<void>* __onexitend_m;
     internal static ulong __exit_list_size;
