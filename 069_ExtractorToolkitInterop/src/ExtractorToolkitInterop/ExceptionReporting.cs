@@ -110,14 +110,14 @@ namespace ExtractorToolkitInterop
     {
         public static event MessageReporterDelegate MessageReported;
 
-        protected static void raise_MessageReported(string value0)
+        protected static void raise_MessageReported(string message)
         {
             // The delegate is copied to a local first, so a subscriber detaching between the null
             // check and the call cannot cause a null call.
-            MessageReporterDelegate temp0 = MessageReported;
-            if (temp0 != null)
+            MessageReporterDelegate handler = MessageReported;
+            if (handler != null)
             {
-                temp0(value0);
+                handler(message);
             }
         }
 
