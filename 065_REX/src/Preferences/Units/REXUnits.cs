@@ -411,14 +411,14 @@ namespace REX.Preferences.Units
                                             }
                                         }
 
-                                        object Units3 = null;
+                                        object ExplicitUnits = null;
 
                                         // Explicit Units win over the context definition;
                                         // otherwise the context definition is used only when both
                                         // sides agree on whether First has Items.
-                                        if ((Args.Data as Dictionary<string, object>).TryGetValue("Units", out Units3) && Units3 != null)
+                                        if ((Args.Data as Dictionary<string, object>).TryGetValue("Units", out ExplicitUnits) && ExplicitUnits != null)
                                         {
-                                            List<REXUnitSet> Units = GetEngine().ParseUnits((string)Units3);
+                                            List<REXUnitSet> Units = GetEngine().ParseUnits((string)ExplicitUnits);
                                             if (Units != null) { Definition.SetFrom(ref Units); }
                                         } else if (C2 != null && Definition.First.Items == null && C2.First.Items == null)
                                         {
