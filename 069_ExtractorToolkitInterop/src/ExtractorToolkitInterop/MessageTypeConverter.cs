@@ -21,9 +21,8 @@ namespace ExtractorToolkitInterop
                 case GeometryNodeMessageType.Error:
                     return DesignTreeNode.MessageType.Error;
             }
-            // The boxing cast makes the message show the enum's name, or its number when the value
-            // is undefined.
-            throw new System.NotSupportedException(string.Format("{0} is not a supported message type.", (object)msgType));
+            // The message shows the enum's name, or its number when the value is undefined.
+            throw new System.NotSupportedException(string.Format("{0} is not a supported message type.", msgType));
         }
     }
 }
