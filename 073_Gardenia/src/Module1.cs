@@ -1749,7 +1749,7 @@ internal partial class Module1
 	internal static unsafe bool IsNotEmptyChange(ChangeInfo3d* self)
 	{
 		// This is the negation of the call on the horizontal part at the start of the change info.
-		return !box((HAlignmentChangeInfo*)self);
+		return !IsHAlignmentChangeInfoEmpty((HAlignmentChangeInfo*)self);
 	}
 
 	internal static unsafe void ClearHChangeInfo(HAlignmentChangeInfo* self)
@@ -3651,7 +3651,7 @@ internal partial class Module1
 
 	internal static unsafe DoublePairIterator* Increment(DoublePairIterator* self)
 	{
-		chg((DoublePairConstIterator*)self);
+		IncrementDoublePairConstIterator((DoublePairConstIterator*)self);
 		return self;
 	}
 
@@ -3811,7 +3811,7 @@ internal partial class Module1
 
 	internal static unsafe DoubleSetIterator* Increment(DoubleSetIterator* self)
 	{
-		cio((DoubleSetConstIterator*)self);
+		IncrementDoubleSetConstIterator((DoubleSetConstIterator*)self);
 		return self;
 	}
 
@@ -4335,7 +4335,7 @@ internal partial class Module1
 		// The old handle is dropped here before the new object is stored, so readers never see the
 		// previous value.
 		RootObjectHandle = null;
-		cmt(value);
+		StoreRootObject(value);
 	}
 
 	[DebuggerStepThrough]
@@ -4343,7 +4343,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasRootObject()
 	{
-		return cmu() != null;
+		return GetRootObjectTarget() != null;
 	}
 
 	[SecurityCritical]
@@ -4372,7 +4372,7 @@ internal partial class Module1
 		{
 			// When the count reaches zero the root state is released, and the next
 			// AcquireLockCount creates a fresh object.
-			cmv();
+			ReleaseRootObject();
 		}
 	}
 
@@ -4380,14 +4380,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static void EnterRootMonitor()
 	{
-		Monitor.Enter(cmu());
+		Monitor.Enter(GetRootObjectTarget());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ExitRootMonitor()
 	{
-		Monitor.Exit(cmu());
+		Monitor.Exit(GetRootObjectTarget());
 	}
 
 	[DebuggerStepThrough]

@@ -14,7 +14,7 @@ internal partial class Module1
     internal static unsafe string NativeStringToManaged(void* p0) { return default; }
     internal static unsafe bool SourceChangeRegionInfo_IsInSourceChangeRegion(void* p0, double p1) { return default; }
     internal static unsafe void boj(void* p0, void* p1) { }
-    internal static unsafe bool box(void* p0) { return default; }
+    internal static unsafe bool IsHAlignmentChangeInfoEmpty(void* p0) { return default; }
     internal static unsafe void bpu(void* p0) { }
     internal static unsafe void bqg(void* p0, void* p1) { }
     internal static unsafe Gardenia.Alignment.HChangeNode* bqm(void* p0, void* p1, void* p2) { return default; }
@@ -43,10 +43,10 @@ internal partial class Module1
     internal static unsafe void cds(void* p0) { }
     internal static unsafe long cfs(void* p0) { return default; }
     internal static unsafe void cgb(void* p0) { }
-    internal static unsafe void chg(void* p0) { }
+    internal static unsafe void IncrementDoublePairConstIterator(void* p0) { }
     internal static unsafe void chp(void* p0, void* p1) { }
     internal static unsafe long chs(void* p0) { return default; }
-    internal static unsafe void cio(void* p0) { }
+    internal static unsafe void IncrementDoubleSetConstIterator(void* p0) { }
     internal static unsafe void cis(void* p0, void* p1) { }
     internal static unsafe void cix(void* p0, void* p1) { }
     internal static unsafe Gardenia.Alignment.VCurveVector* ckb(void* p0, void* p1, void* p2, void* p3) { return default; }
@@ -56,9 +56,9 @@ internal partial class Module1
     internal static unsafe void clq() { }
     internal static unsafe void cme(void* p0) { }
     internal static unsafe void cmh() { }
-    internal static unsafe void cmt(object p0) { }
-    internal static unsafe object cmu() { return default; }
-    internal static unsafe void cmv() { }
+    internal static unsafe void StoreRootObject(object p0) { }
+    internal static unsafe object GetRootObjectTarget() { return default; }
+    internal static unsafe void ReleaseRootObject() { }
     internal static unsafe bool MathUtils_FuzzyGreaterThanEq(double p0, double p1, double p2) { return default; }
     internal static unsafe bool MathUtils_FuzzyLessThanEq(double p0, double p1, double p2) { return default; }
     internal static unsafe bool HCurve_GetMirrorOverYAxis(void* p0) { return default; }
