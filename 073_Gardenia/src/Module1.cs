@@ -1178,7 +1178,7 @@ internal partial class Module1
 
 	internal static unsafe void ClearContainer(Point3dVector* self)
 	{
-		bjb(self);
+		ClearPoint3dVector(self);
 	}
 
 	internal static unsafe Point2d* GetOwnedPoint(Point2dPtr* self)
@@ -1564,12 +1564,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyTree(DoubleTree* self)
 	{
-		blu((DoubleSetValue*)self, (DoubleNodeAllocator*)self);
+		DestroyDoubleSetNodes((DoubleSetValue*)self, (DoubleNodeAllocator*)self);
 	}
 
 	internal static unsafe void DestroyTree(DoubleSet* self)
 	{
-		blu((DoubleSetValue*)self, (DoubleNodeAllocator*)self);
+		DestroyDoubleSetNodes((DoubleSetValue*)self, (DoubleNodeAllocator*)self);
 	}
 
 	internal static double GetMaxDouble()
@@ -1754,7 +1754,7 @@ internal partial class Module1
 
 	internal static unsafe void ClearHChangeInfo(HAlignmentChangeInfo* self)
 	{
-		bpu((HChangeList*)self);
+		ClearHChangeList((HChangeList*)self);
 	}
 
 	internal static unsafe HCurveGroups* GetHCurveGroups(HCurveGroupsPtr* self)
@@ -1764,7 +1764,7 @@ internal partial class Module1
 
 	internal static unsafe void ClearVChangeInfo(VAlignmentChangeInfo* self)
 	{
-		btg((VChangeList*)self);
+		ClearVChangeList((VChangeList*)self);
 	}
 
 	internal static unsafe VCurveGroups* GetVCurveGroups(VCurveGroupsPtr* self)
@@ -1823,7 +1823,7 @@ internal partial class Module1
 
 	internal static unsafe void ConstructEntry(HChangeNodeAllocator* allocator, HChangeEntry* _Ptr, HChangeEntry* source)
 	{
-		bqg(_Ptr, source);
+		CopyConstructHChangeEntry(_Ptr, source);
 	}
 
 	internal static unsafe HChangeNode** Forward(HChangeNode** _Arg)
@@ -1851,14 +1851,14 @@ internal partial class Module1
 	internal static unsafe HChangeNode* EmplaceEntry(HChangeList* self, HChangeEntry* entry)
 	{
 		// New entries are inserted before the head node read from the start of the list.
-		return bqm((HChangeNodeAllocator*)self, *(HChangeNode**)self, entry);
+		return EmplaceHChangeNode((HChangeNodeAllocator*)self, *(HChangeNode**)self, entry);
 	}
 
 	internal static unsafe HChangeNode* EmplaceEntryCopy(HChangeList* self, HChangeEntry* _Val, HChangeList._Copy_tag copyTag, NativeTrueType propagate)
 	{
 		// The copy tag and propagate arguments are ignored, so this behaves exactly like
 		// EmplaceEntry.
-		return bqm((HChangeNodeAllocator*)self, *(HChangeNode**)self, _Val);
+		return EmplaceHChangeNode((HChangeNodeAllocator*)self, *(HChangeNode**)self, _Val);
 	}
 
 	internal static unsafe void OrphanNode(HChangeListValue* self, HChangeNode* _Ptr)
@@ -1869,9 +1869,9 @@ internal partial class Module1
 	{
 		// The list is cleared before copying without a self check. Callers must never pass the
 		// same list as self and _Right.
-		bpu(self);
+		ClearHChangeList(self);
 		HChangeList._Copy_tag copyTag = default;
-		bqv(self, _Right, copyTag);
+		AssignHChangeList(self, _Right, copyTag);
 	}
 
 	internal static unsafe HChangeList* AssignList(HChangeList* self, HChangeList* _Right)
@@ -1880,9 +1880,9 @@ internal partial class Module1
 		// before it is copied.
 		if (self != _Right)
 		{
-			bpu(self);
+			ClearHChangeList(self);
 			HChangeList._Copy_tag copyTag = default;
-			bqv(self, _Right, copyTag);
+			AssignHChangeList(self, _Right, copyTag);
 		}
 		return self;
 	}
@@ -2012,7 +2012,7 @@ internal partial class Module1
 		ulong target = (ulong)(*(long*)self);
 		if (target != 0UL)
 		{
-			cbb((HCurveGroups*)target);
+			DestroyHCurveGroups((HCurveGroups*)target);
 		}
 	}
 
@@ -2073,7 +2073,7 @@ internal partial class Module1
 		ulong target = (ulong)(*(long*)self);
 		if (target != 0UL)
 		{
-			cat((HCurveVector*)target);
+			DestroyHCurveVector((HCurveVector*)target);
 		}
 	}
 
@@ -2102,12 +2102,12 @@ internal partial class Module1
 	internal static unsafe HCurve* MoveCurves(HCurveVector* self, HCurve* _First, HCurve* _Last, HCurve* _Dest)
 	{
 		// The vector itself serves as the allocator for the move.
-		return bsp(_First, _Last, _Dest, (HCurveAllocator*)self);
+		return MoveHCurves(_First, _Last, _Dest, (HCurveAllocator*)self);
 	}
 
 	internal static unsafe void ConstructVector(HCurveGroupsAllocator* allocator, HCurveVector* _Ptr, HCurveVector* source)
 	{
-		boj(_Ptr, source);
+		CopyConstructHCurveVector(_Ptr, source);
 	}
 
 	internal static unsafe HCurveVector* Forward(HCurveVector* _Arg)
@@ -2118,7 +2118,7 @@ internal partial class Module1
 	internal static unsafe HCurveVector* MoveVectors(HCurveGroups* self, HCurveVector* _First, HCurveVector* _Last, HCurveVector* _Dest)
 	{
 		// The groups object is passed as its own allocator.
-		return bsv(_First, _Last, _Dest, (HCurveGroupsAllocator*)self);
+		return MoveHCurveVectors(_First, _Last, _Dest, (HCurveGroupsAllocator*)self);
 	}
 
 	internal static unsafe HCurveGroups* Forward(HCurveGroups* _Arg)
@@ -2147,7 +2147,7 @@ internal partial class Module1
 		*(long*)self = (long)_Ptr;
 		if (previous != null)
 		{
-			cbb(previous);
+			DestroyHCurveGroups(previous);
 			delete(previous, 24UL);
 		}
 	}
@@ -2209,7 +2209,7 @@ internal partial class Module1
 
 	internal static unsafe void ConstructEntry(VChangeNodeAllocator* allocator, VChangeEntry* _Ptr, VChangeEntry* source)
 	{
-		bts(_Ptr, source);
+		CopyConstructVChangeEntry(_Ptr, source);
 	}
 
 	internal static unsafe VChangeNode** Forward(VChangeNode** _Arg)
@@ -2237,13 +2237,13 @@ internal partial class Module1
 	internal static unsafe VChangeNode* EmplaceEntry(VChangeList* self, VChangeEntry* entry)
 	{
 		// New entries are inserted relative to the head node stored at the start of the list.
-		return bty((VChangeNodeAllocator*)self, *(VChangeNode**)self, entry);
+		return EmplaceVChangeNode((VChangeNodeAllocator*)self, *(VChangeNode**)self, entry);
 	}
 
 	internal static unsafe VChangeNode* EmplaceEntryCopy(VChangeList* self, VChangeEntry* _Val, VChangeList._Copy_tag copyTag, NativeTrueType propagate)
 	{
 		// The tag arguments are ignored here too, so this is identical to EmplaceEntry.
-		return bty((VChangeNodeAllocator*)self, *(VChangeNode**)self, _Val);
+		return EmplaceVChangeNode((VChangeNodeAllocator*)self, *(VChangeNode**)self, _Val);
 	}
 
 	internal static unsafe void OrphanNode(VChangeListValue* self, VChangeNode* _Ptr)
@@ -2254,9 +2254,9 @@ internal partial class Module1
 	{
 		// There is no self-assignment guard here. Passing the same list as both arguments clears
 		// it before the copy.
-		btg(self);
+		ClearVChangeList(self);
 		VChangeList._Copy_tag copyTag = default;
-		buh(self, _Right, copyTag);
+		AssignVChangeList(self, _Right, copyTag);
 	}
 
 	internal static unsafe VChangeList* AssignList(VChangeList* self, VChangeList* _Right)
@@ -2265,9 +2265,9 @@ internal partial class Module1
 		// copy.
 		if (self != _Right)
 		{
-			btg(self);
+			ClearVChangeList(self);
 			VChangeList._Copy_tag copyTag = default;
-			buh(self, _Right, copyTag);
+			AssignVChangeList(self, _Right, copyTag);
 		}
 		return self;
 	}
@@ -2400,7 +2400,7 @@ internal partial class Module1
 		ulong target = (ulong)(*(long*)self);
 		if (target != 0UL)
 		{
-			bzl((VCurveGroups*)target);
+			DestroyVCurveGroups((VCurveGroups*)target);
 		}
 	}
 
@@ -2469,7 +2469,7 @@ internal partial class Module1
 		ulong target = (ulong)(*(long*)self);
 		if (target != 0UL)
 		{
-			bzd((VCurveVector*)target);
+			DestroyVCurveVector((VCurveVector*)target);
 		}
 	}
 
@@ -2507,12 +2507,12 @@ internal partial class Module1
 	internal static unsafe VCurve* MoveCurves(VCurveVector* self, VCurve* _First, VCurve* _Last, VCurve* _Dest)
 	{
 		// The vector stands in as the allocator argument.
-		return bwh(_First, _Last, _Dest, (VCurveAllocator*)self);
+		return MoveVCurves(_First, _Last, _Dest, (VCurveAllocator*)self);
 	}
 
 	internal static unsafe void ConstructVector(VCurveGroupsAllocator* allocator, VCurveVector* _Ptr, VCurveVector* source)
 	{
-		bwj(_Ptr, source);
+		CopyConstructVCurveVector(_Ptr, source);
 	}
 
 	internal static unsafe VCurveVector* Forward(VCurveVector* _Arg)
@@ -2523,7 +2523,7 @@ internal partial class Module1
 	internal static unsafe VCurveVector* MoveVectors(VCurveGroups* self, VCurveVector* _First, VCurveVector* _Last, VCurveVector* _Dest)
 	{
 		// The groups object stands in as the allocator argument.
-		return bwo(_First, _Last, _Dest, (VCurveGroupsAllocator*)self);
+		return MoveVCurveVectors(_First, _Last, _Dest, (VCurveGroupsAllocator*)self);
 	}
 
 	internal static unsafe VCurveGroups* Forward(VCurveGroups* _Arg)
@@ -2552,7 +2552,7 @@ internal partial class Module1
 		*(long*)self = (long)_Ptr;
 		if (previous != null)
 		{
-			bzl(previous);
+			DestroyVCurveGroups(previous);
 			delete(previous, 24UL);
 		}
 	}
@@ -2615,7 +2615,7 @@ internal partial class Module1
 
 	internal static unsafe void AllocateHeadNode(HChangeList* self)
 	{
-		*(long*)self = (long)bxj((HChangeNodeAllocator*)self);
+		*(long*)self = (long)AllocateHChangeHeadNode((HChangeNodeAllocator*)self);
 	}
 
 	internal static unsafe HCurveGroupsPtrPair* InitEmptyPair(HCurveGroupsPtrPair* self, _Zero_then_variadic_args_t tag)
@@ -2701,7 +2701,7 @@ internal partial class Module1
 
 	internal static unsafe void AllocateHeadNode(VChangeList* self)
 	{
-		*(long*)self = (long)byb((VChangeNodeAllocator*)self);
+		*(long*)self = (long)AllocateVChangeHeadNode((VChangeNodeAllocator*)self);
 	}
 
 	internal static unsafe VCurveGroupsPtrPair* InitEmptyPair(VCurveGroupsPtrPair* self, _Zero_then_variadic_args_t tag)
@@ -2760,12 +2760,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyList(VChangeList* self)
 	{
-		bys((VChangeListValue*)self, (VChangeNodeAllocator*)self);
+		DestroyVChangeNodes((VChangeListValue*)self, (VChangeNodeAllocator*)self);
 	}
 
 	internal static unsafe void DestroyList(VChangeCollection* self)
 	{
-		bys((VChangeListValue*)self, (VChangeNodeAllocator*)self);
+		DestroyVChangeNodes((VChangeListValue*)self, (VChangeNodeAllocator*)self);
 	}
 
 	internal static unsafe VCurvePtrDeleter* GetDeleter(VCurvePtrPair* self)
@@ -2790,12 +2790,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyVector(VCurveVector* self)
 	{
-		bzd(self);
+		DestroyVCurveVector(self);
 	}
 
 	internal static unsafe void* DeletingDestroy(VCurveVector* self, uint flags)
 	{
-		bzd(self);
+		DestroyVCurveVector(self);
 		// Bit 0 of flags selects whether the storage is freed as well. Without it, only the
 		// contents are destroyed and the object memory is kept for placement use. The 24-byte size
 		// must match the allocation.
@@ -2808,7 +2808,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyElement(VCurveGroupsAllocator* allocator, VCurveVector* _Ptr)
 	{
-		bzd(_Ptr);
+		DestroyVCurveVector(_Ptr);
 	}
 
 	internal static unsafe VCurveVector* Unfancy(VCurveVector* _Ptr)
@@ -2828,12 +2828,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyVector(VCurveGroups* self)
 	{
-		bzl(self);
+		DestroyVCurveGroups(self);
 	}
 
 	internal static unsafe void* DeletingDestroy(VCurveGroups* self, uint flags)
 	{
-		bzl(self);
+		DestroyVCurveGroups(self);
 		// Only flags with bit 0 set free the 24-byte object after its contents are destroyed.
 		if ((flags & 1U) != 0U)
 		{
@@ -2847,7 +2847,7 @@ internal partial class Module1
 		// A null pointer is ignored, so deleting an empty owner is a no-op.
 		if (_Ptr != null)
 		{
-			bzl(_Ptr);
+			DestroyVCurveGroups(_Ptr);
 			delete(_Ptr, 24UL);
 		}
 	}
@@ -2864,7 +2864,7 @@ internal partial class Module1
 		if (target != 0UL)
 		{
 			VCurveGroups* groups = (VCurveGroups*)target;
-			bzl(groups);
+			DestroyVCurveGroups(groups);
 			delete(groups, 24UL);
 		}
 	}
@@ -2913,12 +2913,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyList(HChangeList* self)
 	{
-		cad((HChangeListValue*)self, (HChangeNodeAllocator*)self);
+		DestroyHChangeNodes((HChangeListValue*)self, (HChangeNodeAllocator*)self);
 	}
 
 	internal static unsafe void DestroyList(HChangeCollection* self)
 	{
-		cad((HChangeListValue*)self, (HChangeNodeAllocator*)self);
+		DestroyHChangeNodes((HChangeListValue*)self, (HChangeNodeAllocator*)self);
 	}
 
 	internal static unsafe HCurvePtrDeleter* GetDeleter(HCurvePtrPair* self)
@@ -2952,12 +2952,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyVector(HCurveVector* self)
 	{
-		cat(self);
+		DestroyHCurveVector(self);
 	}
 
 	internal static unsafe void* DeletingDestroy(HCurveVector* self, uint flags)
 	{
-		cat(self);
+		DestroyHCurveVector(self);
 		// As in the other deleting destructors, flags & 1 decides whether the 24-byte block itself
 		// is freed.
 		if ((flags & 1U) != 0U)
@@ -2969,7 +2969,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyElement(HCurveGroupsAllocator* allocator, HCurveVector* _Ptr)
 	{
-		cat(_Ptr);
+		DestroyHCurveVector(_Ptr);
 	}
 
 	internal static unsafe HCurveVector* Unfancy(HCurveVector* _Ptr)
@@ -2989,12 +2989,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyVector(HCurveGroups* self)
 	{
-		cbb(self);
+		DestroyHCurveGroups(self);
 	}
 
 	internal static unsafe void* DeletingDestroy(HCurveGroups* self, uint flags)
 	{
-		cbb(self);
+		DestroyHCurveGroups(self);
 		// The contents are always destroyed. The block is freed only when bit 0 of flags is set.
 		if ((flags & 1U) != 0U)
 		{
@@ -3009,7 +3009,7 @@ internal partial class Module1
 		// 24-byte block freed.
 		if (_Ptr != null)
 		{
-			cbb(_Ptr);
+			DestroyHCurveGroups(_Ptr);
 			delete(_Ptr, 24UL);
 		}
 	}
@@ -3027,7 +3027,7 @@ internal partial class Module1
 		if (target != 0UL)
 		{
 			HCurveGroups* groups = (HCurveGroups*)target;
-			cbb(groups);
+			DestroyHCurveGroups(groups);
 			delete(groups, 24UL);
 		}
 	}
@@ -3091,7 +3091,7 @@ internal partial class Module1
 
 	internal static unsafe void PushBack(HCurveGroups* self, HCurveVector* _Val)
 	{
-		cbw(self, _Val);
+		PushBackHCurveVector(self, _Val);
 	}
 
 	internal static unsafe HCurve* GetFirstCurve(HCurveVector* self)
@@ -3106,7 +3106,7 @@ internal partial class Module1
 
 	internal static unsafe void PushBack(HCurveVector* self, HCurve* _Val)
 	{
-		ccb(self, _Val);
+		PushBackHCurve(self, _Val);
 	}
 
 	internal static unsafe Point2d* GetFirstPoint(Point2dVector* self)
@@ -3129,7 +3129,7 @@ internal partial class Module1
 
 	internal static unsafe void ConstructVectorCopy(HCurveGroupsAllocator* allocator, HCurveVector* _Ptr, HCurveVector* source)
 	{
-		boj(_Ptr, source);
+		CopyConstructHCurveVector(_Ptr, source);
 	}
 
 	internal static unsafe HCurve* ForwardCopy(HCurve* _Arg)
@@ -3140,12 +3140,12 @@ internal partial class Module1
 	internal static unsafe void UninitializedMove(HCurveGroups* self, HCurveVector* _First, HCurveVector* _Last, HCurveVector* _Dest)
 	{
 		// This is the same move as UninitializedMoveEnd with the end result discarded.
-		cdk(_First, _Last, _Dest, (HCurveGroupsAllocator*)self);
+		UninitializedMoveHCurveVectors(_First, _Last, _Dest, (HCurveGroupsAllocator*)self);
 	}
 
 	internal static unsafe HCurveVector* UninitializedMoveEnd(HCurveGroups* self, HCurveVector* _First, HCurveVector* _Last, HCurveVector* _Dest)
 	{
-		return cdk(_First, _Last, _Dest, (HCurveGroupsAllocator*)self);
+		return UninitializedMoveHCurveVectors(_First, _Last, _Dest, (HCurveGroupsAllocator*)self);
 	}
 
 	internal static unsafe ulong GetMaxSize(HCurveGroups* self)
@@ -3162,12 +3162,12 @@ internal partial class Module1
 	internal static unsafe void UninitializedMove(HCurveVector* self, HCurve* _First, HCurve* _Last, HCurve* _Dest)
 	{
 		// The end pointer is discarded. UninitializedMoveEnd returns it.
-		cdl(_First, _Last, _Dest, (HCurveAllocator*)self);
+		UninitializedMoveHCurves(_First, _Last, _Dest, (HCurveAllocator*)self);
 	}
 
 	internal static unsafe HCurve* UninitializedMoveEnd(HCurveVector* self, HCurve* _First, HCurve* _Last, HCurve* _Dest)
 	{
-		return cdl(_First, _Last, _Dest, (HCurveAllocator*)self);
+		return UninitializedMoveHCurves(_First, _Last, _Dest, (HCurveAllocator*)self);
 	}
 
 	internal static unsafe ulong GetMaxSize(HCurveVector* self)
@@ -3178,7 +3178,7 @@ internal partial class Module1
 
 	internal static unsafe void UninitializedMove(HCurveGroups* self, HCurveVector* _First, HCurveVector* _Last, HCurveVector* _Dest, NativeFalseType tag)
 	{
-		cdk(_First, _Last, _Dest, (HCurveGroupsAllocator*)self);
+		UninitializedMoveHCurveVectors(_First, _Last, _Dest, (HCurveGroupsAllocator*)self);
 	}
 
 	internal static unsafe ulong GetMaxSize(HCurveGroupsAllocator* allocator)
@@ -3188,7 +3188,7 @@ internal partial class Module1
 
 	internal static unsafe void UninitializedMove(HCurveVector* self, HCurve* _First, HCurve* _Last, HCurve* _Dest, NativeFalseType tag)
 	{
-		cdl(_First, _Last, _Dest, (HCurveAllocator*)self);
+		UninitializedMoveHCurves(_First, _Last, _Dest, (HCurveAllocator*)self);
 	}
 
 	internal static unsafe ulong GetMaxSize(HCurveAllocator* allocator)
@@ -3198,7 +3198,7 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseReference(NativeRefHolder* self)
 	{
-		cds((NativeRefBase*)self);
+		ReleaseNativeRef((NativeRefBase*)self);
 	}
 
 	internal static unsafe double* AddressOfCopy(double* _Val)
@@ -3208,7 +3208,7 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseReference(NativeRefWrapper* self)
 	{
-		cds((NativeRefBase*)self);
+		ReleaseNativeRef((NativeRefBase*)self);
 	}
 
 	internal static unsafe ulong GetMaxSize(DoubleTree* self)
@@ -3309,7 +3309,7 @@ internal partial class Module1
 
 	internal static unsafe void ConstructVectorMove(HCurveGroupsAllocator* allocator, HCurveVector* _Ptr, HCurveVector* source)
 	{
-		dkf(_Ptr, source);
+		MoveConstructHCurveVector(_Ptr, source);
 	}
 
 	internal static unsafe HCurve* ForwardConst(HCurve* _Arg)
@@ -3414,7 +3414,7 @@ internal partial class Module1
 
 	internal static unsafe void AllocateHeadNode(DoubleTree* self)
 	{
-		*(long*)self = (long)cfs((DoubleNodeAllocator*)self);
+		*(long*)self = (long)AllocateDoubleTreeHeadNode((DoubleNodeAllocator*)self);
 	}
 
 	internal static unsafe void DestroyRange(Point2d* _First, Point2d* _Last, Point2dAllocator* _Al)
@@ -3437,7 +3437,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyVector(Point2dVector* self)
 	{
-		cgb(self);
+		DestroyPoint2dVector(self);
 	}
 
 	internal static int IsFiniteValue(double v)
@@ -3646,7 +3646,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyTree(DoublePairMap* self)
 	{
-		chp((DoublePairValue*)self, (DoublePairNodeAllocator*)self);
+		DestroyDoublePairNodes((DoublePairValue*)self, (DoublePairNodeAllocator*)self);
 	}
 
 	internal static unsafe DoublePairIterator* Increment(DoublePairIterator* self)
@@ -3663,7 +3663,7 @@ internal partial class Module1
 
 	internal static unsafe void DestroyTree(DoublePairTree* self)
 	{
-		chp((DoublePairValue*)self, (DoublePairNodeAllocator*)self);
+		DestroyDoublePairNodes((DoublePairValue*)self, (DoublePairNodeAllocator*)self);
 	}
 
 	internal static unsafe DoublePairIterator* InitIterator(DoublePairIterator* self, DoublePairNode* _Pnode, DoublePairValue* _Plist)
@@ -3701,7 +3701,7 @@ internal partial class Module1
 
 	internal static unsafe void AllocateHeadNode(DoublePairTree* self)
 	{
-		*(long*)self = (long)chs((DoublePairNodeAllocator*)self);
+		*(long*)self = (long)AllocateDoublePairHeadNode((DoublePairNodeAllocator*)self);
 	}
 
 	internal static unsafe DoublePairValue* AddressOf(DoublePairValue* _Val)
@@ -3829,7 +3829,7 @@ internal partial class Module1
 
 	internal static unsafe void PushBack(VCurveGroups* self, VCurveVector* _Val)
 	{
-		cis(self, _Val);
+		PushBackVCurveVector(self, _Val);
 	}
 
 	internal static unsafe VCurve* GetFirstCurve(VCurveVector* self)
@@ -3844,7 +3844,7 @@ internal partial class Module1
 
 	internal static unsafe void PushBack(VCurveVector* self, VCurve* _Val)
 	{
-		cix(self, _Val);
+		PushBackVCurve(self, _Val);
 	}
 
 	internal static unsafe void DestroyElements(VCurveGroups* self, VCurveVector* _First, VCurveVector* _Last)
@@ -3862,7 +3862,7 @@ internal partial class Module1
 
 	internal static unsafe void ConstructVectorCopy(VCurveGroupsAllocator* allocator, VCurveVector* _Ptr, VCurveVector* source)
 	{
-		bwj(_Ptr, source);
+		CopyConstructVCurveVector(_Ptr, source);
 	}
 
 	internal static unsafe VCurve* ForwardCopy(VCurve* _Arg)
@@ -3875,12 +3875,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void UninitializedMove(VCurveGroups* self, VCurveVector* _First, VCurveVector* _Last, VCurveVector* _Dest)
 	{
-		ckb(_First, _Last, _Dest, (VCurveGroupsAllocator*)self);
+		UninitializedMoveVCurveVectors(_First, _Last, _Dest, (VCurveGroupsAllocator*)self);
 	}
 
 	internal static unsafe VCurveVector* UninitializedMoveEnd(VCurveGroups* self, VCurveVector* _First, VCurveVector* _Last, VCurveVector* _Dest)
 	{
-		return ckb(_First, _Last, _Dest, (VCurveGroupsAllocator*)self);
+		return UninitializedMoveVCurveVectors(_First, _Last, _Dest, (VCurveGroupsAllocator*)self);
 	}
 
 	internal static unsafe ulong GetMaxSize(VCurveGroups* self)
@@ -3898,12 +3898,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void UninitializedMove(VCurveVector* self, VCurve* _First, VCurve* _Last, VCurve* _Dest)
 	{
-		ckc(_First, _Last, _Dest, (VCurveAllocator*)self);
+		UninitializedMoveVCurves(_First, _Last, _Dest, (VCurveAllocator*)self);
 	}
 
 	internal static unsafe VCurve* UninitializedMoveEnd(VCurveVector* self, VCurve* _First, VCurve* _Last, VCurve* _Dest)
 	{
-		return ckc(_First, _Last, _Dest, (VCurveAllocator*)self);
+		return UninitializedMoveVCurves(_First, _Last, _Dest, (VCurveAllocator*)self);
 	}
 
 	internal static unsafe ulong GetMaxSize(VCurveVector* self)
@@ -3913,7 +3913,7 @@ internal partial class Module1
 
 	internal static unsafe void UninitializedMove(VCurveGroups* self, VCurveVector* _First, VCurveVector* _Last, VCurveVector* _Dest, NativeFalseType tag)
 	{
-		ckb(_First, _Last, _Dest, (VCurveGroupsAllocator*)self);
+		UninitializedMoveVCurveVectors(_First, _Last, _Dest, (VCurveGroupsAllocator*)self);
 	}
 
 	internal static unsafe ulong GetMaxSize(VCurveGroupsAllocator* allocator)
@@ -3923,7 +3923,7 @@ internal partial class Module1
 
 	internal static unsafe void UninitializedMove(VCurveVector* self, VCurve* _First, VCurve* _Last, VCurve* _Dest, NativeFalseType tag)
 	{
-		ckc(_First, _Last, _Dest, (VCurveAllocator*)self);
+		UninitializedMoveVCurves(_First, _Last, _Dest, (VCurveAllocator*)self);
 	}
 
 	internal static unsafe ulong GetMaxSize(VCurveAllocator* allocator)
@@ -3948,7 +3948,7 @@ internal partial class Module1
 
 	internal static unsafe void ConstructVectorMove(VCurveGroupsAllocator* allocator, VCurveVector* _Ptr, VCurveVector* source)
 	{
-		dkp(_Ptr, source);
+		MoveConstructVCurveVector(_Ptr, source);
 	}
 
 	internal static unsafe VCurve* ForwardConst(VCurve* _Arg)

@@ -6,51 +6,51 @@ internal partial class Module1
 {
     internal static unsafe void _app_exit_callback() { }
     internal static unsafe void _exit_callback() { }
-    internal static unsafe void bjb(void* p0) { }
-    internal static unsafe void blu(void* p0, void* p1) { }
+    internal static unsafe void ClearPoint3dVector(void* p0) { }
+    internal static unsafe void DestroyDoubleSetNodes(void* p0, void* p1) { }
     internal static unsafe void* AllocateLarge(ulong p0) { return default; }
     internal static unsafe void ThrowBadArrayNewLength() { }
     internal static unsafe Gardenia.Alignment.ChangeInfo.SourceChangeRegionInfo* ConstructSourceChangeRegionInfo(void* p0, void* p1) { return default; }
     internal static unsafe string NativeStringToManaged(void* p0) { return default; }
     internal static unsafe bool SourceChangeRegionInfo_IsInSourceChangeRegion(void* p0, double p1) { return default; }
-    internal static unsafe void boj(void* p0, void* p1) { }
+    internal static unsafe void CopyConstructHCurveVector(void* p0, void* p1) { }
     internal static unsafe bool IsHAlignmentChangeInfoEmpty(void* p0) { return default; }
-    internal static unsafe void bpu(void* p0) { }
-    internal static unsafe void bqg(void* p0, void* p1) { }
-    internal static unsafe Gardenia.Alignment.HChangeNode* bqm(void* p0, void* p1, void* p2) { return default; }
-    internal static unsafe void bqv(void* p0, void* p1, Gardenia.Alignment.HChangeList._Copy_tag p2) { }
-    internal static unsafe Gardenia.Alignment.HCurve* bsp(void* p0, void* p1, void* p2, void* p3) { return default; }
-    internal static unsafe Gardenia.Alignment.HCurveVector* bsv(void* p0, void* p1, void* p2, void* p3) { return default; }
-    internal static unsafe void btg(void* p0) { }
-    internal static unsafe void bts(void* p0, void* p1) { }
-    internal static unsafe Gardenia.Alignment.VChangeNode* bty(void* p0, void* p1, void* p2) { return default; }
-    internal static unsafe void buh(void* p0, void* p1, Gardenia.Alignment.VChangeList._Copy_tag p2) { }
-    internal static unsafe Gardenia.Alignment.VCurve* bwh(void* p0, void* p1, void* p2, void* p3) { return default; }
-    internal static unsafe void bwj(void* p0, void* p1) { }
-    internal static unsafe Gardenia.Alignment.VCurveVector* bwo(void* p0, void* p1, void* p2, void* p3) { return default; }
-    internal static unsafe long bxj(void* p0) { return default; }
-    internal static unsafe long byb(void* p0) { return default; }
-    internal static unsafe void bys(void* p0, void* p1) { }
-    internal static unsafe void bzd(void* p0) { }
-    internal static unsafe void bzl(void* p0) { }
-    internal static unsafe void cad(void* p0, void* p1) { }
-    internal static unsafe void cat(void* p0) { }
-    internal static unsafe void cbb(void* p0) { }
-    internal static unsafe void cbw(void* p0, void* p1) { }
-    internal static unsafe void ccb(void* p0, void* p1) { }
-    internal static unsafe Gardenia.Alignment.HCurveVector* cdk(void* p0, void* p1, void* p2, void* p3) { return default; }
-    internal static unsafe Gardenia.Alignment.HCurve* cdl(void* p0, void* p1, void* p2, void* p3) { return default; }
-    internal static unsafe void cds(void* p0) { }
-    internal static unsafe long cfs(void* p0) { return default; }
-    internal static unsafe void cgb(void* p0) { }
+    internal static unsafe void ClearHChangeList(void* p0) { }
+    internal static unsafe void CopyConstructHChangeEntry(void* p0, void* p1) { }
+    internal static unsafe Gardenia.Alignment.HChangeNode* EmplaceHChangeNode(void* p0, void* p1, void* p2) { return default; }
+    internal static unsafe void AssignHChangeList(void* p0, void* p1, Gardenia.Alignment.HChangeList._Copy_tag p2) { }
+    internal static unsafe Gardenia.Alignment.HCurve* MoveHCurves(void* p0, void* p1, void* p2, void* p3) { return default; }
+    internal static unsafe Gardenia.Alignment.HCurveVector* MoveHCurveVectors(void* p0, void* p1, void* p2, void* p3) { return default; }
+    internal static unsafe void ClearVChangeList(void* p0) { }
+    internal static unsafe void CopyConstructVChangeEntry(void* p0, void* p1) { }
+    internal static unsafe Gardenia.Alignment.VChangeNode* EmplaceVChangeNode(void* p0, void* p1, void* p2) { return default; }
+    internal static unsafe void AssignVChangeList(void* p0, void* p1, Gardenia.Alignment.VChangeList._Copy_tag p2) { }
+    internal static unsafe Gardenia.Alignment.VCurve* MoveVCurves(void* p0, void* p1, void* p2, void* p3) { return default; }
+    internal static unsafe void CopyConstructVCurveVector(void* p0, void* p1) { }
+    internal static unsafe Gardenia.Alignment.VCurveVector* MoveVCurveVectors(void* p0, void* p1, void* p2, void* p3) { return default; }
+    internal static unsafe long AllocateHChangeHeadNode(void* p0) { return default; }
+    internal static unsafe long AllocateVChangeHeadNode(void* p0) { return default; }
+    internal static unsafe void DestroyVChangeNodes(void* p0, void* p1) { }
+    internal static unsafe void DestroyVCurveVector(void* p0) { }
+    internal static unsafe void DestroyVCurveGroups(void* p0) { }
+    internal static unsafe void DestroyHChangeNodes(void* p0, void* p1) { }
+    internal static unsafe void DestroyHCurveVector(void* p0) { }
+    internal static unsafe void DestroyHCurveGroups(void* p0) { }
+    internal static unsafe void PushBackHCurveVector(void* p0, void* p1) { }
+    internal static unsafe void PushBackHCurve(void* p0, void* p1) { }
+    internal static unsafe Gardenia.Alignment.HCurveVector* UninitializedMoveHCurveVectors(void* p0, void* p1, void* p2, void* p3) { return default; }
+    internal static unsafe Gardenia.Alignment.HCurve* UninitializedMoveHCurves(void* p0, void* p1, void* p2, void* p3) { return default; }
+    internal static unsafe void ReleaseNativeRef(void* p0) { }
+    internal static unsafe long AllocateDoubleTreeHeadNode(void* p0) { return default; }
+    internal static unsafe void DestroyPoint2dVector(void* p0) { }
     internal static unsafe void IncrementDoublePairConstIterator(void* p0) { }
-    internal static unsafe void chp(void* p0, void* p1) { }
-    internal static unsafe long chs(void* p0) { return default; }
+    internal static unsafe void DestroyDoublePairNodes(void* p0, void* p1) { }
+    internal static unsafe long AllocateDoublePairHeadNode(void* p0) { return default; }
     internal static unsafe void IncrementDoubleSetConstIterator(void* p0) { }
-    internal static unsafe void cis(void* p0, void* p1) { }
-    internal static unsafe void cix(void* p0, void* p1) { }
-    internal static unsafe Gardenia.Alignment.VCurveVector* ckb(void* p0, void* p1, void* p2, void* p3) { return default; }
-    internal static unsafe Gardenia.Alignment.VCurve* ckc(void* p0, void* p1, void* p2, void* p3) { return default; }
+    internal static unsafe void PushBackVCurveVector(void* p0, void* p1) { }
+    internal static unsafe void PushBackVCurve(void* p0, void* p1) { }
+    internal static unsafe Gardenia.Alignment.VCurveVector* UninitializedMoveVCurveVectors(void* p0, void* p1, void* p2, void* p3) { return default; }
+    internal static unsafe Gardenia.Alignment.VCurve* UninitializedMoveVCurves(void* p0, void* p1, void* p2, void* p3) { return default; }
     internal static unsafe bool clm() { return default; }
     internal static unsafe bool cln() { return default; }
     internal static unsafe void clq() { }
@@ -96,6 +96,6 @@ internal partial class Module1
     internal static unsafe bool VPI_IsValid(void* p0) { return default; }
     internal static unsafe bool VPI_GetAdjacentVPIs(void* p0, void* p1, void* p2, void* p3) { return default; }
     internal static unsafe bool VPI_LessThan(void* p0, void* p1) { return default; }
-    internal static unsafe void dkf(void* p0, void* p1) { }
-    internal static unsafe void dkp(void* p0, void* p1) { }
+    internal static unsafe void MoveConstructHCurveVector(void* p0, void* p1) { }
+    internal static unsafe void MoveConstructVCurveVector(void* p0, void* p1) { }
 }
