@@ -24,11 +24,9 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI.Controller
 			{
 				bool? flag = (bool?)values[0];
 				ObservableCollection<ViewEntity> observableCollection = (ObservableCollection<ViewEntity>)values[1];
-				bool? flag2 = flag;
-				bool flag3 = true;
 				// Enabled when the state is true or indeterminate, so at least one view is
 				// checked, and at least one view is visible.
-				return (flag2 == null || flag2.GetValueOrDefault() == flag3) && observableCollection.Where((ViewEntity v) => v.Visible).Any<ViewEntity>();
+				return (flag == null || flag == true) && observableCollection.Where((ViewEntity v) => v.Visible).Any<ViewEntity>();
 			}
 			return false;
 		}
