@@ -208,9 +208,9 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 						// would then be -1, and collectionView[-1] would throw.
 						IEnumerable<int> source = from v in hashSet
 							select collectionView.IndexOf(v);
-						int num = source.Min<int>();
-						int num2 = source.Max<int>();
-						for (int i = num; i <= num2; i++)
+						int firstIndex = source.Min<int>();
+						int lastIndex = source.Max<int>();
+						for (int i = firstIndex; i <= lastIndex; i++)
 						{
 							if (!this.ListViewOption.SelectedItems.Contains(collectionView[i]))
 							{
@@ -684,9 +684,9 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 					list.Add(item);
 				}
 			}
-			foreach (ViewEntity item2 in list)
+			foreach (ViewEntity hiddenItem in list)
 			{
-				this.ListViewOption.SelectedItems.Remove(item2);
+				this.ListViewOption.SelectedItems.Remove(hiddenItem);
 			}
 		}
 
