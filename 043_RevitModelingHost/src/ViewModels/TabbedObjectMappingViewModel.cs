@@ -172,23 +172,23 @@ namespace RevitModelingHost.ViewModels
         /// </summary>
         public IDictionary<ElementId, string> getMappingData()
         {
-            IDictionary<ElementId, string> str1 = new Dictionary<ElementId, string>();
+            IDictionary<ElementId, string> mappingData = new Dictionary<ElementId, string>();
             foreach (ObjectMapping om in _CurrentObjectMapping)
             {
                 if (om.RevitFamilyID != ElementId.InvalidElementId &&
                     !string.IsNullOrEmpty(om.PnIDClassName))
                 {
-                    if (str1.ContainsKey(om.RevitFamilyID))
+                    if (mappingData.ContainsKey(om.RevitFamilyID))
                     {
                         // The JSON is read back and rewritten so that a further class can be
                         // appended. Duplicate infos are skipped, which relies on
                         // ObjectMappingPnIdInfo equality.
-                        List<ObjectMappingPnIdInfo> dataObject = JsonConvert.DeserializeObject<List<ObjectMappingPnIdInfo>>(str1[om.RevitFamilyID]);
+                        List<ObjectMappingPnIdInfo> dataObject = JsonConvert.DeserializeObject<List<ObjectMappingPnIdInfo>>(mappingData[om.RevitFamilyID]);
                         ObjectMappingPnIdInfo objectMapppingPnIdInfo = new ObjectMappingPnIdInfo(om.PnIDClassName, om.PnIDDisplayName, om.PnIDClassImage);
                         if (!dataObject.Contains(objectMapppingPnIdInfo))
                         {
                             dataObject.Add(objectMapppingPnIdInfo);
-                            str1[om.RevitFamilyID] = JsonConvert.SerializeObject(dataObject);
+                            mappingData[om.RevitFamilyID] = JsonConvert.SerializeObject(dataObject);
                         }
                     }
                     else
@@ -196,11 +196,11 @@ namespace RevitModelingHost.ViewModels
                         List<ObjectMappingPnIdInfo> dataObject = new List<ObjectMappingPnIdInfo>();
                         ObjectMappingPnIdInfo objectMapppingPnIdInfo = new ObjectMappingPnIdInfo(om.PnIDClassName, om.PnIDDisplayName, om.PnIDClassImage);
                         dataObject.Add(objectMapppingPnIdInfo);
-                        str1[om.RevitFamilyID] = JsonConvert.SerializeObject(dataObject);
+                        mappingData[om.RevitFamilyID] = JsonConvert.SerializeObject(dataObject);
                     }
                 }
             }
-            return str1;
+            return mappingData;
         }
 
         /// <summary>
