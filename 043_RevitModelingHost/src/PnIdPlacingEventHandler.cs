@@ -531,7 +531,7 @@ namespace RevitModelingHost
                 {
                     FilteredElementCollector collector = new FilteredElementCollector(doc);
                     collector.OfClass(typeof(FamilySymbol)).OfCategoryId(new ElementId((BuiltInCategory)(-2008049)));
-                    Autodesk.Revit.DB.PartType type = (Autodesk.Revit.DB.PartType)7;
+                    Autodesk.Revit.DB.PartType type = Autodesk.Revit.DB.PartType.Tee;
                     FilterRule rule2 = ParameterFilterRuleFactory.CreateEqualsRule(new ElementId((BuiltInParameter)(-1115958)), (int)type);
                     var filter2 = new ElementParameterFilter(rule2);
                     collector.WherePasses(filter2);
