@@ -668,7 +668,6 @@ namespace Autodesk.SteelConnectionsDB
                         // ends. In that case kStart is chosen so that ties resolve the same way
                         // every time.
                         if (HelperMethods.ISEQUAL(distEnd, distStart, 0.0001))
-                            // Fix for EXSTEELDEV-3615
                             // When the origin point is exctly between the two ends, the closest part is ambiguous. 
                             // In this case, use the start part as in previous version.
                             edge = Beam.eEnd.kStart;

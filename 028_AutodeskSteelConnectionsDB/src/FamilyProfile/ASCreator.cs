@@ -98,7 +98,7 @@ namespace Autodesk.SteelConnectionsDB.FamilyProfile
                     double angle = axisZ.GetAngleTo(newBD.Normal, axisX) * 180 / Math.PI;
                     beam.SetXRotation(angle);
 
-                    //ECM-3282 if ProfTypeInternalName changed, change profile for dynamic family only.
+                    //if ProfTypeInternalName changed, change profile for dynamic family only.
                     string string1;
                     string string2;
 

@@ -219,7 +219,7 @@ namespace Autodesk.SteelConnectionsDB.FamilyProfile
             SetMirror(doc, mirrored, rvtStartPoint, rvtEndPoint, familyInstance, zAxis);
 
             //Set structural usage parameter
-            // AS-83225: Values are not matching, Analytical is actual.
+            // Values are not matching, Analytical is actual.
             Parameter param1 = familyInstance.get_Parameter(BuiltInParameter.STRUCTURAL_ANALYTICAL_MODEL);
             // The enum's integer value is written directly into the structural usage parameter.
             param1.SetParameterValue((int)beam.StructuralMember);
