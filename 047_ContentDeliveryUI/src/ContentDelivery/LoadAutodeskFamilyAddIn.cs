@@ -107,7 +107,7 @@ namespace ContentDelivery
 
         void LoadCloudExecuted(object sender, ExecutedEventArgs e)
         {
-            // We've seen situations (e.g. CATL-49075) where SSO silent login fails on startup, and we aren't 
+            // We've seen situations where SSO silent login fails on startup, and we aren't 
             // properly showing the SSO login window after that. Force a modal login immediately here to handle the users that will need to sign in.
             // Running this silently will not de-authorization users who are already signed-in and only responds to SetScreenMode(1) if the login window has been opened before silently.
             // This change centralizes the auth handling so Settings and ContentDelivery only need to read and use the state, if any
