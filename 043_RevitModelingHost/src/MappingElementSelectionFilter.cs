@@ -50,7 +50,7 @@ namespace RevitModelingHost
                 BuiltInCategory elementCategory = elem.Category.BuiltInCategory;
                 // Placeholder value only; TryGetValue overwrites it, and on a miss the element is
                 // rejected.
-                BuiltInCategory typeCategory = (BuiltInCategory)(-1);
+                BuiltInCategory typeCategory = BuiltInCategory.INVALID;
                 if (s_rowTypeAndCategory.TryGetValue(partType, out typeCategory))
                 {
                     // need to handle if the part type is Part but element category is Pipe Fitting

@@ -1020,7 +1020,7 @@ namespace RevitModelingHost
                     {
                         Autodesk.Revit.DB.Parameter revitParameter = null;
                         Guid guid = Guid.Empty;
-                        Autodesk.Revit.DB.BuiltInParameter revitBltInParam = (Autodesk.Revit.DB.BuiltInParameter)(-1);
+                        Autodesk.Revit.DB.BuiltInParameter revitBltInParam = Autodesk.Revit.DB.BuiltInParameter.INVALID;
                         if (Guid.TryParse(proComp.RevitBuiltInParamId, out guid))
                         {
                             revitParameter = finst.get_Parameter(guid);

@@ -530,7 +530,7 @@ namespace RevitModelingHost
                 if (rowType == PartRowType.Clash)
                 {
                     FilteredElementCollector collector = new FilteredElementCollector(doc);
-                    collector.OfClass(typeof(FamilySymbol)).OfCategoryId(new ElementId((BuiltInCategory)(-2008049)));
+                    collector.OfClass(typeof(FamilySymbol)).OfCategoryId(new ElementId(BuiltInCategory.OST_PipeFitting));
                     Autodesk.Revit.DB.PartType type = Autodesk.Revit.DB.PartType.Tee;
                     FilterRule rule2 = ParameterFilterRuleFactory.CreateEqualsRule(new ElementId((BuiltInParameter)(-1115958)), (int)type);
                     var filter2 = new ElementParameterFilter(rule2);
@@ -743,11 +743,11 @@ namespace RevitModelingHost
             // categories against another. The size rule for accessories reuses the pipe parameter.
             if (eMapType == TabbedObjectMappingViewModel.MappingType.ePipe)
             {
-                ruleId = new ElementId((BuiltInParameter)(-1002001));
+                ruleId = new ElementId(BuiltInParameter.SYMBOL_NAME_PARAM);
             }
             else
             {
-                ruleId = new ElementId((BuiltInParameter)(-1002002));
+                ruleId = new ElementId(BuiltInParameter.ALL_MODEL_TYPE_NAME);
             }
 
             ParameterValueProvider provider = new ParameterValueProvider(ruleId);
@@ -765,7 +765,7 @@ namespace RevitModelingHost
 
                 if (sizeString != null)
                 {
-                    ParameterValueProvider provider3 = new ParameterValueProvider(new ElementId((BuiltInParameter)(-1002001)));
+                    ParameterValueProvider provider3 = new ParameterValueProvider(new ElementId(BuiltInParameter.SYMBOL_NAME_PARAM));
                     // The size is matched as a prefix, so a type whose value starts with the row's
                     // size string passes.
                     FilterStringRuleEvaluator evaluator3 = new FilterStringBeginsWith();
