@@ -238,11 +238,11 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 			// Returns true so the caller reloads the views.
 			if (string.Equals(e.RoutedEvent.Name, "Unchecked", StringComparison.Ordinal) && this.CurrentViewSheetSetEntity.ViewIds.Contains(viewEntity.Id))
 			{
-				foreach (ViewEntity viewEntity2 in selectedViews)
+				foreach (ViewEntity selectedView in selectedViews)
 				{
-					if (this.CurrentViewSheetSetEntity.ViewIds.Contains(viewEntity2.Id))
+					if (this.CurrentViewSheetSetEntity.ViewIds.Contains(selectedView.Id))
 					{
-						this.CurrentViewSheetSetEntity.ViewIds.Remove(viewEntity2.Id);
+						this.CurrentViewSheetSetEntity.ViewIds.Remove(selectedView.Id);
 					}
 				}
 				result = true;
@@ -290,9 +290,9 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 			{
 				viewEntity.Active = true;
 			}
-			foreach (ViewEntity viewEntity2 in e.RemovedItems.OfType<ViewEntity>())
+			foreach (ViewEntity removedView in e.RemovedItems.OfType<ViewEntity>())
 			{
-				viewEntity2.Active = false;
+				removedView.Active = false;
 			}
 			this._viewSheetSetViewModel.OnPropertyChanged("NumberOfActiveViewInCurrentView");
 			// Single throws unless exactly one active item is also visible. The count check here
@@ -379,7 +379,7 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 				{
 					this._pendingForDel.Add(viewSheetSetEntity);
 				}
-				IViewSheetSetEntity viewSheetSetEntity2 = null;
+				IViewSheetSetEntity nextCurrentEntity = null;
 				if (this._viewSheetSetViewModel.ViewSheetSets.Contains(this.CurrentViewSheetSetEntity))
 				{
 					int num = this._viewSheetSetViewModel.ViewSheetSets.IndexOf(this.CurrentViewSheetSetEntity);
@@ -388,13 +388,13 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 					// the list is empty.
 					if (num + 1 < this._viewSheetSetViewModel.ViewSheetSets.Count)
 					{
-						viewSheetSetEntity2 = this._viewSheetSetViewModel.ViewSheetSets[num + 1];
+						nextCurrentEntity = this._viewSheetSetViewModel.ViewSheetSets[num + 1];
 					}
 					else
 					{
 						if (num > 0)
 						{
-							viewSheetSetEntity2 = this._viewSheetSetViewModel.ViewSheetSets[num - 1];
+							nextCurrentEntity = this._viewSheetSetViewModel.ViewSheetSets[num - 1];
 						}
 					}
 					this._viewSheetSetViewModel.ViewSheetSets.Remove(this.CurrentViewSheetSetEntity);
@@ -402,7 +402,7 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 						orderby view.Name
 						select view);
 				}
-				this.CurrentViewSheetSetEntity = (viewSheetSetEntity2 ?? this._viewSheetSetViewModel.ViewSheetSets.First<IViewSheetSetEntity>());
+				this.CurrentViewSheetSetEntity = (nextCurrentEntity ?? this._viewSheetSetViewModel.ViewSheetSets.First<IViewSheetSetEntity>());
 				this._viewSheetSetViewModel.OnPropertyChanged("ViewSheetSets");
 				this.NotifyModifiedChanged();
 			}
@@ -648,16 +648,16 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 			{
 				if (listViewItem.Content is ViewEntity)
 				{
-					ListViewItem listViewItem2 = e.NewFocus as ListViewItem;
-					if (listViewItem2 == null)
+					ListViewItem newFocusItem = e.NewFocus as ListViewItem;
+					if (newFocusItem == null)
 					{
 						return;
 					}
 					else
 					{
-						if (listViewItem2.Content is ViewEntity)
+						if (newFocusItem.Content is ViewEntity)
 						{
-							ViewEntity viewEntity = listViewItem2.Content as ViewEntity;
+							ViewEntity viewEntity = newFocusItem.Content as ViewEntity;
 							// Focus moving between two rows toggles the newly focused row's active
 							// flag and updates the preview when exactly one is active.
 							viewEntity.Active = !viewEntity.Active;
@@ -838,19 +838,18 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 					listCollectionView.CustomSort = customSort;
 				}
 				listCollectionView.Refresh();
-				GridViewColumn column2 = column;
-				ListSortDirection sortByOrder2;
+				ListSortDirection nextSortByOrder;
 				// The column's stored direction is flipped after sorting, so the next click on the
 				// same header sorts the other way.
 				if (sortByOrder != ListSortDirection.Ascending)
 				{
-					sortByOrder2 = ListSortDirection.Ascending;
+					nextSortByOrder = ListSortDirection.Ascending;
 				}
 				else
 				{
-					sortByOrder2 = ListSortDirection.Descending;
+					nextSortByOrder = ListSortDirection.Descending;
 				}
-				ListViewColumn.SetSortByOrder(column2, sortByOrder2);
+				ListViewColumn.SetSortByOrder(column, nextSortByOrder);
 			}
 		}
 
