@@ -133,8 +133,8 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI.Dialog
 			{
 				return;
 			}
-			ElementId elementId = ElementId.InvalidElementId;
-			ElementId elementId2 = ElementId.InvalidElementId;
+			ElementId sheetSchemaId = ElementId.InvalidElementId;
+			ElementId viewSchemaId = ElementId.InvalidElementId;
 			OrderByMode selectedOrderByMode = SelectedOrderByMode;
 			if (selectedOrderByMode == OrderByMode.Manual)
 			{
@@ -144,15 +144,15 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI.Dialog
 			// "no schema".
 			if (selectedOrderByMode == OrderByMode.Schema)
 			{
-				elementId = ((SelectedSheetSchema != null) ? SelectedSheetSchema.Id : ElementId.InvalidElementId);
-				elementId2 = ((SelectedViewSchema != null) ? SelectedViewSchema.Id : ElementId.InvalidElementId);
+				sheetSchemaId = ((SelectedSheetSchema != null) ? SelectedSheetSchema.Id : ElementId.InvalidElementId);
+				viewSchemaId = ((SelectedViewSchema != null) ? SelectedViewSchema.Id : ElementId.InvalidElementId);
 			}
 			// Assumes each view id appears once in the list, since ToDictionary throws on
 			// duplicate keys; the sorter must also return only ids from this set, or the lookup
 			// below throws.
 			Dictionary<ElementId, ViewEntity> entityMap = SortedViews.ToDictionary((ViewEntity entity) => entity.View.Id, (ViewEntity entity) => entity);
 			List<ElementId> ids = entityMap.Keys.ToList<ElementId>();
-			IList<ElementId> collection = _sorter(ids, elementId, elementId2);
+			IList<ElementId> collection = _sorter(ids, sheetSchemaId, viewSchemaId);
 			SortedViews.Clear();
 			foreach (ElementId key in collection)
 			{
