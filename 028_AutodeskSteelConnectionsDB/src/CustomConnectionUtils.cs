@@ -658,20 +658,19 @@ namespace Autodesk.SteelConnectionsDB
                         Autodesk.AdvanceSteel.Geometry.Point3d ptBSPS = beam.GetPointAtStart();
                         Autodesk.AdvanceSteel.Geometry.Point3d ptBE = beam.GetPointAtEnd();
                         Autodesk.AdvanceSteel.Geometry.Point3d closestBeamPoint = beam.GetClosestPointToSystemline(originConv);
-                        // The names are swapped against the points they use. distEnd is measured
-                        // from the start point and distStart from the end point, so distEnd <
-                        // distStart means the closest point lies nearer the start point.
-                        double distEnd = ptBSPS.DistanceTo(closestBeamPoint);
-                        double distStart = ptBE.DistanceTo(closestBeamPoint);
+                        // distFromStart < distFromEnd means the closest point lies nearer the
+                        // start point.
+                        double distFromStart = ptBSPS.DistanceTo(closestBeamPoint);
+                        double distFromEnd = ptBE.DistanceTo(closestBeamPoint);
 
                         // Equal within 0.0001 mm means the origin projects midway between both
                         // ends. In that case kStart is chosen so that ties resolve the same way
                         // every time.
-                        if (HelperMethods.ISEQUAL(distEnd, distStart, 0.0001))
+                        if (HelperMethods.ISEQUAL(distFromStart, distFromEnd, 0.0001))
                             // When the origin point is exctly between the two ends, the closest part is ambiguous. 
                             // In this case, use the start part as in previous version.
                             edge = Beam.eEnd.kStart;
-                        else if (distEnd < distStart)
+                        else if (distFromStart < distFromEnd)
                         {
                             edge = Beam.eEnd.kEnd; // the closest one is the end
                         }
