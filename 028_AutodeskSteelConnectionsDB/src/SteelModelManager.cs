@@ -1658,9 +1658,9 @@ namespace Autodesk.SteelConnectionsDB
             if (rvtModelInfo != null)
             {
                 var loadExtModelId = rvtModelInfo.ExtModelId;
-                var bExtModelJustCreated = false;
+                var bFoundNeededVersion = false;
                 // get dwg back to local disk
-                if (BuildTempModelFileIfAvailable(doc, flavour, strDestinationPath, ref bExtModelJustCreated))
+                if (BuildTempModelFileIfAvailable(doc, flavour, strDestinationPath, ref bFoundNeededVersion))
                 {
                     // Initialize the open model as dwg cache for actual revit model
                     sad = new SteelAttDocument(doc);
@@ -1670,10 +1670,8 @@ namespace Autodesk.SteelConnectionsDB
                     sad.ExtModelId = strExtModelId;
 
                     SteelModelChangesIncrement smcFromSteel = null;
-                    // The variable holds BuildTempModelFileIfAvailable's found-version flag
-                    // despite its name, so increments are replayed only when stored data was not
-                    // found.
-                    if (!bExtModelJustCreated)
+                    // Increments are replayed only when stored data was not found.
+                    if (!bFoundNeededVersion)
                     {
                         if (SteelModelFlavour.Stf == flavour)
                         {
