@@ -110,11 +110,9 @@ namespace RevitModelingHost
                                     {
                                         defaultExportFileName = saveDialog.FileName;
 
-                                        // The variable is named for lines but serializes the parts
-                                        // list.
-                                        XmlSerializer lineXmlSerializer = new XmlSerializer(typeof(ObservableCollection<PartInfoViewModelExporter>));
+                                        XmlSerializer partsXmlSerializer = new XmlSerializer(typeof(ObservableCollection<PartInfoViewModelExporter>));
                                         Stream fileStream = new FileStream(defaultExportFileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
-                                        lineXmlSerializer.Serialize(fileStream, partsListViewModel.PartsListExporter);
+                                        partsXmlSerializer.Serialize(fileStream, partsListViewModel.PartsListExporter);
                                         fileStream.Close();
                                     }
                                 }
