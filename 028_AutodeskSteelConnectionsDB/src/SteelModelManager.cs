@@ -2110,12 +2110,12 @@ namespace Autodesk.SteelConnectionsDB
                     SteelModelChangesIncrement extraChanges = null;
 
                     // close previous model
-                    var dwgWasLoaded = true;
+                    var newlyCreated = true;
                     if (sad != null)
                     {
-                        // Inverted flag: true means there was no attachment before, which later
-                        // marks the rebuilt one as newly created.
-                        dwgWasLoaded = false;
+                        // True means there was no attachment before, which later marks the
+                        // rebuilt one as newly created.
+                        newlyCreated = false;
                         extraChanges = sad.ModelChanges;
                         sad.ModelChanges = null;
 
@@ -2168,7 +2168,7 @@ namespace Autodesk.SteelConnectionsDB
                     sad = Instance.GetAttachments(doc);
                     if (sad != null)
                     {
-                        sad.NewlyCreated = dwgWasLoaded;
+                        sad.NewlyCreated = newlyCreated;
 
                         // The rebuilt central state is saved as Stc data before the local changes
                         // are applied, so the stored data does not include them.
