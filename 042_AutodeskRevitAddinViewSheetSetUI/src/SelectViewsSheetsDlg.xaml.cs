@@ -114,14 +114,13 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 		/// </summary>
 		private void ShowColumnPrintOrder(object sender, ShowUnselectedListItemEventArgs arg)
 		{
-			ShowUnselectedListItemEventArgs showUnselectedListItemEventArgs = arg;
-			if (showUnselectedListItemEventArgs == null)
+			if (arg == null)
 			{
 				return;
 			}
 			else
 			{
-				if (showUnselectedListItemEventArgs.Visible)
+				if (arg.Visible)
 				{
 					if (this.GridViewInsideListViewOption.Columns.Contains(this.ListViewOptionColumnViewIndex))
 					{
@@ -616,12 +615,12 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 				flag = (taskDialogResult == TaskDialogResult.Yes);
 			}
 			this.SaveViewSheetSets(flag);
-			base.DialogResult = new bool?(true);
+			base.DialogResult = true;
 		}
 
 		private void ButtonCancel_Click(object sender, RoutedEventArgs e)
 		{
-			base.DialogResult = new bool?(false);
+			base.DialogResult = false;
 		}
 
 		private void ButtonSearchClear_Click(object sender, RoutedEventArgs e)
@@ -786,12 +785,12 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI
 
 		private void ButtonCheckAll_Click(object sender, RoutedEventArgs e)
 		{
-			this._viewSheetSetViewModel.AllVisibleIncluded = new bool?(true);
+			this._viewSheetSetViewModel.AllVisibleIncluded = true;
 		}
 
 		private void ButtonCheckNone_Click(object sender, RoutedEventArgs e)
 		{
-			this._viewSheetSetViewModel.AllVisibleIncluded = new bool?(false);
+			this._viewSheetSetViewModel.AllVisibleIncluded = false;
 		}
 
 		private void ViewSheetSetList_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)

@@ -95,9 +95,9 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI.Dialog
 		// Token: 0x0600013C RID: 316 RVA: 0x0000D594 File Offset: 0x0000B794
 		private void UpdateOrderBySelection()
 		{
-			rdoBrowserOrganization.IsChecked = new bool?(SelectedOrderByMode == OrderByMode.Schema);
-			rdoSheetNumber.IsChecked = new bool?(OrderByMode.SheetNumber == SelectedOrderByMode);
-			rdoManual.IsChecked = new bool?(OrderByMode.Manual == SelectedOrderByMode);
+			rdoBrowserOrganization.IsChecked = SelectedOrderByMode == OrderByMode.Schema;
+			rdoSheetNumber.IsChecked = OrderByMode.SheetNumber == SelectedOrderByMode;
+			rdoManual.IsChecked = OrderByMode.Manual == SelectedOrderByMode;
 		}
 
 		/// <summary>
@@ -231,7 +231,7 @@ namespace Autodesk.Revit.Addin.ViewSheetSetUI.Dialog
 			}
 			// The order shown is always saved, including in the automatic modes.
 			_viewSheetSetEntity.ViewIds = SortedViews.Select((ViewEntity entity) => entity.Id).ToList<ElementId>();
-			DialogResult = new bool?(true);
+			DialogResult = true;
 		}
 
 		public System.Windows.Visibility SchemaComboBoxesVisibility
