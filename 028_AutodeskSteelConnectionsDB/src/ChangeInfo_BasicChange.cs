@@ -66,7 +66,7 @@ namespace Autodesk.SteelConnectionsDB
         {
             // Example: one target id takes 4 + 4 + 16 = 24 bytes.
             ms.Write(BitConverter.GetBytes((int)_changeType), 0, 4);
-            ms.Write(BitConverter.GetBytes((int)_targetSteelElementIds.Count), 0, 4);
+            ms.Write(BitConverter.GetBytes(_targetSteelElementIds.Count), 0, 4);
             foreach (Guid g in _targetSteelElementIds)
             {
                 ms.Write(g.ToByteArray(), 0, 16);
