@@ -1,4 +1,4 @@
-// Stands in for the converters of part 100's Module1 that the tagged converters of Module1.2 forward
+// Stands in for the converters of part 100's Module1 that the tagged converters of Module1.TaggedConvertersAndStdIterators forward
 // to but that neither half defines: a native pointer becomes its proxy (not owned), a proxy becomes
 // the native pointer it holds. Ids, points and documents, which this layer never builds, convert to
 // nothing.
