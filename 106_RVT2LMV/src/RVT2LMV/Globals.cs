@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace i
+namespace RVT2LMV
 {
     internal class Globals
     {

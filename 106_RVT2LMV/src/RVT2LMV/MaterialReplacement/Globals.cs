@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Autodesk.Revit.DB;
 
-namespace h
+namespace RVT2LMV.MaterialReplacement
 {
     //Use the globals class to keep track of variables that are used throughout the build process. 
 
