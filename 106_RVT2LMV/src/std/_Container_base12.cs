@@ -12,6 +12,6 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct _Container_base12
     {
-        private long awc;
+        private long _Myproxy;
     }
 }
