@@ -34,10 +34,10 @@ namespace Autodesk.Revit
     
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose(bool A_0)
+    protected virtual void Dispose(bool disposing)
     {
       // Both paths free only the native link, so either is fine from a finalizer.
-      if (A_0)
+      if (disposing)
       {
         deleteWeakPointer();
       }

@@ -77,10 +77,10 @@ namespace Autodesk.Revit
     
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose(bool A_0)
+    protected virtual void Dispose(bool disposing)
     {
       // Both paths only free the native link, which is safe from a finalizer as well.
-      if (A_0)
+      if (disposing)
       {
         deleteWeakPointer();
       }

@@ -44,10 +44,10 @@ namespace Autodesk.Revit
     
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose(bool A_0)
+    protected virtual void Dispose(bool disposing)
     {
       // Both paths just free the native link, which is usable from a finalizer too.
-      if (A_0)
+      if (disposing)
       {
         deleteWeakPointer();
       }

@@ -24,10 +24,10 @@ namespace Autodesk.Revit.Proxy.DB
 
     [HandleProcessCorruptedStateExceptions]
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
-    protected override void Dispose(bool A_0)
+    protected override void Dispose(bool disposing)
     {
       // The finally ensures base disposal runs even if the release at this level throws.
-      if (A_0)
+      if (disposing)
       {
         try
         {

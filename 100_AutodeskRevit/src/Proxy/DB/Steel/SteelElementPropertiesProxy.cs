@@ -77,11 +77,11 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 
     [HandleProcessCorruptedStateExceptions]
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
-    protected override void Dispose(bool A_0)
+    protected override void Dispose(bool disposing)
     {
       // Nested finally blocks order the steps: own release, then base, then weak link, each still
       // running if an earlier one throws.
-      if (A_0)
+      if (disposing)
       {
         try
         {

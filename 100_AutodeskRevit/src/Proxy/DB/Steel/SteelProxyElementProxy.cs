@@ -24,10 +24,10 @@ namespace Autodesk.Revit.Proxy.DB.Steel
 
     [HandleProcessCorruptedStateExceptions]
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
-    protected override void Dispose(bool A_0)
+    protected override void Dispose(bool disposing)
     {
       // The finally ensures base disposal runs even if this level's release throws.
-      if (A_0)
+      if (disposing)
       {
         try
         {

@@ -20,11 +20,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
     [HandleProcessCorruptedStateExceptions]
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
-    protected override void Dispose(bool A_0)
+    protected override void Dispose(bool disposing)
     {
       // The finally guarantees the base releases its resources even if this level's release
       // throws, on both paths.
-      if (A_0)
+      if (disposing)
       {
         try
         {

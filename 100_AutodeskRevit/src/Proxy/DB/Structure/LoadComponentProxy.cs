@@ -79,10 +79,10 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
     [HandleProcessCorruptedStateExceptions]
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
-    protected virtual void Dispose(bool A_0)
+    protected virtual void Dispose(bool disposing)
     {
       // There is no managed member to free, so both paths only release the native object.
-      if (A_0)
+      if (disposing)
       {
         this.ReleaseUnmanagedResources(true);
       }

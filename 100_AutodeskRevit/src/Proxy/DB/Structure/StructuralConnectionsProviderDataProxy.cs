@@ -80,11 +80,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
     [HandleProcessCorruptedStateExceptions]
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
-    protected virtual void Dispose(bool A_0)
+    protected virtual void Dispose(bool disposing)
     {
       // The weak link is a managed object, so it is disposed only on the explicit path, and in a
       // finally so a failed release still frees it.
-      if (A_0)
+      if (disposing)
       {
         try
         {

@@ -73,11 +73,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
     [HandleProcessCorruptedStateExceptions]
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
-    protected virtual void Dispose(bool A_0)
+    protected virtual void Dispose(bool disposing)
     {
       // The weak link is disposed only explicitly, in a finally so it is freed even when release
       // throws.
-      if (A_0)
+      if (disposing)
       {
         try
         {

@@ -79,11 +79,11 @@ namespace Autodesk.Revit.Proxy.DB.Structure
 
     [HandleProcessCorruptedStateExceptions]
     [SuppressMessage("Microsoft.MultiThreadedDisposal", "CA2213:DisposableFieldsShouldBeDisposed")]
-    protected virtual void Dispose(bool A_0)
+    protected virtual void Dispose(bool disposing)
     {
       // Only the explicit path disposes the weak link, since finalizers must not touch other
       // managed objects.
-      if (A_0)
+      if (disposing)
       {
         try
         {
