@@ -75,11 +75,9 @@ internal partial class Module1
         }
         // When both managedObj and convParam are null, nothing is written and *nativeObj keeps
         // whatever the caller had stored there.
-        bool flag = convParam != null;
-        if (flag)
+        if (convParam != null)
         {
-            bool flag2 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag2)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -120,11 +118,9 @@ internal partial class Module1
             *nativeObj = (ModifyConnectionRangesServiceData*)managedObj.getNativeObjectAsModifyConnectionRangesServiceData();
             return;
         }
-        bool flag = convParam != null;
-        if (flag)
+        if (convParam != null)
         {
-            bool flag2 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag2)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -163,11 +159,9 @@ internal partial class Module1
             *nativeObj = (StructuralConnectionsProviderData*)managedObj.getNativeObjectAsStructuralConnectionsProviderData();
             return;
         }
-        bool flag = convParam != null;
-        if (flag)
+        if (convParam != null)
         {
-            bool flag2 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag2)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -195,11 +189,9 @@ internal partial class Module1
             *nativeObj = (StructuralConnectionTypeInfoData*)managedObj.getNativeObjectAsStructuralConnectionTypeInfoData();
             return;
         }
-        bool flag = convParam != null;
-        if (flag)
+        if (convParam != null)
         {
-            bool flag2 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag2)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -238,11 +230,9 @@ internal partial class Module1
             *nativeObj = (StructuralSectionsServiceData*)managedObj.getNativeObjectAsStructuralSectionsServiceData();
             return;
         }
-        bool flag = convParam != null;
-        if (flag)
+        if (convParam != null)
         {
-            bool flag2 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag2)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -276,17 +266,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ConvertCurveToNative(CurveProxy managedObj, GCurve** nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        bool flag = managedObj != null;
-        if (flag)
+        if (managedObj != null)
         {
             *nativeObj = (GCurve*)managedObj.getNativeObjectAsConstGCurve();
             return;
         }
-        bool flag2 = convParam != null;
-        if (flag2)
+        if (convParam != null)
         {
-            bool flag3 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag3)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -408,17 +395,14 @@ internal partial class Module1
 
     internal static unsafe void ConvertLevelToNative(LevelProxy managedObj, Level** nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        bool flag = managedObj != null;
-        if (flag)
+        if (managedObj != null)
         {
             *nativeObj = (Level*)managedObj.getNativeObjectAsLevel();
             return;
         }
-        bool flag2 = convParam != null;
-        if (flag2)
+        if (convParam != null)
         {
-            bool flag3 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag3)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -429,17 +413,14 @@ internal partial class Module1
 
     internal static unsafe void ConvertSketchPlaneToNative(SketchPlaneProxy managedObj, SketchPlane** nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        bool flag = managedObj != null;
-        if (flag)
+        if (managedObj != null)
         {
             *nativeObj = (SketchPlane*)managedObj.getNativeObjectAsSketchPlane();
             return;
         }
-        bool flag2 = convParam != null;
-        if (flag2)
+        if (convParam != null)
         {
-            bool flag3 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag3)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -491,8 +472,7 @@ internal partial class Module1
         // The block's first pointer-sized field holds the native LoadComponent pointer; everything
         // else in the block is left as it is.
         LoadComponent* value = *(LoadComponent**)nativeObj;
-        bool flag = value == null;
-        if (flag)
+        if (value == null)
         {
             managedObj = null;
         }
@@ -514,11 +494,9 @@ internal partial class Module1
             *nativeObj = (LoadComponent*)managedObj.getNativeObjectAsLoadComponent();
             return;
         }
-        bool flag = convParam != null;
-        if (flag)
+        if (convParam != null)
         {
-            bool flag2 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag2)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -544,8 +522,7 @@ internal partial class Module1
     internal static unsafe void* DeleteLoadComponent(LoadComponent* h, uint flags)
     {
         kab(h);
-        bool flag = (flags & 1U) != 0U;
-        if (flag)
+        if ((flags & 1U) != 0U)
         {
             // The size given to delete must match the size the object was allocated with.
             delete((void*)h, 16UL);
@@ -580,8 +557,7 @@ internal partial class Module1
     internal static unsafe void* DeleteModifyConnectionParametersData(ModifyConnectionParametersServiceData* h, uint flags)
     {
         jaa(h);
-        bool flag = (flags & 1U) != 0U;
-        if (flag)
+        if ((flags & 1U) != 0U)
         {
             delete((void*)h, 64UL);
         }
@@ -591,8 +567,7 @@ internal partial class Module1
     internal static unsafe void* DeleteModifyConnectionRangesData(ModifyConnectionRangesServiceData* h, uint flags)
     {
         jab(h);
-        bool flag = (flags & 1U) != 0U;
-        if (flag)
+        if ((flags & 1U) != 0U)
         {
             delete((void*)h, 56UL);
         }
@@ -610,17 +585,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ConvertReferenceToConstPick(ReferenceProxy managedObj, Pick** nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        bool flag = managedObj != null;
-        if (flag)
+        if (managedObj != null)
         {
             *nativeObj = (Pick*)managedObj.getNativeObjectAsConstPick();
             return;
         }
-        bool flag2 = convParam != null;
-        if (flag2)
+        if (convParam != null)
         {
-            bool flag3 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag3)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -634,17 +606,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ConvertReferenceToPick(ReferenceProxy managedObj, Pick** nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        bool flag = managedObj != null;
-        if (flag)
+        if (managedObj != null)
         {
             *nativeObj = (Pick*)managedObj.getNativeObjectAsPick();
             return;
         }
-        bool flag2 = convParam != null;
-        if (flag2)
+        if (convParam != null)
         {
-            bool flag3 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag3)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -655,17 +624,14 @@ internal partial class Module1
 
     internal static unsafe void ConvertStructuralConnectionHandlerToNative(StructuralConnectionHandlerProxy managedObj, StructuralConnectionHandler** nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        bool flag = managedObj != null;
-        if (flag)
+        if (managedObj != null)
         {
             *nativeObj = (StructuralConnectionHandler*)managedObj.getNativeObjectAsStructuralConnectionHandler();
             return;
         }
-        bool flag2 = convParam != null;
-        if (flag2)
+        if (convParam != null)
         {
-            bool flag3 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag3)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -693,17 +659,14 @@ internal partial class Module1
 
     internal static unsafe void ConvertElementToNative(ElementProxy managedObj, Element** nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        bool flag = managedObj != null;
-        if (flag)
+        if (managedObj != null)
         {
             *nativeObj = (Element*)managedObj.getNativeObjectAsElement();
             return;
         }
-        bool flag2 = convParam != null;
-        if (flag2)
+        if (convParam != null)
         {
-            bool flag3 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag3)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -720,11 +683,9 @@ internal partial class Module1
     internal static unsafe void* DeleteSteelElementCell(SteelElementCell* h, uint flags)
     {
         jyy(h);
-        bool flag = (flags & 1U) != 0U;
-        if (flag)
+        if ((flags & 1U) != 0U)
         {
-            bool flag2 = (flags & 4U) == 0U;
-            if (flag2)
+            if ((flags & 4U) == 0U)
             {
                 jac((void*)h);
             }
@@ -758,8 +719,7 @@ internal partial class Module1
     internal static unsafe void* DeleteStructuralConnectionTypeInfoData(StructuralConnectionTypeInfoData* h, uint flags)
     {
         jaf(h);
-        bool flag = (flags & 1U) != 0U;
-        if (flag)
+        if ((flags & 1U) != 0U)
         {
             delete((void*)h, 104UL);
         }
@@ -788,11 +748,9 @@ internal partial class Module1
             *nativeObj = (StructuralConnectionMatchType*)managedObj.getNativeObjectAsStructuralConnectionMatchType();
             return;
         }
-        bool flag = convParam != null;
-        if (flag)
+        if (convParam != null)
         {
-            bool flag2 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag2)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -804,8 +762,7 @@ internal partial class Module1
     internal static unsafe void* DeleteStructuralConnectionMatchType(StructuralConnectionMatchType* h, uint flags)
     {
         jag(h);
-        bool flag = (flags & 1U) != 0U;
-        if (flag)
+        if ((flags & 1U) != 0U)
         {
             delete((void*)h, 24UL);
         }
@@ -821,8 +778,7 @@ internal partial class Module1
     internal static unsafe void* DeleteStructuralConnectionsProviderData(StructuralConnectionsProviderData* h, uint flags)
     {
         jah(h);
-        bool flag = (flags & 1U) != 0U;
-        if (flag)
+        if ((flags & 1U) != 0U)
         {
             delete((void*)h, 40UL);
         }
@@ -835,8 +791,7 @@ internal partial class Module1
     internal static unsafe void* DeleteStructuralConnectionsProviderRegistry(StructuralConnectionsProviderRegistry* h, uint flags)
     {
         jwq(h);
-        bool flag = (flags & 1U) != 0U;
-        if (flag)
+        if ((flags & 1U) != 0U)
         {
             delete((void*)h, 32UL);
         }
@@ -855,17 +810,14 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ConvertDocumentToControlledAccess(DocumentProxy managedObj, ControlledConstDocAccess** nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        bool flag = managedObj != null;
-        if (flag)
+        if (managedObj != null)
         {
             *nativeObj = (ControlledConstDocAccess*)managedObj.getNativeObjectAsControlledConstDocAccess();
             return;
         }
-        bool flag2 = convParam != null;
-        if (flag2)
+        if (convParam != null)
         {
-            bool flag3 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag3)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -892,17 +844,14 @@ internal partial class Module1
 
     internal static unsafe void ConvertSubelementToNative(SubelementProxy managedObj, Subelement** nativeObj, ManagedProxyToNativeParameter convParam)
     {
-        bool flag = managedObj != null;
-        if (flag)
+        if (managedObj != null)
         {
             *nativeObj = (Subelement*)managedObj.getNativeObjectAsSubelement();
             return;
         }
-        bool flag2 = convParam != null;
-        if (flag2)
+        if (convParam != null)
         {
-            bool flag3 = convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue;
-            if (flag3)
+            if (convParam.Option == ManagedProxyToNativeOption.Default_ReturnZeroValue)
             {
                 *(IntPtr*)nativeObj = default(IntPtr);
                 return;
@@ -918,11 +867,9 @@ internal partial class Module1
     internal static unsafe void* DeleteConnectionInputPointInfo(ConnectionInputPointInfo* h, uint flags)
     {
         jai(h);
-        bool flag = (flags & 1U) != 0U;
-        if (flag)
+        if ((flags & 1U) != 0U)
         {
-            bool flag2 = (flags & 4U) == 0U;
-            if (flag2)
+            if ((flags & 4U) == 0U)
             {
                 ixy((void*)h);
             }
