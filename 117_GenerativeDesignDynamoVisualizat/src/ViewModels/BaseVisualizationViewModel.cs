@@ -93,13 +93,13 @@ namespace GenerativeDesign.Dynamo.Visualization.ViewModels
             {
                 Source = templateSource
             };
-            foreach (var obj2 in FindVisualChildren<WorkspaceView>(this.dynamoWindow))
+            foreach (var workspaceView in FindVisualChildren<WorkspaceView>(this.dynamoWindow))
             {
                 // Merges the templates only once for each WorkspaceView, comparing by source URI,
                 // so a repeat construction does not stack duplicate dictionaries.
-                if (!obj2.Resources.MergedDictionaries.Where(resource => resource.Source == templateSource).Any())
+                if (!workspaceView.Resources.MergedDictionaries.Where(resource => resource.Source == templateSource).Any())
                 {
-                    obj2.Resources.MergedDictionaries.Add(resourceDictionary);
+                    workspaceView.Resources.MergedDictionaries.Add(resourceDictionary);
                 }
             }
         }
