@@ -477,7 +477,7 @@ namespace REX.Engine
                 string[] parameters = Name.Split('\t');
                 if (parameters == null || parameters.Length == 0) return;
 
-                string productbitbitmap = REXController.GetProductData(ref ContextRef, "REX_ProductAboutHTML");
+                string productAboutHtml = REXController.GetProductData(ref ContextRef, "REX_ProductAboutHTML");
                 string productName = REXController.GetProductData(ref ContextRef, "REX_ProductName");
                 string url = REXController.GetProductData(ref ContextRef, "REX_URL");
                 string URLString = REXController.GetProductData(ref ContextRef, "REX_URLDescription");
@@ -496,13 +496,13 @@ namespace REX.Engine
                     }
                 }
 
-                bool hasAboutHTML = !string.IsNullOrEmpty(productbitbitmap);
+                bool hasAboutHTML = !string.IsNullOrEmpty(productAboutHtml);
                 if (parameters.Length > 5)
                 {
                     if (parameters.Length > 6)
                     {
-                        productbitbitmap = parameters[5];
-                        hasAboutHTML = !string.IsNullOrEmpty(productbitbitmap);
+                        productAboutHtml = parameters[5];
+                        hasAboutHTML = !string.IsNullOrEmpty(productAboutHtml);
                     }
                     // The licence-service about dialog is used only when there is no HTML and more
                     // than five fields. The artwork and trademark files come from the dut data
@@ -544,16 +544,16 @@ namespace REX.Engine
                 // A relative HTML name is looked up first in the module's data folder and
                 // otherwise assumed to be in the product's data folder, without checking that the
                 // file exists there.
-                if (!string.IsNullOrEmpty(productbitbitmap) && !File.Exists(productbitbitmap))
+                if (!string.IsNullOrEmpty(productAboutHtml) && !File.Exists(productAboutHtml))
                 {
                     string moduleLocation = Env.GetModulePath(REXEnvironment.PathType.Data, parameters[0]);
-                    if (!File.Exists(moduleLocation + @"\" + productbitbitmap))
+                    if (!File.Exists(moduleLocation + @"\" + productAboutHtml))
                     {
-                        productbitbitmap = source + @"\" + productbitbitmap;
+                        productAboutHtml = source + @"\" + productAboutHtml;
                     }
                     else
                     {
-                        productbitbitmap = moduleLocation + @"\" + productbitbitmap;
+                        productAboutHtml = moduleLocation + @"\" + productAboutHtml;
                     }
                 }
                 string versionString = "REX Engine " + REXConst.ENG_DedicatedVersionName + " (" + Env.GetEngineVersion() + ")";
@@ -579,7 +579,7 @@ namespace REX.Engine
                 }
                 else
                 {
-                    AboutHTML(productbitbitmap, parameters[2], versionString);
+                    AboutHTML(productAboutHtml, parameters[2], versionString);
                 }
             }
             catch (Exception ex)
