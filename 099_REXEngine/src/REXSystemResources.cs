@@ -34,18 +34,18 @@ using REX.Engine.Resources.Strings;
 			/// </summary>
 			public string Text(string Name)
 			{
-				return (string) Texts.ResourceManager.GetString(Name);
+				return Texts.ResourceManager.GetString(Name);
 				
 			}
 
 			public object Image(string Name)
 			{
-				return (object)Properties.Resources.ResourceManager.GetObject(Name);
+				return Properties.Resources.ResourceManager.GetObject(Name);
 			}
 
 			public object Icon(string Name)
 			{
-				return (object)Properties.Resources.ResourceManager.GetObject(Name);
+				return Properties.Resources.ResourceManager.GetObject(Name);
 			}
 			
 			/// <summary>
