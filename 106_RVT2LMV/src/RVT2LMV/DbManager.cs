@@ -312,7 +312,7 @@ namespace RVT2LMV
               {
                 ElementId id = elem.Id;
                 string warnFormat = "Can't export parent to DB for element: {0}";
-                Log.WarnFormat(warnFormat, (object) id);
+                Log.WarnFormat(warnFormat, id);
                 return;
               }
             }
