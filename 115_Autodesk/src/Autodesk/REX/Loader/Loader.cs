@@ -25,7 +25,7 @@ namespace Autodesk.REX.Loader
             // product hook and before LoadEngine reads it.
             OnSetRootObject(root);
 
-            ExtensionContext.Control.Parent = (object)(IntPtr)appHWND;
+            ExtensionContext.Control.Parent = (IntPtr)appHWND;
             OnPreSetContext(ref ExtensionContext);
 
             // Env is set only by the VersionName setter, so VersionName must be assigned before
