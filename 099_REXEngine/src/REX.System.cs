@@ -433,14 +433,14 @@ namespace REX.Engine
                                         }
                                         else if (helpfiletype == ".html" || helpfiletype == ".htm" || helpfiletype == ".mht")
                                         {
-                                            string filePath2 = Env.GetPath(REXEnvironment.PathType.SysVersion);
-                                            if (!filePath2.EndsWith(@"\")) filePath2 += @"\";
-                                            filePath2 += "REX.Service.exe";
+                                            string serviceExePath = Env.GetPath(REXEnvironment.PathType.SysVersion);
+                                            if (!serviceExePath.EndsWith(@"\")) serviceExePath += @"\";
+                                            serviceExePath += "REX.Service.exe";
                                             // HTML help is handed to REX.Service.exe with the file
                                             // and the per-culture unpack folder, each in quotes.
                                             // An .mht file is never reached here, because that
                                             // extension is not in the search list.
-                                            Process.Start(filePath2, "Help \"" + filePath + "\" \"" + targetPath + @"\Help\" + targetDir + "\"");
+                                            Process.Start(serviceExePath, "Help \"" + filePath + "\" \"" + targetPath + @"\Help\" + targetDir + "\"");
                                             return;
                                         }
                                     }
