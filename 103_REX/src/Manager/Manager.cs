@@ -291,10 +291,10 @@ namespace REX.Manager
               // SPA_4_3_PF_SPC pokud je available = true je povinna situace, kdyz je FALSE je podrizena situace pro spravnou application REX_4_3
               else if (contextSettings.Supported)
               {
-                REXExtensionSettingsContext contextSettings2 = bs.FindContext(productName, productSubName);
-                if (contextSettings2 != null)
+                REXExtensionSettingsContext subProductContextSettings = bs.FindContext(productName, productSubName);
+                if (subProductContextSettings != null)
                 {
-                  contextSettings = contextSettings2;
+                  contextSettings = subProductContextSettings;
                 }
               }
 
