@@ -167,15 +167,15 @@ namespace GenerativeDesign.Dynamo.Visualization.ViewModels
                 // loop is not enumerating live port connectors.
                 foreach (var connector in graphNode.Value.OutPorts.SelectMany((PortModel x) => x.Connectors).ToList<ConnectorModel>())
                 {
-                    var viewModel2 = viewModels.Where(x => x.GUID == connector.GUID.ToString()).FirstOrDefault();
-                    if (viewModel2 is null)
+                    var connectorViewModel = viewModels.Where(x => x.GUID == connector.GUID.ToString()).FirstOrDefault();
+                    if (connectorViewModel is null)
                     {
                         // A missing connector overlay is created with its current colour, and the
                         // remaining connectors are still recoloured in this pass.
                         OnConnectorAdded(connector);
                         continue;
                     }
-                    viewModel2.Status = ColorConnector(connector);
+                    connectorViewModel.Status = ColorConnector(connector);
                 }
             }
         }
