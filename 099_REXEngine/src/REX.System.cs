@@ -321,15 +321,15 @@ namespace REX.Engine
                                         Process.Start(helpURL);
                                         return true;
                                     }
-                                    string caption1 = Texts.REXNoOnlineHelp;
-                                    string caption2 = Texts.REXOnlineHelpInfo;
+                                    string mainInstruction = Texts.REXNoOnlineHelp;
+                                    string content = Texts.REXOnlineHelpInfo;
                                     int res = 0;
                                     int dwCommonButtons = 0x0001;
                                     int pszIcon = unchecked((int)0xFFFD);
                                     // The task dialog is modal on the main window of the current
                                     // process and its result is ignored. Returning true stops the
                                     // local file search.
-                                    _TaskDialog(Process.GetCurrentProcess().MainWindowHandle, IntPtr.Zero, info.FileDescription, caption1, caption2, dwCommonButtons, new IntPtr(pszIcon), out res);
+                                    _TaskDialog(Process.GetCurrentProcess().MainWindowHandle, IntPtr.Zero, info.FileDescription, mainInstruction, content, dwCommonButtons, new IntPtr(pszIcon), out res);
 
                                     return true;
                                 }
