@@ -148,8 +148,7 @@ namespace Autodesk.ExtractorUtility
         /// </summary>
         public static StatusReportMsg PartComplete(string fileName, Dictionary<string, string> fileProperties)
         {
-            var errMsg = new StatusReportMsg { Code = ConvertorStatus.PART_COMPLETE, Message = ConvertorStatus.PART_COMPLETE, Progress = -1, FilePath = fileName, FileProps = fileProperties };
-            return errMsg;
+            return new StatusReportMsg { Code = ConvertorStatus.PART_COMPLETE, Message = ConvertorStatus.PART_COMPLETE, Progress = -1, FilePath = fileName, FileProps = fileProperties };
         }
         /// <summary>
         /// FileProps stays null here, so GetFieldsMessage returns an empty string and the indexer
@@ -157,8 +156,7 @@ namespace Autodesk.ExtractorUtility
         /// </summary>
         public static StatusReportMsg Completed()
         {
-            var errMsg = new StatusReportMsg { Code = ConvertorStatus.COMPLETED, Message = ConvertorStatus.COMPLETED, Progress = -1 };
-            return errMsg;
+            return new StatusReportMsg { Code = ConvertorStatus.COMPLETED, Message = ConvertorStatus.COMPLETED, Progress = -1 };
         }
         public static StatusReportMsg ClosingModel()
         {
