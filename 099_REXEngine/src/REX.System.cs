@@ -263,9 +263,9 @@ namespace REX.Engine
                     }
                     if (!string.IsNullOrEmpty(helpLang))
                     {
-                        string username = GetCultureInfoName(Env);
-                        string shortname = username;
-                        if (username.Contains("-")) shortname = username.Split('-')[0];
+                        string cultureName = GetCultureInfoName(Env);
+                        string shortname = cultureName;
+                        if (cultureName.Contains("-")) shortname = cultureName.Split('-')[0];
                         // REX_HelpLang holds "culture:langId" pairs separated by ';'. The first
                         // pair matching "*", the full culture name or its short name wins,
                         // compared without case. For example, "fr:FRA;*:ENU" gives FRA for fr-CA
@@ -277,7 +277,7 @@ namespace REX.Engine
                             string[] hla = hlu.Split(':');
                             if (hla.Length > 1)
                             {
-                                if (hla[0] == "*" || string.Compare(hla[0], username, true) == 0 || string.Compare(hla[0], shortname, true) == 0)
+                                if (hla[0] == "*" || string.Compare(hla[0], cultureName, true) == 0 || string.Compare(hla[0], shortname, true) == 0)
                                 {
                                     helpLangId = hla[1];
                                     if (helpLangId == "local")
