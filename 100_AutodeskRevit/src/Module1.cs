@@ -304,12 +304,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* AllocateMemory(ulong nSize)
     {
-        return keh(1U, nSize, null);
+        return AllocateHeap(1U, nSize, null);
     }
 
     internal static unsafe void FreeMemory(void* p)
     {
-        keg(p);
+        FreeHeap(p);
     }
 
     /// <summary>
@@ -317,7 +317,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* AllocateDebugMemory(ulong nSize, sbyte* lpszFileName, int nLine)
     {
-        return kef(1U, nSize, null, lpszFileName, nLine);
+        return AllocateHeapDebug(1U, nSize, null, lpszFileName, nLine);
     }
 
     /// <summary>
@@ -326,7 +326,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeDebugMemory(void* p, sbyte* fileName, int line)
     {
-        keg(p);
+        FreeHeap(p);
     }
 
     /// <summary>
@@ -350,7 +350,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeWithFill(void* p, WithFill* fill)
     {
-        keg(p);
+        FreeHeap(p);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -376,12 +376,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReleaseProxyLink(ako* h)
     {
-        kee((ProxyLink*)h);
+        ReleaseLink((ProxyLink*)h);
     }
 
     internal static unsafe void ReleaseProxyLinkRef(akp* h)
     {
-        kee((ProxyLink*)h);
+        ReleaseLink((ProxyLink*)h);
     }
 
     /// <summary>
@@ -389,7 +389,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe akp* AssignProxyLink(akp* h, akp* source)
     {
-        hhw((ako*)h, (ako*)source);
+        AssignLink((ako*)h, (ako*)source);
         return h;
     }
 
@@ -521,7 +521,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteLoadComponent(LoadComponent* h, uint flags)
     {
-        kab(h);
+        DestroyLoadComponent(h);
         if ((flags & 1U) != 0U)
         {
             // The size given to delete must match the size the object was allocated with.
@@ -556,7 +556,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteModifyConnectionParametersData(ModifyConnectionParametersServiceData* h, uint flags)
     {
-        jaa(h);
+        DestroyModifyConnectionParametersServiceData(h);
         if ((flags & 1U) != 0U)
         {
             delete((void*)h, 64UL);
@@ -566,7 +566,7 @@ internal partial class Module1
 
     internal static unsafe void* DeleteModifyConnectionRangesData(ModifyConnectionRangesServiceData* h, uint flags)
     {
-        jab(h);
+        DestroyModifyConnectionRangesServiceData(h);
         if ((flags & 1U) != 0U)
         {
             delete((void*)h, 56UL);
@@ -682,12 +682,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteSteelElementCell(SteelElementCell* h, uint flags)
     {
-        jyy(h);
+        DestroySteelElementCell(h);
         if ((flags & 1U) != 0U)
         {
             if ((flags & 4U) == 0U)
             {
-                jac((void*)h);
+                FreeSteelElementCell((void*)h);
             }
             else
             {
@@ -718,7 +718,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteStructuralConnectionTypeInfoData(StructuralConnectionTypeInfoData* h, uint flags)
     {
-        jaf(h);
+        DestroyStructuralConnectionTypeInfoData(h);
         if ((flags & 1U) != 0U)
         {
             delete((void*)h, 104UL);
@@ -738,7 +738,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void WrapStructuralConnectionMatchType(StructuralConnectionMatchType* nativeObj, ref StructuralConnectionMatchTypeProxy managedObj)
     {
-        gzf(nativeObj, ref managedObj);
+        CreateStructuralConnectionMatchTypeProxy(nativeObj, ref managedObj);
     }
 
     internal static unsafe void ConvertStructuralConnectionMatchTypeToNative(StructuralConnectionMatchTypeProxy managedObj, StructuralConnectionMatchType** nativeObj, ManagedProxyToNativeParameter convParam)
@@ -761,7 +761,7 @@ internal partial class Module1
 
     internal static unsafe void* DeleteStructuralConnectionMatchType(StructuralConnectionMatchType* h, uint flags)
     {
-        jag(h);
+        DestroyStructuralConnectionMatchType(h);
         if ((flags & 1U) != 0U)
         {
             delete((void*)h, 24UL);
@@ -777,7 +777,7 @@ internal partial class Module1
 
     internal static unsafe void* DeleteStructuralConnectionsProviderData(StructuralConnectionsProviderData* h, uint flags)
     {
-        jah(h);
+        DestroyStructuralConnectionsProviderData(h);
         if ((flags & 1U) != 0U)
         {
             delete((void*)h, 40UL);
@@ -790,7 +790,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteStructuralConnectionsProviderRegistry(StructuralConnectionsProviderRegistry* h, uint flags)
     {
-        jwq(h);
+        DestroyStructuralConnectionsProviderRegistry(h);
         if ((flags & 1U) != 0U)
         {
             delete((void*)h, 32UL);
@@ -866,12 +866,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteConnectionInputPointInfo(ConnectionInputPointInfo* h, uint flags)
     {
-        jai(h);
+        DestroyConnectionInputPointInfo(h);
         if ((flags & 1U) != 0U)
         {
             if ((flags & 4U) == 0U)
             {
-                ixy((void*)h);
+                FreeConnectionInputPointInfo((void*)h);
             }
             else
             {

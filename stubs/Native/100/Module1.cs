@@ -126,24 +126,24 @@ internal unsafe partial class Module1
   internal static void FreeNativeBlock(void* block) { NativeHeap.Free(block); }
   internal static bool SequenceEquals(void* left, void* right) { return left == right; }
 
-  internal static void* keh(uint kind, ulong size, void* fill) { return NativeHeap.Allocate(size); }
-  internal static void* kef(uint kind, ulong size, void* fill, sbyte* fileName, int line) { return NativeHeap.Allocate(size); }
-  internal static void keg(void* block) { NativeHeap.Free(block); }
-  internal static void kee(ProxyLink* link) { *(void**)link = null; }
-  internal static void hhw(ako* h, ako* source) { *(void**)h = *(void**)source; }
-  internal static void kab(LoadComponent* p) { }
-  internal static void jaa(ModifyConnectionParametersServiceData* p) { }
-  internal static void jab(ModifyConnectionRangesServiceData* p) { }
-  internal static void jyy(SteelElementCell* p) { }
-  internal static void jac(void* block) { NativeHeap.Free(block); }
-  internal static void jaf(StructuralConnectionTypeInfoData* p) { }
-  internal static void jag(StructuralConnectionMatchType* p) { }
-  internal static void jah(StructuralConnectionsProviderData* p) { }
-  internal static void jwq(StructuralConnectionsProviderRegistry* p) { }
-  internal static void jai(ConnectionInputPointInfo* p) { }
-  internal static void ixy(void* block) { NativeHeap.Free(block); }
+  internal static void* AllocateHeap(uint kind, ulong size, void* fill) { return NativeHeap.Allocate(size); }
+  internal static void* AllocateHeapDebug(uint kind, ulong size, void* fill, sbyte* fileName, int line) { return NativeHeap.Allocate(size); }
+  internal static void FreeHeap(void* block) { NativeHeap.Free(block); }
+  internal static void ReleaseLink(ProxyLink* link) { *(void**)link = null; }
+  internal static void AssignLink(ako* h, ako* source) { *(void**)h = *(void**)source; }
+  internal static void DestroyLoadComponent(LoadComponent* p) { }
+  internal static void DestroyModifyConnectionParametersServiceData(ModifyConnectionParametersServiceData* p) { }
+  internal static void DestroyModifyConnectionRangesServiceData(ModifyConnectionRangesServiceData* p) { }
+  internal static void DestroySteelElementCell(SteelElementCell* p) { }
+  internal static void FreeSteelElementCell(void* block) { NativeHeap.Free(block); }
+  internal static void DestroyStructuralConnectionTypeInfoData(StructuralConnectionTypeInfoData* p) { }
+  internal static void DestroyStructuralConnectionMatchType(StructuralConnectionMatchType* p) { }
+  internal static void DestroyStructuralConnectionsProviderData(StructuralConnectionsProviderData* p) { }
+  internal static void DestroyStructuralConnectionsProviderRegistry(StructuralConnectionsProviderRegistry* p) { }
+  internal static void DestroyConnectionInputPointInfo(ConnectionInputPointInfo* p) { }
+  internal static void FreeConnectionInputPointInfo(void* block) { NativeHeap.Free(block); }
 
-  internal static void gzf(StructuralConnectionMatchType* nativeObj, ref StructuralConnectionMatchTypeProxy managedObj)
+  internal static void CreateStructuralConnectionMatchTypeProxy(StructuralConnectionMatchType* nativeObj, ref StructuralConnectionMatchTypeProxy managedObj)
   {
     managedObj = nativeObj == null ? null : new StructuralConnectionMatchTypeProxy(nativeObj, false);
   }
