@@ -374,12 +374,12 @@ internal partial class Module1
     /// <summary>
     /// Both release overloads cast to ProxyLink and release through the same routine.
     /// </summary>
-    internal static unsafe void ReleaseProxyLink(ako* h)
+    internal static unsafe void ReleaseProxyLink(ProxyLinkHandle* h)
     {
         ReleaseLink((ProxyLink*)h);
     }
 
-    internal static unsafe void ReleaseProxyLinkRef(akp* h)
+    internal static unsafe void ReleaseProxyLinkRef(ProxyLinkRefHandle* h)
     {
         ReleaseLink((ProxyLink*)h);
     }
@@ -387,9 +387,9 @@ internal partial class Module1
     /// <summary>
     /// Assigns source into h and returns h for chaining.
     /// </summary>
-    internal static unsafe akp* AssignProxyLink(akp* h, akp* source)
+    internal static unsafe ProxyLinkRefHandle* AssignProxyLink(ProxyLinkRefHandle* h, ProxyLinkRefHandle* source)
     {
-        AssignLink((ako*)h, (ako*)source);
+        AssignLink((ProxyLinkHandle*)h, (ProxyLinkHandle*)source);
         return h;
     }
 
@@ -433,7 +433,7 @@ internal partial class Module1
     /// Clears the handle's first pointer-sized field without releasing what it pointed to. Anything
     /// it referred to must be released beforehand or be owned somewhere else.
     /// </summary>
-    internal static unsafe akr* ClearHandle(akr* h)
+    internal static unsafe ClearableHandle* ClearHandle(ClearableHandle* h)
     {
         *(IntPtr*)h = default(IntPtr);
         return h;
@@ -508,7 +508,7 @@ internal partial class Module1
     /// <summary>
     /// Same rule as ClearHandle: the handle is reset to zero, and nothing it referred to is freed.
     /// </summary>
-    internal static unsafe akw* ResetLoadHandle(akw* h)
+    internal static unsafe LoadHandle* ResetLoadHandle(LoadHandle* h)
     {
         *(IntPtr*)h = default(IntPtr);
         return h;
@@ -645,13 +645,13 @@ internal partial class Module1
     /// ResetTypeInfoHandle, ResetMatchTypeHandle, ResetRegistryHandle, ResetApprovalHandle and
     /// ResetInputPointHandle helpers behave the same way.
     /// </summary>
-    internal static unsafe aky* ResetPrimaryHandle(aky* h)
+    internal static unsafe PrimaryHandle* ResetPrimaryHandle(PrimaryHandle* h)
     {
         *(IntPtr*)h = default(IntPtr);
         return h;
     }
 
-    internal static unsafe akz* ResetSecondaryHandle(akz* h)
+    internal static unsafe SecondaryHandle* ResetSecondaryHandle(SecondaryHandle* h)
     {
         *(IntPtr*)h = default(IntPtr);
         return h;
@@ -697,7 +697,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe alc* ResetSteelHandle(alc* h)
+    internal static unsafe SteelHandle* ResetSteelHandle(SteelHandle* h)
     {
         *(IntPtr*)h = default(IntPtr);
         return h;
@@ -726,7 +726,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe ald* ResetTypeInfoHandle(ald* h)
+    internal static unsafe TypeInfoHandle* ResetTypeInfoHandle(TypeInfoHandle* h)
     {
         *(IntPtr*)h = default(IntPtr);
         return h;
@@ -769,7 +769,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe ale* ResetMatchTypeHandle(ale* h)
+    internal static unsafe MatchTypeHandle* ResetMatchTypeHandle(MatchTypeHandle* h)
     {
         *(IntPtr*)h = default(IntPtr);
         return h;
@@ -831,7 +831,7 @@ internal partial class Module1
         return new StructuralConnectionApprovalTypeProxy(pNativeObj, owned);
     }
 
-    internal static unsafe alh* ResetApprovalHandle(alh* h)
+    internal static unsafe ApprovalHandle* ResetApprovalHandle(ApprovalHandle* h)
     {
         *(IntPtr*)h = default(IntPtr);
         return h;
@@ -881,7 +881,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe alj* ResetInputPointHandle(alj* h)
+    internal static unsafe InputPointHandle* ResetInputPointHandle(InputPointHandle* h)
     {
         *(IntPtr*)h = default(IntPtr);
         return h;

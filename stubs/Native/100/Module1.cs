@@ -130,7 +130,7 @@ internal unsafe partial class Module1
   internal static void* AllocateHeapDebug(uint kind, ulong size, void* fill, sbyte* fileName, int line) { return NativeHeap.Allocate(size); }
   internal static void FreeHeap(void* block) { NativeHeap.Free(block); }
   internal static void ReleaseLink(ProxyLink* link) { *(void**)link = null; }
-  internal static void AssignLink(ako* h, ako* source) { *(void**)h = *(void**)source; }
+  internal static void AssignLink(ProxyLinkHandle* h, ProxyLinkHandle* source) { *(void**)h = *(void**)source; }
   internal static void DestroyLoadComponent(LoadComponent* p) { }
   internal static void DestroyModifyConnectionParametersServiceData(ModifyConnectionParametersServiceData* p) { }
   internal static void DestroyModifyConnectionRangesServiceData(ModifyConnectionRangesServiceData* p) { }

@@ -260,47 +260,47 @@ internal partial struct _api_proxytype_tag_xyz
 {
 }
 
-internal partial struct ako
+internal partial struct ProxyLinkHandle
 {
 }
 
-internal partial struct akp
+internal partial struct ProxyLinkRefHandle
 {
 }
 
-internal partial struct akr
+internal partial struct ClearableHandle
 {
 }
 
-internal partial struct akw
+internal partial struct LoadHandle
 {
 }
 
-internal partial struct aky
+internal partial struct PrimaryHandle
 {
 }
 
-internal partial struct akz
+internal partial struct SecondaryHandle
 {
 }
 
-internal partial struct alc
+internal partial struct SteelHandle
 {
 }
 
-internal partial struct ald
+internal partial struct TypeInfoHandle
 {
 }
 
-internal partial struct ale
+internal partial struct MatchTypeHandle
 {
 }
 
-internal partial struct alh
+internal partial struct ApprovalHandle
 {
 }
 
-internal partial struct alj
+internal partial struct InputPointHandle
 {
 }
 
