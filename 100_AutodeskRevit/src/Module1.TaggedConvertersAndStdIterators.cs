@@ -496,7 +496,7 @@ internal partial class Module1 {
 	/// dereferences until this returns false at the end iterator.
 	/// </summary>
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsAwc(global::std70.ConnectionInputPointIterator* h, global::std70.ConnectionInputPointIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsConnectionInputPoint(global::std70.ConnectionInputPointIterator* h, global::std70.ConnectionInputPointIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
@@ -504,7 +504,7 @@ internal partial class Module1 {
 	/// For example, 0x1000 becomes 0x1028. The stride must match the native element size, or every
 	/// step after the first lands inside an element.
 	/// </summary>
-	internal static unsafe global::std70.ConnectionInputPointIterator* StdIteratorAdvanceAwc(global::std70.ConnectionInputPointIterator* h) {
+	internal static unsafe global::std70.ConnectionInputPointIterator* StdIteratorAdvanceConnectionInputPoint(global::std70.ConnectionInputPointIterator* h) {
 		*((long*)(h)) += 40L;
 		return h;
 	}
@@ -512,52 +512,52 @@ internal partial class Module1 {
 	/// This returns the stored address itself as the element pointer, with no bounds check. The
 	/// caller must not dereference the end iterator.
 	/// </summary>
-	internal static unsafe global::Autodesk.Revit.DB.Structure.ConnectionInputPoint* StdIteratorDereferenceAwc(global::std70.ConnectionInputPointIterator* h) {
+	internal static unsafe global::Autodesk.Revit.DB.Structure.ConnectionInputPoint* StdIteratorDereferenceConnectionInputPoint(global::std70.ConnectionInputPointIterator* h) {
 		return (global::Autodesk.Revit.DB.Structure.ConnectionInputPoint*)(*((long*)(h)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsAwb(global::std70.StructuralConnectionMatchTypeIterator* h, global::std70.StructuralConnectionMatchTypeIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsStructuralConnectionMatchType(global::std70.StructuralConnectionMatchTypeIterator* h, global::std70.StructuralConnectionMatchTypeIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride here is 24 bytes per StructuralConnectionMatchType. An iterator at 0x2000 reaches
 	/// 0x2048 after three steps.
 	/// </summary>
-	internal static unsafe global::std70.StructuralConnectionMatchTypeIterator* StdIteratorAdvanceAwb(global::std70.StructuralConnectionMatchTypeIterator* h) {
+	internal static unsafe global::std70.StructuralConnectionMatchTypeIterator* StdIteratorAdvanceStructuralConnectionMatchType(global::std70.StructuralConnectionMatchTypeIterator* h) {
 		*((long*)(h)) += 24L;
 		return h;
 	}
-	internal static unsafe global::Autodesk.Revit.DB.Structure.StructuralConnectionMatchType* StdIteratorDereferenceAwb(global::std70.StructuralConnectionMatchTypeIterator* h) {
+	internal static unsafe global::Autodesk.Revit.DB.Structure.StructuralConnectionMatchType* StdIteratorDereferenceStructuralConnectionMatchType(global::std70.StructuralConnectionMatchTypeIterator* h) {
 		return (global::Autodesk.Revit.DB.Structure.StructuralConnectionMatchType*)(*((long*)(h)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsAwa(global::std70.EntryIterator* h, global::std70.EntryIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsEntry(global::std70.EntryIterator* h, global::std70.EntryIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 8 bytes, one pointer-sized entry per step, so a list of n entries spans n * 8
 	/// bytes between begin and end.
 	/// </summary>
-	internal static unsafe global::std70.EntryIterator* StdIteratorAdvanceAwa(global::std70.EntryIterator* h) {
+	internal static unsafe global::std70.EntryIterator* StdIteratorAdvanceEntry(global::std70.EntryIterator* h) {
 		*((long*)(h)) += 8L;
 		return h;
 	}
-	internal static unsafe global::EntryHandle* StdIteratorDereferenceAwa(global::std70.EntryIterator* h) {
+	internal static unsafe global::EntryHandle* StdIteratorDereferenceEntry(global::std70.EntryIterator* h) {
 		return (global::EntryHandle*)(*((long*)(h)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsAvz(global::std70.ConnectionInputPointInfoIterator* h, global::std70.ConnectionInputPointInfoIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsConnectionInputPointInfo(global::std70.ConnectionInputPointInfoIterator* h, global::std70.ConnectionInputPointInfoIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 24 bytes per ConnectionInputPointInfo. Begin and end differ by a multiple of
 	/// 24 for a well-formed list.
 	/// </summary>
-	internal static unsafe global::std70.ConnectionInputPointInfoIterator* StdIteratorAdvanceAvz(global::std70.ConnectionInputPointInfoIterator* h) {
+	internal static unsafe global::std70.ConnectionInputPointInfoIterator* StdIteratorAdvanceConnectionInputPointInfo(global::std70.ConnectionInputPointInfoIterator* h) {
 		*((long*)(h)) += 24L;
 		return h;
 	}
-	internal static unsafe global::Autodesk.Revit.DB.Structure.ConnectionInputPointInfo* StdIteratorDereferenceAvz(global::std70.ConnectionInputPointInfoIterator* h) {
+	internal static unsafe global::Autodesk.Revit.DB.Structure.ConnectionInputPointInfo* StdIteratorDereferenceConnectionInputPointInfo(global::std70.ConnectionInputPointInfoIterator* h) {
 		return (global::Autodesk.Revit.DB.Structure.ConnectionInputPointInfo*)(*((long*)(h)));
 	}
 	internal static unsafe void ReleaseCrsAwi(global::crs.CrsAwiHandle* h) {
@@ -572,63 +572,63 @@ internal partial class Module1 {
 		return (!(SequenceEquals(h, x)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsAvx(global::std70.FailureDefinitionIdIterator* h, global::std70.FailureDefinitionIdIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsFailureDefinitionId(global::std70.FailureDefinitionIdIterator* h, global::std70.FailureDefinitionIdIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 16 bytes per FailureDefinitionId. The tag on its converter is a guid tag, and
 	/// 16 bytes is the size of a GUID.
 	/// </summary>
-	internal static unsafe global::std70.FailureDefinitionIdIterator* StdIteratorAdvanceAvx(global::std70.FailureDefinitionIdIterator* h) {
+	internal static unsafe global::std70.FailureDefinitionIdIterator* StdIteratorAdvanceFailureDefinitionId(global::std70.FailureDefinitionIdIterator* h) {
 		*((long*)(h)) += 16L;
 		return h;
 	}
-	internal static unsafe global::Autodesk.Revit.DB.FailureDefinitionId* StdIteratorDereferenceAvx(global::std70.FailureDefinitionIdIterator* h) {
+	internal static unsafe global::Autodesk.Revit.DB.FailureDefinitionId* StdIteratorDereferenceFailureDefinitionId(global::std70.FailureDefinitionIdIterator* h) {
 		return (global::Autodesk.Revit.DB.FailureDefinitionId*)(*((long*)(h)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsAvw(global::std70.GuidValueIterator* h, global::std70.GuidValueIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsGuidValue(global::std70.GuidValueIterator* h, global::std70.GuidValueIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 16 bytes per GUIDvalue, the size of a GUID. For example, 0x3000 becomes
 	/// 0x3010.
 	/// </summary>
-	internal static unsafe global::std70.GuidValueIterator* StdIteratorAdvanceAvw(global::std70.GuidValueIterator* h) {
+	internal static unsafe global::std70.GuidValueIterator* StdIteratorAdvanceGuidValue(global::std70.GuidValueIterator* h) {
 		*((long*)(h)) += 16L;
 		return h;
 	}
-	internal static unsafe global::GUIDvalue* StdIteratorDereferenceAvw(global::std70.GuidValueIterator* h) {
+	internal static unsafe global::GUIDvalue* StdIteratorDereferenceGuidValue(global::std70.GuidValueIterator* h) {
 		return (global::GUIDvalue*)(*((long*)(h)));
 	}
 	internal static unsafe void ReleaseCrsAwk(global::crs.CrsAwkHandle* h) {
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsAvu(global::std70.NativeBlock93Iterator* h, global::std70.NativeBlock93Iterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsNativeBlock93(global::std70.NativeBlock93Iterator* h, global::std70.NativeBlock93Iterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 8 bytes per entry.
 	/// </summary>
-	internal static unsafe global::std70.NativeBlock93Iterator* StdIteratorAdvanceAvu(global::std70.NativeBlock93Iterator* h) {
+	internal static unsafe global::std70.NativeBlock93Iterator* StdIteratorAdvanceNativeBlock93(global::std70.NativeBlock93Iterator* h) {
 		*((long*)(h)) += 8L;
 		return h;
 	}
-	internal static unsafe global::NativeBlock93* StdIteratorDereferenceAvu(global::std70.NativeBlock93Iterator* h) {
+	internal static unsafe global::NativeBlock93* StdIteratorDereferenceNativeBlock93(global::std70.NativeBlock93Iterator* h) {
 		return (global::NativeBlock93*)(*((long*)(h)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsAvt(global::std70.NativeBlock72Iterator* h, global::std70.NativeBlock72Iterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsNativeBlock72(global::std70.NativeBlock72Iterator* h, global::std70.NativeBlock72Iterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 8 bytes per entry.
 	/// </summary>
-	internal static unsafe global::std70.NativeBlock72Iterator* StdIteratorAdvanceAvt(global::std70.NativeBlock72Iterator* h) {
+	internal static unsafe global::std70.NativeBlock72Iterator* StdIteratorAdvanceNativeBlock72(global::std70.NativeBlock72Iterator* h) {
 		*((long*)(h)) += 8L;
 		return h;
 	}
-	internal static unsafe global::NativeBlock72* StdIteratorDereferenceAvt(global::std70.NativeBlock72Iterator* h) {
+	internal static unsafe global::NativeBlock72* StdIteratorDereferenceNativeBlock72(global::std70.NativeBlock72Iterator* h) {
 		return (global::NativeBlock72*)(*((long*)(h)));
 	}
 	[global::System.Runtime.CompilerServices.SpecialName]
@@ -639,18 +639,18 @@ internal partial class Module1 {
 		return h;
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsAvr(global::std70.ElementIdIterator* h, global::std70.ElementIdIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsElementId(global::std70.ElementIdIterator* h, global::std70.ElementIdIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 4 bytes per ElementId, so element k sits at begin + 4 * k. For example, k = 5
 	/// is at begin + 20.
 	/// </summary>
-	internal static unsafe global::std70.ElementIdIterator* StdIteratorAdvanceAvr(global::std70.ElementIdIterator* h) {
+	internal static unsafe global::std70.ElementIdIterator* StdIteratorAdvanceElementId(global::std70.ElementIdIterator* h) {
 		*((long*)(h)) += 4L;
 		return h;
 	}
-	internal static unsafe global::Autodesk.Revit.DB.ElementId* StdIteratorDereferenceAvr(global::std70.ElementIdIterator* h) {
+	internal static unsafe global::Autodesk.Revit.DB.ElementId* StdIteratorDereferenceElementId(global::std70.ElementIdIterator* h) {
 		return (global::Autodesk.Revit.DB.ElementId*)(*((long*)(h)));
 	}
 }
