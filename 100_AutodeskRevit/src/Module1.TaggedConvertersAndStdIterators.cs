@@ -496,7 +496,7 @@ internal partial class Module1 {
 	/// dereferences until this returns false at the end iterator.
 	/// </summary>
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsConnectionInputPoint(global::std70.ConnectionInputPointIterator* h, global::std70.ConnectionInputPointIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsConnectionInputPoint(global::std.ConnectionInputPointIterator* h, global::std.ConnectionInputPointIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
@@ -504,7 +504,7 @@ internal partial class Module1 {
 	/// For example, 0x1000 becomes 0x1028. The stride must match the native element size, or every
 	/// step after the first lands inside an element.
 	/// </summary>
-	internal static unsafe global::std70.ConnectionInputPointIterator* StdIteratorAdvanceConnectionInputPoint(global::std70.ConnectionInputPointIterator* h) {
+	internal static unsafe global::std.ConnectionInputPointIterator* StdIteratorAdvanceConnectionInputPoint(global::std.ConnectionInputPointIterator* h) {
 		*((long*)(h)) += 40L;
 		return h;
 	}
@@ -512,52 +512,52 @@ internal partial class Module1 {
 	/// This returns the stored address itself as the element pointer, with no bounds check. The
 	/// caller must not dereference the end iterator.
 	/// </summary>
-	internal static unsafe global::Autodesk.Revit.DB.Structure.ConnectionInputPoint* StdIteratorDereferenceConnectionInputPoint(global::std70.ConnectionInputPointIterator* h) {
+	internal static unsafe global::Autodesk.Revit.DB.Structure.ConnectionInputPoint* StdIteratorDereferenceConnectionInputPoint(global::std.ConnectionInputPointIterator* h) {
 		return (global::Autodesk.Revit.DB.Structure.ConnectionInputPoint*)(*((long*)(h)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsStructuralConnectionMatchType(global::std70.StructuralConnectionMatchTypeIterator* h, global::std70.StructuralConnectionMatchTypeIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsStructuralConnectionMatchType(global::std.StructuralConnectionMatchTypeIterator* h, global::std.StructuralConnectionMatchTypeIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride here is 24 bytes per StructuralConnectionMatchType. An iterator at 0x2000 reaches
 	/// 0x2048 after three steps.
 	/// </summary>
-	internal static unsafe global::std70.StructuralConnectionMatchTypeIterator* StdIteratorAdvanceStructuralConnectionMatchType(global::std70.StructuralConnectionMatchTypeIterator* h) {
+	internal static unsafe global::std.StructuralConnectionMatchTypeIterator* StdIteratorAdvanceStructuralConnectionMatchType(global::std.StructuralConnectionMatchTypeIterator* h) {
 		*((long*)(h)) += 24L;
 		return h;
 	}
-	internal static unsafe global::Autodesk.Revit.DB.Structure.StructuralConnectionMatchType* StdIteratorDereferenceStructuralConnectionMatchType(global::std70.StructuralConnectionMatchTypeIterator* h) {
+	internal static unsafe global::Autodesk.Revit.DB.Structure.StructuralConnectionMatchType* StdIteratorDereferenceStructuralConnectionMatchType(global::std.StructuralConnectionMatchTypeIterator* h) {
 		return (global::Autodesk.Revit.DB.Structure.StructuralConnectionMatchType*)(*((long*)(h)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsEntry(global::std70.EntryIterator* h, global::std70.EntryIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsEntry(global::std.EntryIterator* h, global::std.EntryIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 8 bytes, one pointer-sized entry per step, so a list of n entries spans n * 8
 	/// bytes between begin and end.
 	/// </summary>
-	internal static unsafe global::std70.EntryIterator* StdIteratorAdvanceEntry(global::std70.EntryIterator* h) {
+	internal static unsafe global::std.EntryIterator* StdIteratorAdvanceEntry(global::std.EntryIterator* h) {
 		*((long*)(h)) += 8L;
 		return h;
 	}
-	internal static unsafe global::EntryHandle* StdIteratorDereferenceEntry(global::std70.EntryIterator* h) {
+	internal static unsafe global::EntryHandle* StdIteratorDereferenceEntry(global::std.EntryIterator* h) {
 		return (global::EntryHandle*)(*((long*)(h)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsConnectionInputPointInfo(global::std70.ConnectionInputPointInfoIterator* h, global::std70.ConnectionInputPointInfoIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsConnectionInputPointInfo(global::std.ConnectionInputPointInfoIterator* h, global::std.ConnectionInputPointInfoIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 24 bytes per ConnectionInputPointInfo. Begin and end differ by a multiple of
 	/// 24 for a well-formed list.
 	/// </summary>
-	internal static unsafe global::std70.ConnectionInputPointInfoIterator* StdIteratorAdvanceConnectionInputPointInfo(global::std70.ConnectionInputPointInfoIterator* h) {
+	internal static unsafe global::std.ConnectionInputPointInfoIterator* StdIteratorAdvanceConnectionInputPointInfo(global::std.ConnectionInputPointInfoIterator* h) {
 		*((long*)(h)) += 24L;
 		return h;
 	}
-	internal static unsafe global::Autodesk.Revit.DB.Structure.ConnectionInputPointInfo* StdIteratorDereferenceConnectionInputPointInfo(global::std70.ConnectionInputPointInfoIterator* h) {
+	internal static unsafe global::Autodesk.Revit.DB.Structure.ConnectionInputPointInfo* StdIteratorDereferenceConnectionInputPointInfo(global::std.ConnectionInputPointInfoIterator* h) {
 		return (global::Autodesk.Revit.DB.Structure.ConnectionInputPointInfo*)(*((long*)(h)));
 	}
 	internal static unsafe void ReleaseCrsAwi(global::crs.CrsAwiHandle* h) {
@@ -572,63 +572,63 @@ internal partial class Module1 {
 		return (!(SequenceEquals(h, x)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsFailureDefinitionId(global::std70.FailureDefinitionIdIterator* h, global::std70.FailureDefinitionIdIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsFailureDefinitionId(global::std.FailureDefinitionIdIterator* h, global::std.FailureDefinitionIdIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 16 bytes per FailureDefinitionId. The tag on its converter is a guid tag, and
 	/// 16 bytes is the size of a GUID.
 	/// </summary>
-	internal static unsafe global::std70.FailureDefinitionIdIterator* StdIteratorAdvanceFailureDefinitionId(global::std70.FailureDefinitionIdIterator* h) {
+	internal static unsafe global::std.FailureDefinitionIdIterator* StdIteratorAdvanceFailureDefinitionId(global::std.FailureDefinitionIdIterator* h) {
 		*((long*)(h)) += 16L;
 		return h;
 	}
-	internal static unsafe global::Autodesk.Revit.DB.FailureDefinitionId* StdIteratorDereferenceFailureDefinitionId(global::std70.FailureDefinitionIdIterator* h) {
+	internal static unsafe global::Autodesk.Revit.DB.FailureDefinitionId* StdIteratorDereferenceFailureDefinitionId(global::std.FailureDefinitionIdIterator* h) {
 		return (global::Autodesk.Revit.DB.FailureDefinitionId*)(*((long*)(h)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsGuidValue(global::std70.GuidValueIterator* h, global::std70.GuidValueIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsGuidValue(global::std.GuidValueIterator* h, global::std.GuidValueIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 16 bytes per GUIDvalue, the size of a GUID. For example, 0x3000 becomes
 	/// 0x3010.
 	/// </summary>
-	internal static unsafe global::std70.GuidValueIterator* StdIteratorAdvanceGuidValue(global::std70.GuidValueIterator* h) {
+	internal static unsafe global::std.GuidValueIterator* StdIteratorAdvanceGuidValue(global::std.GuidValueIterator* h) {
 		*((long*)(h)) += 16L;
 		return h;
 	}
-	internal static unsafe global::GUIDvalue* StdIteratorDereferenceGuidValue(global::std70.GuidValueIterator* h) {
+	internal static unsafe global::GUIDvalue* StdIteratorDereferenceGuidValue(global::std.GuidValueIterator* h) {
 		return (global::GUIDvalue*)(*((long*)(h)));
 	}
 	internal static unsafe void ReleaseCrsAwk(global::crs.CrsAwkHandle* h) {
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsNativeBlock93(global::std70.NativeBlock93Iterator* h, global::std70.NativeBlock93Iterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsNativeBlock93(global::std.NativeBlock93Iterator* h, global::std.NativeBlock93Iterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 8 bytes per entry.
 	/// </summary>
-	internal static unsafe global::std70.NativeBlock93Iterator* StdIteratorAdvanceNativeBlock93(global::std70.NativeBlock93Iterator* h) {
+	internal static unsafe global::std.NativeBlock93Iterator* StdIteratorAdvanceNativeBlock93(global::std.NativeBlock93Iterator* h) {
 		*((long*)(h)) += 8L;
 		return h;
 	}
-	internal static unsafe global::NativeBlock93* StdIteratorDereferenceNativeBlock93(global::std70.NativeBlock93Iterator* h) {
+	internal static unsafe global::NativeBlock93* StdIteratorDereferenceNativeBlock93(global::std.NativeBlock93Iterator* h) {
 		return (global::NativeBlock93*)(*((long*)(h)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsNativeBlock72(global::std70.NativeBlock72Iterator* h, global::std70.NativeBlock72Iterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsNativeBlock72(global::std.NativeBlock72Iterator* h, global::std.NativeBlock72Iterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 8 bytes per entry.
 	/// </summary>
-	internal static unsafe global::std70.NativeBlock72Iterator* StdIteratorAdvanceNativeBlock72(global::std70.NativeBlock72Iterator* h) {
+	internal static unsafe global::std.NativeBlock72Iterator* StdIteratorAdvanceNativeBlock72(global::std.NativeBlock72Iterator* h) {
 		*((long*)(h)) += 8L;
 		return h;
 	}
-	internal static unsafe global::NativeBlock72* StdIteratorDereferenceNativeBlock72(global::std70.NativeBlock72Iterator* h) {
+	internal static unsafe global::NativeBlock72* StdIteratorDereferenceNativeBlock72(global::std.NativeBlock72Iterator* h) {
 		return (global::NativeBlock72*)(*((long*)(h)));
 	}
 	[global::System.Runtime.CompilerServices.SpecialName]
@@ -639,18 +639,18 @@ internal partial class Module1 {
 		return h;
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsElementId(global::std70.ElementIdIterator* h, global::std70.ElementIdIterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsElementId(global::std.ElementIdIterator* h, global::std.ElementIdIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 4 bytes per ElementId, so element k sits at begin + 4 * k. For example, k = 5
 	/// is at begin + 20.
 	/// </summary>
-	internal static unsafe global::std70.ElementIdIterator* StdIteratorAdvanceElementId(global::std70.ElementIdIterator* h) {
+	internal static unsafe global::std.ElementIdIterator* StdIteratorAdvanceElementId(global::std.ElementIdIterator* h) {
 		*((long*)(h)) += 4L;
 		return h;
 	}
-	internal static unsafe global::Autodesk.Revit.DB.ElementId* StdIteratorDereferenceElementId(global::std70.ElementIdIterator* h) {
+	internal static unsafe global::Autodesk.Revit.DB.ElementId* StdIteratorDereferenceElementId(global::std.ElementIdIterator* h) {
 		return (global::Autodesk.Revit.DB.ElementId*)(*((long*)(h)));
 	}
 }

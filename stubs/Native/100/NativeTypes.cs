@@ -617,7 +617,7 @@ namespace std
 
 }
 
-namespace std70
+namespace std
 {
   internal partial struct ConnectionInputPointInfoIterator
   {
