@@ -116,7 +116,7 @@ namespace RVT2LMV
       PropertyDb.PropertyTable* pTable = m_pTable;
       if (pTable != null)
       {
-        Module1.alr(pTable);
+        Module1.ReleasePropertyTable(pTable);
         Module1.delete(pTable, 96UL);
         m_pTable = null;
       }
@@ -124,7 +124,7 @@ namespace RVT2LMV
       if (m_pDB != null)
       {
         pDb = m_pDB;
-        Module1.ali(pDb);
+        Module1.CloseDatabase(pDb);
         Module1.delete(pDb, 8UL);
         m_pDB = null;
       }
@@ -140,13 +140,13 @@ namespace RVT2LMV
     public virtual void BeginTransaction()
     {
       // Must be paired with CommitTransaction on the same database; m_pDB must not be null.
-      Module1.alm(m_pDB);
+      Module1.BeginDatabaseTransaction(m_pDB);
       GC.KeepAlive(this);
     }
 
     public virtual void CommitTransaction()
     {
-      Module1.aln(m_pDB);
+      Module1.CommitDatabaseTransaction(m_pDB);
       GC.KeepAlive(this);
     }
 
@@ -159,11 +159,11 @@ namespace RVT2LMV
       std.IndexTable* elemCategoryTb = m_elemCategoryTb;
       if (elemCategoryTb != null)
       {
-        Module1.xg((std.TableBase*) elemCategoryTb);
+        Module1.ClearIndexTable((std.TableBase*) elemCategoryTb);
         elemCategoryTb = m_elemCategoryTb;
         if (elemCategoryTb != null)
         {
-          Module1.yk((std.TableCore*) elemCategoryTb, (std.TableCoreDeleter*) elemCategoryTb);
+          Module1.ReleaseIndexTable((std.TableCore*) elemCategoryTb, (std.TableCoreDeleter*) elemCategoryTb);
           Module1.delete((void*) elemCategoryTb, 16UL);
         }
         m_elemCategoryTb = null;
@@ -171,11 +171,11 @@ namespace RVT2LMV
       std.IndexTable* famNameTb = m_famNameTb;
       if (famNameTb != null)
       {
-        Module1.xg((std.TableBase*) famNameTb);
+        Module1.ClearIndexTable((std.TableBase*) famNameTb);
         famNameTb = m_famNameTb;
         if (famNameTb != null)
         {
-          Module1.yk((std.TableCore*) famNameTb, (std.TableCoreDeleter*) famNameTb);
+          Module1.ReleaseIndexTable((std.TableCore*) famNameTb, (std.TableCoreDeleter*) famNameTb);
           Module1.delete((void*) famNameTb, 16UL);
         }
         m_famNameTb = null;
@@ -183,11 +183,11 @@ namespace RVT2LMV
       std.PropertyKeyMap* propKeyMap = m_propKeyMap;
       if (propKeyMap != null)
       {
-        Module1.xf((std.KeyMapBase*) propKeyMap);
+        Module1.ClearPropertyKeyMap((std.KeyMapBase*) propKeyMap);
         propKeyMap = m_propKeyMap;
         if (propKeyMap != null)
         {
-          Module1.yg((std.KeyMapCore*) propKeyMap, (std.KeyMapDeleter*) propKeyMap);
+          Module1.ReleasePropertyKeyMap((std.KeyMapCore*) propKeyMap, (std.KeyMapDeleter*) propKeyMap);
           Module1.delete((void*) propKeyMap, 16UL);
         }
         m_propKeyMap = null;
@@ -195,11 +195,11 @@ namespace RVT2LMV
       std.LinkedDocMap* linkedDocMap = m_linkedDocMap;
       if (linkedDocMap != null)
       {
-        Module1.xe((std.DocMapBase*) linkedDocMap);
+        Module1.ClearLinkedDocMap((std.DocMapBase*) linkedDocMap);
         linkedDocMap = m_linkedDocMap;
         if (linkedDocMap != null)
         {
-          Module1.yd((std.DocMapCore*) linkedDocMap, (std.DocMapDeleter*) linkedDocMap);
+          Module1.ReleaseLinkedDocMap((std.DocMapCore*) linkedDocMap, (std.DocMapDeleter*) linkedDocMap);
           Module1.delete((void*) linkedDocMap, 16UL);
         }
         m_linkedDocMap = null;
@@ -207,11 +207,11 @@ namespace RVT2LMV
       std.ElementFlagMap* elementFlagMap = m_elementFlagMap;
       if (elementFlagMap != null)
       {
-        Module1.xd((std.FlagMapBase*) elementFlagMap);
+        Module1.ClearElementFlagMap((std.FlagMapBase*) elementFlagMap);
         elementFlagMap = m_elementFlagMap;
         if (elementFlagMap != null)
         {
-          Module1.xz((std.FlagMapCore*) elementFlagMap, (std.FlagMapDeleter*) elementFlagMap);
+          Module1.ReleaseElementFlagMap((std.FlagMapCore*) elementFlagMap, (std.FlagMapDeleter*) elementFlagMap);
           Module1.delete((void*) elementFlagMap, 16UL);
         }
         m_elementFlagMap = null;

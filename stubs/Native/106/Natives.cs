@@ -67,19 +67,19 @@ namespace RVT2LMV
 internal static unsafe class Module1
 {
     // Property database: close, begin and commit a transaction, release a table.
-    internal static void ali(PropertyDb.PropertyDatabase* db) { }
-    internal static void alm(PropertyDb.PropertyDatabase* db) { }
-    internal static void aln(PropertyDb.PropertyDatabase* db) { }
-    internal static void alr(PropertyDb.PropertyTable* table) { }
+    internal static void CloseDatabase(PropertyDb.PropertyDatabase* db) { }
+    internal static void BeginDatabaseTransaction(PropertyDb.PropertyDatabase* db) { }
+    internal static void CommitDatabaseTransaction(PropertyDb.PropertyDatabase* db) { }
+    internal static void ReleasePropertyTable(PropertyDb.PropertyTable* table) { }
     // Clearing and releasing the std tables.
-    internal static void xd(std.FlagMapBase* map) { }
-    internal static void xe(std.DocMapBase* map) { }
-    internal static void xf(std.KeyMapBase* map) { }
-    internal static void xg(std.TableBase* table) { }
-    internal static void xz(std.FlagMapCore* map, std.FlagMapDeleter* deleter) { }
-    internal static void yd(std.DocMapCore* map, std.DocMapDeleter* deleter) { }
-    internal static void yg(std.KeyMapCore* map, std.KeyMapDeleter* deleter) { }
-    internal static void yk(std.TableCore* table, std.TableCoreDeleter* deleter) { }
+    internal static void ClearElementFlagMap(std.FlagMapBase* map) { }
+    internal static void ClearLinkedDocMap(std.DocMapBase* map) { }
+    internal static void ClearPropertyKeyMap(std.KeyMapBase* map) { }
+    internal static void ClearIndexTable(std.TableBase* table) { }
+    internal static void ReleaseElementFlagMap(std.FlagMapCore* map, std.FlagMapDeleter* deleter) { }
+    internal static void ReleaseLinkedDocMap(std.DocMapCore* map, std.DocMapDeleter* deleter) { }
+    internal static void ReleasePropertyKeyMap(std.KeyMapCore* map, std.KeyMapDeleter* deleter) { }
+    internal static void ReleaseIndexTable(std.TableCore* table, std.TableCoreDeleter* deleter) { }
     //! operator delete: the blocks come from Marshal.AllocHGlobal.
     internal static void delete(void* ptr, ulong size) { if (ptr != null) Marshal.FreeHGlobal((IntPtr)ptr); }
 }
