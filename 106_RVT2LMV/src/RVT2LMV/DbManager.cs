@@ -164,7 +164,7 @@ namespace RVT2LMV
         if (elemCategoryTb != null)
         {
           Module1.ReleaseIndexTable((std.TableCore*) elemCategoryTb, (std.TableCoreDeleter*) elemCategoryTb);
-          Module1.delete((void*) elemCategoryTb, 16UL);
+          Module1.delete(elemCategoryTb, 16UL);
         }
         m_elemCategoryTb = null;
       }
@@ -176,7 +176,7 @@ namespace RVT2LMV
         if (famNameTb != null)
         {
           Module1.ReleaseIndexTable((std.TableCore*) famNameTb, (std.TableCoreDeleter*) famNameTb);
-          Module1.delete((void*) famNameTb, 16UL);
+          Module1.delete(famNameTb, 16UL);
         }
         m_famNameTb = null;
       }
@@ -188,7 +188,7 @@ namespace RVT2LMV
         if (propKeyMap != null)
         {
           Module1.ReleasePropertyKeyMap((std.KeyMapCore*) propKeyMap, (std.KeyMapDeleter*) propKeyMap);
-          Module1.delete((void*) propKeyMap, 16UL);
+          Module1.delete(propKeyMap, 16UL);
         }
         m_propKeyMap = null;
       }
@@ -200,7 +200,7 @@ namespace RVT2LMV
         if (linkedDocMap != null)
         {
           Module1.ReleaseLinkedDocMap((std.DocMapCore*) linkedDocMap, (std.DocMapDeleter*) linkedDocMap);
-          Module1.delete((void*) linkedDocMap, 16UL);
+          Module1.delete(linkedDocMap, 16UL);
         }
         m_linkedDocMap = null;
       }
@@ -212,7 +212,7 @@ namespace RVT2LMV
         if (elementFlagMap != null)
         {
           Module1.ReleaseElementFlagMap((std.FlagMapCore*) elementFlagMap, (std.FlagMapDeleter*) elementFlagMap);
-          Module1.delete((void*) elementFlagMap, 16UL);
+          Module1.delete(elementFlagMap, 16UL);
         }
         m_elementFlagMap = null;
       }
