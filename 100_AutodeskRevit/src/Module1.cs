@@ -525,7 +525,7 @@ internal partial class Module1
         if ((flags & 1U) != 0U)
         {
             // The size given to delete must match the size the object was allocated with.
-            delete((void*)h, 16UL);
+            delete(h, 16UL);
         }
         return h;
     }
@@ -559,7 +559,7 @@ internal partial class Module1
         DestroyModifyConnectionParametersServiceData(h);
         if ((flags & 1U) != 0U)
         {
-            delete((void*)h, 64UL);
+            delete(h, 64UL);
         }
         return h;
     }
@@ -569,7 +569,7 @@ internal partial class Module1
         DestroyModifyConnectionRangesServiceData(h);
         if ((flags & 1U) != 0U)
         {
-            delete((void*)h, 56UL);
+            delete(h, 56UL);
         }
         return h;
     }
@@ -687,11 +687,11 @@ internal partial class Module1
         {
             if ((flags & 4U) == 0U)
             {
-                FreeSteelElementCell((void*)h);
+                FreeSteelElementCell(h);
             }
             else
             {
-                delete((void*)h, 56UL);
+                delete(h, 56UL);
             }
         }
         return h;
@@ -721,7 +721,7 @@ internal partial class Module1
         DestroyStructuralConnectionTypeInfoData(h);
         if ((flags & 1U) != 0U)
         {
-            delete((void*)h, 104UL);
+            delete(h, 104UL);
         }
         return h;
     }
@@ -764,7 +764,7 @@ internal partial class Module1
         DestroyStructuralConnectionMatchType(h);
         if ((flags & 1U) != 0U)
         {
-            delete((void*)h, 24UL);
+            delete(h, 24UL);
         }
         return h;
     }
@@ -780,7 +780,7 @@ internal partial class Module1
         DestroyStructuralConnectionsProviderData(h);
         if ((flags & 1U) != 0U)
         {
-            delete((void*)h, 40UL);
+            delete(h, 40UL);
         }
         return h;
     }
@@ -793,7 +793,7 @@ internal partial class Module1
         DestroyStructuralConnectionsProviderRegistry(h);
         if ((flags & 1U) != 0U)
         {
-            delete((void*)h, 32UL);
+            delete(h, 32UL);
         }
         return h;
     }
@@ -871,11 +871,11 @@ internal partial class Module1
         {
             if ((flags & 4U) == 0U)
             {
-                FreeConnectionInputPointInfo((void*)h);
+                FreeConnectionInputPointInfo(h);
             }
             else
             {
-                delete((void*)h, 24UL);
+                delete(h, 24UL);
             }
         }
         return h;

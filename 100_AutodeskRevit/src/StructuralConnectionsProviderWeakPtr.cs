@@ -42,7 +42,7 @@ namespace Autodesk.Revit
       {
         // The flag stays false only if linking throws, and then the fresh block is freed before
         // the exception leaves.
-        if (!BlockOfCode) MiscFunctions.delete((void*)tempPtr, 8ul);
+        if (!BlockOfCode) MiscFunctions.delete(tempPtr, 8ul);
       }
       m_weakPtr = tempPtr;
     }

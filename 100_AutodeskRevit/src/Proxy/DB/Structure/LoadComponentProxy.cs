@@ -46,7 +46,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         {
           localNativeObject = m_pOwnedObject;
           MiscFunctions_LoadComponent.delete_LoadComponent(localNativeObject);
-          MiscFunctions.delete((void*)localNativeObject, 16ul);
+          MiscFunctions.delete(localNativeObject, 16ul);
         }
         else if (DiscardedObjectsHospice.get() != null)
         {
@@ -58,7 +58,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
           if (localNativeObject != null)
           {
             MiscFunctions_LoadComponent.delete_LoadComponent(localNativeObject);
-            MiscFunctions.delete((void*)localNativeObject, 16ul);
+            MiscFunctions.delete(localNativeObject, 16ul);
           }
         }
         // Nulling the pointer makes a second release a no-op.

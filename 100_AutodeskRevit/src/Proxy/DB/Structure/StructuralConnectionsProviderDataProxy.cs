@@ -34,7 +34,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         {
           localNativeObject = m_pOwnedObject;
           MiscFunctions_StructuralConnectionsProviderData.delete_StructuralConnectionsProviderData(localNativeObject);
-          MiscFunctions.delete((void*)localNativeObject, 40ul);
+          MiscFunctions.delete(localNativeObject, 40ul);
         }
         else if (DiscardedObjectsHospice.get() != null)
         {
@@ -47,7 +47,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
           if (localNativeObject != null)
           {
             MiscFunctions_StructuralConnectionsProviderData.delete_StructuralConnectionsProviderData(localNativeObject);
-            MiscFunctions.delete((void*)localNativeObject, 40ul);
+            MiscFunctions.delete(localNativeObject, 40ul);
           }
         }
         // Clearing the pointer makes a second release a no-op.

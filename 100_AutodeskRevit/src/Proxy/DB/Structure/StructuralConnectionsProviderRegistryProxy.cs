@@ -28,7 +28,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         {
           localNativeObject = m_pOwnedObject;
           MiscFunctions_StructuralConnectionsProviderRegistry.delete_StructuralConnectionsProviderRegistry(localNativeObject);
-          MiscFunctions.delete((void*)localNativeObject, 32ul);
+          MiscFunctions.delete(localNativeObject, 32ul);
         }
         else if (DiscardedObjectsHospice.get() != null)
         {
@@ -40,7 +40,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
           if (localNativeObject != null)
           {
             MiscFunctions_StructuralConnectionsProviderRegistry.delete_StructuralConnectionsProviderRegistry(localNativeObject);
-            MiscFunctions.delete((void*)localNativeObject, 32ul);
+            MiscFunctions.delete(localNativeObject, 32ul);
           }
         }
         // Nulling the pointer makes a second release harmless.

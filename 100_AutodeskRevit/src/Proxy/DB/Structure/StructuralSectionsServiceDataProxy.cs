@@ -34,7 +34,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         {
           localNativeObject = m_pOwnedObject;
           MiscFunctions_StructuralSectionsServiceData.delete_StructuralSectionsServiceData(localNativeObject);
-          MiscFunctions.delete((void*)localNativeObject, 40ul);
+          MiscFunctions.delete(localNativeObject, 40ul);
         }
         else if (DiscardedObjectsHospice.get() != null)
         {
@@ -46,7 +46,7 @@ namespace Autodesk.Revit.Proxy.DB.Structure
           if (localNativeObject != null)
           {
             MiscFunctions_StructuralSectionsServiceData.delete_StructuralSectionsServiceData(localNativeObject);
-            MiscFunctions.delete((void*)localNativeObject, 40ul);
+            MiscFunctions.delete(localNativeObject, 40ul);
           }
         }
         // Nulling the pointer makes repeated release harmless.
