@@ -302,7 +302,7 @@ internal partial class Module1 {
 	/// after it is read, so the proxy becomes the only holder of the pointer and the native side
 	/// will not see it again. Zero in the slot yields a null proxy.
 	/// </summary>
-	internal static unsafe void ConvertConnectionInputPointToManaged(global::NativeBlock04* nativeObj, ref global::Autodesk.Revit.Proxy.DB.Structure.ConnectionInputPointProxy managedObj, global::_api_proxytype_tag_owner tag) 
+	internal static unsafe void ConvertConnectionInputPointToManaged(global::ConnectionInputPointOwner* nativeObj, ref global::Autodesk.Revit.Proxy.DB.Structure.ConnectionInputPointProxy managedObj, global::_api_proxytype_tag_owner tag) 
 			{
 				long h = *((long*)(nativeObj));
 				if(h == 0) {
@@ -353,7 +353,7 @@ internal partial class Module1 {
 	/// null and the non-optional converter is not called, so that converter only ever sees a filled
 	/// block.
 	/// </summary>
-	internal static unsafe void ConvertOptionalStructuralSectionToManaged(global::NativeBlock118* nativeObj, ref global::Autodesk.Revit.Proxy.DB.Structure.StructuralSections.StructuralSectionProxy managedObj, global::_api_proxytype_tag_owner tag) 
+	internal static unsafe void ConvertOptionalStructuralSectionToManaged(global::OptionalStructuralSection* nativeObj, ref global::Autodesk.Revit.Proxy.DB.Structure.StructuralSections.StructuralSectionProxy managedObj, global::_api_proxytype_tag_owner tag) 
 			{
 				if((*((long*)(nativeObj)) == 0)) {
 					managedObj = null;
@@ -369,7 +369,7 @@ internal partial class Module1 {
 	/// This uses the same hand-over as ConvertConnectionInputPointToManaged. The 64-bit pointer is
 	/// taken out of the block, the block's slot is set to zero, and a zero slot gives null.
 	/// </summary>
-	internal static unsafe void ConvertStructuralElementDefinitionDataToManaged(global::NativeBlock117* nativeObj, ref global::Autodesk.Revit.Proxy.DB.Structure.StructuralSections.StructuralElementDefinitionDataProxy managedObj, global::_api_proxytype_tag_owner tag) 
+	internal static unsafe void ConvertStructuralElementDefinitionDataToManaged(global::StructuralElementDefinitionDataOwner* nativeObj, ref global::Autodesk.Revit.Proxy.DB.Structure.StructuralSections.StructuralElementDefinitionDataProxy managedObj, global::_api_proxytype_tag_owner tag) 
 			{
 				long h = *((long*)(nativeObj));
 				if(h == 0) {
@@ -618,18 +618,18 @@ internal partial class Module1 {
 		return (global::NativeBlock93*)(*((long*)(h)));
 	}
 	[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StdIteratorEqualsNativeBlock72(global::std.NativeBlock72Iterator* h, global::std.NativeBlock72Iterator* _Right) {
+	internal static unsafe bool StdIteratorEqualsLoadComponentOwner(global::std.LoadComponentOwnerIterator* h, global::std.LoadComponentOwnerIterator* _Right) {
 		return !((*((long*)(h)) == *((long*)(_Right))));
 	}
 	/// <summary>
 	/// The stride is 8 bytes per entry.
 	/// </summary>
-	internal static unsafe global::std.NativeBlock72Iterator* StdIteratorAdvanceNativeBlock72(global::std.NativeBlock72Iterator* h) {
+	internal static unsafe global::std.LoadComponentOwnerIterator* StdIteratorAdvanceLoadComponentOwner(global::std.LoadComponentOwnerIterator* h) {
 		*((long*)(h)) += 8L;
 		return h;
 	}
-	internal static unsafe global::NativeBlock72* StdIteratorDereferenceNativeBlock72(global::std.NativeBlock72Iterator* h) {
-		return (global::NativeBlock72*)(*((long*)(h)));
+	internal static unsafe global::LoadComponentOwner* StdIteratorDereferenceLoadComponentOwner(global::std.LoadComponentOwnerIterator* h) {
+		return (global::LoadComponentOwner*)(*((long*)(h)));
 	}
 	[global::System.Runtime.CompilerServices.SpecialName]
 	internal static unsafe global::AvsHandle* AssignAvsPointer(global::AvsHandle* h, global::AvsHandle* source) {

@@ -467,7 +467,7 @@ internal partial class Module1
     /// Moves a LoadComponent out of a native block into a proxy. Call it only once per block: a
     /// second call finds a null field and yields null.
     /// </summary>
-    internal static unsafe void TakeLoadComponent(NativeBlock72* nativeObj, ref LoadComponentProxy managedObj)
+    internal static unsafe void TakeLoadComponent(LoadComponentOwner* nativeObj, ref LoadComponentProxy managedObj)
     {
         // The block's first pointer-sized field holds the native LoadComponent pointer; everything
         // else in the block is left as it is.
@@ -798,7 +798,7 @@ internal partial class Module1
         return h;
     }
 
-    internal static unsafe NativeBlock54* ResetRegistryHandle(NativeBlock54* h)
+    internal static unsafe RegistryHandle* ResetRegistryHandle(RegistryHandle* h)
     {
         *(IntPtr*)h = default(IntPtr);
         return h;

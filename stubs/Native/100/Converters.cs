@@ -62,7 +62,7 @@ internal unsafe partial class Module1
   internal static void ConvertGCurveToManaged(Autodesk.Revit.DB.GCurve* nativeObj, ref CurveProxy managedObj) { managedObj = nativeObj == null ? null : new CurveProxy(nativeObj, false); }
   internal static void ConvertTrussToManaged(Structure.TrussElement* nativeObj, ref TrussProxy managedObj) { managedObj = nativeObj == null ? null : new TrussProxy(nativeObj, false); }
   internal static void ConvertStructuralSectionToManaged(Structure.StructuralSection* nativeObj, ref StructuralSectionProxy managedObj) { managedObj = nativeObj == null ? null : new StructuralSectionProxy(nativeObj, false); }
-  internal static void ConvertStructuralSectionToManaged(NativeBlock118* nativeObj, ref StructuralSectionProxy managedObj) { managedObj = nativeObj == null ? null : new StructuralSectionProxy(nativeObj, false); }
+  internal static void ConvertStructuralSectionToManaged(OptionalStructuralSection* nativeObj, ref StructuralSectionProxy managedObj) { managedObj = nativeObj == null ? null : new StructuralSectionProxy(nativeObj, false); }
 
   // These proxies have no constructor from a native pointer: the stand-in gives no proxy.
   internal static void ConvertStructuralConnectionHandlerTypeToManaged(Structure.StructuralConnectionHandlerType* nativeObj, ref StructuralConnectionHandlerTypeProxy managedObj) { managedObj = null; }

@@ -133,23 +133,23 @@ internal partial struct LoadTypeBase
 {
 }
 
-internal partial struct NativeBlock04
+internal partial struct ConnectionInputPointOwner
 {
 }
 
-internal partial struct NativeBlock117
+internal partial struct StructuralElementDefinitionDataOwner
 {
 }
 
-internal partial struct NativeBlock118
+internal partial struct OptionalStructuralSection
 {
 }
 
-internal partial struct NativeBlock54
+internal partial struct RegistryHandle
 {
 }
 
-internal partial struct NativeBlock72
+internal partial struct LoadComponentOwner
 {
 }
 
@@ -643,7 +643,7 @@ namespace std
   {
   }
 
-  internal partial struct NativeBlock72Iterator
+  internal partial struct LoadComponentOwnerIterator
   {
   }
 
