@@ -24,7 +24,7 @@ namespace RouteAnalysisDB.Calculation
             int nValueSetId = AVFUtils.initAVF(sfm, Resources.StringDistanceMapModeUnitsName);
             List<XYZ> positions = new List<XYZ>();
             List<ValueAtPoint> valuesAtPoints = new List<ValueAtPoint>();
-            List<double> doubleList1 = new List<double>() { 0.0 };
+            List<double> cellValue = new List<double>() { 0.0 };
             int floorIndex;
             // Only the floor index is kept from this call; the map itself is read back below
             // through the Simulex floor map calls.
@@ -43,22 +43,22 @@ namespace RouteAnalysisDB.Calculation
             if (length != Simulex.GetFloorMapValues(0, floorIndex, length, ref buffer[0]))
                 ApplicationUtils.ReportException("revealDistanceMap: wrong map size.");
             double projectElevation = view.GenLevel.ProjectElevation;
-            for (int index1 = 0; index1 < width; ++index1)
+            for (int column = 0; column < width; ++column)
             {
-                for (int index2 = 0; index2 < height; ++index2)
+                for (int row = 0; row < height; ++row)
                 {
-                    // The buffer is read from the far end in both directions, so index1 = 0,
-                    // index2 = 0 reads the last cell, (width - 1) + (height - 1) * width.
-                    int num = buffer[(width - index1 - 1) + (height - index2 - 1) * width];
+                    // The buffer is read from the far end in both directions, so column = 0,
+                    // row = 0 reads the last cell, (width - 1) + (height - 1) * width.
+                    int num = buffer[(width - column - 1) + (height - row - 1) * width];
                     // Negative values are skipped. Non-zero cells are kept only on even rows and
                     // columns, about a quarter of them, while zero cells are always kept.
-                    if (num >= 0 && (num == 0 || index2 % 2 == 0) && (num == 0 || index1 % 2 == 0))
+                    if (num >= 0 && (num == 0 || row % 2 == 0) && (num == 0 || column % 2 == 0))
                     {
                         // Tile origin plus tile count times tile side, converted to feet below.
                         // For example fx = 2, a tile side of 0.5 and tile 4 give 4.
-                        float val1 = fx + (float)(width - index1 - 1) * xyAtTileSide;
-                        float val2 = fy + (float)(height - index2 - 1) * xyAtTileSide;
-                        XYZ pnt = new XYZ(Util.GetValInFeet((double)val1), Util.GetValInFeet((double)val2), projectElevation);
+                        float x = fx + (float)(width - column - 1) * xyAtTileSide;
+                        float y = fy + (float)(height - row - 1) * xyAtTileSide;
+                        XYZ pnt = new XYZ(Util.GetValInFeet((double)x), Util.GetValInFeet((double)y), projectElevation);
                         // Non-zero points must fall inside a room, which drops samples outside
                         // rooms.
                         if (num == 0 || PathOfTravel.GetRoomForPoint(pnt, view) != null)
@@ -66,8 +66,8 @@ namespace RouteAnalysisDB.Calculation
                             // Points are lifted 10000 ft above the level, matching the height used
                             // for obstacle vectors.
                             positions.Add(new XYZ(pnt.X, pnt.Y, projectElevation + 10000.0));
-                            doubleList1[0] = (double)num;
-                            valuesAtPoints.Add(new ValueAtPoint(doubleList1));
+                            cellValue[0] = (double)num;
+                            valuesAtPoints.Add(new ValueAtPoint(cellValue));
                             // Data is added once at least 1000 points are collected. The lists are
                             // not cleared here, so what each call consumes depends on
                             // AVFUtils.addData.
@@ -141,11 +141,11 @@ namespace RouteAnalysisDB.Calculation
                 view.TemporaryViewModes.RemoveCustomization();
                 view.TemporaryViewModes.CustomTitle = Resources.StringDistanceMapModeTitle;
                 view.TemporaryViewModes.CustomColor = new Autodesk.Revit.DB.Color((byte)150, (byte)150, (byte)150);
-                PathOfTravelCalculationStatus calculationStatus1 = DistanceMap.revealDistanceMap(sfm, view, destinations, out ElementId analysisDisplayStyleId);
+                PathOfTravelCalculationStatus calculationStatus = DistanceMap.revealDistanceMap(sfm, view, destinations, out ElementId analysisDisplayStyleId);
                 // A failed calculation leaves the temporary view mode enabled with its title
                 // already set.
-                if (!SmartPathCalculationServer.IsStatusSuccess(calculationStatus1))
-                    return calculationStatus1;
+                if (!SmartPathCalculationServer.IsStatusSuccess(calculationStatus))
+                    return calculationStatus;
                 view.setADS(analysisDisplayStyleId);
                 view.halftone();
                 view.hideCategory(BuiltInCategory.OST_AreaSchemeLines);

@@ -21,24 +21,24 @@ namespace RouteAnalysisDB.Calculation
         {
             int nValueSetId = AVFUtils.initAVF(sfm, "", 1.0);
             // Vectors are divided by scale / 12, so a 1:96 view divides them by 8.
-            double num1 = view.Scale / 12.0;
+            double vectorDivisor = view.Scale / 12.0;
             List<XYZ> positions = new List<XYZ>();
             List<VectorAtPoint> valuesAtPoints = new List<VectorAtPoint>();
-            List<XYZ> xyzList1 = new List<XYZ>();
-            double num2 = -10000.0;
-            double num3 = -10000.0;
+            List<XYZ> vectors = new List<XYZ>();
+            double maxX = -10000.0;
+            double maxY = -10000.0;
             double z = 10000.0;
             for (int index = 0; index < obstacles.Count; ++index)
             {
-                XYZ xyz1 = new XYZ(obstacles[index].X, obstacles[index].Y, z);
+                XYZ start = new XYZ(obstacles[index].X, obstacles[index].Y, z);
                 // Reads index + 1, so the list needs an even count.
-                XYZ xyz2 = new XYZ(obstacles[index + 1].X, obstacles[index + 1].Y, z);
-                num2 = Math.Max(Math.Max(num2, xyz1.X), xyz2.X);
-                num3 = Math.Max(Math.Max(num3, xyz1.Y), xyz2.Y);
-                positions.Add(xyz1);
-                xyzList1.Clear();
-                xyzList1.Add((xyz1 - xyz2) / num1);
-                valuesAtPoints.Add(new VectorAtPoint(xyzList1));
+                XYZ end = new XYZ(obstacles[index + 1].X, obstacles[index + 1].Y, z);
+                maxX = Math.Max(Math.Max(maxX, start.X), end.X);
+                maxY = Math.Max(Math.Max(maxY, start.Y), end.Y);
+                positions.Add(start);
+                vectors.Clear();
+                vectors.Add((start - end) / vectorDivisor);
+                valuesAtPoints.Add(new VectorAtPoint(vectors));
                 ++index;
                 if (positions.Count >= 1000)
                     AVFUtils.addData(sfm, positions, valuesAtPoints, nValueSetId);
@@ -47,7 +47,7 @@ namespace RouteAnalysisDB.Calculation
                 AVFUtils.addData(sfm, positions, valuesAtPoints, nValueSetId);
             // The legend sits at the largest X and Y seen. With no obstacles it falls back to
             // -10000, -10000.
-            sfm.LegendPosition = new XYZ(num2, num3, z);
+            sfm.LegendPosition = new XYZ(maxX, maxY, z);
             AnalysisDisplayStyle analysisDisplayStyle = AVFUtils.getADSbyName(view.Document, Resources.StringRevealObstaclesModeADSName);
             // The alert colour is pushed on every call, including when the style already exists.
             AnalysisDisplayColorSettings analysisDisplayColorSettings = new AnalysisDisplayColorSettings();
