@@ -64,9 +64,9 @@ namespace Autodesk.Revit.UI
     public virtual IList<EntityProxy> GetData(DocumentProxy document)
     {
       IList<EntityProxy> proxyParam = (IList<EntityProxy>) null;
-      Document document1 = (Document) null;
-      Module1.ConvertDocumentFromProxy(document, ref document1);
-      IList<Entity> data = this.getManagedIExternalDataManagerServer().GetData(document1);
+      Document managedDocument = (Document) null;
+      Module1.ConvertDocumentFromProxy(document, ref managedDocument);
+      IList<Entity> data = this.getManagedIExternalDataManagerServer().GetData(managedDocument);
       // Each returned Entity becomes an EntityProxy for the native grid rows.
       Module1.ConvertEntityListToProxy(data, ref proxyParam, new _api_publictype_tag_ilist());
       return proxyParam;
@@ -79,11 +79,11 @@ namespace Autodesk.Revit.UI
     public virtual void OnCommand(DocumentProxy document, string commandName, IList<EntityProxy> rows)
     {
       IList<Entity> managedParam = (IList<Entity>) null;
-      Document document1 = (Document) null;
-      Module1.ConvertDocumentFromProxy(document, ref document1);
+      Document managedDocument = (Document) null;
+      Module1.ConvertDocumentFromProxy(document, ref managedDocument);
       managedParam = (IList<Entity>) null;
       Module1.ConvertEntityListFromProxy(rows, ref managedParam, new _api_publictype_tag_ilist());
-      this.getManagedIExternalDataManagerServer().OnCommand(document1, commandName, managedParam);
+      this.getManagedIExternalDataManagerServer().OnCommand(managedDocument, commandName, managedParam);
     }
 
     /// <summary>
@@ -93,11 +93,11 @@ namespace Autodesk.Revit.UI
     public virtual void OnCellDataChanged(DocumentProxy document, EntityProxy row, string column)
     {
       Entity managedParam = (Entity) null;
-      Document document1 = (Document) null;
-      Module1.ConvertDocumentFromProxy(document, ref document1);
+      Document managedDocument = (Document) null;
+      Module1.ConvertDocumentFromProxy(document, ref managedDocument);
       managedParam = (Entity) null;
       Module1.ConvertEntityFromProxy(row, ref managedParam);
-      this.getManagedIExternalDataManagerServer().OnCellDataChanged(document1, managedParam, column);
+      this.getManagedIExternalDataManagerServer().OnCellDataChanged(managedDocument, managedParam, column);
     }
 
     internal IExternalDataManagerServer getManagedIExternalDataManagerServer()

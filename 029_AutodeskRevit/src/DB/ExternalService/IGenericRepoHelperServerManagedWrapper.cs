@@ -20,19 +20,19 @@ namespace Autodesk.Revit.DB.ExternalService
 
     public virtual void Undo(DocumentProxy doc, Guid id)
     {
-      Document document1 = (Document) null;
+      Document managedDocument = (Document) null;
       // The document proxy is turned into a managed Document before the add-in is called.
-      Module1.ConvertDocumentFromProxy(doc, ref document1);
+      Module1.ConvertDocumentFromProxy(doc, ref managedDocument);
       Guid guid = id;
-      this.getManagedIGenericRepoHelperServer().Undo(document1, guid);
+      this.getManagedIGenericRepoHelperServer().Undo(managedDocument, guid);
     }
 
     public virtual void Redo(DocumentProxy doc, Guid id)
     {
-      Document document1 = (Document) null;
-      Module1.ConvertDocumentFromProxy(doc, ref document1);
+      Document managedDocument = (Document) null;
+      Module1.ConvertDocumentFromProxy(doc, ref managedDocument);
       Guid guid = id;
-      this.getManagedIGenericRepoHelperServer().Redo(document1, guid);
+      this.getManagedIGenericRepoHelperServer().Redo(managedDocument, guid);
     }
 
     internal IGenericRepoHelperServer getManagedIGenericRepoHelperServer()
