@@ -33,7 +33,7 @@ namespace Autodesk.Revit.UI
 
     public virtual IList<ExternalDataManagerCommandProxy> GetCommands()
     {
-      IList<ExternalDataManagerCommandProxy> proxyParam = (IList<ExternalDataManagerCommandProxy>) null;
+      IList<ExternalDataManagerCommandProxy> proxyParam = null;
       IList<ExternalDataManagerCommand> commands = this.getManagedIExternalDataManagerServer().GetCommands();
       // The tag argument selects the IList overload of the conversion; the result comes back
       // through the ref parameter.
@@ -43,7 +43,7 @@ namespace Autodesk.Revit.UI
 
     public virtual IDictionary<string, string> GetColumnsNames()
     {
-      IDictionary<string, string> proxyParam = (IDictionary<string, string>) null;
+      IDictionary<string, string> proxyParam = null;
       IDictionary<string, string> columnsNames = this.getManagedIExternalDataManagerServer().GetColumnsNames();
       // Keys and values are copied into a native-backed dictionary proxy.
       Module1.ConvertStringDictionaryToProxy(columnsNames, ref proxyParam, new _api_publictype_tag_idictionary());
@@ -52,7 +52,7 @@ namespace Autodesk.Revit.UI
 
     public virtual IList<string> GetDisplayColumns()
     {
-      IList<string> proxyParam = (IList<string>) null;
+      IList<string> proxyParam = null;
       IList<string> displayColumns = this.getManagedIExternalDataManagerServer().GetDisplayColumns();
       Module1.ConvertStringListToProxy(displayColumns, ref proxyParam, new _api_publictype_tag_ilist());
       return proxyParam;
@@ -63,8 +63,8 @@ namespace Autodesk.Revit.UI
     /// </summary>
     public virtual IList<EntityProxy> GetData(DocumentProxy document)
     {
-      IList<EntityProxy> proxyParam = (IList<EntityProxy>) null;
-      Document managedDocument = (Document) null;
+      IList<EntityProxy> proxyParam = null;
+      Document managedDocument = null;
       Module1.ConvertDocumentFromProxy(document, ref managedDocument);
       IList<Entity> data = this.getManagedIExternalDataManagerServer().GetData(managedDocument);
       // Each returned Entity becomes an EntityProxy for the native grid rows.
@@ -78,10 +78,10 @@ namespace Autodesk.Revit.UI
     /// </summary>
     public virtual void OnCommand(DocumentProxy document, string commandName, IList<EntityProxy> rows)
     {
-      IList<Entity> managedParam = (IList<Entity>) null;
-      Document managedDocument = (Document) null;
+      IList<Entity> managedParam = null;
+      Document managedDocument = null;
       Module1.ConvertDocumentFromProxy(document, ref managedDocument);
-      managedParam = (IList<Entity>) null;
+      managedParam = null;
       Module1.ConvertEntityListFromProxy(rows, ref managedParam, new _api_publictype_tag_ilist());
       this.getManagedIExternalDataManagerServer().OnCommand(managedDocument, commandName, managedParam);
     }
@@ -92,10 +92,10 @@ namespace Autodesk.Revit.UI
     /// </summary>
     public virtual void OnCellDataChanged(DocumentProxy document, EntityProxy row, string column)
     {
-      Entity managedParam = (Entity) null;
-      Document managedDocument = (Document) null;
+      Entity managedParam = null;
+      Document managedDocument = null;
       Module1.ConvertDocumentFromProxy(document, ref managedDocument);
-      managedParam = (Entity) null;
+      managedParam = null;
       Module1.ConvertEntityFromProxy(row, ref managedParam);
       this.getManagedIExternalDataManagerServer().OnCellDataChanged(managedDocument, managedParam, column);
     }

@@ -20,19 +20,17 @@ namespace Autodesk.Revit.DB.ExternalService
 
     public virtual void Undo(DocumentProxy doc, Guid id)
     {
-      Document managedDocument = (Document) null;
+      Document managedDocument = null;
       // The document proxy is turned into a managed Document before the add-in is called.
       Module1.ConvertDocumentFromProxy(doc, ref managedDocument);
-      Guid guid = id;
-      this.getManagedIGenericRepoHelperServer().Undo(managedDocument, guid);
+      this.getManagedIGenericRepoHelperServer().Undo(managedDocument, id);
     }
 
     public virtual void Redo(DocumentProxy doc, Guid id)
     {
-      Document managedDocument = (Document) null;
+      Document managedDocument = null;
       Module1.ConvertDocumentFromProxy(doc, ref managedDocument);
-      Guid guid = id;
-      this.getManagedIGenericRepoHelperServer().Redo(managedDocument, guid);
+      this.getManagedIGenericRepoHelperServer().Redo(managedDocument, id);
     }
 
     internal IGenericRepoHelperServer getManagedIGenericRepoHelperServer()
