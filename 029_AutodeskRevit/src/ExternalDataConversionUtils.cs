@@ -62,10 +62,10 @@ internal static partial class Module1
     /// </summary>
     internal static void ConvertExternalDataManagerServerFromProxy(Autodesk.Revit.Proxy.UI.IExternalDataManagerServerBase pProxy, ref Autodesk.Revit.UI.IExternalDataManagerServer pPublic)
     {
-        if ((object)pProxy != null)
+        if (pProxy != null)
         {
-            Autodesk.Revit.UI.IExternalDataManagerServerManagedWrapper managedWrapper = (object)pProxy as Autodesk.Revit.UI.IExternalDataManagerServerManagedWrapper;
-            if ((object)managedWrapper != null)
+            Autodesk.Revit.UI.IExternalDataManagerServerManagedWrapper managedWrapper = pProxy as Autodesk.Revit.UI.IExternalDataManagerServerManagedWrapper;
+            if (managedWrapper != null)
             {
                 object managed = managedWrapper.getManagedIExternalDataManagerServer();
                 // When the wrapper holds no managed object, pPublic keeps its incoming value. The
@@ -81,7 +81,7 @@ internal static partial class Module1
             {
                 // If the proxy is not a native wrapper either, the "as" cast passes null to the
                 // constructor.
-                pPublic = new Autodesk.Revit.UI.IExternalDataManagerServerProxy((object)pProxy as Autodesk.Revit.Proxy.UI.IExternalDataManagerServerNativeWrapper);
+                pPublic = new Autodesk.Revit.UI.IExternalDataManagerServerProxy(pProxy as Autodesk.Revit.Proxy.UI.IExternalDataManagerServerNativeWrapper);
             }
         }
     }
@@ -127,14 +127,14 @@ internal static partial class Module1
     /// </summary>
     internal static void ConvertExternalDataToProxy(Autodesk.Revit.DB.ExternalService.IExternalData pPublic, ref Autodesk.Revit.Proxy.DB.ExternalService.IExternalDataBase pProxy)
     {
-        if ((object)pPublic == null)
+        if (pPublic == null)
         {
             pProxy = null;
         }
         else
         {
-            Autodesk.Revit.DB.ExternalService.IExternalDataProxy publicProxy = (object)pPublic as Autodesk.Revit.DB.ExternalService.IExternalDataProxy;
-            if ((object)publicProxy != null)
+            Autodesk.Revit.DB.ExternalService.IExternalDataProxy publicProxy = pPublic as Autodesk.Revit.DB.ExternalService.IExternalDataProxy;
+            if (publicProxy != null)
             {
                 pProxy = publicProxy.getProxyAsIExternalDataBase();
             }
@@ -143,21 +143,21 @@ internal static partial class Module1
                 // The wrapper creator is looked up by interface type, not by runtime type. If no
                 // creator is registered, or it returns something that is not an IExternalDataBase,
                 // pProxy ends up null.
-                pProxy = (object)MapOfManagedWrapperCreators.createManagedWrapper((object)pPublic, typeof(Autodesk.Revit.DB.ExternalService.IExternalData)) as Autodesk.Revit.Proxy.DB.ExternalService.IExternalDataBase;
+                pProxy = MapOfManagedWrapperCreators.createManagedWrapper(pPublic, typeof(Autodesk.Revit.DB.ExternalService.IExternalData)) as Autodesk.Revit.Proxy.DB.ExternalService.IExternalDataBase;
             }
         }
     }
 
     internal static void ConvertExternalServerToProxy(Autodesk.Revit.DB.ExternalService.IExternalServer pPublic, ref Autodesk.Revit.Proxy.DB.ExternalService.IExternalServerBase pProxy)
     {
-        if ((object)pPublic == null)
+        if (pPublic == null)
         {
             pProxy = null;
         }
         else
         {
-            Autodesk.Revit.DB.ExternalService.IExternalServerProxy publicProxy = (object)pPublic as Autodesk.Revit.DB.ExternalService.IExternalServerProxy;
-            if ((object)publicProxy != null)
+            Autodesk.Revit.DB.ExternalService.IExternalServerProxy publicProxy = pPublic as Autodesk.Revit.DB.ExternalService.IExternalServerProxy;
+            if (publicProxy != null)
             {
                 pProxy = publicProxy.getProxyAsIExternalServerBase();
             }
@@ -165,7 +165,7 @@ internal static partial class Module1
             {
                 // The lookup key is IExternalServer. If the created wrapper does not implement
                 // IExternalServerBase, pProxy is null.
-                pProxy = (object)MapOfManagedWrapperCreators.createManagedWrapper((object)pPublic, typeof(Autodesk.Revit.DB.ExternalService.IExternalServer)) as Autodesk.Revit.Proxy.DB.ExternalService.IExternalServerBase;
+                pProxy = MapOfManagedWrapperCreators.createManagedWrapper(pPublic, typeof(Autodesk.Revit.DB.ExternalService.IExternalServer)) as Autodesk.Revit.Proxy.DB.ExternalService.IExternalServerBase;
             }
         }
     }
@@ -236,14 +236,14 @@ internal static partial class Module1
         }
         else
         {
-            Autodesk.Revit.DB.IGenericRepoHelperProxy publicProxy = (object)pPublic as Autodesk.Revit.DB.IGenericRepoHelperProxy;
+            Autodesk.Revit.DB.IGenericRepoHelperProxy publicProxy = pPublic as Autodesk.Revit.DB.IGenericRepoHelperProxy;
             if (publicProxy != null)
             {
                 pProxy = publicProxy.getProxy();
             }
             else
             {
-                pProxy = (object)MapOfManagedWrapperCreators.createManagedWrapper((object)pPublic, typeof(Autodesk.Revit.DB.IGenericRepoHelper)) as Autodesk.Revit.Proxy.DB.IGenericRepoHelperBase;
+                pProxy = MapOfManagedWrapperCreators.createManagedWrapper(pPublic, typeof(Autodesk.Revit.DB.IGenericRepoHelper)) as Autodesk.Revit.Proxy.DB.IGenericRepoHelperBase;
             }
         }
     }
@@ -255,9 +255,9 @@ internal static partial class Module1
     /// </summary>
     internal static void ConvertLightboxClientCallbackFromProxy(Autodesk.Revit.Proxy.DB.ILightboxClientCallbackBase pProxy, ref Autodesk.Revit.DB.ILightboxClientCallback pPublic)
     {
-        if ((object)pProxy != null)
+        if (pProxy != null)
         {
-            Autodesk.Revit.DB.ILightboxClientCallbackManagedWrapper managedWrapper = (object)pProxy as Autodesk.Revit.DB.ILightboxClientCallbackManagedWrapper;
+            Autodesk.Revit.DB.ILightboxClientCallbackManagedWrapper managedWrapper = pProxy as Autodesk.Revit.DB.ILightboxClientCallbackManagedWrapper;
             if (managedWrapper != null)
             {
                 object managed = managedWrapper.getManagedILightboxClientCallback();
@@ -268,7 +268,7 @@ internal static partial class Module1
             }
             else
             {
-                pPublic = new Autodesk.Revit.DB.ILightboxClientCallbackProxy((object)pProxy as Autodesk.Revit.Proxy.DB.ILightboxClientCallbackNativeWrapper);
+                pPublic = new Autodesk.Revit.DB.ILightboxClientCallbackProxy(pProxy as Autodesk.Revit.Proxy.DB.ILightboxClientCallbackNativeWrapper);
             }
         }
     }
@@ -286,14 +286,14 @@ internal static partial class Module1
         }
         else
         {
-            Autodesk.Revit.DB.ILightboxClientCallbackProxy publicProxy = (object)pPublic as Autodesk.Revit.DB.ILightboxClientCallbackProxy;
+            Autodesk.Revit.DB.ILightboxClientCallbackProxy publicProxy = pPublic as Autodesk.Revit.DB.ILightboxClientCallbackProxy;
             if (publicProxy != null)
             {
                 pProxy = publicProxy.getProxy();
             }
             else
             {
-                pProxy = (object)MapOfManagedWrapperCreators.createManagedWrapper((object)pPublic, typeof(Autodesk.Revit.DB.ILightboxClientCallback)) as Autodesk.Revit.Proxy.DB.ILightboxClientCallbackBase;
+                pProxy = MapOfManagedWrapperCreators.createManagedWrapper(pPublic, typeof(Autodesk.Revit.DB.ILightboxClientCallback)) as Autodesk.Revit.Proxy.DB.ILightboxClientCallbackBase;
             }
         }
     }
@@ -508,7 +508,7 @@ internal static partial class Module1
             foreach (Autodesk.Revit.DB.ExtensibleStorage.Entity publicItem in publicList)
             {
                 Autodesk.Revit.Proxy.DB.ExtensibleStorage.EntityProxy proxyItem;
-                if ((object)publicItem == null)
+                if (publicItem == null)
                 {
                     proxyItem = null;
                 }
@@ -705,7 +705,7 @@ internal static partial class Module1
             foreach (Autodesk.Revit.DB.Reference publicItem in publicList)
             {
                 Autodesk.Revit.Proxy.DB.ReferenceProxy proxyItem;
-                if ((object)publicItem == null)
+                if (publicItem == null)
                 {
                     proxyItem = null;
                 }
@@ -713,7 +713,7 @@ internal static partial class Module1
                 {
                     // The cast to APIObject throws InvalidCastException if a Reference is not an
                     // APIObject.
-                    proxyItem = (object)((Autodesk.Revit.DB.APIObject)publicItem).getProxy() as Autodesk.Revit.Proxy.DB.ReferenceProxy;
+                    proxyItem = ((Autodesk.Revit.DB.APIObject)publicItem).getProxy() as Autodesk.Revit.Proxy.DB.ReferenceProxy;
                 }
                 proxyList.Add(proxyItem);
             }
@@ -750,50 +750,50 @@ internal static partial class Module1
     /// </summary>
     internal static void ConvertGenericRepoFromProxy(Autodesk.Revit.Proxy.DB.GenericRepoProxy pProxyObj, ref Autodesk.Revit.DB.GenericRepo pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
                 // The "as" cast gives null when the creator builds an object of some other public
                 // type, so a wrong registration shows up as a null result, not as an exception.
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.GenericRepo;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.GenericRepo;
             }
         }
     }
 
     internal static void ConvertGenericRepoLocalStorageFromProxy(Autodesk.Revit.Proxy.DB.GenericRepoLocalStorageProxy pProxyObj, ref Autodesk.Revit.DB.GenericRepoLocalStorage pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.GenericRepoLocalStorage;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.GenericRepoLocalStorage;
             }
         }
     }
 
     internal static void ConvertTransformFromProxy(Autodesk.Revit.Proxy.DB.TransformProxy pProxyObj, ref Autodesk.Revit.DB.Transform pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.Transform;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.Transform;
             }
         }
     }
@@ -810,58 +810,58 @@ internal static partial class Module1
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.ElementId;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.ElementId;
             }
         }
     }
 
     internal static void ConvertReferenceFromProxy(Autodesk.Revit.Proxy.DB.ReferenceProxy pProxyObj, ref Autodesk.Revit.DB.Reference pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.Reference;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.Reference;
             }
         }
     }
 
     internal static void ConvertFailureResolutionFromProxy(Autodesk.Revit.Proxy.DB.FailureResolutionProxy pProxyObj, ref Autodesk.Revit.DB.FailureResolution pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.FailureResolution;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.FailureResolution;
             }
         }
     }
 
     internal static void ConvertDocumentFromProxy(Autodesk.Revit.Proxy.DB.DocumentProxy pProxyObj, ref Autodesk.Revit.DB.Document pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.Document;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.Document;
             }
         }
     }
@@ -874,122 +874,122 @@ internal static partial class Module1
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.ExternalService.ExternalServiceId;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.ExternalService.ExternalServiceId;
             }
         }
     }
 
     internal static void ConvertEntityFromProxy(Autodesk.Revit.Proxy.DB.ExtensibleStorage.EntityProxy pProxyObj, ref Autodesk.Revit.DB.ExtensibleStorage.Entity pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.ExtensibleStorage.Entity;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.ExtensibleStorage.Entity;
             }
         }
     }
 
     internal static void ConvertExternalDataInstanceFromProxy(Autodesk.Revit.Proxy.DB.ExternalDataInstanceProxy pProxyObj, ref Autodesk.Revit.DB.ExternalDataInstance pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.ExternalDataInstance;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.ExternalDataInstance;
             }
         }
     }
 
     internal static void ConvertViewFromProxy(Autodesk.Revit.Proxy.DB.ViewProxy pProxyObj, ref Autodesk.Revit.DB.View pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.View;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.View;
             }
         }
     }
 
     internal static void ConvertColorFromProxy(Autodesk.Revit.Proxy.DB.ColorProxy pProxyObj, ref Autodesk.Revit.DB.Color pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.Color;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.Color;
             }
         }
     }
 
     internal static void ConvertLightboxClientManagerFromProxy(Autodesk.Revit.Proxy.DB.LightboxClientManagerProxy pProxyObj, ref Autodesk.Revit.DB.LightboxClientManager pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.LightboxClientManager;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.LightboxClientManager;
             }
         }
     }
 
     internal static void ConvertExternalDataManagerCommandFromProxy(Autodesk.Revit.Proxy.UI.ExternalDataManagerCommandProxy pProxyObj, ref Autodesk.Revit.UI.ExternalDataManagerCommand pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.UI.ExternalDataManagerCommand;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.UI.ExternalDataManagerCommand;
             }
         }
     }
 
     internal static void ConvertExternalDataPropertyInfoFromProxy(Autodesk.Revit.Proxy.DB.ExternalDataPropertyInfoProxy pProxyObj, ref Autodesk.Revit.DB.ExternalDataPropertyInfo pPublicObj)
     {
-        if ((object)pProxyObj == null)
+        if (pProxyObj == null)
         {
             pPublicObj = null;
         }
         else
         {
-            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator((object)pProxyObj);
+            PublicAPICreator creator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
             if ((object)creator != null)
             {
-                pPublicObj = creator.Invoke((object)pProxyObj) as Autodesk.Revit.DB.ExternalDataPropertyInfo;
+                pPublicObj = creator.Invoke(pProxyObj) as Autodesk.Revit.DB.ExternalDataPropertyInfo;
             }
         }
     }
