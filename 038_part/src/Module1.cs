@@ -471,7 +471,7 @@ internal unsafe partial class Module1
   {
   }
 
-  internal static void AllocContainerProxy(std._Container_base0* s, std._Fake_allocator* A_0)
+  internal static void AllocContainerProxy(std._Container_base0* s, std._Fake_allocator* _Al)
   {
   }
 
@@ -491,7 +491,7 @@ internal unsafe partial class Module1
     }
   }
 
-  internal static std._Fake_proxy_ptr_impl* ConstructFakeProxy(std._Fake_proxy_ptr_impl* s, std._Fake_allocator* A_0, std._Container_base0* A_1)
+  internal static std._Fake_proxy_ptr_impl* ConstructFakeProxy(std._Fake_proxy_ptr_impl* s, std._Fake_allocator* _Al, std._Container_base0* _Cont)
   {
     return s;
   }
@@ -501,7 +501,7 @@ internal unsafe partial class Module1
   }
 
   [SpecialName]
-  internal static std.er* ExceptionAssign(std.er* s, std.er* A_0)
+  internal static std.er* ExceptionAssign(std.er* s, std.er* _Right)
   {
     return s;
   }
@@ -544,9 +544,9 @@ internal unsafe partial class Module1
     return Module1.avh(Module1.apr(_First, _Last), _Last, Module1.ts);
   }
 
-  internal static std.filesystem.path* PathAssign(std.filesystem.path* s, std.filesystem.path* A_0)
+  internal static std.filesystem.path* PathAssign(std.filesystem.path* s, std.filesystem.path* _Right)
   {
-    Module1.bvz((std.et*)s, (std.et*)A_0);
+    Module1.bvz((std.et*)s, (std.et*)_Right);
     return s;
   }
 
@@ -774,7 +774,7 @@ internal unsafe partial class Module1
     return s;
   }
 
-  internal static ulong CharMaxSize(std.hz* A_0)
+  internal static ulong CharMaxSize(std.hz* _Al)
   {
     return 9223372036854775807ul;
   }
@@ -1139,7 +1139,7 @@ internal unsafe partial class Module1
     return (std.jt*)s;
   }
 
-  internal static ulong UnsignedMaxSize(std.ia* A_0)
+  internal static ulong UnsignedMaxSize(std.ia* _Al)
   {
     return ulong.MaxValue;
   }
@@ -1499,13 +1499,13 @@ internal unsafe partial class Module1
   }
 
   /// <summary>
-  /// Bit 0 of A_0 decides whether the 24-byte storage is freed after ash runs. That size matches
+  /// Bit 0 of flags decides whether the 24-byte storage is freed after ash runs. That size matches
   /// the 24-byte elements in AllocatePaths. The returned pointer is dangling when the bit is set.
   /// </summary>
-  internal static void* PathScalarDeletingDestructor(std.ht* s, uint A_0)
+  internal static void* PathScalarDeletingDestructor(std.ht* s, uint flags)
   {
     Module1.ash(s);
-    if ((A_0 & 1u) != 0u)
+    if ((flags & 1u) != 0u)
     {
       Module1.delete((void*)s, 24UL);
     }
