@@ -114,8 +114,7 @@ internal class FilteredWorksetCollectorProxy : IDisposable
     get
     {
       // True if the proxy owns the object or the weak link still resolves to it.
-      bool retValue = ( m_pOwnedObject != null || m_wpRefObject.isValid() ) != false;
-      return retValue;
+      return ( m_pOwnedObject != null || m_wpRefObject.isValid() ) != false;
     }
   }
   protected unsafe FilteredWorksetCollector* getNativeObject()
@@ -123,9 +122,7 @@ internal class FilteredWorksetCollectorProxy : IDisposable
     FilteredWorksetCollector* pOwnedObject = m_pOwnedObject;
     // An owned pointer wins; otherwise getValidPtr checks the link and its target before
     // returning.
-    FilteredWorksetCollector* retValue =  pOwnedObject != null ? pOwnedObject : m_wpRefObject.getValidPtr() ;
-
-    return retValue;
+    return pOwnedObject != null ? pOwnedObject : m_wpRefObject.getValidPtr();
   }
   internal unsafe FilteredWorksetCollector* getNativeObjectAsFilteredWorksetCollector()
   {

@@ -107,17 +107,14 @@ internal class ForgeDataConnectionProxy : IDisposable
     [return : MarshalAs(UnmanagedType.U1)]
     get
     {
-      bool retValue = ( m_pOwnedObject != null || m_wpRefObject.isValid() ) != false;
-      return retValue;
+      return ( m_pOwnedObject != null || m_wpRefObject.isValid() ) != false;
     }
   }
   protected unsafe ForgeDataConnection* getNativeObject()
   {
     ForgeDataConnection* pOwnedObject = m_pOwnedObject;
     // Falls back to the weak link, which checks that the target is still alive.
-    ForgeDataConnection* retValue =  pOwnedObject != null ? pOwnedObject : m_wpRefObject.getValidPtr() ;
-
-    return retValue;
+    return pOwnedObject != null ? pOwnedObject : m_wpRefObject.getValidPtr();
   }
   internal unsafe ForgeDataConnection* getNativeObjectAsForgeDataConnection()
   {

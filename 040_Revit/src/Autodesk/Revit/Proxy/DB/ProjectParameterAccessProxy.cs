@@ -103,17 +103,14 @@ internal class ProjectParameterAccessProxy : IDisposable
     [return : MarshalAs(UnmanagedType.U1)]
     get
     {
-      bool retValue = ( m_pOwnedObject != null || m_wpRefObject.isValid() ) != false;
-      return retValue;
+      return ( m_pOwnedObject != null || m_wpRefObject.isValid() ) != false;
     }
   }
   protected unsafe ProjectParameterAccess* getNativeObject()
   {
     ProjectParameterAccess* pOwnedObject = m_pOwnedObject;
     // The borrowed path validates both the link and its target before returning.
-    ProjectParameterAccess* retValue =  pOwnedObject != null ? pOwnedObject : m_wpRefObject.getValidPtr() ;
-
-    return retValue;
+    return pOwnedObject != null ? pOwnedObject : m_wpRefObject.getValidPtr();
   }
   internal unsafe ProjectParameterAccess* getNativeObjectAsProjectParameterAccess()
   {

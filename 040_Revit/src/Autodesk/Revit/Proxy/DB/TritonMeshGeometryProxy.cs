@@ -99,16 +99,13 @@ internal class TritonMeshGeometryProxy : IDisposable
     get
     {
       // A borrowed mesh is valid only while its weak link resolves.
-      bool retValue = ( m_pOwnedObject != null || m_wpRefObject.isValid() ) != false;
-      return retValue;
+      return ( m_pOwnedObject != null || m_wpRefObject.isValid() ) != false;
     }
   }
   protected unsafe TritonMeshGeometry* getNativeObject()
   {
     TritonMeshGeometry* pOwnedObject = m_pOwnedObject;
-    TritonMeshGeometry* retValue =  pOwnedObject != null ? pOwnedObject : m_wpRefObject.getValidPtr() ;
-
-    return retValue;
+    return pOwnedObject != null ? pOwnedObject : m_wpRefObject.getValidPtr();
   }
   internal unsafe TritonMeshGeometry* getNativeObjectAsTritonMeshGeometry()
   {

@@ -62,16 +62,13 @@ internal partial class WorksetFilterProxy : IDisposable
     get
     {
       // An owned pointer alone makes the object valid, without checking the weak link.
-      bool retValue = ( m_pOwnedObject != null || m_wpRefObject.isValid() ) != false;
-      return retValue;
+      return ( m_pOwnedObject != null || m_wpRefObject.isValid() ) != false;
     }
   }
   protected unsafe WorksetFilter* getNativeObject()
   {
     WorksetFilter* pOwnedObject = m_pOwnedObject;
-    WorksetFilter* retValue =  pOwnedObject != null ? pOwnedObject : m_wpRefObject.getValidPtr() ;
-
-    return retValue;
+    return pOwnedObject != null ? pOwnedObject : m_wpRefObject.getValidPtr();
   }
   internal unsafe WorksetFilter* getNativeObjectAsWorksetFilter()
   {
