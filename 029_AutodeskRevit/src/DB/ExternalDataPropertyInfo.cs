@@ -51,7 +51,7 @@ namespace Autodesk.Revit.DB
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
 
     internal Autodesk.Revit.Proxy.DB.ExternalDataPropertyInfoProxy getProxy() => this.m_proxy;

@@ -46,10 +46,10 @@ namespace Autodesk.Revit.DB
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
 
-    internal virtual IEnumerator GetBasicIEnumerator() => (IEnumerator) this.GetEnumerator();
+    internal virtual IEnumerator GetBasicIEnumerator() => this.GetEnumerator();
 
     /// <summary>
     /// The non-generic enumerator goes through the virtual hook, so a subclass override also

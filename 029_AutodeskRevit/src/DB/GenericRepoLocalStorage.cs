@@ -50,7 +50,7 @@ namespace Autodesk.Revit.DB
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ namespace Autodesk.Revit.DB
         /// getManagedIExternalDataTypeServer casts it back.
         /// </summary>
         internal IExternalDataTypeServerManagedWrapper(Autodesk.Revit.DB.IExternalDataTypeServer managedInstance)
-            : base((Autodesk.Revit.DB.ExternalService.IExternalServer)managedInstance)
+            : base(managedInstance)
         {
         }
 

@@ -12,7 +12,7 @@ namespace Autodesk.Revit.DB
     internal class IExternalUIServerManagedWrapper : Autodesk.Revit.DB.ExternalService.IExternalServerManagedWrapper, Autodesk.Revit.Proxy.DB.IExternalUIServerBase
     {
         internal IExternalUIServerManagedWrapper(Autodesk.Revit.DB.IExternalUIServer managedInstance)
-            : base((Autodesk.Revit.DB.ExternalService.IExternalServer)managedInstance)
+            : base(managedInstance)
         {
         }
 

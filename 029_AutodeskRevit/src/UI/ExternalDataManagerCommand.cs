@@ -59,7 +59,7 @@ namespace Autodesk.Revit.UI
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
 
     internal Autodesk.Revit.Proxy.UI.ExternalDataManagerCommandProxy getProxy() => this.m_proxy;

@@ -48,7 +48,7 @@ namespace Autodesk.Revit.UI
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
 
     internal ExternalDataManagerUtilsProxy getProxy() => this.m_proxy;

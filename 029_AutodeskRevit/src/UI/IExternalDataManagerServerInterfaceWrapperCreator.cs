@@ -18,13 +18,13 @@ namespace Autodesk.Revit.UI
     public virtual ProxyInterfaceBase createManagedWrapper(object interfaceObject)
     {
       // Returns null for non-matching objects so that other creators can be tried.
-      return !(interfaceObject is IExternalDataManagerServer) ? (ProxyInterfaceBase) null : (ProxyInterfaceBase) new IExternalDataManagerServerManagedWrapper((IExternalDataManagerServer) interfaceObject);
+      return !(interfaceObject is IExternalDataManagerServer) ? null : new IExternalDataManagerServerManagedWrapper((IExternalDataManagerServer) interfaceObject);
     }
 
     private IExternalDataManagerServerInterfaceWrapperCreator()
     {
       // Registers this creator under the interface type when it is constructed.
-      MapOfManagedWrapperCreators.add(typeof (IExternalDataManagerServer), (InterfaceManagedWrapperCreator) this);
+      MapOfManagedWrapperCreators.add(typeof (IExternalDataManagerServer), this);
     }
 
     static IExternalDataManagerServerInterfaceWrapperCreator()

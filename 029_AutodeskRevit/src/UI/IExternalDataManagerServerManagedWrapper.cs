@@ -19,7 +19,7 @@ namespace Autodesk.Revit.UI
     IExternalDataManagerServerBase
   {
     internal IExternalDataManagerServerManagedWrapper(IExternalDataManagerServer managedInstance)
-      : base((IExternalServer) managedInstance)
+      : base(managedInstance)
     {
     }
 

@@ -48,7 +48,7 @@ namespace Autodesk.Revit.DB.ExternalService
     public void Dispose()
     {
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
 
     internal GenericRepoHelperServiceProxy getProxy() => this.m_proxy;

@@ -19,14 +19,14 @@ namespace Autodesk.Revit.DB.ExternalService
     {
       // Returns null for objects that are not helper servers, so the caller can try other
       // creators.
-      return !(interfaceObject is IGenericRepoHelperServer) ? (ProxyInterfaceBase) null : (ProxyInterfaceBase) new IGenericRepoHelperServerManagedWrapper((IGenericRepoHelperServer) interfaceObject);
+      return !(interfaceObject is IGenericRepoHelperServer) ? null : new IGenericRepoHelperServerManagedWrapper((IGenericRepoHelperServer) interfaceObject);
     }
 
     private IGenericRepoHelperServerInterfaceWrapperCreator()
     {
       // Registration happens in the constructor, so each new instance registers again under the
       // same key.
-      MapOfManagedWrapperCreators.add(typeof (IGenericRepoHelperServer), (InterfaceManagedWrapperCreator) this);
+      MapOfManagedWrapperCreators.add(typeof (IGenericRepoHelperServer), this);
     }
 
     static IGenericRepoHelperServerInterfaceWrapperCreator()

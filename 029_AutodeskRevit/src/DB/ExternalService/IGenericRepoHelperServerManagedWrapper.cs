@@ -14,7 +14,7 @@ namespace Autodesk.Revit.DB.ExternalService
     IGenericRepoHelperServerBase
   {
     internal IGenericRepoHelperServerManagedWrapper(IGenericRepoHelperServer managedInstance)
-      : base((IExternalServer) managedInstance)
+      : base(managedInstance)
     {
     }
 
