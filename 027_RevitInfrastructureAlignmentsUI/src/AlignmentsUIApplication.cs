@@ -46,10 +46,10 @@ namespace Revit.Infrastructure.AlignmentsUI
                     binding.Executed += new EventHandler<ExecutedEventArgs>(CreateAlignmentExecute);
                 }
             }
-            RevitCommandId commandId1 = RevitCommandId.LookupCommandId("ID_INFRASTRUCTURE_UPDATE_ALIGNMENT");
-            if (commandId1 != null)
+            RevitCommandId updateCommandId = RevitCommandId.LookupCommandId("ID_INFRASTRUCTURE_UPDATE_ALIGNMENT");
+            if (updateCommandId != null)
             {
-                AddInCommandBinding binding = application.CreateAddInCommandBinding(commandId1);
+                AddInCommandBinding binding = application.CreateAddInCommandBinding(updateCommandId);
                 if (binding != null)
                 {
                     binding.CanExecute += new EventHandler<Autodesk.Revit.UI.Events.CanExecuteEventArgs>(CanUpdateAlignmentExecute);
