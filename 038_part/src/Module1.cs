@@ -541,12 +541,12 @@ internal unsafe partial class Module1
 
   internal static char* ParsePathPart(char* _First, char* _Last)
   {
-    return Module1.avh(Module1.apr(_First, _Last), _Last, Module1.ts);
+    return Module1.FindIfNot(Module1.FindRootNameEnd(_First, _Last), _Last, Module1.IsSlashPredicate);
   }
 
   internal static std.filesystem.path* PathAssign(std.filesystem.path* s, std.filesystem.path* _Right)
   {
-    Module1.bvz((std.et*)s, (std.et*)_Right);
+    Module1.AssignString((std.et*)s, (std.et*)_Right);
     return s;
   }
 
@@ -578,7 +578,7 @@ internal unsafe partial class Module1
 
   internal static void PathDestroy(std.ht* s)
   {
-    Module1.ash(s);
+    Module1.PathDestructor(s);
   }
 
   /// <summary>
@@ -655,7 +655,7 @@ internal unsafe partial class Module1
     ulong value = (ulong)(*(long*)s);
     if (value != 0UL)
     {
-      Module1.ash(value);
+      Module1.PathDestructor(value);
     }
   }
 
@@ -830,16 +830,16 @@ internal unsafe partial class Module1
     // within the limit.
     if (_Count > 1152921504606846975ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     ulong size = _Count * 16ul;
     void* pointer;
-    // Requests of 4096 bytes or more go to ayx, smaller ones to @new, and zero bytes returns null
-    // without allocating. For example, 256 IDs is 4096 bytes and takes the ayx path, while 255 IDs
+    // Requests of 4096 bytes or more go to AllocateLarge, smaller ones to @new, and zero bytes returns null
+    // without allocating. For example, 256 IDs is 4096 bytes and takes the AllocateLarge path, while 255 IDs
     // is 4080 bytes and takes @new.
     if (size >= 4096UL)
     {
-      pointer = Module1.ayx(size);
+      pointer = Module1.AllocateLarge(size);
     }
     else if (size != 0UL)
     {
@@ -865,16 +865,16 @@ internal unsafe partial class Module1
   internal static std.kj* AllocateSurfaceIDs(std.jm* s, ulong _Count)
   {
     // The limit is ulong.MaxValue / 64 for 64-byte elements. 64 elements make 4096 bytes and take
-    // the ayx path, while 63 make 4032 bytes and use @new.
+    // the AllocateLarge path, while 63 make 4032 bytes and use @new.
     if (_Count > 288230376151711743ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     ulong size = _Count * 64ul;
     void* pointer;
     if (size >= 4096UL)
     {
-      pointer = Module1.ayx(size);
+      pointer = Module1.AllocateLarge(size);
     }
     else if (size != 0UL)
     {
@@ -907,13 +907,13 @@ internal unsafe partial class Module1
     // threshold.
     if (_Count > 4611686018427387903ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     ulong size = _Count * 4ul;
     void* pointer;
     if (size >= 4096UL)
     {
-      pointer = Module1.ayx(size);
+      pointer = Module1.AllocateLarge(size);
     }
     else if (size != 0UL)
     {
@@ -945,13 +945,13 @@ internal unsafe partial class Module1
     // The limit is ulong.MaxValue / 8 for 8-byte IDs. 512 IDs reach the 4096-byte threshold.
     if (_Count > 2305843009213693951ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     ulong size = _Count * 8ul;
     void* pointer;
     if (size >= 4096UL)
     {
-      pointer = Module1.ayx(size);
+      pointer = Module1.AllocateLarge(size);
     }
     else if (size != 0UL)
     {
@@ -977,16 +977,16 @@ internal unsafe partial class Module1
   internal static std.ht* AllocatePaths(std.jr* s, ulong _Count)
   {
     // The limit is ulong.MaxValue / 24, rounded down. 170 paths are 4080 bytes and use @new, while
-    // 171 are 4104 bytes and use ayx.
+    // 171 are 4104 bytes and use AllocateLarge.
     if (_Count > 768614336404564650ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     ulong size = _Count * 24ul;
     void* pointer;
     if (size >= 4096UL)
     {
-      pointer = Module1.ayx(size);
+      pointer = Module1.AllocateLarge(size);
     }
     else if (size != 0UL)
     {
@@ -1016,16 +1016,16 @@ internal unsafe partial class Module1
   internal static WSM.Point3d* AllocatePoints(std.jt* s, ulong _Count)
   {
     // This uses the same 24-byte element size and limit as AllocatePaths, so 171 points is the
-    // first count to use ayx.
+    // first count to use AllocateLarge.
     if (_Count > 768614336404564650ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     ulong size = _Count * 24ul;
     void* pointer;
     if (size >= 4096UL)
     {
-      pointer = Module1.ayx(size);
+      pointer = Module1.AllocateLarge(size);
     }
     else if (size != 0UL)
     {
@@ -1053,13 +1053,13 @@ internal unsafe partial class Module1
     // The limit is ulong.MaxValue / 2 for 2-byte chars. 2048 chars reach the 4096-byte threshold.
     if (_Count > 9223372036854775807ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     ulong size = _Count * 2ul;
     void* pointer;
     if (size >= 4096UL)
     {
-      pointer = Module1.ayx(size);
+      pointer = Module1.AllocateLarge(size);
     }
     else if (size != 0UL)
     {
@@ -1096,7 +1096,7 @@ internal unsafe partial class Module1
     void* pointer;
     if (_Count >= 4096UL)
     {
-      pointer = Module1.ayx(_Count);
+      pointer = Module1.AllocateLarge(_Count);
     }
     else if (_Count != 0UL)
     {
@@ -1187,27 +1187,27 @@ internal unsafe partial class Module1
 
   internal static WSM.ObjectHistoryID* MoveHistoryIDs(std.eu* s, WSM.ObjectHistoryID* _First, WSM.ObjectHistoryID* _Last, WSM.ObjectHistoryID* _Dest)
   {
-    return Module1.axy(_First, _Last, _Dest, (std.hp*)s);
+    return Module1.MoveHistoryIDRange(_First, _Last, _Dest, (std.hp*)s);
   }
 
   internal static std.kj* MoveSurfaceIDs(std.hr* s, std.kj* _First, std.kj* _Last, std.kj* _Dest)
   {
-    return Module1.ayb(_First, _Last, _Dest, (std.jm*)s);
+    return Module1.MoveSurfaceIDRange(_First, _Last, _Dest, (std.jm*)s);
   }
 
   internal static WSM.Color* MoveColors(std.hs* s, WSM.Color* _First, WSM.Color* _Last, WSM.Color* _Dest)
   {
-    return Module1.aye(_First, _Last, _Dest, (std.jo*)s);
+    return Module1.MoveColorRange(_First, _Last, _Dest, (std.jo*)s);
   }
 
   internal static std.ht* MovePaths(std.hv* s, std.ht* _First, std.ht* _Last, std.ht* _Dest)
   {
-    return Module1.ayk(_First, _Last, _Dest, (std.jr*)s);
+    return Module1.MovePathRange(_First, _Last, _Dest, (std.jr*)s);
   }
 
   internal static WSM.Point3d* MovePoints(std.hw* s, WSM.Point3d* _First, WSM.Point3d* _Last, WSM.Point3d* _Dest)
   {
-    return Module1.ayn(_First, _Last, _Dest, (std.jt*)s);
+    return Module1.MovePointRange(_First, _Last, _Dest, (std.jt*)s);
   }
 
   internal static std.io* ForwardStringbuf(std.io* _Val)
@@ -1279,7 +1279,7 @@ internal unsafe partial class Module1
   {
     if (_Bytes >= 4096UL)
     {
-      return Module1.ayx(_Bytes);
+      return Module1.AllocateLarge(_Bytes);
     }
     if (_Bytes != 0UL)
     {
@@ -1296,7 +1296,7 @@ internal unsafe partial class Module1
   {
     if (_Count > 1152921504606846975ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     return _Count * 16ul;
   }
@@ -1305,7 +1305,7 @@ internal unsafe partial class Module1
   {
     if (_Count > 288230376151711743ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     return _Count * 64ul;
   }
@@ -1318,7 +1318,7 @@ internal unsafe partial class Module1
   {
     if (_Count > 4611686018427387903ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     return _Count * 4ul;
   }
@@ -1331,7 +1331,7 @@ internal unsafe partial class Module1
   {
     if (_Count > 2305843009213693951ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     return _Count * 8ul;
   }
@@ -1340,7 +1340,7 @@ internal unsafe partial class Module1
   {
     if (_Count > 768614336404564650ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     return _Count * 24ul;
   }
@@ -1353,7 +1353,7 @@ internal unsafe partial class Module1
   {
     if (_Count > 9223372036854775807ul)
     {
-      Module1.aoa();
+      Module1.ThrowLengthError();
     }
     return _Count * 2ul;
   }
@@ -1495,16 +1495,16 @@ internal unsafe partial class Module1
 
   internal static void DestroyPath(std.jr* __unnamed000, std.ht* _Ptr)
   {
-    Module1.ash(_Ptr);
+    Module1.PathDestructor(_Ptr);
   }
 
   /// <summary>
-  /// Bit 0 of flags decides whether the 24-byte storage is freed after ash runs. That size matches
+  /// Bit 0 of flags decides whether the 24-byte storage is freed after PathDestructor runs. That size matches
   /// the 24-byte elements in AllocatePaths. The returned pointer is dangling when the bit is set.
   /// </summary>
   internal static void* PathScalarDeletingDestructor(std.ht* s, uint flags)
   {
-    Module1.ash(s);
+    Module1.PathDestructor(s);
     if ((flags & 1u) != 0u)
     {
       Module1.delete((void*)s, 24UL);
@@ -1546,7 +1546,7 @@ internal unsafe partial class Module1
 
   internal static void DeallocateSurfaceIDs(std.jm* __unnamed000, std.kj* _Ptr, std.kj* s)
   {
-    Module1.bav(_Ptr, s);
+    Module1.DestroySurfaceIDRange(_Ptr, s);
   }
 
   internal static WSM.Color* ForwardColor(WSM.Color* _Ptr)
@@ -1566,7 +1566,7 @@ internal unsafe partial class Module1
 
   internal static void DeallocatePaths(std.jr* __unnamed000, std.ht* _Ptr, std.ht* s)
   {
-    Module1.aqr(_Ptr, s);
+    Module1.DestroyPathRange(_Ptr, s);
   }
 
   internal static WSM.Point3d* ForwardPoint(WSM.Point3d* _Ptr)
@@ -1754,8 +1754,8 @@ internal unsafe partial class Module1
     if (Module1.Initialized != 0 && Interlocked.Exchange(ref Module1.Uninitialized, 1) == 0)
     {
       // The decrement comes before ExitAppDomain, but bbz runs only after the app-domain exit
-      // callbacks, and only for the domain that takes akf to zero.
-      bool lastDomain = Interlocked.Decrement(ref Module1.akf) == 0;
+      // callbacks, and only for the domain that takes moduleLoadCount to zero.
+      bool lastDomain = Interlocked.Decrement(ref Module1.moduleLoadCount) == 0;
       Module1.ExitAppDomain();
       if (lastDomain)
       {
@@ -1770,10 +1770,10 @@ internal unsafe partial class Module1
   internal static void Cleanup(CrtImplementationDetails.LanguageSupport* s, Exception innerException)
   {
     // This follows the same sequence as DomainUnload but without the once-only guard. It is
-    // reached only from Initialize when the akf increment is known to have happened.
+    // reached only from Initialize when the moduleLoadCount increment is known to have happened.
     try
     {
-      bool lastDomain = Interlocked.Decrement(ref Module1.akf) == 0;
+      bool lastDomain = Interlocked.Decrement(ref Module1.moduleLoadCount) == 0;
       Module1.ExitAppDomain();
       if (lastDomain)
       {
@@ -1827,17 +1827,17 @@ internal unsafe partial class Module1
       finally
       {
         // The increment sits in the finally of an empty try inside a constrained region, where a
-        // thread abort cannot cut in, so the akf increment and finallyCalled = true always happen
-        // together. Cleanup decrements akf only when finallyCalled says the increment took place,
+        // thread abort cannot cut in, so the moduleLoadCount increment and finallyCalled = true always happen
+        // together. Cleanup decrements moduleLoadCount only when finallyCalled says the increment took place,
         // which keeps the count balanced.
-        Interlocked.Increment(ref Module1.akf);
+        Interlocked.Increment(ref Module1.moduleLoadCount);
         finallyCalled = true;
       }
       Module1.bbw(s);
     }
     catch (Exception innerException)
     {
-      // Cleanup runs only if akf was raised. The load exception is thrown afterwards in both
+      // Cleanup runs only if moduleLoadCount was raised. The load exception is thrown afterwards in both
       // branches, so this method never returns normally after a failure.
       if (finallyCalled)
       {
@@ -1917,7 +1917,7 @@ internal unsafe partial class Module1
   internal static void SetLockObject(object value)
   {
     Module1.LockHandle = null;
-    Module1.bcl(value);
+    Module1.AllocLockHandle(value);
   }
 
   [SecurityCritical]
@@ -1925,7 +1925,7 @@ internal unsafe partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool IsLockCreated()
   {
-    return Module1.bcm() != null;
+    return Module1.GetLockObject() != null;
   }
 
   [DebuggerStepThrough]
@@ -1948,12 +1948,12 @@ internal unsafe partial class Module1
   [DebuggerStepThrough]
   internal static void ReleaseLockReference()
   {
-    // bcn runs only when the count reaches exactly zero. An extra release drives the count
-    // negative and bcn is not called again.
+    // FreeLockHandle runs only when the count reaches exactly zero. An extra release drives the count
+    // negative and FreeLockHandle is not called again.
     Module1.LockRefCount = Module1.LockRefCount - 1;
     if (Module1.LockRefCount == 0)
     {
-      Module1.bcn();
+      Module1.FreeLockHandle();
     }
   }
 
@@ -1961,14 +1961,14 @@ internal unsafe partial class Module1
   [DebuggerStepThrough]
   internal static void EnterLock()
   {
-    Monitor.Enter(Module1.bcm());
+    Monitor.Enter(Module1.GetLockObject());
   }
 
   [DebuggerStepThrough]
   [SecurityCritical]
   internal static void ExitLock()
   {
-    Monitor.Exit(Module1.bcm());
+    Monitor.Exit(Module1.GetLockObject());
   }
 
   [SecurityCritical]
@@ -2034,10 +2034,10 @@ internal unsafe partial class Module1
       // than returning zero.
       IntPtr value = Marshal.AllocHGlobal(256);
       // The stored pointer is encoded, and it must go through DecodePointer before it is
-      // dereferenced. ami copies the encoded value, not a decoded one.
-      Module1.ame = (delegate*<void>*)Module1.EncodePointer(value.ToPointer());
-      Module1.ami = Module1.ame;
-      Module1.amf = 32ul;
+      // dereferenced. __onexitend_m copies the encoded value, not a decoded one.
+      Module1.__onexitbegin_m = (delegate*<void>*)Module1.EncodePointer(value.ToPointer());
+      Module1.__onexitend_m = Module1.__onexitbegin_m;
+      Module1.__exit_list_size_m = 32ul;
       retval = 1;
     }
     return retval;
