@@ -272,7 +272,7 @@ namespace AddInJournalClient
                         int rowIndex = (int)ReflectionUtil.Invoke(gridView, "GetRowFromGridEntry", allItems[row]);
                         if (rowValue == ROWOUTLINE)
                         {
-                            Rectangle boundRect = (Rectangle)ReflectionUtil.Invoke(gridView, "GetRectangle", rowIndex, 1);
+                            Rectangle boundRect = (Rectangle)ReflectionUtil.Invoke(gridView, "GetRectangle", rowIndex, ROWLABEL);
                             Rectangle rect = (Rectangle)ReflectionUtil.GetProperty(allItems[row], "OutlineRect");
                             return new Rectangle(boundRect.Left + rect.Left, boundRect.Top + rect.Top, rect.Width, rect.Height);
                         }
