@@ -195,7 +195,7 @@ namespace REX.Common
                 object tmp1 = ThisExtension.GetREXEnvironment().GetRegistryData("ShowLanguageResourcesException");
                 // On first use the registry value is created as 1, and the warning below is shown
                 // for this run.
-                if(tmp1 == null) ThisExtension.GetREXEnvironment().SetRegistryData("ShowLanguageResourcesException", (int)1);
+                if(tmp1 == null) ThisExtension.GetREXEnvironment().SetRegistryData("ShowLanguageResourcesException", 1);
                 else
                 {
                     // Only an int equal to 1 enables the warning; with it disabled,
@@ -299,7 +299,7 @@ namespace REX.Common
                     ThisContext.Extension.Name = this.GetType().Assembly.GetName().Name;
                 }
 
-                if(((object)ThisContext.Engine.System) == null) 
+                if(ThisContext.Engine.System == null) 
                 {
                     REXLogger.Log(REXLogger.Level.Critical, "REX Engine is not loaded. \nAssembly name: " + this.GetType().Assembly.GetName().Name);
                     wait.Default();
@@ -405,7 +405,7 @@ namespace REX.Common
                 {
                     // A missing window is only logged; the icon assignment just below then throws
                     // and the catch block returns false.
-                    if((object)ThisExtension.GetWindow() == null)
+                    if(ThisExtension.GetWindow() == null)
                     {
                         REXLogger.Log(REXLogger.Level.Critical, "Method GetForm() is not implemented. \nAssembly name: " + this.GetType().Assembly.GetName().Name);
                     }
@@ -415,7 +415,7 @@ namespace REX.Common
 
                     if(ThisContext.Control.ControlMode == REXControlMode.UserControl)
                     {
-                        if((object)ThisExtension.GetControl() == null)
+                        if(ThisExtension.GetControl() == null)
                             REXLogger.Log(REXLogger.Level.Critical, "Method GetControl() is not implemented. \nAssembly name: " + this.GetType().Assembly.GetName().Name);
 
                         // In user-control mode Setup runs here, because Show returns false
@@ -764,7 +764,7 @@ namespace REX.Common
             {
                 // Errors are swallowed, because this runs from exception handlers where a second
                 // failure must not escape.
-                if((object)ThisContext.Engine.System != null)
+                if(ThisContext.Engine.System != null)
                 {
                     ThisContext.Engine.System.Tools.Progress.Hide();
                     ThisContext.Engine.System.Tools.ProgressTask.Hide();
