@@ -154,7 +154,7 @@ namespace Autodesk.CoordinationModelUI
         {
             // The Id is used as a row label, e.g. "Row_3", or "Row_-2" for a link not yet
             // initialised.
-            return string.Format("Row_{0}", (object)Id);
+            return string.Format("Row_{0}", Id);
         }
 
         private static int s_uninitLinkId = -1;

@@ -26,7 +26,7 @@ namespace Autodesk.CoordinationModelUI
       if (value is Enum && value.GetType().IsEnumDefined(value))
       {
         NavisworksLinkPositionType navisworksLinkPositionType = (NavisworksLinkPositionType) value;
-        return navisworksLinkPositionType == NavisworksLinkPositionType.SharedPositioning ? (object) Resources.String_SharedPositioningText : (object) Resources.String_OriginToOriginPositioningText;
+        return navisworksLinkPositionType == NavisworksLinkPositionType.SharedPositioning ? Resources.String_SharedPositioningText : Resources.String_OriginToOriginPositioningText;
       }
       return DependencyProperty.UnsetValue;
     }
@@ -40,7 +40,7 @@ namespace Autodesk.CoordinationModelUI
       // Only an exact match of the shared label maps back to SharedPositioning; every other
       // string, including a different culture's text, becomes origin-to-origin. A null value
       // throws here.
-      return !(value as string).Equals(Resources.String_SharedPositioningText) ? (object) NavisworksLinkPositionType.OriginToOriginPositioning : (object) NavisworksLinkPositionType.SharedPositioning;
+      return !(value as string).Equals(Resources.String_SharedPositioningText) ? NavisworksLinkPositionType.OriginToOriginPositioning : NavisworksLinkPositionType.SharedPositioning;
     }
   }
 }

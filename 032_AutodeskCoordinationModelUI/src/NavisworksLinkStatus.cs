@@ -71,7 +71,7 @@ namespace Autodesk.CoordinationModelUI
     /// </summary>
     public void SetFormattedSize(long fileSizeBytes)
     {
-      this.FileSize = string.Format("{0:0.#}", (object) ((double) fileSizeBytes / 1048576.0)) + " " + Resources.String_Megabytes;
+      this.FileSize = string.Format("{0:0.#}", (double) fileSizeBytes / 1048576.0) + " " + Resources.String_Megabytes;
     }
 
     public NavisworksLinkStatusType Status
