@@ -239,7 +239,7 @@ internal partial class Module1
   {
     // The Type object is kept reachable through a new handle written into the slot. Any value
     // already in the slot is overwritten, not freed.
-    IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc((object)type));
+    IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(type));
     *(long*)h = handle.ToInt64();
     return h;
   }
@@ -726,7 +726,7 @@ internal partial class Module1
 
   internal static unsafe acn* AllocateGcHandleForTypeAcn(acn* h, Type type)
   {
-    IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc((object)type));
+    IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(type));
     *(long*)h = handle.ToInt64();
     return h;
   }
