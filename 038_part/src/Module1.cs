@@ -1851,7 +1851,7 @@ internal unsafe partial class Module1
       {
         Module1.Cleanup(s, null);
       }
-      Module1.ThrowModuleLoadException(Module1.GetErrorMessage((qo*)s), (Exception)null);
+      Module1.ThrowModuleLoadException(Module1.GetErrorMessage((qo*)s), null);
     }
   }
 
@@ -1871,7 +1871,7 @@ internal unsafe partial class Module1
   {
     IntPtr value = new IntPtr(*(long*)s);
     GCHandle handle = (GCHandle)value;
-    handle.Target = (object)errorMessage;
+    handle.Target = errorMessage;
     return s;
   }
 
@@ -1893,7 +1893,7 @@ internal unsafe partial class Module1
   {
     // The handle starts with a null target. It is a normal handle, so it keeps whatever string is
     // later assigned alive until Free.
-    IntPtr value = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr value = (IntPtr)GCHandle.Alloc(null);
     *(long*)s = (long)value;
     return s;
   }
