@@ -83,7 +83,7 @@ namespace AddInJournalClient
                         // Event has been handled for child control. Ignore it.
                         return;
                     }
-                    DataGrid dataGrid = (Get<DataGrid>() as DataGrid);
+                    DataGrid dataGrid = Get<DataGrid>();
                     // Arguments alternate index, text; for example two selected rows give
                     // [0,"A",3,"D"], which SelectItems reads back in pairs.
                     object[] args = new object[2 * dataGrid.SelectedItems.Count];
