@@ -76,7 +76,7 @@ namespace Autodesk.Revit.DB
       }
     }
 
-    object IEnumerator.Current => (object) this.Current;
+    object IEnumerator.Current => this.Current;
 
     /// <summary>
     /// Pass the owner here when the iterator must not outlive it.
