@@ -446,10 +446,9 @@ namespace LaunchFormIt
                                 var elemTypeId = instance.GetTypeId();
                                 var elemType = document.GetElement(elemTypeId) as CADLinkType;
 
-                                var linkLoc = elemType as CADLinkType;
-                                if (linkLoc != null)
+                                if (elemType != null)
                                 {
-                                    Autodesk.Revit.DB.LinkLoadResult loadResults = linkLoc.Reload();
+                                    Autodesk.Revit.DB.LinkLoadResult loadResults = elemType.Reload();
                                     if (loadResults.LoadResult != LinkLoadResultType.LinkLoaded)
                                     {
                                         bReloadSuccess = false;
