@@ -323,17 +323,17 @@ namespace AXMImporterWrapper
             // get current messages and details
             ArrayList messages 
                 = (keyExists == true) 
-                        ? (ArrayList)s_errorMap[key]
+                        ? s_errorMap[key]
                         : new ArrayList();
 
             ArrayList details 
                 = (keyExists == true) 
-                        ? (ArrayList)s_errorMapDetails[key] 
+                        ? s_errorMapDetails[key] 
                         : new ArrayList();
 
             ArrayList customerMsgs
                 = (keyExists == true)
-                        ? (ArrayList)s_errorMapCustomerMsgs[key]
+                        ? s_errorMapCustomerMsgs[key]
                         : new ArrayList();
 
             // get new messages and details
