@@ -23,7 +23,7 @@ namespace REX.Common
 
         public REXDirectRevitExecute(REXApplication application)
         {
-            AppRef = (REXApplication)application;
+            AppRef = application;
         }
 
         /// <summary>

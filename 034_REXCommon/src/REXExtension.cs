@@ -413,7 +413,7 @@ namespace REX.Common
 				return;
 
 			//Set wait cursor
-			Cursor PrevCursor = (Cursor)Mouse.OverrideCursor;
+			Cursor PrevCursor = Mouse.OverrideCursor;
 			Mouse.OverrideCursor = Cursors.Wait;
 
 			//Converts form
@@ -453,8 +453,8 @@ namespace REX.Common
 
         public ResourceDictionary Style
         {
-            get { return (ResourceDictionary)StyleRef; }
-            set { StyleRef = (ResourceDictionary)value; }
+            get { return StyleRef; }
+            set { StyleRef = value; }
         }
         /// <summary>
         /// The product-specific style assembly (for example "REX.RCAD.dll" under the engine's

@@ -102,7 +102,7 @@ namespace REX.Common
                 long Length = Data.ReadInt64();
                 if (Length > 0)
                 {
-                    byte[] ByteBuffer = (byte[])Data.ReadBytes((int)Length);
+                    byte[] ByteBuffer = Data.ReadBytes((int)Length);
                     IFormatter FMT = new BinaryFormatter();
                     Stream newStream = new MemoryStream(ByteBuffer, 0, (int)Length);
                     return FMT.Deserialize(newStream);

@@ -821,7 +821,7 @@ namespace REX.Common
         /// </summary>
         public void SetupControl(long Options)
         {
-            this.SetupControl(Options, (REXLayoutItem)null);
+            this.SetupControl(Options, null);
         }
         #endregion
         #region Class public - SetupControl(long Options, REXLayoutItem LayoutItem)
