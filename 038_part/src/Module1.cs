@@ -447,13 +447,13 @@ internal unsafe partial class Module1
 
   internal static void ExceptionPtrDestroy(std.exception_ptr* s)
   {
-    Module1.__ExceptionPtrDestroy((void*)s);
+    Module1.__ExceptionPtrDestroy(s);
   }
 
   [SpecialName]
   internal static std.exception_ptr* ExceptionPtrAssign(std.exception_ptr* s, std.exception_ptr* _Rhs)
   {
-    Module1.__ExceptionPtrCopy((void*)s, (void*)_Rhs);
+    Module1.__ExceptionPtrCopy(s, _Rhs);
     return s;
   }
 
@@ -809,7 +809,7 @@ internal unsafe partial class Module1
   /// </summary>
   internal static char* CopyChars(char* _First1, char* _First2, ulong _Count)
   {
-    Module1.memmove((void*)_First1, (void*)_First2, _Count * 2ul);
+    Module1.memmove(_First1, _First2, _Count * 2ul);
     return _First1;
   }
 
@@ -1460,7 +1460,7 @@ internal unsafe partial class Module1
 
   internal static void* CharPtrPtrToVoid(char** _It)
   {
-    return (void*)_It;
+    return _It;
   }
 
   internal static char** ForwardCharPtrPtr3(char** _Arg)
@@ -1475,7 +1475,7 @@ internal unsafe partial class Module1
 
   internal static void* SBytePtrPtrToVoid(sbyte** _It)
   {
-    return (void*)_It;
+    return _It;
   }
 
   internal static sbyte** ForwardSBytePtrPtr2(sbyte** _Arg)
@@ -1507,9 +1507,9 @@ internal unsafe partial class Module1
     Module1.PathDestructor(s);
     if ((flags & 1u) != 0u)
     {
-      Module1.delete((void*)s, 24UL);
+      Module1.delete(s, 24UL);
     }
-    return (void*)s;
+    return s;
   }
 
   internal static void ReleaseCtypeBase(std.ml* s)
