@@ -4171,7 +4171,7 @@ internal partial class Module1
 			// The decrement comes before the exit callbacks so that the "last reference" decision
 			// is taken atomically. The final step after the callbacks runs only for the caller
 			// that brought the count to zero.
-			bool lastReference = Interlocked.Decrement(ref LoadedDomainCount) == 0;
+			bool lastReference = Interlocked.Decrement(ref moduleLoadCount) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
@@ -4189,7 +4189,7 @@ internal partial class Module1
 		// is wrapped together with the original one, so neither is lost.
 		try
 		{
-			bool lastReference = Interlocked.Decrement(ref LoadedDomainCount) == 0;
+			bool lastReference = Interlocked.Decrement(ref moduleLoadCount) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
@@ -4244,7 +4244,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref LoadedDomainCount);
+				Interlocked.Increment(ref moduleLoadCount);
 				registered = true;
 			}
 			// If this step throws, the handlers below undo the registration only when the
@@ -4454,7 +4454,7 @@ internal partial class Module1
 			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
 			__onexitend_m = __onexitbegin_m;
 			// This capacity in entries must equal the buffer size above divided by 8.
-			__exit_list_size = 32UL;
+			__exit_list_size_m = 32UL;
 			result = 1;
 		}
 		return result;

@@ -851,13 +851,13 @@ internal partial class Module1 {
         bool flag = true;
         int result = 0;
         // On success the table is 256 bytes, taken to hold 32 pointer-sized slots on a 64-bit
-        // build (256 / 8 = 32). That figure is the size recorded in acne. Begin and end start
+        // build (256 / 8 = 32). That figure is the size recorded in __exit_list_size_m. Begin and end start
         // equal, meaning the list is empty, and the pointer is stored encoded.
         if (BeginHandleScope() == flag) {
             IntPtr hglobal = Marshal.AllocHGlobal(256);
-            acnd = (delegate*<void>*)EncodePointer(hglobal.ToPointer());
-            acnh = acnd;
-            acne = 32uL;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(hglobal.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32uL;
             result = 1;
         }
         return result;
@@ -1011,8 +1011,8 @@ internal partial class Module1 {
         if (acnr != 0) {
             if (Interlocked.Exchange(ref acni, 1) == 0) {
                 // The decrement result is taken before the app exit callback runs. Only the caller
-                // that brings acnq to 0 goes on to run bakj afterwards.
-                bool flag = Interlocked.Decrement(ref acnq) == 0;
+                // that brings moduleLoadCount to 0 goes on to run bakj afterwards.
+                bool flag = Interlocked.Decrement(ref moduleLoadCount) == 0;
                 RunAppExitCallback();
                 if (flag) {
                     bakj();
@@ -1027,7 +1027,7 @@ internal partial class Module1 {
     internal unsafe static void HandleUnloadFailure(LanguageSupport* support, Exception innerException) {
         try {
             // Same sequence as OnModuleUnloading, but without the once-only gate.
-            bool flag = Interlocked.Decrement(ref acnq) == 0;
+            bool flag = Interlocked.Decrement(ref moduleLoadCount) == 0;
             RunAppExitCallback();
             if (flag) {
                 bakj();

@@ -32,10 +32,10 @@ internal partial class Module1
     internal static bool bel;
     internal static bool beo;
     internal static bool ber;
-    internal static int LoadedDomainCount;
+    internal static int moduleLoadCount;
     internal static unsafe delegate*<void>* __onexitbegin_m;
     internal static unsafe delegate*<void>* __onexitend_m;
-    internal static ulong __exit_list_size;
+    internal static ulong __exit_list_size_m;
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
     internal static uint __scrt_native_dllmain_reason;
 }

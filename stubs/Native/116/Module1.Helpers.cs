@@ -61,10 +61,10 @@ internal unsafe partial class Module1
   internal static ulong acnf;
   internal static int crx = -1, cry, crz;
   internal static bool acnv, acns, acnp, acnt, acnn;
-  internal static int acnr, acni, acnq;
-  internal static delegate*<void>* acnd, acnh;
+  internal static int acnr, acni, moduleLoadCount;
+  internal static delegate*<void>* __onexitbegin_m, __onexitend_m;
   internal static delegate*<void>* __onexitbegin_app_domain, __onexitend_app_domain;
-  internal static ulong __exit_list_size_app_domain, acne;
+  internal static ulong __exit_list_size_app_domain, __exit_list_size_m;
   internal static Progress acnu, acnk, acnw, acnm;
   internal static __scrt_native_startup_state __scrt_current_native_startup_state;
   internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
