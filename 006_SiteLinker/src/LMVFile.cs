@@ -116,10 +116,10 @@ namespace SiteLinker
                 throw new AbortSiteLinkException("No valid surface in file.");
             }
 
-            Dictionary<XYZ, int> points = new Dictionary<XYZ, int>(new XYZComparer());
             SiteFace sface = new SiteFace();
             foreach (var instance in surfaceDict.Values)
             {
+                Dictionary<XYZ, int> points = new Dictionary<XYZ, int>(new XYZComparer());
                 // Could get material assets from landxml, but material not in UI requirements now.
                 var surfaceName = package.GetSurfaceName(instance[0]);
                 SiteSurface surface = new SiteSurface(surfaceName);

@@ -156,6 +156,29 @@ namespace SiteLinker.Tests
         }
 
         [Fact]
+        public void ViewerPackage_WithTwoSurfaces_EachSurfaceKeepsOnlyItsOwnPoints()
+        {
+            string package = Path.Combine(m_dir, "package");
+            Directory.CreateDirectory(package);
+            File.WriteAllText(Path.Combine(package, "surfaces.txt"),
+                "Ground | 0 0 10 0 100 12 100 100 11\nPond | 200 0 5 200 100 6 300 100 7\n");
+            string zip = Path.Combine(m_dir, "site-" + Guid.NewGuid().ToString("N") + ".zip");
+            System.IO.Compression.ZipFile.CreateFromDirectory(package, zip);
+            var file = new LMVZipFile(zip);
+            try
+            {
+                file.Load();
+            }
+            finally
+            {
+                Directory.Delete(Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(zip)), true);
+            }
+
+            Assert.Equal(new[] { 3, 3 }, file.Surfaces.Select(s => s.Points.Count));
+            Assert.Equal(new[] { 200.0, 200.0, 300.0 }, file.Surfaces[1].Faces[0].Indices.Select(i => file.Surfaces[1].Points[i].X));
+        }
+
+        [Fact]
         public void ConvertToLink_WithoutAModel_CannotExecute()
         {
             int failed = Host.Program.Main(new[]
