@@ -453,11 +453,15 @@ namespace SiteLinker
                     }
                     else
                     {
-                        // Only the faces are added to the first surface with that GUID; the
-                        // repeated surface itself is not kept.
+                        // The points and faces are added to the first surface with that GUID,
+                        // the faces' indices moved past its own points; the repeated surface
+                        // itself is not kept.
                         SiteSurface original = dupSurfaces.ElementAt(0);
+                        int offset = original.Points.Count;
+                        original.Points.AddRange(curSurface.Points);
                         foreach (SiteFace face in curSurface.Faces)
                         {
+                            face.Indices = face.Indices.Select(index => index + offset).ToList();
                             original.Faces.Add(face);
                         }
                     }

@@ -179,6 +179,23 @@ namespace SiteLinker.Tests
         }
 
         [Fact]
+        public void LandXml_TwoSurfacesSharingAGuid_MergeWithTheSecondSurfacesOwnPoints()
+        {
+            string file = Write("dup.xml", LandXml("<Surfaces>" +
+                "<Surface name=\"A\" desc=\"6f9619ff-8b86-d011-b42d-00cf4fc964ff\"><Definition surfType=\"TIN\"><Pnts>" +
+                "<P id=\"1\">0 0 10</P><P id=\"2\">0 100 12</P><P id=\"3\">100 100 11</P></Pnts><Faces><F>1 2 3</F></Faces></Definition></Surface>" +
+                "<Surface name=\"B\" desc=\"6f9619ff-8b86-d011-b42d-00cf4fc964ff\"><Definition surfType=\"TIN\"><Pnts>" +
+                "<P id=\"1\">200 0 10</P><P id=\"2\">200 100 12</P><P id=\"3\">300 100 11</P><P id=\"4\">300 0 9</P></Pnts>" +
+                "<Faces><F>1 2 3</F><F>1 3 4</F></Faces></Definition></Surface></Surfaces>"));
+            var landXml = new LandXMLFile(file);
+            landXml.Load();
+
+            SiteSurface merged = landXml.Surfaces.Single();
+            Assert.Equal(7, merged.Points.Count);
+            Assert.Equal(new[] { 200.0, 300.0, 300.0 }, merged.Faces[2].Indices.Select(i => merged.Points[i].Y));
+        }
+
+        [Fact]
         public void ConvertToLink_WithoutAModel_CannotExecute()
         {
             int failed = Host.Program.Main(new[]
