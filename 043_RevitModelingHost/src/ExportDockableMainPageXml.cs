@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using System.Xml.Serialization;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
@@ -52,18 +53,21 @@ namespace RevitModelingHost
                             Stream fileStream = new FileStream(defaultExportFileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
                             // With no search text the whole drawing list is exported. With a
                             // search, the filtered drawings and the matching lines are both
-                            // written.
+                            // written, under one root element.
                             if (string.IsNullOrEmpty(SearchText.getSearchText()))
                             {
                                 drawingXmlSerializer.Serialize(fileStream, drawingSelectionViewModel.DrawingsListExporter);
                             }
                             else
                             {
-                                // Two serializers write one after another to the same stream. The
-                                // result is two XML documents back to back, each with its own
-                                // declaration, so a plain XML reader can load only the first.
-                                drawingXmlSerializer.Serialize(fileStream, drawingSelectionViewModel.DrawingCollectionExporter);
-                                lineXmlSerializer.Serialize(fileStream, drawingSelectionViewModel.LineCollectionExporter);
+                                // Both lists are written through one writer inside a common root
+                                // element, so the file stays a single XML document.
+                                XmlWriter xmlWriter = XmlWriter.Create(fileStream, new XmlWriterSettings { Indent = true });
+                                xmlWriter.WriteStartElement("DrawingSelection");
+                                drawingXmlSerializer.Serialize(xmlWriter, drawingSelectionViewModel.DrawingCollectionExporter);
+                                lineXmlSerializer.Serialize(xmlWriter, drawingSelectionViewModel.LineCollectionExporter);
+                                xmlWriter.WriteEndElement();
+                                xmlWriter.Flush();
 
                             }
                             fileStream.Close();

@@ -170,6 +170,53 @@ namespace RevitModelingHost.Tests
             session.Shutdown();
         }
 
+        private static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent)
+        {
+            return parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        [Fact]
+        public void ExportXml_DrawingSelectionWithSearchText_WritesOneXmlDocumentWithDrawingsAndLines()
+        {
+            Host.Session session = LinkProject(out _);
+            var viewModel = PnIDModeler.ClientApp.ModelerViewModel;
+            viewModel.SetCurrentPageByIndex((int)PnIDModeler.Models.Pivot2IndexType.eDrawingSelection);
+            var page = (PnIDModeler.ViewModels.DrawingSelectionViewModel)viewModel.CurrentPage;
+            page.ProjectName = Path.Combine(m_dir, "Plant");
+            page.DrawingCollectionExporter.Add(new PnIDModeler.ViewModels.DrawingInfoViewModelExporter { DrawingName = "D01" });
+            page.LineCollectionExporter.Add(new PnIDModeler.ViewModels.LineInfoViewModelExporter { LineTag = "L100" });
+            PnIDModeler.ViewModels.SearchText.setSearchText("D0");
+            // The user takes the suggested file name in the save dialog.
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+                {
+                    var save = Descendants(form).OfType<System.Windows.Forms.Button>().FirstOrDefault(b => b.Text == "Save");
+                    if (save == null) continue;
+                    timer.Stop();
+                    save.PerformClick();
+                }
+            };
+            timer.Start();
+            try
+            {
+                Assert.True(session.RunCommand("ExportDockableMainPageXml"), m_console.ToString());
+            }
+            finally
+            {
+                timer.Dispose();
+                PnIDModeler.ViewModels.SearchText.setSearchText(null);
+            }
+
+            var exported = new System.Xml.XmlDocument();
+            exported.Load(Path.Combine(m_dir, "Plant.xml"));
+            Assert.Equal("D01", exported.SelectSingleNode("//DrawingInfoViewModelExporter/DrawingName").InnerText);
+            Assert.Equal("L100", exported.SelectSingleNode("//LineInfoViewModelExporter/LineTag").InnerText);
+            session.CloseModel();
+            session.Shutdown();
+        }
+
         [Fact]
         public void ErrorReportedWithoutADocument_IsShownWhenReportedAgainWithADocument()
         {
