@@ -512,7 +512,7 @@ public class ResultsManager
         string filename = name + suffix + "." + ext;
         return Path.Combine(folder, filename);
     }
-    public static void SaveProjectInPath(string projectFileName)
+    public static int SaveProjectInPath(string projectFileName)
     {
         // Any existing project file is set aside before the native save and put back if the save
         // writes no new file or throws.
@@ -532,10 +532,10 @@ public class ResultsManager
             Directory.CreateDirectory(resultsFolder);
         }
 
-        // The native return code is discarded, so callers cannot tell whether the save succeeded.
+        // The native return code is passed back, so callers can tell whether the save succeeded.
         try
         {
-            Simulex.SaveProjectInPath( projectFileName);
+            return Simulex.SaveProjectInPath( projectFileName);
         }
         finally
         {
