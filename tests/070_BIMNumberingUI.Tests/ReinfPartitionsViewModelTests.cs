@@ -137,6 +137,32 @@ namespace BIM.Numbering.UI.Tests
         }
 
         [Fact]
+        public void Save_WritesEditsOfPartitionsHiddenByTheSearch()
+        {
+            ReinfPartitionsViewModel vm = Open();
+            Partition(vm, "A").Rebar.NewStartNumber = "10";
+            vm.SearchFilter = "b";
+            Assert.Equal(new[] { "B" }, vm.Partitions.Select(p => p.Name));
+
+            Assert.True(vm.Save());
+
+            Assert.Equal("1:A10 3:A12", Numbers(1, 3));
+        }
+
+        [Fact]
+        public void SwappedNames_WithOneHiddenByTheSearch_AreRefused()
+        {
+            ReinfPartitionsViewModel vm = Open();
+            Partition(vm, "A").NewName = "B";
+            vm.SearchFilter = "b";
+            Partition(vm, "B").NewName = "A";
+
+            Assert.False(vm.Save());
+
+            Assert.Contains("[TaskDialog] Illegal Partition Rename Title", m_console.ToString());
+        }
+
+        [Fact]
         public void SwappedNames_AreRefusedAndNothingChanges()
         {
             ReinfPartitionsViewModel vm = Open();

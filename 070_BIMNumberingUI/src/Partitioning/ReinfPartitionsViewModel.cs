@@ -213,8 +213,8 @@ namespace BIM.Numbering.UI.Partitioning
 				{
 					transaction.Start();
 					IReinforcementPartitionSerializer serializer = new ReinforcementPartitionSerializer(m_revitDocument);
-					// Writes the filtered Partitions collection, not m_allPartitions.
-					serializer.SerializePartitions(Partitions);
+					// Writes m_allPartitions, so edits to rows hidden by the filter are kept.
+					serializer.SerializePartitions(m_allPartitions);
 					NumberingSchema.SetMinimumNumberOfDigits(m_revitDocument, NewMinimumNumberOfDigits);
 					status = (transaction.Commit() == TransactionStatus.Committed);
 				}
@@ -261,7 +261,7 @@ namespace BIM.Numbering.UI.Partitioning
 		{
 			// Get all partitions with new names
 			IEnumerable<ReinforcementPartition> uncheckedPartitions =
-				Partitions.Where(x => x.Name != x.NewName.Trim());
+				m_allPartitions.Where(x => x.Name != x.NewName.Trim());
 
 			// Build name find mapping of trimmed names, no whitespace
 			Dictionary<string, string> newNameToOldNameMap =
@@ -323,7 +323,7 @@ namespace BIM.Numbering.UI.Partitioning
 		{
 			// get all partitions which are currently picked for renaming
 			IList<ReinforcementPartition> pickedPartitions =
-				Partitions.Where(x => !x.Name.Equals(x.NewName.Trim()))
+				m_allPartitions.Where(x => !x.Name.Equals(x.NewName.Trim()))
 				.ToList();
 
 			// get a set of all partition names, including unpicked partitions
