@@ -150,6 +150,16 @@ namespace BIM.Numbering.UI.Tests
         }
 
         [Fact]
+        public void IsDirty_StaysWhenTheSearchHidesTheEditedPartition()
+        {
+            ReinfPartitionsViewModel vm = Open();
+            Partition(vm, "A").NewName = "D";
+            vm.SearchFilter = "b";
+
+            Assert.True(vm.IsDirty);
+        }
+
+        [Fact]
         public void SwappedNames_WithOneHiddenByTheSearch_AreRefused()
         {
             ReinfPartitionsViewModel vm = Open();

@@ -164,11 +164,11 @@ namespace BIM.Numbering.UI.Partitioning
 		}
 
 		/// <summary>
-		/// Checks only the filtered Partitions, not m_allPartitions.
+		/// Checks m_allPartitions, so an edited row hidden by the filter still counts.
 		/// </summary>
 		private void UpdateDirtyFlag()
 		{
-			IsDirty = Partitions.Any(x => x.IsDirty) ||
+			IsDirty = m_allPartitions.Any(x => x.IsDirty) ||
 				NewMinimumNumberOfDigits != CurrentMinimumNumberOfDigits;
 		}
 
