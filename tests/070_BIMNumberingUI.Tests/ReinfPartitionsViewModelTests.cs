@@ -124,6 +124,18 @@ namespace BIM.Numbering.UI.Tests
         }
 
         [Fact]
+        public void Save_LeavesAnInvalidStartNumberAndSavesTheOtherEdits()
+        {
+            ReinfPartitionsViewModel vm = Open();
+            Partition(vm, "A").Rebar.NewStartNumber = "x";
+            Partition(vm, "B").NewName = "D";
+
+            Assert.True(vm.Save());
+
+            Assert.Equal("1:A1 4:D1", Numbers(1, 4));
+        }
+
+        [Fact]
         public void ClosingAllGaps_RenumbersOnlyPartitionsWithGaps()
         {
             ReinfPartitionsViewModel vm = Open();

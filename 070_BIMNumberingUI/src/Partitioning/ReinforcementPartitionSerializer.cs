@@ -34,10 +34,11 @@ namespace BIM.Numbering.UI.Partitioning
             foreach (var partitionRecord in partitionRecords)
             {
                 var newStartValue = partitionRecord.Partition.GetNewStartNumberValue();
-                if (newStartValue != partitionRecord.Partition.LowestNumber)
+                if (newStartValue != partitionRecord.Partition.LowestNumber &&
+                    newStartValue >= 1 && newStartValue <= NumberingSchema.MaximumStartingNumber)
                 {
-                    // Skipped when the value is unchanged; an invalid entry of -1 is passed
-                    // through as it stands.
+                    // Skipped when the value is unchanged or invalid (-1 for text that is not a
+                    // number), so the other edits are still saved.
                     schema.ShiftNumbers(partitionRecord.OldName, newStartValue);
                 }
 
