@@ -84,20 +84,20 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
                 return handle;
 
             handle = IFCAnyHandleUtil.CreateInstance(ASExporter.EDMFile, IFCEntityType.IfcFailureConnectionCondition);
-            // All six failure limits are written as scaled lengths, and each null limit is skipped
-            // so the attribute stays unset in the record.
+            // All six failure limits are forces, written as given with no unit scaling, and each
+            // null limit is skipped so the attribute stays unset in the record.
             if (condition.TensionFailureX != null)
-                IFCAnyHandleUtil.SetAttribute(handle, "TensionFailureX", Utils.ToScaledLength(condition.TensionFailureX.Value));
+                IFCAnyHandleUtil.SetAttribute(handle, "TensionFailureX", condition.TensionFailureX.Value);
             if (condition.TensionFailureY != null)
-                IFCAnyHandleUtil.SetAttribute(handle, "TensionFailureY", Utils.ToScaledLength(condition.TensionFailureY.Value));
+                IFCAnyHandleUtil.SetAttribute(handle, "TensionFailureY", condition.TensionFailureY.Value);
             if (condition.TensionFailureZ != null)
-                IFCAnyHandleUtil.SetAttribute(handle, "TensionFailureZ", Utils.ToScaledLength(condition.TensionFailureZ.Value));
+                IFCAnyHandleUtil.SetAttribute(handle, "TensionFailureZ", condition.TensionFailureZ.Value);
             if (condition.CompressionFailureX != null)
-                IFCAnyHandleUtil.SetAttribute(handle, "CompressionFailureX", Utils.ToScaledLength(condition.CompressionFailureX.Value));
+                IFCAnyHandleUtil.SetAttribute(handle, "CompressionFailureX", condition.CompressionFailureX.Value);
             if (condition.CompressionFailureY != null)
-                IFCAnyHandleUtil.SetAttribute(handle, "CompressionFailureY", Utils.ToScaledLength(condition.CompressionFailureY.Value));
+                IFCAnyHandleUtil.SetAttribute(handle, "CompressionFailureY", condition.CompressionFailureY.Value);
             if (condition.CompressionFailureZ != null)
-                IFCAnyHandleUtil.SetAttribute(handle, "CompressionFailureZ", Utils.ToScaledLength(condition.CompressionFailureZ.Value));
+                IFCAnyHandleUtil.SetAttribute(handle, "CompressionFailureZ", condition.CompressionFailureZ.Value);
             // The shared Name is applied last, after the subtype attributes, on the same handle.
             condition.SetStructuralConnectionCondition(handle);
             ASExporter.RegisterToCache(condition.EIN, handle);

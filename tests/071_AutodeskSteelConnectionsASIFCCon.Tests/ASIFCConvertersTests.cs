@@ -172,6 +172,26 @@ namespace ASIFCConverters.Tests
         }
 
         [Fact]
+        public void FailureConnectionCondition_ForceLimitsAreNotScaledAsLengths()
+        {
+            ASExporter.lengthScaleFactor = 1000;
+            var condition = new IfcFailureConnectionCondition
+            {
+                Name = new IfcLabel("Bolt group"),
+                TensionFailureX = new IfcForceMeasure(5000),
+                CompressionFailureZ = new IfcForceMeasure(12000),
+            };
+
+            IFCAnyHandle handle = ((IfcStructuralConnectionCondition)condition).ToIFCAnyHandle();
+
+            Assert.Equal("IfcFailureConnectionCondition", handle.TypeName);
+            Assert.Equal(5000, handle.GetAttribute("TensionFailureX").AsDouble());
+            Assert.Equal(12000, handle.GetAttribute("CompressionFailureZ").AsDouble());
+            Assert.Null(handle.GetAttribute("TensionFailureY"));
+            Assert.Equal("Bolt group", handle.GetAttribute("Name").AsString());
+        }
+
+        [Fact]
         public void Logical_ZeroOneAndOtherValues()
         {
             Assert.Equal(IFCLogical.False, new LOGICAL(0).ToIFCLogical());
