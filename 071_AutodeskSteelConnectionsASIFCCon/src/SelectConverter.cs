@@ -106,7 +106,7 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
         /// </summary>
         public static object ToIFCAnyHandle(this IFC2X3.IfcColourOrFactor select)
         {
-            if (select.Value == null) return null;
+            if (select?.Value == null) return null;
 
             if (select.Value is IFC2X3.IfcColourRgb) return ColourSpecificationConverter.ToIFCAnyHandle((IFC2X3.IfcColourRgb)select.Value);
             // Every non-RGB value falls through to this cast, so a value that is not a ratio

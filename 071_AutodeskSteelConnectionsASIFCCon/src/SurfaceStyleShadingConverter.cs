@@ -84,9 +84,9 @@ namespace Autodesk.SteelConnections.ASIFC.Converters
                 IFCAnyHandleUtil.SetAttribute(handle, "SpecularColour", ((IFCAnyHandle)specularColour));
             else if (specularColour != null)
                 IFCAnyHandleUtil.SetAttribute(handle, "SpecularColour", (double)specularColour);
-            // This test reads SpecularHighlight.Value, so SpecularHighlight itself must be
-            // non-null; the select value is written through SelectConverter.ToValue.
-            if (style.SpecularHighlight.Value != null)
+            // An unset or empty specular highlight is left out; the select value is written
+            // through SelectConverter.ToValue.
+            if (style.SpecularHighlight?.Value != null)
                 IFCAnyHandleUtil.SetAttribute(handle, "SpecularHighlight", SelectConverter.ToValue(style.SpecularHighlight));
             // The reflectance method enum is mapped to its IFC enumeration and written only when
             // present.

@@ -172,6 +172,22 @@ namespace ASIFCConverters.Tests
         }
 
         [Fact]
+        public void RenderingStyleWithoutOptionalColoursAndHighlight_IsWrittenWithoutThem()
+        {
+            var style = new IfcSurfaceStyleRendering
+            {
+                SurfaceColour = new IfcColourRgb { Red = new IfcNormalisedRatioMeasure(0), Green = new IfcNormalisedRatioMeasure(0), Blue = new IfcNormalisedRatioMeasure(1) },
+            };
+
+            IFCAnyHandle handle = ((IfcSurfaceStyleShading)style).ToIFCAnyHandle();
+
+            Assert.Equal("IfcSurfaceStyleRendering", handle.TypeName);
+            Assert.Null(handle.GetAttribute("DiffuseColour"));
+            Assert.Null(handle.GetAttribute("SpecularHighlight"));
+            Assert.Equal("IfcColourRgb", handle.GetAttribute("SurfaceColour").AsInstance().TypeName);
+        }
+
+        [Fact]
         public void FailureConnectionCondition_ForceLimitsAreNotScaledAsLengths()
         {
             ASExporter.lengthScaleFactor = 1000;
