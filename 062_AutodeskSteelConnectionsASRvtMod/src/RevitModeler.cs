@@ -386,11 +386,8 @@ namespace Autodesk.SteelConnections.ASRvtModeler
           // First() then throws on a null source, and the catch returns InvalidInput.
           double end = pathCurveLoop.First().GetEndParameter(0);
           m_body = GeometryCreationUtilities.CreateSweptGeometry(pathCurveLoop, 0, end, loops);
+          return ErrorCode.NoError;
         }
-
-        // Reached even when no contour converted. In that case NoError is returned and the
-        // previous body is kept.
-        return ErrorCode.NoError;
       }
       catch (Exception ex)
       {

@@ -145,6 +145,21 @@ namespace ASRvtModeler.Tests
         }
 
         [Fact]
+        public void SweepWithHolesWhoseContoursAllFailIsRefused()
+        {
+            var point = new Polyline3d(true);
+            for (int i = 0; i < 4; i++)
+                point.Append(new Point3d(10, 10, 0));
+            var path = new Polyline3d(false);
+            path.Append(new Point3d(0, 0, 0));
+            path.Append(new Point3d(0, 0, 200));
+            IModeler modeler = new RevitModelerFactory().newModeler();
+
+            Assert.Equal(ErrorCode.InvalidInput, modeler.CreateExtrusion(point, new[] { point }, path, Vector3d.kZAxis));
+            Assert.True(modeler.IsNull());
+        }
+
+        [Fact]
         public void ShapesTheBoxKernelCannotMakeAreRefused()
         {
             IModeler modeler = new RevitModelerFactory().newModeler();
