@@ -880,9 +880,8 @@ namespace Autodesk.SteelConnections.ASRvtModeler
       {
         if (m_body == null)
           return 0.0;
-        // Returned in Revit's cubic feet, unlike the point results, which are converted to
-        // millimetres. For example, 1 ft³ is 28,316,846.592 mm³.
-        return m_body.Volume;
+        // Converted from Revit's cubic feet to cubic millimetres, like the point results.
+        return m_body.Volume.ScaleToCubicMM();
       }
     }
 

@@ -35,7 +35,7 @@ namespace ASRvtModeler.Tests
             Assert.False(plate.IsNull());
             Assert.Equal(6, plate.FaceCount);
             Assert.Equal(24, plate.VertexCount);
-            Assert.Equal(1e6, plate.Volume.ScaleToCubicMM(), 1);
+            Assert.Equal(1e6, plate.Volume, 1);
             Near(new Point3d(50, 25, 100), plate.GravityCenter);
             Assert.Equal(ErrorCode.NoError, plate.GetGeomExtents(out Extents extents));
             Near(new Point3d(100, 50, 200), extents.MaxPoint);
@@ -49,17 +49,17 @@ namespace ASRvtModeler.Tests
         {
             IModeler plate = Plate(100, 50, 200);
             Assert.Equal(ErrorCode.NoError, plate.Subtract(Plate(20, 50, 200, x0: 40)));
-            Assert.Equal(800000, plate.Volume.ScaleToCubicMM(), 1);
+            Assert.Equal(800000, plate.Volume, 1);
             Near(new Point3d(50, 25, 100), plate.GravityCenter);
 
             IModeler empty = new RevitModelerFactory().newModeler();
             Assert.Equal(ErrorCode.NoError, empty.Add(plate));
             Assert.Equal(ErrorCode.NoError, empty.Add(Plate(100, 50, 200, x0: 50)));
-            Assert.Equal(1.4e6, empty.Volume.ScaleToCubicMM(), 1);
+            Assert.Equal(1.4e6, empty.Volume, 1);
 
             Assert.Equal(ErrorCode.NoError, empty.Intersect(Plate(10, 50, 200, x0: 95)));
-            Assert.Equal(1e5, empty.Volume.ScaleToCubicMM(), 1);
-            Assert.Equal(800000, plate.Volume.ScaleToCubicMM(), 1);
+            Assert.Equal(1e5, empty.Volume, 1);
+            Assert.Equal(800000, plate.Volume, 1);
 
             Assert.Equal(ErrorCode.InvalidInput, plate.Subtract(null));
         }
@@ -69,7 +69,7 @@ namespace ASRvtModeler.Tests
         {
             IModeler plate = Plate(100, 50, 200);
             Assert.Equal(ErrorCode.NoError, plate.Slice(new Plane(new Point3d(0, 0, 50), Vector3d.kZAxis)));
-            Assert.Equal(750000, plate.Volume.ScaleToCubicMM(), 1);
+            Assert.Equal(750000, plate.Volume, 1);
             plate.GetGeomExtents(out Extents extents);
             Assert.Equal(50, extents.MinPoint.z, 6);
 
