@@ -122,6 +122,8 @@ namespace Autodesk.RevitExtractor.Tests
             Assert.Contains("\"bbox\":[-0.5,-0.5,0,20.5,10,10]", package); // the room's box and the wall's line widened to a box
             Assert.Contains("\"elementId\":20,", package);
             Assert.Contains("\"elementId\":30,", package);
+            // the model's thumbnail, exported from the view, is in the initial manifest
+            Assert.Contains("\"role\":\"thumbnail\",\"urn\":\"output/preview_100.png\"", File.ReadAllText(Path.Combine(m_dir, "output", "bubble.json")));
         }
 
         // 106's parameter definitions, as the property database export reads them: a project

@@ -107,11 +107,9 @@ namespace Autodesk.RevitExtractor.Task
             // Post-processing
             if (File.Exists(previewImagePath))
             {
-                // ResizeThumbnail runs before the file is deleted, and the method still returns
-                // the deleted path. An empty string means neither extraction nor export produced
-                // an image.
+                // The image stays beside its resized copies, and its path is returned. An empty
+                // string means neither extraction nor export produced an image.
                 ThumbnailHelper.ResizeThumbnail(previewImagePath);
-                File.Delete(previewImagePath);
                 return previewImagePath;
             }
             return String.Empty;
