@@ -29,10 +29,8 @@ namespace Autodesk.LightboxUI
                 return ret;
 
 
-            // Settings are cached statically on first call, so later calls reuse the first
-            // document's settings and ignore their own actionParams.
-            if (_settings == null)
-                _settings = new AssistedAssociationSettings(doc, actionParams);
+            // Settings are read on each call from this document's units and this call's actionParams.
+            _settings = new AssistedAssociationSettings(doc, actionParams);
 
             BuiltInCategory cat = element.Category.BuiltInCategory;
             // Only analytical categories configured with a set of target physical categories are

@@ -12,14 +12,15 @@ namespace LightboxUI.Tests
 {
     /// <summary>
     /// Starts the host stand-in with the lightbox DB add-in and the lightbox UI add-in (manifests naming their
-    /// assemblies in this folder) on a model with a beam and two analytical members, then runs the bound
-    /// association commands with a selection and the user's picks.
+    /// assemblies in this folder) on a model with a plan view, a beam and two analytical members, then runs the
+    /// bound association commands with a selection and the user's picks.
     /// </summary>
     [Collection("host")]
     public class LightboxTests : IDisposable
     {
         const string Model =
             "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n" +
+            "2 | OST_Views | Level 1 | 1 | Scale=100 |\n" +
             "10 | OST_StructuralFraming | Beam B1 | 1 | Structural Type=Beam | line 0,0,10 20,0,10\n" +
             "11 | OST_AnalyticalMember | Member M1 | 1 | | line 0,0,10 20,0,10\n" +
             "12 | OST_AnalyticalMember | Member M2 | 1 | | line 0,5,10 20,5,10\n" +
@@ -179,6 +180,23 @@ namespace LightboxUI.Tests
             Assert.Equal(("10", "11"), (a.LocalId, a.ExternalId));
             string proj = RevitRepoStorageHelper.GetOrCreateLightboxProjectId(m_session.Document);
             Assert.Equal(new[] { LightboxCore.Engine.RulesManager.GetRulesIds()[0] }, LightboxCore.Engine.GetRulesSetRepository(proj).FindById(a.RulesSetId).Rules);
+        }
+
+        [Fact]
+        public void AssistedAssociation_FollowsTheActionParametersOfEachCall()
+        {
+            string proj = RevitRepoStorageHelper.GetOrCreateLightboxProjectId(m_session.Document);
+            var rules = new Func<string, List<LightboxCore.Model.ActionParameter>>(target => new List<LightboxCore.Model.ActionParameter>
+            {
+                new LightboxCore.Model.ActionParameter { Name = "FilterCategories", Values = { "[OST_AnalyticalMember][" + target + "]" } },
+                new LightboxCore.Model.ActionParameter { Name = "InflateBoundingBox", Values = { "1" } }
+            });
+            var methods = new Autodesk.LightboxUI.AssistedAssociationActionMethods();
+
+            Assert.Equal(LightboxCore.ErrorCode.EXTERNAL_ERROR, methods.AddAssociationAccordingToRules(proj, new ElementId(11L), rules("OST_Walls")));
+            Assert.Equal(LightboxCore.ErrorCode.SUCCESS, methods.AddAssociationAccordingToRules(proj, new ElementId(11L), rules("OST_StructuralFraming")));
+            var a = Assert.Single(Associations());
+            Assert.Equal(("10", "11"), (a.LocalId, a.ExternalId));
         }
 
         [Fact]
