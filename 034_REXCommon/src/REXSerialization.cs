@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Microsoft.Win32;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -104,6 +105,7 @@ namespace REX.Common
                 {
                     byte[] ByteBuffer = Data.ReadBytes((int)Length);
                     IFormatter FMT = new BinaryFormatter();
+                    FMT.Binder = new StoredDataBinder();
                     Stream newStream = new MemoryStream(ByteBuffer, 0, (int)Length);
                     return FMT.Deserialize(newStream);
                 }
@@ -112,6 +114,31 @@ namespace REX.Common
             catch
             {
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// Binds only the types that stored data holds: data classes derived from REXExtensionDataSerializable,
+        /// plain values, and arrays and generic collections of them. Any other type fails the deserialization.
+        /// </summary>
+        private sealed class StoredDataBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Assembly.Load(assemblyName).GetType(typeName);
+                if (type == null || !IsStoredType(type))
+                    throw new SerializationException("Type not allowed in stored data: " + typeName);
+                return type;
+            }
+
+            private static bool IsStoredType(Type type)
+            {
+                if (type.IsArray)
+                    return IsStoredType(type.GetElementType());
+                if (type.IsGenericType && type.Namespace == "System.Collections.Generic" && type.Assembly == typeof(object).Assembly)
+                    return Array.TrueForAll(type.GetGenericArguments(), IsStoredType);
+                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid)
+                    || typeof(REXExtensionDataSerializable).IsAssignableFrom(type);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using REX.Common;
@@ -22,6 +23,28 @@ namespace REXCommon.Tests
 
         [REXSchemaProperty(typeof(string), typeof(double))]
         public IDictionary<string, double> Loads { get; set; }
+    }
+
+    /// <summary>A module's data class, kept with the system serializer.</summary>
+    [Serializable]
+    public class BeamData : REXExtensionDataSerializable
+    {
+        public string Name;
+        public List<int> Marks;
+
+        public BeamData() { }
+
+        protected BeamData(SerializationInfo info, StreamingContext ctx)
+        {
+            Name = info.GetString("Name");
+            Marks = (List<int>)info.GetValue("Marks", typeof(List<int>));
+        }
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext ctx)
+        {
+            info.AddValue("Name", Name);
+            info.AddValue("Marks", Marks);
+        }
     }
 
     /// <summary>A model opened by the host stand-in (no add-ins).</summary>
@@ -65,6 +88,24 @@ namespace REXCommon.Tests
             BinaryReader reader = null;
             Assert.False(REXSerialization.LoadFromString(ref strings, ref reader));
             Assert.Null(reader);
+        }
+
+        // A data class comes back from the stored data; data that names any other type is not read.
+        [Fact]
+        public void Stored_data_class_is_read_back_and_no_other_type()
+        {
+            BinaryWriter writer = REXSerialization.CreateBinaryWriter();
+            Assert.True(REXSerialization.Serialize(writer, new BeamData { Name = "B1", Marks = new List<int> { 3, 5 } }));
+            Assert.True(REXSerialization.Serialize(writer, new FileInfo("beam.txt")));
+            string[] strings = null;
+            Assert.True(REXSerialization.SaveToString(ref strings, writer));
+
+            BinaryReader reader = null;
+            Assert.True(REXSerialization.LoadFromString(ref strings, ref reader));
+            BeamData read = Assert.IsType<BeamData>(REXSerialization.Deserialize(reader));
+            Assert.Equal("B1", read.Name);
+            Assert.Equal(new[] { 3, 5 }, read.Marks);
+            Assert.Null(REXSerialization.Deserialize(reader));
         }
 
         // A schema class is saved on a host element (simple, array and map fields) and read back.
