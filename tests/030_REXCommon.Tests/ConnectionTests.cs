@@ -139,6 +139,29 @@ namespace REXCommonSteel.Tests
             Assert.Null(hole.Element);
         }
 
+        // A family generated to be kept is saved beside its template under the family's name; the template stays.
+        [Fact]
+        public void A_kept_family_is_saved_beside_its_template()
+        {
+            Environment.SetEnvironmentVariable("temp", dir);
+            Document project = HostModel.Open(dir, "1 | OST_Levels | Level 1 | | Elevation=0 | pt 0,0,0\n");
+            string template = Path.Combine(dir, "REXConnection.rfa");
+            File.WriteAllText(template, "template");
+            var plate = new REXExtrusion { Contour = Rectangle(0.3, 0.2, new REXxyz()), Thickness = 0.02 };
+
+            FamilySymbol symbol;
+            using (var t = new Transaction(project, "connection"))
+            {
+                t.Start();
+                symbol = new REXFamilyFactory(CommandData(project)).GenerateConnectionFamily(new List<REXSolid> { plate }, template, "Plate 300x200", "End plate", true);
+                t.Commit();
+            }
+
+            Assert.Equal("Plate 300x200", symbol.Name);
+            Assert.Equal("template", File.ReadAllText(template));
+            Assert.Contains("TYPE Plate 300x200", File.ReadAllLines(Path.Combine(dir, "End plate.rfa")));
+        }
+
         // A family that can't be saved is closed and no symbol is given; one whose solid can't be drawn is
         // closed and the failure reaches the caller.
         [Fact]

@@ -206,10 +206,10 @@ namespace REX.Common.Revit.Steel.Connections
                 CloseFamilyDocument("");
                 throw;
             }
-            // With saveFile the family is saved over the template path itself; otherwise a
+            // With saveFile the family is saved beside the template as familyName.rfa; otherwise a
             // temporary file is used and then deleted.
             if (saveFile)
-                return GetConnectionFamily(templateType, familyName, templatePath);
+                return GetConnectionFamily(templateType, familyName, Path.Combine(Path.GetDirectoryName(templatePath), familyName + ".rfa"));
             else
                 return GetConnectionFamily(templateType, familyName);
         }
