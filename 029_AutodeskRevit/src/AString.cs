@@ -8,5 +8,5 @@ internal struct AString
   private long nativeData;
 
   [SpecialName]
-  public static unsafe void ReleaseNative(AString* str) => Module1.NativeStringInit(str);
+  public static unsafe void ReleaseNative(AString* str) => Module1.DestructAString(str);
 }
