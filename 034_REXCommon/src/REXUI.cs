@@ -1497,7 +1497,16 @@ namespace REX.Common
         /// </summary>
         public WebBrowser GetNoteWebBrowser()
         {
-            return (WebBrowser)this.GetNote();
+            // The note container is a Panel; the browser is the one it holds, added on first use.
+            var Note = this.GetNote() as Panel;
+            if (Note == null) return null;
+            foreach (UIElement Child in Note.Children)
+            {
+                if (Child is WebBrowser) return (WebBrowser)Child;
+            }
+            var Browser = new WebBrowser();
+            Note.Children.Add(Browser);
+            return Browser;
         }
         #endregion
         #region Class public - GetViewer()

@@ -42,7 +42,7 @@ namespace System.Windows.Controls
 
     public class UserControl : ContentControl { }
 
-    public class UIElementCollection
+    public partial class UIElementCollection
     {
         private readonly List<UIElement> items = new List<UIElement>();
         public int Count => items.Count;

@@ -1,3 +1,4 @@
+extern alias shim;
 using System;
 using System.CodeDom.Compiler;
 using System.IO;
@@ -59,7 +60,7 @@ namespace REX.Demo
 
         public ModuleTests()
         {
-            WpfTypeShim.Resolver.Install();
+            shim::WpfTypeShim.Resolver.Install();
             Environment.SetEnvironmentVariable("REX_ROOT", root);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(root, "user"));
             REXEnvironment env = new REXEnvironment("2015");
